@@ -1,0 +1,6 @@
+namespace Bramero.Vision {
+    
+    
+    public partial class AccessDenied {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Bramero.Vision
+{
+    public partial class Default
+    {
+        protected global::Bramero.Base.Controls.ARxLabel lblInfo;
+    }
+}

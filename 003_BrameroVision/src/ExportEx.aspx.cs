@@ -1,0 +1,102 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Bramero.Vision.Lib;
+using System.Data;
+using System.Text;
+using Bramero.Base.Data;
+using Bramero.Vision.Lib.Data;
+
+namespace Bramero.Vision
+{
+	public partial class ExportEx : System.Web.UI.Page
+	{
+		protected void Page_Load(object sender, EventArgs e)
+		{
+			ExportToExcel();
+		}
+		#region Private
+		private void ExportToExcel()
+		{
+			string separator = ";";
+			try
+			{
+				separator = dtSYSettings.GetValue("CSV_SEPARATOR", ";", "VISION");
+			}
+			catch { }
+			Context.Response.Clear();
+			StringBuilder sb = new StringBuilder();
+			DataTable dt = this.myObject.Dataset.Tables[0];
+			foreach (dtVS_FormFields item in myObject.myConfigure.GridColumns)
+			{
+				sb.Append(item.F_GridColCaption != "" ? item.F_GridColCaption : item.F_Caption);
+				sb.Append(separator);
+			}
+			sb.Append("\r\n");
+			foreach (DataRow dr in dt.Rows)
+			{
+				foreach (dtVS_FormFields item in myObject.myConfigure.GridColumns)
+				{
+					try
+					{
+						sb.Append(dr[item.F_FieldName].ToString());
+					}
+					catch { }
+					sb.Append(separator);
+				}
+				sb.Append("\r\n");
+			}
+			int l = sb.ToString().Length;
+			byte[] data = Encoding.Default.GetBytes(sb.ToString());
+			this.Context.Response.ContentType = "application/vnd.ms-excel";
+			this.Context.Response.AppendHeader("Content-Disposition", "attachment;filename=" + DateTime.Now.ToShortDateString() + ".csv");
+			this.Context.Response.OutputStream.Write(data, 0, l);
+			this.Context.Response.End();
+		}
+		private static void StringToByte(out byte[] b, string str)
+		{
+			b = new byte[str.Length];
+			for (int i = 0; i < str.Length; i++)
+				b[i] = (byte)str[i];
+		}
+
+		#endregion
+
+		public string FormID
+		{
+			get
+			{
+				if (Request.QueryString["FID"] != null)
+				{
+					return Request.QueryString["FID"].ToString();
+				}
+				return "";
+			}
+		}
+		public myObject myObject
+		{
+			get
+			{
+				myObject mObj;
+				if (Session[FormID] == null)
+				{
+					mObj = null;
+				}
+				else
+				{
+					try
+					{
+						mObj = (myObject)Session[FormID];
+					}
+					catch
+					{
+						mObj = null;
+					}
+				}
+				return mObj;
+			}
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace Bramero.Vision
+{
+    public partial class PopupAsist
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

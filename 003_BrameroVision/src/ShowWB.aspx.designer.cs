@@ -1,0 +1,9 @@
+namespace Bramero.Vision
+{
+    public partial class ShowWB
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::Bramero.Base.Controls.ARxLookAndFeel ARxLookAndFeel1;
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using Bramero.Vision.Lib;
+using Bramero.Base.BaseClass;
+
+namespace Bramero.Vision
+{
+    public partial class SimpleCalendarRMode : VisionBasePage
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using Bramero.Vision.Lib.Data;
+using Bramero.Vision.Runtime;
+
+namespace Bramero.Vision.Lib
+{
+    /// <summary>
+    /// Names of system variables; members are compared by name.
+    /// </summary>
+    public enum sSystemRegisterVar  {
+        I, 
+        TLDATEFROM, 
+        TLDATETO,
+        TLMULTIPLIER,
+        TLVIEWTYPE,
+        TLDAYS,
+        TLPRINT, 
+        TLSCALE,
+        TLDAYFROM,
+        TLWORKFROM,
+        TLWORKTO
+    }
+}
