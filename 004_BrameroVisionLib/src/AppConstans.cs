@@ -24,7 +24,32 @@ namespace Bramero.Vision.Lib
         public const string TABLE_LIST = "List";
         public const string TABLE_TREE = "Tree";
         public const string TABLE_TLINE = "TLine";
+        public const string STRGRIDTABLE = TABLE_LIST;
+        public const string STRTREETABLE = TABLE_TREE;
+        public const string STRGRIDTLTABLE = TABLE_TLINE;
         #endregion Grid Tables
+
+        #region SQL building
+        /// <summary>
+        /// The generated SQL holds "WHERE 1=1"; conditions are added by replacing it with ANDLINE + condition.
+        /// A form's own SQL starting with CIZGILI is appended to the generated one; starting with SQLJOIN it is
+        /// a format whose {0} takes the generated one. PKLISTSORT stands for the grid's ORDER BY until it is known.
+        /// </summary>
+        public const string BAGLAWHERESQL = "WHERE 1=1";
+        public const string WHEREKEYWORD = "WHERE 1=1";
+        public const string ANDLINE = "WHERE 1=1 AND ";
+        public const string CIZGILI = "|";
+        public const string SQLJOIN = "#";
+        public const string PKLISTSORT = "#PKLISTSORT#";
+        public const string PKLISTSEPERATOR = ";";
+        public const char PKLISTSEPERATORCHR = ';';
+        public const string CURRENTFILTERDTXPRE = "DATEDIFF(DAY, ";
+        public const string CURRENTFILTERDTXPOST = ", @) = 0";
+        public const string CURRENTFILTERDTX1POST = ", GETDATE()) LIKE @";
+        public const string CURRENTFILTERDTXPOST2 = ", GETDATE()) NOT LIKE @";
+        /// <summary>AdminWhere/UserWhere conditions are evaluated as the script EVALPARAM + condition + ";".</summary>
+        public const string EVALPARAM = "return ";
+        #endregion SQL building
 
         #region Prefix
         public const string PREFIX_VAR_FIELD = "@";
@@ -41,6 +66,33 @@ namespace Bramero.Vision.Lib
         public const string PREFIX_VAR_PAGEFROM = "@_PAGEFROM";
         public const string PREFIX_VAR_PAGETO = "@_PAGETO";
         public const string PREFIX_VAR_ROWCOUNT = "@_ROWCOUNT";
+        public const string PARAMPREFIX = PREFIX_VAR_FIELD;
+        public const string RUNTIMEPREFIX = PREFIX_VAR_REGISTERVAR;
+        public const string QUERYSTRINGPREFIX = PREFIX_VAR_QUERYSTRING;
+        public const string UNBOUNDPARAMPREFIX = PREFIX_VAR_NODBFIELD;
+        public const string varObject2 = PREFIX_VAR_REGISTERVAR;
+        public const string varQueryString = PREFIX_VAR_QUERYSTRING;
+        public const string STRINGSTARTNUM = PREFIX_VAR_PAGEFROM;
+        public const string STRINGENDNUM = PREFIX_VAR_PAGETO;
+        public const string TOTALROWS = PREFIX_VAR_ROWCOUNT;
+        /// <summary>System variables, the names that SQL and conditions use (as offered in Common.doPopulateVariable).</summary>
+        public const string SQLSYSUSERID = "@_UserID";
+        public const string USERIDPARAM = SQLSYSUSERID;
+        public const string GROUPIDPARAM = "@_GroupID";
+        public const string LANGIDPARAM = "@_LangID";
+        public const string APPCODEPARAM = "@_AppCode";
+        public const string DEPIDPARAM = "@_DepID";
+        public const string SECIDPARAM = "@_SecID";
+        public const string DATASPYPARAM = "@_DataSpyID";
+        public const string VDATASPY = DATASPYPARAM;
+        public const string VROWNO = "@_RowNo";
+        public const string VPAGENO = "@_PageNo";
+        public const string CURRENTFILTER = "@_CurrentFilter";
+        public const string VCURRENTFILTERCOND = "@_CurrentFilterCond";
+        public const string VCURRENTFILTERDEPINDENT = "@_CurrentFilterValue";
+        /// <summary>The system administrators' group: it may change records whatever their status.</summary>
+        public const string SISTEMYONETICI = "SA";
+        public const string SuperUserGroupID = SISTEMYONETICI;
         public enum eParamType { Field = 0, FieldOrg, System, QueryStr, RegisterVar, Filter, UnboundField };
 
         /// <summary>

@@ -1,5 +1,4 @@
 using Bramero.Vision.Lib.Data;
-using Bramero.Vision.Web;
 using System.Web;
  
 

@@ -92,7 +92,7 @@ namespace Bramero.Vision.Lib
             // The connection is opened here and stays open until Close is called; every query in
             // this class uses it.
             connection = new SqlConnection();
-            connection.ConnectionString = Configure.ConnectionStringMSSQL;
+            connection.ConnectionString = Bramero.Base.Configuration.Configure.ConnectionStringMSSQL;
             connection.Open();
         } // Constructeur
 

@@ -1,13 +1,7 @@
 using System;
 
-using IACL = IronyScript.IronyContext.IronyContextListener;
-using IronyScript;
-using IronyScript.Templates;
 
 using Bramero.Vision.Lib.Data;
-using Bramero.Vision.Controls;
-using Bramero.Vision.Web;
-using Bramero.Vision.Runtime;
 using Bramero.Tools;
 
 namespace Bramero.Vision.Lib

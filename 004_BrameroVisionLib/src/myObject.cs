@@ -1132,12 +1132,12 @@ namespace Bramero.Vision.Lib
                         {
                             if (col.F_FieldName.Length > 0 && col.Value != null && col.Value != System.DBNull.Value)
                             {
-                                sSQL_Where += AppConstans.ANDLINE + string.Format(col.F_FieldName, AppConstans.PARAMPREFIX + col.F_FieldID);
+                                sSQL_Where += " AND " + string.Format(col.F_FieldName, AppConstans.PREFIX_VAR_FILTER + col.F_FieldID);
                             }
                         }
                         Regex _Regex = new Regex(AppConstans.BAGLAWHERESQL);
-                        sSQLSelectGrid = _Regex.Replace(sSQLSelectGrid, AppConstans.ANDLINE + sSQL_Where + " ");
-                        sSQLSelectGridCount = _Regex.Replace(sSQLSelectGridCount, AppConstans.ANDLINE + sSQL_Where + " ");
+                        sSQLSelectGrid = _Regex.Replace(sSQLSelectGrid, AppConstans.BAGLAWHERESQL + sSQL_Where + " ");
+                        sSQLSelectGridCount = _Regex.Replace(sSQLSelectGridCount, AppConstans.BAGLAWHERESQL + sSQL_Where + " ");
                     }
 
                     SqlParameter[] p = CreateParameters(sSQLSelectGrid + sSQLSelectGridCount, eArrSource.GridColumns, false);
@@ -1258,6 +1258,7 @@ namespace Bramero.Vision.Lib
                                 break;
                         }
 
+                        w1 = w1.Replace("@", AppConstans.CURRENTFILTER);
                         pa1.Value = w2;
 
                         if (w1 != string.Empty)
@@ -1686,6 +1687,7 @@ namespace Bramero.Vision.Lib
                                 break;
                         }
 
+                        w1 = w1.Replace("@", AppConstans.CURRENTFILTER);
                         pa1.Value = w2;
 
                         if (w1 != string.Empty)

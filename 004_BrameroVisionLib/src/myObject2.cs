@@ -48,6 +48,7 @@ namespace Bramero.Vision.Lib
             CurrentFilter.FieldValue = string.Empty;
 
             myConfigure = _Configure;
+            Error = new myError(new myObject() { myConfigure = _Configure });
 
             string SQLsu1 = string.Empty;
             string SQLin2 = string.Empty;

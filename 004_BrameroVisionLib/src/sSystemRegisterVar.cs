@@ -1,5 +1,4 @@
 using Bramero.Vision.Lib.Data;
-using Bramero.Vision.Runtime;
 
 namespace Bramero.Vision.Lib
 {

@@ -7,7 +7,6 @@ using Bramero.Tools.DataAccess;
 using Bramero.Base.Tools;
 using Bramero.Base.Data;
 using Bramero.Base.Configuration;
-using Bramero.Base.Session;
 
 using Bramero.Vision.Lib.Data;
 

@@ -11,7 +11,6 @@ using Bramero.Base.Tools;
 using Bramero.Base.Data;
 
 using Bramero.Messenger.Data;
-using Bramero.Base.Session;
 
 /// <summary>
 /// Summary description for BrameroData

@@ -12,7 +12,6 @@ using Bramero.Base.Configuration;
 using Bramero.Base.Tools;
 using Bramero.Base.Data;
 
-using Bramero.Base.Session;
 
 /// <summary>
 /// Summary description for VisionData

@@ -9,23 +9,6 @@ using Bramero.Base.Controls;
 namespace Bramero.Vision.Lib.Data
 {
 
-	#region Comparer Class : dtVS_FormFieldsComparer
-	/// <summary>
-	/// Holds the comparers
-	/// </summary>
-	#endregion
-	public class dtVS_FormFieldsComparer 
-	{
-		/// <summary>
-		/// Selects the key that dtVS_FormFields.CompareTo orders by.
-		/// </summary>
-		public enum ComparisonType
-		{
-			FieldID,
-		}	
-	}
-	
-
 	#region dtVS_FormFields Class
 
 	#region Comments

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using Bramero.Base.Misc;
 using Bramero.Base.Data;
 
 namespace Bramero.Vision.Lib.Data

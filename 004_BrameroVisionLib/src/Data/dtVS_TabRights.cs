@@ -11,7 +11,6 @@ namespace Bramero.Vision.Lib.Data
 	using System.Web.UI.WebControls;
 	using System.Web.UI.WebControls.WebParts;
 	using Bramero.Base.Data;
-	using Bramero.Base.Core;
 
 /*
  * Описание: Модель Class dtVS_TabRights

@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+using System.Net.Sockets;
+using Bramero.Base.Configuration;
+using Bramero.Base.Data;
+
+namespace Enterprise.Tests
+{
+    /// <summary>Points the data classes at the SQL Server stand-in (started by run-tests.sh, or here when it isn't running) and at db/.</summary>
+    public static class TestDb
+    {
+        public static readonly string Root = FindRoot();
+        public const int Port = 1433;
+        public static readonly string ConnectionString = "Data Source=127.0.0.1," + Port + ";Initial Catalog=Vision;User ID=sa;Password=vision;Pooling=false";
+
+        private static string FindRoot()
+        {
+            string d = AppDomain.CurrentDomain.BaseDirectory;
+            while (d != null && !File.Exists(Path.Combine(d, "Enterprise.sln"))) d = Path.GetDirectoryName(d.TrimEnd('/'));
+            return d;
+        }
+
+        public static bool Listening(int port)
+        {
+            try { using (TcpClient c = new TcpClient("127.0.0.1", port)) return true; }
+            catch (SocketException) { return false; }
+        }
+
+        public static void Init()
+        {
+            Configure.ConnectionStringMSSQL = ConnectionString;
+            DataReader.ScriptsFolder = Path.Combine(Root, "db");
+            if (!Listening(Port))
+                using (var p = System.Diagnostics.Process.Start("bash", Path.Combine(Root, "stubs/SqlServer/start.sh") + " " + Port))
+                    p.WaitForExit();
+        }
+    }
+}
