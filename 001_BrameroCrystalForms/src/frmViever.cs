@@ -245,7 +245,7 @@ namespace Bramero.Crystal.Forms
                 // The table location is rebuilt as the configured database name plus the separator
                 // plus the last path segment after "/". Without a "/", LastIndexOf gives -1 and
                 // the whole location is kept.
-                myTable.Location = myReport.DBDatabase + "<separator>" + myTable.Location.Substring(myTable.Location.LastIndexOf("/") + 1);
+                myTable.Location = myReport.DBDatabase + "/" + myTable.Location.Substring(myTable.Location.LastIndexOf("/") + 1);
                 // Only the last table's connectivity result remains in dbTest.
                 dbTest = myTable.TestConnectivity();
             }
