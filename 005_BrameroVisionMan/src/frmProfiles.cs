@@ -164,7 +164,7 @@ namespace Bramero.VisionMan
             try
             {
                 // Usuwa plik XML profilu
-                FileInfo xml = new FileInfo(Application.StartupPath + @"\" + cmbProfile.Text + ".cfv");
+                FileInfo xml = new FileInfo(Path.Combine(Application.StartupPath, cmbProfile.Text + ".cfv"));
                 // The profile is taken off the list only when its .cfv file exists. Otherwise
                 // nothing changes and no message is shown.
                 if (xml.Exists)

@@ -142,6 +142,13 @@ namespace Bramero.VisionMan
 
         #region Prywatne funkcje
 
+        #region private void button1_Click(object sender, EventArgs e)
+        private void button1_Click(object sender, EventArgs e)
+        {
+            GetCPUID();
+        }
+        #endregion
+
         #region protected override void Dispose(bool disposing)
         protected override void Dispose(bool disposing)
         {
@@ -166,6 +173,7 @@ namespace Bramero.VisionMan
             this.button1.TabIndex = 1;
             this.button1.Text = "Wczytaj";
             this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += new System.EventHandler(this.button1_Click);
             // 
             // txtResult
             // 
