@@ -143,6 +143,7 @@ namespace EuroTaxWS
             try
             {
                 pl.eurotax.net.ETGPLService svc = new pl.eurotax.net.ETGPLService();
+                svc.Url = ConfigurationManager.AppSettings["EUROTAX_URL"];
                 InitHeader(ref svc);
 
                 pl.eurotax.net.TypeResponse tr = svc.GetType(true, Eccode);
