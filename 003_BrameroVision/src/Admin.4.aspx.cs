@@ -10,6 +10,7 @@ using Bramero.Vision.Lib;
 using Bramero.Base.Controls;
 using Bramero.Vision.Lib.Data;
 using Bramero.Base.BaseClass;
+using Shareds = Bramero.Base.BaseClass.Shareds;
 
 namespace Bramero.Vision
 {

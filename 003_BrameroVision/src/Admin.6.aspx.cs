@@ -17,6 +17,8 @@ using Bramero.Base.Security;
 using Bramero.Crystal.ReportClasses;
 using Bramero.Base.Configuration;
 using Bramero.Base.Controls;
+using Configure = Bramero.Base.Configuration.Configure;
+using Shareds = Bramero.Base.BaseClass.Shareds;
 
 
 namespace Bramero.Vision

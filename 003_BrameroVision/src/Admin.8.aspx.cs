@@ -46,7 +46,7 @@ namespace Bramero.Vision
                     btnControlSource.ARxModalHeight = 340;
                     // Every dialog link starts with SourceConfig.aspx and the current form as FID,
                     // so each source dialog is tied to the form being edited.
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=DDL";
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=DDL";
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg065, "Pole wymagane");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     // Every branch except TME sets the same ARxOnClick on btnValidate. A change to
@@ -77,7 +77,7 @@ namespace Bramero.Vision
                     btnControlSource.ARxModalHeight = 300;
                     // The current txtControlSource text is appended as it is. Unlike BTR it is not
                     // escaped, and unlike BTF it is not encoded.
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=PUP&Data=" + txtControlSource.Text;
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=PUP&Data=" + txtControlSource.Text;
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg065, "Pole wymagane");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -104,7 +104,7 @@ namespace Bramero.Vision
                     btnControlSource.ARxModalHeight = 300;
                     // PU2 sends Type=PUP with the same 760 x 300 size and raw Data as PUP, so both
                     // codes open the same dialog.
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=PUP&Data=" + txtControlSource.Text;
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=PUP&Data=" + txtControlSource.Text;
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg065, "Pole wymagane");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -133,7 +133,7 @@ namespace Bramero.Vision
                     // backslash added in front of a quote would be doubled again and leave the
                     // quote bare. For example, a txtControlSource of a'b\c becomes a\'b\\c in
                     // Data. Only BTR and IMR escape Data this way.
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=BTR&Data=" + txtControlSource.Text.Replace(@"\", @"\\").Replace(@"'", @"\'");
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=BTR&Data=" + txtControlSource.Text.Replace(@"\", @"\\").Replace(@"'", @"\'");
                     // Types differ in two labels. lblRequire uses message 065 or 094, and
                     // lblValidateQueryMessage uses 152 or 416. The two do not always change
                     // together: CHK and LBC pair 094 with 152. Check both labels when adding a
@@ -167,10 +167,10 @@ namespace Bramero.Vision
                     // BTN and IMN are the only types that show two source buttons. The first opens
                     // a 580 x 110 dialog with Type=BTN and the raw text as Data. The second opens
                     // the 890 x 340 dialog.
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=BTN&Data=" + txtControlSource.Text; //wymagane podanie Nazwy pliku
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=BTN&Data=" + txtControlSource.Text; //wymagane podanie Nazwy pliku
                     // The second link carries only FID, with no Type or Data. LBC and TXT use the
                     // same link.
-                    btnControlSource2.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString();
+                    btnControlSource2.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString();
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg094, "Walidacja danych");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -195,7 +195,7 @@ namespace Bramero.Vision
                     btnControlSource3.Visible = false;
                     btnControlSource.ARxModalWidth = 890; //dla dYformsDatasources.Instance.SELECT
                     btnControlSource.ARxModalHeight = 340;
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=DDD";
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=DDD";
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg065, "Pole wymagane");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -223,7 +223,7 @@ namespace Bramero.Vision
                     // D2D and D2L both send Type=DDD with the same 890 x 340 size. All three codes
                     // therefore open one dialog, and a change to how DDD is configured reaches all
                     // of them.
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=DDD";
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=DDD";
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg065, "Pole wymagane");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -248,7 +248,7 @@ namespace Bramero.Vision
                     btnControlSource3.Visible = false;
                     btnControlSource.ARxModalWidth = 890; //dla dYformsDatasources.Instance.SELECT
                     btnControlSource.ARxModalHeight = 340;
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=DDD";
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=DDD";
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg065, "Pole wymagane");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -275,7 +275,7 @@ namespace Bramero.Vision
                     // Data goes through Shareds.Base64Encode here, as it does for BFF, IMF, IFF,
                     // BTC, IMC, RPR, CHA and WRD. Whatever reads Data for these Type values must
                     // expect that form, not the raw text that PUP, PU2, BTN and IMN append.
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=BTF&Data=" + Bramero.Base.BaseClass.Shareds.Base64Encode(txtControlSource.Text); //wymagane podanie Nazwy pliku
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=BTF&Data=" + Bramero.Base.BaseClass.Shareds.Base64Encode(txtControlSource.Text); //wymagane podanie Nazwy pliku
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg094, "Walidacja danych");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -303,7 +303,7 @@ namespace Bramero.Vision
                     txtValidateQuery.Width = Unit.Pixel(353);
                     // BFF, IMF and IFF all open the BTF dialog at 700 x 400 with encoded Data, the
                     // same as BTF itself.
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=BTF&Data=" + Bramero.Base.BaseClass.Shareds.Base64Encode(txtControlSource.Text); //wymagane podanie Nazwy pliku
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=BTF&Data=" + Bramero.Base.BaseClass.Shareds.Base64Encode(txtControlSource.Text); //wymagane podanie Nazwy pliku
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg094, "Walidacja danych");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -328,7 +328,7 @@ namespace Bramero.Vision
                     btnControlSource3.Visible = false;
                     btnControlSource.ARxModalWidth = 850;
                     btnControlSource.ARxModalHeight = 650;
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=BTC&Data=" + Bramero.Base.BaseClass.Shareds.Base64Encode(txtControlSource.Text); //wymagane podanie Nazwy pliku
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=BTC&Data=" + Bramero.Base.BaseClass.Shareds.Base64Encode(txtControlSource.Text); //wymagane podanie Nazwy pliku
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg094, "Walidacja danych");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -379,7 +379,7 @@ namespace Bramero.Vision
                     btnControlSource.ARxModalHeight = 340;
                     // BTM, CHL and IMM send Type=DDL at 890 x 340, so they open the same dialog as
                     // DDL. BTM and IMM still take the button-style labels 094 and 416.
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=DDL";
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=DDL";
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg094, "Walidacja danych");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -406,7 +406,7 @@ namespace Bramero.Vision
                     btnControlSource.ARxModalHeight = 100;
                     // FIB passes the text as Path, not Data. It is the only type that uses that
                     // parameter name.
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=FIB&Path=" + txtControlSource.Text; //wymagane podanie Nazwy pliku
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=FIB&Path=" + txtControlSource.Text; //wymagane podanie Nazwy pliku
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg065, "Pole wymagane");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -431,7 +431,7 @@ namespace Bramero.Vision
                     btnControlSource3.Visible = false;
                     btnControlSource.ARxModalWidth = 890;
                     btnControlSource.ARxModalHeight = 340;
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString();
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString();
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg094, "Walidacja danych");
                     // LBC is the only type that relabels lblReadOnly, using message 126 instead of
@@ -458,7 +458,7 @@ namespace Bramero.Vision
                     btnControlSource3.Visible = false;
                     btnControlSource.ARxModalWidth = 890; //dla dYformsDatasources.Instance.SELECT
                     btnControlSource.ARxModalHeight = 340;
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=DDL";
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=DDL";
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg065, "Pole wymagane");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
@@ -484,7 +484,7 @@ namespace Bramero.Vision
                     btnControlSource3.Visible = false;
                     btnControlSource.ARxModalWidth = 330;
                     btnControlSource.ARxModalHeight = 100;
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=DTX";
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=DTX";
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg065, "Pole wymagane");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
@@ -538,7 +538,7 @@ namespace Bramero.Vision
                     btnControlSource.ARxModalHeight = 650;
                     // IMC sends Type=BTC with encoded Data, but its dialog is 890 wide instead of
                     // the 850 that BTC uses. The height of 650 is the same for both.
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=BTC&Data=" + Bramero.Base.BaseClass.Shareds.Base64Encode(txtControlSource.Text);
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=BTC&Data=" + Bramero.Base.BaseClass.Shareds.Base64Encode(txtControlSource.Text);
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg094, "Walidacja danych");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -567,7 +567,7 @@ namespace Bramero.Vision
                     btnControlSource3.Visible = false;
                     btnControlSource.ARxModalWidth = 700;
                     btnControlSource.ARxModalHeight = 400;
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=BTF&Data=" + Bramero.Base.BaseClass.Shareds.Base64Encode(txtControlSource.Text); //wymagane podanie Nazwy pliku
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=BTF&Data=" + Bramero.Base.BaseClass.Shareds.Base64Encode(txtControlSource.Text); //wymagane podanie Nazwy pliku
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg094, "Walidacja danych");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -592,7 +592,7 @@ namespace Bramero.Vision
                     btnControlSource3.Visible = false;
                     btnControlSource.ARxModalWidth = 700;
                     btnControlSource.ARxModalHeight = 400;
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=BTF&Data=" + Bramero.Base.BaseClass.Shareds.Base64Encode(txtControlSource.Text); //wymagane podanie Nazwy pliku
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=BTF&Data=" + Bramero.Base.BaseClass.Shareds.Base64Encode(txtControlSource.Text); //wymagane podanie Nazwy pliku
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg094, "Walidacja danych");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -641,7 +641,7 @@ namespace Bramero.Vision
                     btnControlSource3.Visible = false;
                     btnControlSource.ARxModalWidth = 890;
                     btnControlSource.ARxModalHeight = 340;
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=DDL";
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=DDL";
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg094, "Walidacja danych");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -670,8 +670,8 @@ namespace Bramero.Vision
                     btnControlSource2.ARxModalHeight = 340;
                     // IMN copies BTN's two buttons, sizes and links, including Type=BTN. Unlike
                     // BTN, it hides the caption buttons and shows ibtCaptionIcon.
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=BTN&Data=" + txtControlSource.Text; //wymagane podanie Nazwy pliku
-                    btnControlSource2.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString();
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=BTN&Data=" + txtControlSource.Text; //wymagane podanie Nazwy pliku
+                    btnControlSource2.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString();
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg094, "Walidacja danych");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -699,7 +699,7 @@ namespace Bramero.Vision
                     // This is the same escaping, Type=BTR and 710 x 500 size as the BTR case, so
                     // this image type opens the radio button dialog. Keep the two cases in step if
                     // that dialog changes.
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=BTR&Data=" + txtControlSource.Text.Replace(@"\", @"\\").Replace(@"'", @"\'");
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=BTR&Data=" + txtControlSource.Text.Replace(@"\", @"\\").Replace(@"'", @"\'");
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg094, "Walidacja danych");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -727,7 +727,7 @@ namespace Bramero.Vision
                     // BTI, BFI, IMI and IFI all open the same 580 x 130 dialog with Type=Import
                     // and pass no Data. The text in txtControlSource is therefore not sent for
                     // these types.
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=Import";
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=Import";
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg094, "Walidacja danych");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -751,7 +751,7 @@ namespace Bramero.Vision
                     btnControlSource3.Visible = false;
                     btnControlSource.ARxModalWidth = 580;
                     btnControlSource.ARxModalHeight = 130;
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=Import";
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=Import";
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg094, "Walidacja danych");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -776,7 +776,7 @@ namespace Bramero.Vision
                     btnControlSource3.Visible = false;
                     btnControlSource.ARxModalWidth = 580;
                     btnControlSource.ARxModalHeight = 130;
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=Import";
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=Import";
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg094, "Walidacja danych");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -801,7 +801,7 @@ namespace Bramero.Vision
                     btnControlSource3.Visible = false;
                     btnControlSource.ARxModalWidth = 580;
                     btnControlSource.ARxModalHeight = 130;
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=Import";
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=Import";
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg094, "Walidacja danych");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -854,7 +854,7 @@ namespace Bramero.Vision
                     btnControlSource.ARxModalHeight = 550;
                     // RPR, CHA and WRD each send their own Type with encoded Data. RPR's dialog is
                     // 790 x 550, and WRD's is 700 x 200.
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=RPR&Data=" + Bramero.Base.BaseClass.Shareds.Base64Encode(txtControlSource.Text);
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=RPR&Data=" + Bramero.Base.BaseClass.Shareds.Base64Encode(txtControlSource.Text);
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg065, "Pole wymagane");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -882,7 +882,7 @@ namespace Bramero.Vision
 
                     btnControlSource.ARxModalWidth = 790; //dla GridView
                     btnControlSource.ARxModalHeight = 420;
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=CHA&Data=" + Bramero.Base.BaseClass.Shareds.Base64Encode(txtControlSource.Text);
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=CHA&Data=" + Bramero.Base.BaseClass.Shareds.Base64Encode(txtControlSource.Text);
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg065, "Pole wymagane");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -908,7 +908,7 @@ namespace Bramero.Vision
 
                     btnControlSource.ARxModalWidth = 700;
                     btnControlSource.ARxModalHeight = 200;
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString() + "&Type=WRD&Data=" + Bramero.Base.BaseClass.Shareds.Base64Encode(txtControlSource.Text);
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString() + "&Type=WRD&Data=" + Bramero.Base.BaseClass.Shareds.Base64Encode(txtControlSource.Text);
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg065, "Pole wymagane");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
@@ -933,7 +933,7 @@ namespace Bramero.Vision
                     btnControlSource3.Visible = false;
                     btnControlSource.ARxModalWidth = 890; //dla dYformsDatasources.Instance.SELECT
                     btnControlSource.ARxModalHeight = 340;
-                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + base.CurrentForm.ToString();
+                    btnControlSource.ARxModalFormLink = "SourceConfig.aspx?FID=" + this.CurrentForm.ToString();
                     btnValidate.ARxOnClick = "window.open('http://codeguru.pl/article-696.aspx', '');";
                     lblRequire.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg065, "Pole wymagane");
                     lblReadOnly.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.UsoloAdminMsg063, "Tylko do odczytu");

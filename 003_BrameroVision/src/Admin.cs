@@ -9,16 +9,16 @@ namespace Bramero.Vision
         {
             try
             {
-                Bramero.Vision.Lib.Data.dtVS_FormFields fields1 = Bramero.Vision.Lib.Data.dtVS_FormFields.DB_GetByID(base.CurrentControl, base.CurrentForm);
+                Bramero.Vision.Lib.Data.dtVS_FormFields fields1 = Bramero.Vision.Lib.Data.dtVS_FormFields.DB_GetByID(this.CurrentControl, this.CurrentForm);
                 if (fields1 == null)
                 {
                     fields1 = new Bramero.Vision.Lib.Data.dtVS_FormFields();
                 }
-                Bramero.Vision.Lib.Data.dtVS_Forms forms1 = Bramero.Vision.Lib.Data.dtVS_Forms.DB_GetByID(base.CurrentForm);
+                Bramero.Vision.Lib.Data.dtVS_Forms forms1 = Bramero.Vision.Lib.Data.dtVS_Forms.DB_GetByID(this.CurrentForm);
                 forms1.F_InDebug = chkDebugControl.Checked;
                 forms1.DB_Update();
-                fields1.F_FormID = base.CurrentForm;
-                fields1.F_FieldID = (base.CurrentControl == "") ? txtFieldID.Text : base.CurrentControl;
+                fields1.F_FormID = this.CurrentForm;
+                fields1.F_FieldID = (this.CurrentControl == "") ? txtFieldID.Text : this.CurrentControl;
                 fields1.F_Caption = txtCaption.Text;
                 fields1.F_CaptionWidth = int.Parse((txtCaptionWidth.Text == "") ? "0" : txtCaptionWidth.Text);
                 fields1.F_ControlSource = txtControlSource.Text;
@@ -141,12 +141,12 @@ namespace Bramero.Vision
                 fields1.F_ToCompare = chkToCompare.Checked;
                 fields1.F__UserID = base.LoginUser.UserID;
                 fields1.DB_Update();
-                this.lblControlInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLOROK);
-                this.lblControlInfo.Text = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString() + " - " + this.mySettings.GetAdminMsg(base.LoginUser, (Bramero.Vision.Lib.Data.dtVS_LangMsgsAdmin.eMsg)499, "Zapisano dane.");
+                this.lblControlInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLOROK);
+                this.lblControlInfo.Text = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString() + " - " + mySettings.GetAdminMsg(base.LoginUser, (Bramero.Vision.Lib.Data.dtVS_LangMsgsAdmin.eMsg)499, "Zapisano dane.");
             }
             catch (Exception e)
             {
-                this.lblControlInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLORERROR);
+                this.lblControlInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLORERROR);
                 this.lblControlInfo.Text = this.lblControlInfo.Text + e.Message;
             }
         }
@@ -155,20 +155,20 @@ namespace Bramero.Vision
         {
             try
             {
-                Bramero.Vision.Lib.Data.dtVS_FormFields.DB_Remove(base.CurrentControl, base.CurrentForm);
-                Bramero.Vision.Lib.Data.dtVS_Rights.DB_RemoveByControlID(base.CurrentForm, base.CurrentControl, "");
-                this.lblControlInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLOROK);
-                this.lblControlInfo.Text = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString() + " - " + this.mySettings.GetAdminMsg(base.LoginUser, (Bramero.Vision.Lib.Data.dtVS_LangMsgsAdmin.eMsg)500, "Usunięto kontrolkę.");
+                Bramero.Vision.Lib.Data.dtVS_FormFields.DB_Remove(this.CurrentControl, this.CurrentForm);
+                Bramero.Vision.Lib.Data.dtVS_Rights.DB_RemoveByControlID(this.CurrentForm, this.CurrentControl, "");
+                this.lblControlInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLOROK);
+                this.lblControlInfo.Text = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString() + " - " + mySettings.GetAdminMsg(base.LoginUser, (Bramero.Vision.Lib.Data.dtVS_LangMsgsAdmin.eMsg)500, "Usunięto kontrolkę.");
             }
             catch (Exception e)
             {
-                this.lblControlInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLORERROR);
+                this.lblControlInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLORERROR);
                 this.lblControlInfo.Text = e.Message;
             }
             this.mvMain.SetActiveView(this.mvDefault);
             this.doLoadTreeControl();
-            base.CurrentControl = "";
-            base.CurrentForm = "";
+            this.CurrentControl = "";
+            this.CurrentForm = "";
         }
 
         private void doLoadTree()
@@ -201,8 +201,8 @@ namespace Bramero.Vision
         protected void btnRefresh_Click(object sender, EventArgs e)
         {
             this.doLoadDDLForms();
-            base.CurrentControl = "";
-            base.CurrentForm = "";
+            this.CurrentControl = "";
+            this.CurrentForm = "";
             this.ddlForms.ARxValue = "";
             this.tvObjects.Nodes.Clear();
             this.mvMain.SetActiveView(this.mvDefault);
@@ -213,22 +213,22 @@ namespace Bramero.Vision
             this.doClearForm();
             this.mvMain.SetActiveView(this.mvForm);
             this.mvFTab.SetActiveView(this.vFTabForm);
-            base.CurrentTabForm = "vFTabForm";
+            this.CurrentTabForm = "vFTabForm";
         }
 
         protected void btnReset_Click(object sender, EventArgs e)
         {
-            this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLOROK);
-            this.lblControlInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLOROK);
-            this.mySettings.RequestRead = true;
+            this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLOROK);
+            this.lblControlInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLOROK);
+            mySettings.RequestRead = true;
             this.Application["RESET"] = 1;
             if (this.mvForm.Visible)
             {
-                this.lblFormInfo.Text = this.mySettings.GetAdminMsg(base.LoginUser, (Bramero.Vision.Lib.Data.dtVS_LangMsgsAdmin.eMsg)501, "Zresetowano konfigurację dla całego systemu i wszystkich użytkowników.");
+                this.lblFormInfo.Text = mySettings.GetAdminMsg(base.LoginUser, (Bramero.Vision.Lib.Data.dtVS_LangMsgsAdmin.eMsg)501, "Zresetowano konfigurację dla całego systemu i wszystkich użytkowników.");
             }
             if (this.mvControl.Visible)
             {
-                this.lblControlInfo.Text = this.mySettings.GetAdminMsg(base.LoginUser, (Bramero.Vision.Lib.Data.dtVS_LangMsgsAdmin.eMsg)501, "Zresetowano konfigurację dla całego systemu i wszystkich użytkowników.");
+                this.lblControlInfo.Text = mySettings.GetAdminMsg(base.LoginUser, (Bramero.Vision.Lib.Data.dtVS_LangMsgsAdmin.eMsg)501, "Zresetowano konfigurację dla całego systemu i wszystkich użytkowników.");
             }
         }
 
@@ -247,14 +247,14 @@ namespace Bramero.Vision
 
         protected void btnCClose_Click(object sender, EventArgs e)
         {
-            if (base.IsNewControl)
+            if (this.IsNewControl)
             {
-                base.IsNewControl = false;
+                this.IsNewControl = false;
                 Bramero.Vision.Lib.Data.dtVS_FormFields fields1 = Bramero.Vision.Lib.Data.dtVS_FormFields.DB_GetByID(this.txtFieldID.Text, this.txtFormID.Text);
                 if (fields1 != null)
                 {
-                    this.lblControlInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLORERROR);
-                    this.lblControlInfo.Text = string.Format(this.mySettings.GetAdminMsg(base.LoginUser, (Bramero.Vision.Lib.Data.dtVS_LangMsgsAdmin.eMsg)1122, "Kontrolka {0} już istnieje."), this.txtFieldID.Text);
+                    this.lblControlInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLORERROR);
+                    this.lblControlInfo.Text = string.Format(mySettings.GetAdminMsg(base.LoginUser, (Bramero.Vision.Lib.Data.dtVS_LangMsgsAdmin.eMsg)1122, "Kontrolka {0} już istnieje."), this.txtFieldID.Text);
                     return;
                 }
             }
@@ -272,8 +272,8 @@ namespace Bramero.Vision
 
         protected void btnFNewControl_Click(object sender, EventArgs e)
         {
-            base.CurrentControl = "";
-            base.IsNewControl = true;
+            this.CurrentControl = "";
+            this.IsNewControl = true;
             this.doClearControl();
             this.mvMain.SetActiveView(this.mvControl);
             this.setCurrentTabControl();
@@ -282,12 +282,12 @@ namespace Bramero.Vision
 
         protected void btnFSQLUpdateGenProc_Click(object sender, EventArgs e)
         {
-            string cmdText = "IF EXISTS (SELECT * FROM dbo.sysobjects WHERE id = object_id(N'[" + base.CurrentForm.Replace("'", "''") + "_Update]') AND OBJECTPROPERTY(id, N'IsProcedure') = 1) SELECT 1 ELSE SELECT 0";
+            string cmdText = "IF EXISTS (SELECT * FROM dbo.sysobjects WHERE id = object_id(N'[" + this.CurrentForm.Replace("'", "''") + "_Update]') AND OBJECTPROPERTY(id, N'IsProcedure') = 1) SELECT 1 ELSE SELECT 0";
             DataSet dataSet = new DataSet();
             Bramero.Tools.DataAccess.SqlHelper.FillDataset(Bramero.Base.Configuration.Configure.ConnectionStringMSSQL, CommandType.Text, cmdText, dataSet, new string[] { "t" });
             if (dataSet.Tables[0].DefaultView[0][0].ToString() == "0")
             {
-                string text = Bramero.Vision.Lib.Data.dtVS_Forms.DB_GenerateProcUpdate(base.CurrentForm);
+                string text = Bramero.Vision.Lib.Data.dtVS_Forms.DB_GenerateProcUpdate(this.CurrentForm);
                 if (text.EndsWith("GO"))
                 {
                     text = text.Substring(0, text.Length - 2);
@@ -306,31 +306,31 @@ namespace Bramero.Vision
                         catch (Exception exception)
                         {
                             flag = true;
-                            this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLORERROR);
+                            this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLORERROR);
                             this.lblFormInfo.Text = exception.Message;
                         }
                     }
                 }
                 if (!flag && (this.txtFSQLUpdate.Text.Trim() == ""))
                 {
-                    this.txtFSQLUpdate.Text = Bramero.Vision.Lib.Data.dtVS_Forms.DB_GenerateUpdateProc(base.CurrentForm);
+                    this.txtFSQLUpdate.Text = Bramero.Vision.Lib.Data.dtVS_Forms.DB_GenerateUpdateProc(this.CurrentForm);
                 }
             }
             else if (this.txtFSQLUpdate.Text.Trim() == "")
             {
-                this.txtFSQLUpdate.Text = Bramero.Vision.Lib.Data.dtVS_Forms.DB_GenerateUpdateProc(base.CurrentForm);
+                this.txtFSQLUpdate.Text = Bramero.Vision.Lib.Data.dtVS_Forms.DB_GenerateUpdateProc(this.CurrentForm);
             }
-            this.ibtDBEditorUpdate.ARxModalFormLink = "DBEditor.aspx?Show=0&type=P&obj=" + base.CurrentForm + "_Update";
+            this.ibtDBEditorUpdate.ARxModalFormLink = "DBEditor.aspx?Show=0&type=P&obj=" + this.CurrentForm + "_Update";
         }
 
         protected void ibtFSQLUpdateGenProcNew_Click(object sender, EventArgs e)
         {
-            this.openNewWindow("GenUpdate.aspx?FID=" + base.CurrentForm, "750", "580");
+            this.openNewWindow("GenUpdate.aspx?FID=" + this.CurrentForm, "750", "580");
         }
 
         protected void btnFSQLUpdateGenExec_Click(object sender, EventArgs e)
         {
-            this.txtFSQLUpdate.Text = Bramero.Vision.Lib.Data.dtVS_Forms.DB_GenerateUpdateProc(base.CurrentForm);
+            this.txtFSQLUpdate.Text = Bramero.Vision.Lib.Data.dtVS_Forms.DB_GenerateUpdateProc(this.CurrentForm);
         }
 
         protected void btnUpdateStructure_Click(object sender, EventArgs e)
@@ -339,7 +339,7 @@ namespace Bramero.Vision
             {
                 if ((this.txtFSQLSelect.Text.Trim().Length > 0) && !this.txtFSQLSelect.Text.StartsWith("+"))
                 {
-                    Bramero.Vision.Lib.Data.dtVS_FormFields[] fieldsArray = Bramero.Vision.Lib.Data.dtVS_FormFields.DB_GetByFormID(base.CurrentForm, "");
+                    Bramero.Vision.Lib.Data.dtVS_FormFields[] fieldsArray = Bramero.Vision.Lib.Data.dtVS_FormFields.DB_GetByFormID(this.CurrentForm, "");
                     DataSet dataSet = new DataSet();
                     string cmdText = "Select top 0 * FROM (" + new System.Text.RegularExpressions.Regex("[@]{1}[A-Za-z0-9_]{1,}").Replace(this.txtFSQLSelect.Text, "NULL") + ") a";
                     Bramero.Tools.DataAccess.SqlHelper.FillDataset(Bramero.Base.Configuration.Configure.ConnectionStringMSSQL, CommandType.Text, cmdText, dataSet, new string[] { "t" });
@@ -356,21 +356,21 @@ namespace Bramero.Vision
                         }
                         if (!flag)
                         {
-                            Bramero.Vision.Lib.Data.dtVS_Forms.DB_UpdateField(base.CurrentForm, column.ColumnName);
+                            Bramero.Vision.Lib.Data.dtVS_Forms.DB_UpdateField(this.CurrentForm, column.ColumnName);
                         }
                     }
                 }
                 else
                 {
-                    Bramero.Vision.Lib.Data.dtVS_Forms.DB_UpdateStructure(base.CurrentForm);
+                    Bramero.Vision.Lib.Data.dtVS_Forms.DB_UpdateStructure(this.CurrentForm);
                 }
                 this.btnLoadTree_Click(null, null);
-                this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLOROK);
-                this.lblFormInfo.Text = string.Format(this.mySettings.GetAdminMsg(base.LoginUser, (Bramero.Vision.Lib.Data.dtVS_LangMsgsAdmin.eMsg)1207, "Zaktualizowano strukturę formatki {0}"), base.CurrentForm.ToString());
+                this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLOROK);
+                this.lblFormInfo.Text = string.Format(mySettings.GetAdminMsg(base.LoginUser, (Bramero.Vision.Lib.Data.dtVS_LangMsgsAdmin.eMsg)1207, "Zaktualizowano strukturę formatki {0}"), this.CurrentForm.ToString());
             }
             catch (Exception exception)
             {
-                this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLORERROR);
+                this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLORERROR);
                 this.lblFormInfo.Text = exception.Message;
             }
         }
@@ -379,14 +379,14 @@ namespace Bramero.Vision
         {
             try
             {
-                Bramero.Vision.Lib.Data.dtVS_Forms.DB_UpdateDBTypes(base.CurrentForm);
+                Bramero.Vision.Lib.Data.dtVS_Forms.DB_UpdateDBTypes(this.CurrentForm);
                 this.btnLoadTree_Click(null, null);
-                this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLOROK);
-                this.lblFormInfo.Text = this.mySettings.GetAdminMsg(base.LoginUser, (Bramero.Vision.Lib.Data.dtVS_LangMsgsAdmin.eMsg)1203, "Zaktualizowano typy danych.");
+                this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLOROK);
+                this.lblFormInfo.Text = mySettings.GetAdminMsg(base.LoginUser, (Bramero.Vision.Lib.Data.dtVS_LangMsgsAdmin.eMsg)1203, "Zaktualizowano typy danych.");
             }
             catch (Exception exception)
             {
-                this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLORERROR);
+                this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLORERROR);
                 this.lblFormInfo.Text = exception.Message;
             }
         }
@@ -399,25 +399,25 @@ namespace Bramero.Vision
         protected void btnFQueryStringFieldID_Click(object sender, EventArgs e)
         {
             base.Session["tmpQSObjects"] = this.txtFQueryStringFieldID.Text;
-            this.openNewWindow("QueryStringConfigure.aspx?FID=" + base.CurrentForm.ToString() + "&Type=QSFID", "730", "240");
+            this.openNewWindow("QueryStringConfigure.aspx?FID=" + this.CurrentForm.ToString() + "&Type=QSFID", "730", "240");
         }
 
         protected void btnFQueryStringGridFieldID_Click(object sender, EventArgs e)
         {
             base.Session["tmpQSObjects"] = this.txtFQueryStringGridFieldID.Text;
-            this.openNewWindow("QueryStringConfigure.aspx?FID=" + base.CurrentForm.ToString() + "&Type=QSGFID", "730", "240");
+            this.openNewWindow("QueryStringConfigure.aspx?FID=" + this.CurrentForm.ToString() + "&Type=QSGFID", "730", "240");
         }
 
         protected void btnFRegisterVariable_Click(object sender, EventArgs e)
         {
             base.Session["tmpQSObjects"] = this.txtFRegisterVariable.Text;
-            this.openNewWindow("QueryStringConfigure.aspx?FID=" + base.CurrentForm.ToString() + "&Type=RV", "760", "400");
+            this.openNewWindow("QueryStringConfigure.aspx?FID=" + this.CurrentForm.ToString() + "&Type=RV", "760", "400");
         }
 
         protected void btnFRegisterVariableFromQS_Click(object sender, EventArgs e)
         {
             base.Session["tmpQSObjects"] = this.txtFRegisterVariableFromQS.Text;
-            this.openNewWindow("QueryStringConfigure.aspx?FID=" + base.CurrentForm.ToString() + "&Type=RVQS", "730", "260");
+            this.openNewWindow("QueryStringConfigure.aspx?FID=" + this.CurrentForm.ToString() + "&Type=RVQS", "730", "260");
         }
 
         protected void btnShowTLine_Click(object sender, EventArgs e)
@@ -437,12 +437,12 @@ namespace Bramero.Vision
 
         protected void btnGridConfigure_Click(object sender, EventArgs e)
         {
-            this.openNewWindow("GridConfigure.aspx?FID=" + base.CurrentForm.ToString(), "930", "550");
+            this.openNewWindow("GridConfigure.aspx?FID=" + this.CurrentForm.ToString(), "930", "550");
         }
 
         protected void btnLangControlsConfig_Click(object sender, EventArgs e)
         {
-            string[] textArray1 = new string[] { "LangMsgsConfig.aspx?FID=", base.CurrentForm.ToString(), "&LANGID=", (base.LoginUser == null) ? "" : base.LoginUser.LangID, "&OBJTYPE=FORM" };
+            string[] textArray1 = new string[] { "LangMsgsConfig.aspx?FID=", this.CurrentForm.ToString(), "&LANGID=", (base.LoginUser == null) ? "" : base.LoginUser.LangID, "&OBJTYPE=FORM" };
             this.openNewWindow(string.Concat(textArray1), "900", "465");
         }
 
@@ -460,14 +460,14 @@ namespace Bramero.Vision
         {
             try
             {
-                Bramero.Vision.Lib.Data.dtVS_Forms.DB_AddToolbar(base.CurrentForm.ToString(), int.Parse(this.ddlSizes.SelectedValue));
+                Bramero.Vision.Lib.Data.dtVS_Forms.DB_AddToolbar(this.CurrentForm.ToString(), int.Parse(this.ddlSizes.SelectedValue));
                 this.doLoadTree();
-                this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLOROK);
-                this.lblFormInfo.Text = this.mySettings.GetAdminMsg(base.LoginUser, (Bramero.Vision.Lib.Data.dtVS_LangMsgsAdmin.eMsg)1170, "Dodano Toolbar.");
+                this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLOROK);
+                this.lblFormInfo.Text = mySettings.GetAdminMsg(base.LoginUser, (Bramero.Vision.Lib.Data.dtVS_LangMsgsAdmin.eMsg)1170, "Dodano Toolbar.");
             }
             catch (Exception exception)
             {
-                this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLORERROR);
+                this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLORERROR);
                 this.lblFormInfo.Text = exception.Message;
             }
         }
@@ -476,14 +476,14 @@ namespace Bramero.Vision
         {
             try
             {
-                Bramero.Vision.Lib.Data.dtVS_Forms.DB_AddStatements(base.CurrentForm.ToString());
+                Bramero.Vision.Lib.Data.dtVS_Forms.DB_AddStatements(this.CurrentForm.ToString());
                 this.doLoadTree();
-                this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLOROK);
-                this.lblFormInfo.Text = this.mySettings.GetAdminMsg(base.LoginUser, (Bramero.Vision.Lib.Data.dtVS_LangMsgsAdmin.eMsg)1201, "Dodano pola komunikatów.");
+                this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLOROK);
+                this.lblFormInfo.Text = mySettings.GetAdminMsg(base.LoginUser, (Bramero.Vision.Lib.Data.dtVS_LangMsgsAdmin.eMsg)1201, "Dodano pola komunikatów.");
             }
             catch (Exception exception)
             {
-                this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLORERROR);
+                this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLORERROR);
                 this.lblFormInfo.Text = exception.Message;
             }
         }
@@ -492,13 +492,13 @@ namespace Bramero.Vision
         {
             try
             {
-                Bramero.Vision.Lib.Data.dtVS_Forms.DB_SetGridColumns(base.CurrentForm);
-                this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLOROK);
-                this.lblFormInfo.Text = this.mySettings.GetAdminMsg(base.LoginUser, (Bramero.Vision.Lib.Data.dtVS_LangMsgsAdmin.eMsg)1344, "Uporządkowano kolejność kolumn na liście.");
+                Bramero.Vision.Lib.Data.dtVS_Forms.DB_SetGridColumns(this.CurrentForm);
+                this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLOROK);
+                this.lblFormInfo.Text = mySettings.GetAdminMsg(base.LoginUser, (Bramero.Vision.Lib.Data.dtVS_LangMsgsAdmin.eMsg)1344, "Uporządkowano kolejność kolumn na liście.");
             }
             catch (Exception exception)
             {
-                this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLORERROR);
+                this.lblFormInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLORERROR);
                 this.lblFormInfo.Text = exception.Message;
             }
         }

@@ -28,7 +28,7 @@ namespace Bramero.Vision
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (mySettings.APP_TYPE == Lib.Data.dtApplication.AppType.Admins)
+            if (mySettings.APP_TYPE == mySettings.eAppType.Admins)
             {
                 if (base.LoginUser.GroupID != mySettings.AdminGroupID)
                 {

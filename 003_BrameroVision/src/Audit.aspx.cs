@@ -152,7 +152,7 @@ namespace Bramero.Vision
         {
             // Only in Work mode are non-admin users redirected; other app types let any logged-in
             // user through.
-            if ((mySettings.APP_TYPE == dtVS_Settings.eAPP.Work) && (base.LoginUser.GroupID != mySettings.AdminGroupID))
+            if ((mySettings.APP_TYPE == mySettings.eAppType.Work) && (base.LoginUser.GroupID != mySettings.AdminGroupID))
             {
                 base.Response.Redirect("AccessDenied.aspx");
             }

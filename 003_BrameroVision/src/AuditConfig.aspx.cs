@@ -36,7 +36,7 @@ namespace Bramero.Vision
     protected void Page_Load(object sender, EventArgs e)
     {
       // Strefa uprawnień:
-      if (mySettings.APP_TYPE == eAppType.Desktop &&
+      if (mySettings.APP_TYPE == mySettings.eAppType.Desktop &&
         LoginUser.GroupID != mySettings.AdminGroupID)
         Response.Redirect("AccessDenied.aspx");
       

@@ -10,7 +10,7 @@ using System.Data.SqlClient;
 using System.Data;
 using System.Data.OleDb;
 using Bramero.Vision.Lib.Data;
-using Bramero.Vision.Lib.Configure;
+using static Bramero.Vision.Lib.Configure;
 using Bramero.Base.Controls;
 using Bramero.Vision.Lib;
 

@@ -18,7 +18,7 @@ namespace Bramero.Vision
         
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (mySettings.APP_TYPE == Constants.APP_VISION && LoginUser.GroupID != mySettings.AdminGroupID)
+            if (mySettings.APP_TYPE == mySettings.eAppType.APP_VISION && LoginUser.GroupID != mySettings.AdminGroupID)
             {
                 Response.Redirect("AccessDenied.aspx");
             }

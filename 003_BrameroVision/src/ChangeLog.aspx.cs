@@ -10,7 +10,7 @@ using System.Web.Script.Serialization;
 using Bramero.Base.Controls;
 using Bramero.Vision.Lib;
 using Bramero.Base.BaseClass;
-using Bramero.Vision.Lib.Configure;
+using static Bramero.Vision.Lib.Configure;
 using Bramero.Vision.Lib.Controls;
 using Bramero.Vision.Lib.Data;
 

@@ -11,11 +11,13 @@ using System.Web.UI.HtmlControls;
 
 using Bramero.Vision.Lib;
 using Bramero.Vision.Lib.Data;
-using Bramero.Vision.Lib.Configure;
+using static Bramero.Vision.Lib.Configure;
 using Bramero.Base.Configuration;
 using Bramero.Base.BaseClass;
 using Bramero.Base.Controls;
 using Bramero.Tools.DataAccess;
+using Configure = Bramero.Base.Configuration.Configure;
+using Shareds = Bramero.Base.BaseClass.Shareds;
 
 namespace Bramero.Vision
 {

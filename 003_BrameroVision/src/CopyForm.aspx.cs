@@ -14,7 +14,7 @@ namespace Bramero.Vision
         protected void Page_Load(object sender, EventArgs e)
         {
             
-            if (mySettings.APP_TYPE == Bramero.Base.NET.enumAppType.Desktop )
+            if (mySettings.APP_TYPE == mySettings.eAppType.Desktop )
             {
                 if (LoginUser.GroupID != mySettings.AdminGroupID )
                 {

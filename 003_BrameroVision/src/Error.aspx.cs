@@ -27,7 +27,7 @@ namespace Bramero.Vision
             else
                 lblErrorInfo.Text = "Błąd / Error";
             // Any positive debug level shows the manager link; zero or a negative value hides it.
-            if (this.mySettings.IsDebugMode > 0)
+            if (mySettings.IsDebugMode > 0)
                 lbManager.Visible = true;
             else
                 lbManager.Visible = false;

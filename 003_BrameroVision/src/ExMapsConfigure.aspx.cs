@@ -21,7 +21,7 @@ namespace Bramero.Vision
         {
            // Only in the WEB application type are non-admin users redirected. In other app types
            // this check lets every user through.
-           if ( this.mySettings.APP_TYPE == APP_TYPE.WEB &&  this.LoginUser.GroupID != this.mySettings.AdminGroupID) Response.Redirect("AccessDenied.aspx");
+           if ( mySettings.APP_TYPE == mySettings.eAppType.WEB &&  this.LoginUser.GroupID != mySettings.AdminGroupID) Response.Redirect("AccessDenied.aspx");
 
             // The handlers are attached on every request, postbacks included, because each handler
             // only runs for DataBind calls made during that request.
@@ -439,12 +439,12 @@ namespace Bramero.Vision
                 }
                 // The message is "Zapisano dane." ("Data saved."), shown only when every row was
                 // processed without an exception.
-                lblSaveExMapsInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLOROK);
+                lblSaveExMapsInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLOROK);
                 lblSaveExMapsInfo.Text = "Zapisano dane.";
             }
             catch (Exception ex1)
             {
-                lblSaveExMapsInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLORERROR);
+                lblSaveExMapsInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLORERROR);
                 lblSaveExMapsInfo.Text = ex1.Message;
             }
             // The page reloads both lists after success or failure, so unsaved edits in the
@@ -578,12 +578,12 @@ namespace Bramero.Vision
                     }
                 }
                 // On success the message is "Zapisano dane." ("Data saved.").
-                lblSaveExMapsFooter.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLOROK);
+                lblSaveExMapsFooter.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLOROK);
                 lblSaveExMapsFooter.Text = "Zapisano dane.";
             }
             catch (Exception ex1)
             {
-                lblSaveExMapsFooter.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLORERROR);
+                lblSaveExMapsFooter.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLORERROR);
                 lblSaveExMapsFooter.Text = ex1.Message;
             }
             this.doLoadExMaps();
@@ -800,13 +800,13 @@ namespace Bramero.Vision
                 // DB_Remove throws, DT stays unchanged.
                 dtSYExMaps.DB_Remove(MYRow["MapID"].ToString());
                 MYRow.Delete();
-                lblSaveExMapsFooter.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLOROK);
+                lblSaveExMapsFooter.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLOROK);
                 // The message is "Usunięto dane." ("Data deleted.").
                 lblSaveExMapsFooter.Text = "Usunięto dane.";
             }
             catch (Exception ex1)
             {
-                lblSaveExMapsFooter.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLORERROR);
+                lblSaveExMapsFooter.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLORERROR);
                 lblSaveExMapsFooter.Text = ex1.Message;
             }
             // The reload rebuilds DT from the database, which drops the row that was only marked

@@ -106,7 +106,7 @@ namespace Bramero.Vision
         {
             // Only STANDARD deployments restrict the page to the admin group. Other app types skip
             // this check.
-            if (mySettings.APP_TYPE == Configuration.EnumAppType.STANDARD)
+            if (mySettings.APP_TYPE == mySettings.eAppType.STANDARD)
                 if (LoginUser.GroupID != mySettings.AdminGroupID)
                     Response.Redirect("AccessDenied.aspx");
 

@@ -160,7 +160,7 @@ namespace Bramero.Vision {
                 myObject _obj;
                 if (Session[this.FormID] == null) {
                     _obj = new myObject(new Configure(this.FormID, this.LoginUser == null ? "" : this.LoginUser.UserID));
-                    if (mySettings.APP_TYPE == mySettings.AppType.mes) {
+                    if (mySettings.APP_TYPE == mySettings.eAppType.mes) {
                         _obj.TabGroup = this.TabGroup;
                     }
                     _obj.UserID = this.LoginUser.UserID;
@@ -244,7 +244,7 @@ namespace Bramero.Vision {
             ibtSectionsNameE.ARxModalFormLink = "SectionNames.aspx?Data=" + HttpUtility.UrlEncode(myObject.myConfigure.Form.F_SectionName);
 
             // Nagl (0)
-            if (mySettings.CUSTOMER_RESELLER == mySettings.Customer_Reseller.one) {
+            if (mySettings.CUSTOMER_RESELLER == mySettings.eCustomerReseller.one) {
                 // Sections 0 and F are built only for this reseller setting; read() casts ph0 and
                 // phF's first control to Table, so fields in those groups need these grids.
                 r = 4;
@@ -270,7 +270,7 @@ namespace Bramero.Vision {
             loadPH(ref phA, r, c, "A");
 
             //Panel2            
-            if (mySettings.CUSTOMER_RESELLER == mySettings.Customer_Reseller.one) {
+            if (mySettings.CUSTOMER_RESELLER == mySettings.eCustomerReseller.one) {
                 r = 4;
                 c = 5;
 
@@ -775,7 +775,7 @@ namespace Bramero.Vision {
         /// Writes the form and every field, then drops the session copy so the next access reloads
         /// from the database.
         /// </summary>
-        protected void ARxButton1_Click(Object sender, EventArgs e) {
+        protected void ARxButton1_Click(object sender, EventArgs e) {
             dtVS_Forms _form = myObject.myConfigure.Form;
             _form.DB_Update();
             foreach (dtVS_FormFields _fld in myObject.myConfigure.Fields) {

@@ -12,6 +12,7 @@ using Bramero.Base.BaseClass;
 using Bramero.Base.Controls;
 using Bramero.Vision.Lib;
 using Bramero.Vision.Lib.Data;
+using Shareds = Bramero.Base.BaseClass.Shareds;
 
 namespace Bramero.Vision
 {
@@ -136,7 +137,7 @@ namespace Bramero.Vision
                 {
                     lmyObject = new myObject(new Configure(FormID, LoginUser == null ? "" : LoginUser.UserID));
                     // TabGroup is only applied for the WebVision application type.
-                    if (mySettings.APP_TYPE == myAppType.eAppType.WebVision)
+                    if (mySettings.APP_TYPE == mySettings.eAppType.WebVision)
                     {
                         lmyObject.TabGroup = TabGroup;
                     }

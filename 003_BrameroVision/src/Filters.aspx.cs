@@ -49,7 +49,7 @@ namespace Bramero.Vision
         protected void Page_Load(object sender, EventArgs e)
         {
             //Admin only
-            if (mySettings.APP_TYPE == mySettings.eAPP_TYPE.VISION && LoginUser.GroupID != mySettings.AdminGroupID)
+            if (mySettings.APP_TYPE == mySettings.eAppType.VISION && LoginUser.GroupID != mySettings.AdminGroupID)
                 Response.Redirect("AccessDenied.aspx");
 
             // Lists are filled only on the first request; on postbacks their items and selections

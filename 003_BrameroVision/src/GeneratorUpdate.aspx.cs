@@ -13,7 +13,7 @@ using Bramero.Base.Controls;
 
 namespace Bramero.Vision
 {
-    public partial class GenUpdate : Bramero.Vision.Lib.VisionAdminBasePage
+    public partial class GenUpdate : VisionAdminBasePage
     {
 
         public string FID
@@ -47,8 +47,8 @@ namespace Bramero.Vision
         #region Translate
         private void doTranslate()
         {
-            lblProcedure.Text = this.mySettings.GetAdminMsg(this.LoginUser, dtVS_LangMsgsAdmin.eMsg.Proc, "Procedura");
-            lblExecute.Text = this.mySettings.GetAdminMsg(this.LoginUser, dtVS_LangMsgsAdmin.eMsg.Exec, "Wywołanie");
+            lblProcedure.Text = mySettings.GetAdminMsg(this.LoginUser, dtVS_LangMsgsAdmin.eMsg.Proc, "Procedura");
+            lblExecute.Text = mySettings.GetAdminMsg(this.LoginUser, dtVS_LangMsgsAdmin.eMsg.Exec, "Wywołanie");
         }
         #endregion
 

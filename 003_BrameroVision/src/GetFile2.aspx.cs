@@ -17,7 +17,7 @@ namespace Bramero.Vision
         private string co = "";
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (mySettings.APP_TYPE == eAppType.VisionCenter && LoginUser.GroupID!=mySettings.AdminGroupID)
+            if (mySettings.APP_TYPE == mySettings.eAppType.VisionCenter && LoginUser.GroupID!=mySettings.AdminGroupID)
                 Response.Redirect("AccessDenied.aspx");
 
             if (!IsPostBack)

@@ -26,7 +26,7 @@ namespace Bramero.Vision
             // The admin check applies only when the application type is VISION; other application
             // types skip it. Response.Redirect ends the request, so nothing below runs for a
             // refused user.
-            if (mySettings.APP_TYPE == APPTYPE.VISION && LoginUser.GroupID != mySettings.AdminGroupID)
+            if (mySettings.APP_TYPE == mySettings.eAppType.VISION && LoginUser.GroupID != mySettings.AdminGroupID)
                 Response.Redirect("AccessDenied.aspx");
 
             // The tree is built only on the first request, and the module-menu view is the one

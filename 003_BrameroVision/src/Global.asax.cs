@@ -23,6 +23,7 @@ using Bramero.Base.Data;
 using Bramero.Tools;
 using Bramero.Vision.Lib;
 using Bramero.Vision.Lib.Data;
+using Configure = Bramero.Base.Configuration.Configure;
 
 
 namespace Bramero.Vision
@@ -56,7 +57,7 @@ namespace Bramero.Vision
 
         }
 
-        protected void Application_BeginRequest(Object sender, EventArgs e)
+        protected void Application_BeginRequest(object sender, EventArgs e)
         {
             if (mySettings.HTTPCompress)
             {
@@ -238,16 +239,16 @@ namespace Bramero.Vision
             }
         }
 
-        protected void Application_AuthenticateRequest(Object sender, EventArgs e)
+        protected void Application_AuthenticateRequest(object sender, EventArgs e)
         {
         }
 
-        protected void Application_Error(Object sender, EventArgs e)
+        protected void Application_Error(object sender, EventArgs e)
         {
             Exception iExc = Server.GetLastError();
         }
 
-        protected void Session_End(Object sender, EventArgs e)
+        protected void Session_End(object sender, EventArgs e)
         {
             Trace.WriteLine(@"###################################### Ses_end " + System.DateTime.Now.ToLongTimeString());
             try
@@ -296,7 +297,7 @@ namespace Bramero.Vision
             
         }
 
-        public void Vision_Error(Object sender,EventArgs e)
+        public void Vision_Error(object sender,EventArgs e)
         {
             myError iErr = (myError)sender;
         }

@@ -13,6 +13,7 @@ using Bramero.Base.Data;
 using Bramero.Vision.Lib.Data;
 using Bramero.Base.Configuration;
 using Bramero.Base.BaseClass;
+using Configure = Bramero.Base.Configuration.Configure;
 
 
 namespace Bramero.Vision

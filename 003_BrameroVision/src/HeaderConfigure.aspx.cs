@@ -21,7 +21,7 @@ namespace Bramero.Vision
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (mySettings.APP_TYPE == eAppType.BASIC)
+            if (mySettings.APP_TYPE == mySettings.eAppType.BASIC)
                 if (LoginUser.GroupID != mySettings.AdminGroupID)
                     Response.Redirect("AccessDenied.aspx");
 

@@ -17,8 +17,8 @@ namespace Bramero.Vision
         protected void Page_Load(object sender, EventArgs e)
         {
             //Redirect
-            if ((int)this.mySettings.APP_TYPE == 0)
-                if (base.LoginUser.GroupID != this.mySettings.AdminGroupID)
+            if ((int)mySettings.APP_TYPE == 0)
+                if (base.LoginUser.GroupID != mySettings.AdminGroupID)
                     Response.Redirect("AccessDenied.aspx");
             if (!IsPostBack)
             {

@@ -30,7 +30,7 @@ namespace Bramero.Vision
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (mySettings.APP_TYPE == VisionSettings.eAPP_TYPE.NORMAL)
+            if (mySettings.APP_TYPE == mySettings.eAppType.NORMAL)
                 if (this.LoginUser.GroupID != mySettings.AdminGroupID)
                     Response.Redirect("AccessDenied.aspx");
 

@@ -9,7 +9,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Excel;
 using Bramero.Tools;
-using Bramero.Vision.Lib.Shareds;
+using static Bramero.Vision.Lib.Shareds;
 using Bramero.Vision.Lib.Data;
 
 namespace Bramero.Vision

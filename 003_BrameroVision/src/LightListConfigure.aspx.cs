@@ -21,7 +21,7 @@ namespace Bramero.Vision
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (mySettings.APP_TYPE == mySettings.AppType.Light)
+            if (mySettings.APP_TYPE == mySettings.eAppType.Light)
             {
                 if (LoginUser.GroupID != mySettings.AdminGroupID)
                     Response.Redirect("AccessDenied.aspx");

@@ -13,7 +13,7 @@ namespace Bramero.Vision
         /// Orders list items by their Text, ignoring case. Both arguments must be ListItem objects
         /// or the cast throws.
         /// </summary>
-        public int Compare(Object compareObject1, Object compareObject2)
+        public int Compare(object compareObject1, object compareObject2)
         {
             ListItem first = (ListItem)compareObject1;
             ListItem second = (ListItem)compareObject2;

@@ -35,7 +35,7 @@ namespace Bramero.Vision
         }
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (mySettings.CUSTOMER_RESELLER == eCustomers.None)
+            if (mySettings.CUSTOMER_RESELLER == mySettings.eCustomerReseller.None)
             {
                 Response.Write("<center><h1>ELEMENT WYCOFANY Z UŻYTKU <br />Należy użyć Bramero.VisionMan.exe.</h1></center>");
                 Response.End();

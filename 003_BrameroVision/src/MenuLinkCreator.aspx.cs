@@ -18,7 +18,7 @@ namespace Bramero.Vision {
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        protected void Page_Load(Object sender, EventArgs e) {
+        protected void Page_Load(object sender, EventArgs e) {
             //---------------------------------------
             if (mySettings.APP_TYPE == mySettings.eAppType.eAdministration) {
                 // Response.Redirect ends the response by default, so the rest of the page is not
@@ -71,7 +71,7 @@ namespace Bramero.Vision {
         /// </summary>
         /// <param name="s"></param>
         /// <param name="e"></param>
-        protected void ddlFormType_SelectedIndexChanged(Object s, EventArgs e) {
+        protected void ddlFormType_SelectedIndexChanged(object s, EventArgs e) {
             switch (ddlFormType.SelectedValue) {
                 case "Tabs.aspx": {
                         mvMain.SetActiveView(vTabs);

@@ -17,7 +17,7 @@ namespace Bramero.Vision
         {
             // Only in the AREXBusiness edition are users outside the admin group sent away. In
             // every other edition any user who reaches this page may use it.
-            if (mySettings.APP_TYPE == Bramero.Base.Enums.SystemType.AREXBusiness && base.LoginUser.GroupID != mySettings.AdminGroupID)
+            if (mySettings.APP_TYPE == mySettings.eAppType.AREXBusiness && base.LoginUser.GroupID != mySettings.AdminGroupID)
             {
                 Response.Redirect("AccessDenied.aspx");
             }

@@ -25,7 +25,7 @@ namespace Bramero.Vision
                 }
             }
 
-            if (mySettings.APPMODE == eAppType.ActiveDirecotry)
+            if (mySettings.APPMODE == mySettings.eAppType.ActiveDirecotry)
             {
                 this.SetValue("RV_PASS", "zzz");
                 base.OnLoging(username, pass, _OptionalInfo, _OptionalInfo2);

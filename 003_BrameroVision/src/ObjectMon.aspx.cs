@@ -21,7 +21,7 @@ namespace Bramero.Vision
         {
             // The admin-group check applies only when the application type is Vision. Other
             // application types reach the page without it.
-            if (mySettings.APP_TYPE == myWebSettings.eAppType.Vision)
+            if (mySettings.APP_TYPE == mySettings.eAppType.Vision)
             {
                 // Any user outside the admin group is redirected to the access-denied page before
                 // the combo or the table is built.

@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Bramero.Base.Controls;
 using Bramero.Base.Controls.Support;
-using Bramero.Vision.Lib.Shareds;
+using static Bramero.Vision.Lib.Shareds;
 using Bramero.Vision.Lib.Data;
 
 
@@ -136,7 +136,7 @@ namespace Bramero.Vision
         {
             // In extended mode only the admin group may open this page. Every other user is sent
             // away before any event handlers are attached.
-            if (mySettings.APP_TYPE == eAPP_TYPE.eExtened && LoginUser.GroupID != mySettings.AdminGroupID)
+            if (mySettings.APP_TYPE == mySettings.eAppType.eExtened && LoginUser.GroupID != mySettings.AdminGroupID)
                 Response.Redirect("AccessDenied.aspx");
 
             // The handlers are attached on every request, not only the first. Repeater binding
@@ -160,12 +160,12 @@ namespace Bramero.Vision
         }
         protected void doTranslate()
         {
-            this.btnLoad.Text = this.mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.eMsg_473_Wczytaj, this.btnLoad.Text);
-            this.btnRightsSimple.Text = this.mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.eMsg_474_Proste, this.btnRightsSimple.Text);
-            this.btnRightsAdvanced.Text = this.mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.eMsg_475_Zaawansowane, this.btnRightsAdvanced.Text);
+            this.btnLoad.Text = mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.eMsg_473_Wczytaj, this.btnLoad.Text);
+            this.btnRightsSimple.Text = mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.eMsg_474_Proste, this.btnRightsSimple.Text);
+            this.btnRightsAdvanced.Text = mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.eMsg_475_Zaawansowane, this.btnRightsAdvanced.Text);
 
-            this.btnAdmin.Text = this.mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.eMsg_533_Administracja, this.btnAdmin.Text);
-            this.btnSave.ToolTip = this.mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.eMsg_534_Hint_Admin, this.btnSave.ToolTip);
+            this.btnAdmin.Text = mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.eMsg_533_Administracja, this.btnAdmin.Text);
+            this.btnSave.ToolTip = mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.eMsg_534_Hint_Admin, this.btnSave.ToolTip);
         }
         private void repBTNSimple_ItemDataBound(object sender, RepeaterItemEventArgs e)
         {
@@ -508,7 +508,7 @@ namespace Bramero.Vision
                         }
                     }
                 }
-                lblGRInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLOROK);
+                lblGRInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLOROK);
                 lblGRInfo.Text = "Dane zapisane.";
             }
             catch (Exception lErr)
@@ -877,8 +877,8 @@ namespace Bramero.Vision
             this.repFLDAdvanced.DataSource = items;
             this.repFLDAdvanced.DataBind();
 
-            this.lblLoadInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(this.mySettings.COLOROK);
-            this.lblLoadInfo.Text = this.mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.eMsg_529_Wczytane, "Wczytane uprawnienia formatki '") + ddlForms.SelectedValue.ToString() + this.mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.eMsg_530_Dla, "' dla grupy '") + ddlGroups.SelectedValue.ToString() + "'";
+            this.lblLoadInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLOROK);
+            this.lblLoadInfo.Text = mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.eMsg_529_Wczytane, "Wczytane uprawnienia formatki '") + ddlForms.SelectedValue.ToString() + mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.eMsg_530_Dla, "' dla grupy '") + ddlGroups.SelectedValue.ToString() + "'";
 
             this.lblInfo.Text = "";
             this.btnSave.Visible = true;
@@ -894,7 +894,7 @@ namespace Bramero.Vision
             this.btnLoad_Click(null, null);
 
             this.lblInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLOROK);
-            this.lblInfo.Text = this.mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.eMsg_527_ZapisUprawnien, "Zapisano uprawnienia formatki '") + ddlForms.SelectedValue.ToString() + mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.eMsg_528_DlaGrupy, "' dla grupy '") + ddlGroups.SelectedValue.ToString() + "'";
+            this.lblInfo.Text = mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.eMsg_527_ZapisUprawnien, "Zapisano uprawnienia formatki '") + ddlForms.SelectedValue.ToString() + mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.eMsg_528_DlaGrupy, "' dla grupy '") + ddlGroups.SelectedValue.ToString() + "'";
         }
         /// <summary>
         /// Saves and then redirects to a page that closes the window. Save errors are not caught

@@ -10,7 +10,7 @@ using Bramero.Base.BaseClass;
 using Bramero.Base.Controls;
 using Bramero.Vision.Lib;
 using Bramero.Vision.Lib.Data;
-using Bramero.Vision.Lib.Shareds;
+using static Bramero.Vision.Lib.Shareds;
 
 
 namespace Bramero.Vision

@@ -1798,7 +1798,7 @@ namespace Bramero.Vision
                 c.ARxCallbackMessage = f.F_CallbackMessage;
                 c.BindParams += new EventHandler(c_BindParams);
             }
-            if (mySettings.CUSTOMER_RESELLER == mySettings.eCustomer_Reseller.CUSTOMER)
+            if (mySettings.CUSTOMER_RESELLER == mySettings.eCustomerReseller.CUSTOMER)
             {
                 if (f.F_ACEnable)
                 {
@@ -2477,7 +2477,7 @@ namespace Bramero.Vision
                             c.DataFormatString = r.F_DisplayGridFormat;
                             c.ColumnIndex = r.F_GridColIndex;
                             c.Align = r.F_GridAllign_;
-                            c.FieldType = r.F_ControlType_.ToString();
+                            c.FieldType = r.F_ControlType;
                             myGrid2.AddColumn(c);
                         }
                     }

@@ -19,6 +19,7 @@ using Bramero.Configuration.MemberShip;
 using Bramero.Vision;
 using Bramero.Vision.Lib;
 using Bramero.Vision.Lib.Data;
+using Configure = Bramero.Base.Configuration.Configure;
 
 namespace Bramero.Vision
 {
@@ -98,7 +99,7 @@ namespace Bramero.Vision
                     if (flds.Length > 1)
                     {
                         dtVS_History.DB_Add(LoginUser.UserID, LoginUser.DepID, Request.Url.ToString(), "URL", flds[0] + "QSC=" + flds[1]);
-                        Response.Redirect(flds[0] + "QSC=" + Shareds.Base64Encode(flds[1]));
+                        Response.Redirect(flds[0] + "QSC=" + Bramero.Base.BaseClass.Shareds.Base64Encode(flds[1]));
                     }
                     else
                     {
@@ -140,14 +141,14 @@ namespace Bramero.Vision
                 case dtVS_FormFields.eCommandType.NEXT_VIEW:
                     if (myGrid2.ARxSelectedIndex + 1 < myGrid2.Keys.Length)
                     {
-                        myGrid2.SelectedKeyValue = Shareds.Base64Encode(myGrid2.Keys[(myGrid2.ARxSelectedIndex + 1)]);
+                        myGrid2.SelectedKeyValue = Bramero.Base.BaseClass.Shareds.Base64Encode(myGrid2.Keys[(myGrid2.ARxSelectedIndex + 1)]);
                         myGrid2.OnClick(EventArgs.Empty);
                     }
                     return true;
                 case dtVS_FormFields.eCommandType.PREV_VIEW:
                     if (myGrid2.ARxSelectedIndex - 1 > -1)
                     {
-                        myGrid2.SelectedKeyValue = Shareds.Base64Encode(myGrid2.Keys[myGrid2.ARxSelectedIndex - 1]);
+                        myGrid2.SelectedKeyValue = Bramero.Base.BaseClass.Shareds.Base64Encode(myGrid2.Keys[myGrid2.ARxSelectedIndex - 1]);
                         myGrid2.OnClick(EventArgs.Empty);
                     }
                     return true;
@@ -278,7 +279,7 @@ namespace Bramero.Vision
                                 iRow++;
                                 if (ids[iRow-1] != "")
                                 {
-                                    myObject.myConfigure.QuickParam.Add(myObject.PKLists.Split(';')[i], Shareds.Base64Decode(ids[iRow - 1]));
+                                    myObject.myConfigure.QuickParam.Add(myObject.PKLists.Split(';')[i], Bramero.Base.BaseClass.Shareds.Base64Decode(ids[iRow - 1]));
                                 }
                             }
                             doLoad();
@@ -461,7 +462,7 @@ namespace Bramero.Vision
                                 iRow++;
                                 if (ids[iRow-1] != "")
                                 {
-                                    myObject.myConfigure.QuickParam.Add(myObject.PKLists.Split(';')[i], Shareds.Base64Decode(ids[iRow - 1]));
+                                    myObject.myConfigure.QuickParam.Add(myObject.PKLists.Split(';')[i], Bramero.Base.BaseClass.Shareds.Base64Decode(ids[iRow - 1]));
                                 }
                             }
                             doLoad();

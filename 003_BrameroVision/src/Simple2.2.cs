@@ -18,6 +18,7 @@ using Bramero.Tools.StringHash;
 
 using Bramero.Vision.Lib;
 using Bramero.Vision.Lib.Data;
+using Configure = Bramero.Base.Configuration.Configure;
 
 
 namespace Bramero.Vision

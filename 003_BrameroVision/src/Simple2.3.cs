@@ -25,11 +25,12 @@ using Bramero.Tools.FTP;
 using Bramero.Vision2.Base;
 using Bramero.Vision.Lib;
 using Bramero.Vision.Lib.Data;
+using Configure = Bramero.Base.Configuration.Configure;
+using Shareds = Bramero.Base.BaseClass.Shareds;
 
 namespace Bramero.Vision
 {
     #region Class Simple2
-    [Serializable]
     public partial class Simple2 : VisionBaseControl, ISimple, System.Web.UI.ICallbackEventHandler
     {
         #region ReadMethod
@@ -405,7 +406,7 @@ namespace Bramero.Vision
                         ARxCheckBox chk = (ARxCheckBox)this.FindControl("chk" + dt.F_FieldID.Trim());
                         setControlInRead(chk, hblab, hpic, dt, TTdesc, TThdesc);
                         break;
-                    case dtVS_FormFields.eControlType.HTMLEDITOR:
+                    case dtVS_FormFields.eControlType.WORDEDITOR:
                         FredCK.FCKeditorV2.FCKeditor wrd = (FredCK.FCKeditorV2.FCKeditor)this.FindControl("wrd" + dt.F_FieldID.Trim());
                         if (wrd != null)
                         {

@@ -11,7 +11,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Web.Configuration;
 using Bramero.Vision.Lib;
-using Bramero.Vision.Lib.Configure;
+using static Bramero.Vision.Lib.Configure;
 using Bramero.Vision.Lib.Detail;
 using Bramero.Vision.Lib.Data;
 using Bramero.Base.Controls;

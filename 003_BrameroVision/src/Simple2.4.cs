@@ -13,9 +13,10 @@ using Bramero.Base.Controls;
 using Bramero.Base.Controls.Support;
 using Bramero.Base.DB;
 using Bramero.Vision.Lib;
-using Bramero.Vision.Lib.Configure;
+using static Bramero.Vision.Lib.Configure;
 using Bramero.Vision.Lib.Data;
 using Bramero.Base.Manager.Components.ComponentHolder;
+using Configure = Bramero.Base.Configuration.Configure;
 
 #endregion
 
@@ -312,7 +313,7 @@ namespace Bramero.Vision
                 {
                     // Customizing the grid and editing in it are offered only when
                     // CUSTOMER_RESELLER is Null.
-                    if (mySettings.CUSTOMER_RESELLER == eCustomer_Reseller.Null)
+                    if (mySettings.CUSTOMER_RESELLER == mySettings.eCustomerReseller.Null)
                     {
                         if (myObject.myConfigure.Form.F_Customize)
                         {
@@ -435,7 +436,7 @@ namespace Bramero.Vision
                                     // "header|tooltip" for that plugin's title|body format.
                                     c.Tooltip = (Configure.JQUERY_TIP ? c.HeaderText +"|" : "") + f.F_Tooltip;
                                 }
-                                c.FieldType = f.F_ControlType_.ToString();
+                                c.FieldType = f.F_ControlType;
                                 c.AllowEdit = f.F_EditOnGrid;
                                 c.NoCache = true;
                                 myGrid2.AddColumn(c);

@@ -14,6 +14,7 @@ using Bramero.Vision.Lib;
 using AjaxControlToolkit;
 using Bramero.Vision.Lib.Data;
 using Bramero.Base.Controls;
+using Configure = Bramero.Base.Configuration.Configure;
 
 namespace Bramero.Vision
 {

@@ -204,7 +204,7 @@ namespace Bramero.Vision
                 if (Session[wName + FormID] == null)
                 {
                     o = new myObject(new Configure(FormID, LoginUser == null ? "" : LoginUser.UserID));
-                    if (mySettings.APP_TYPE == ARESAPP.TABPAGE)
+                    if (mySettings.APP_TYPE == mySettings.eAppType.TABPAGE)
                     {
                         o.TabGroup = TabGroup;
                     }
@@ -262,7 +262,7 @@ namespace Bramero.Vision
             if (Session[wName + ObjectID] == null)
             {
                 o = new myObject(new Configure(ObjectID, (LoginUser == null ? "" : LoginUser.UserID)));
-                if (mySettings.APP_TYPE == ARESAPP.TABPAGE)
+                if (mySettings.APP_TYPE == mySettings.eAppType.TABPAGE)
                 {
                     o.TabGroup = TabGroup;
                 }

@@ -13,6 +13,8 @@ using Bramero.Tools.DataAccess;
 using Bramero.Base.Configuration;
 using Bramero.Vision.Lib;
 using Bramero.Vision.Lib.Data;
+using Configure = Bramero.Base.Configuration.Configure;
+using Shareds = Bramero.Base.BaseClass.Shareds;
 
 namespace Bramero.Vision
 {
@@ -31,7 +33,7 @@ namespace Bramero.Vision
 
             // myStyle may be null. Change tracking at the end of the field loop only registers
             // controls when it is not.
-            GalroZaStyle myStyle = Support.getGalroZaStyle(this.Page);
+            ARxStyle myStyle = Support.getARxStyle(this.Page);
 
             // jsVarUpdate collects the getParam function and, at the end, receives jsVarReg,
             // XEditorJS and jsGetParam appended in that order.
@@ -69,15 +71,15 @@ namespace Bramero.Vision
                         }
                         liDebug.Text = liDebug.Text + "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:" + this.ClientID + "popUp('ObjectMon.aspx?FID=" + (FormID) + "',800,630);\" ><img src=\"/Images/sys/monitor24.png\" style=\"border:none;\" title=\"Monitor obiektów\" /></a>";
                         liDebug.Text = liDebug.Text + "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:" + this.ClientID + "popUp('GridConfigure.aspx?FID=" + (FormID) + "',930,550);\" ><img src=\"/Images/sys/grupowe24.png\" style=\"border:none;\" title=\"Grupowa zmiana parametrów kontrolek\" /></a>";
-                        if (mySettings.CUSTOMER_RESELLER == mySettings.eCoOpSiObject.CUSTOMER)
+                        if (mySettings.CUSTOMER_RESELLER == mySettings.eCustomerReseller.CUSTOMER)
                         {
                             liDebug.Text = liDebug.Text + "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:" + this.ClientID + "popUp('FieldDesign2.aspx?FID=" + (FormID) + "',930,550);\" ><img src=\"/Images/sys/kontrolki24.png\" style=\"border:none;\" title=\"Zarządzanie położeniem kontrolek\" /></a>";
                         }
-                        if (mySettings.CUSTOMER_RESELLER == mySettings.eCoOpSiObject.CUSTOMER)
+                        if (mySettings.CUSTOMER_RESELLER == mySettings.eCustomerReseller.CUSTOMER)
                         {
                             liDebug.Text = liDebug.Text + "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:" + this.ClientID + "popUp('GridColumns.aspx?FID=" + (FormID) + "',930,550);\" ><img src=\"/Images/sys/kolumny24.png\" style=\"border:none;\" title=\"Konfiguracja kolumn listy\" /></a>";
                         }
-                        if (mySettings.CUSTOMER_RESELLER == mySettings.eCoOpSiObject.CUSTOMER)
+                        if (mySettings.CUSTOMER_RESELLER == mySettings.eCustomerReseller.CUSTOMER)
                         {
                             liDebug.Text = liDebug.Text + "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:" + this.ClientID + "popUp('ErrorMon.aspx?FID=" + (FormID) + "',930,550);\" ><img src=\"/Images/sys/blad24.png\" style=\"border:none;\" title=\"Błędy sysyemu (" +
                             mySettings.Error_Count(this.Session) + ")\" /></a>";
@@ -249,9 +251,9 @@ namespace Bramero.Vision
                         myTable0.CellPadding = 0;
                         myTable0.CellSpacing = 0;
                         if (lDebug)
-                            myTable0.CssClass = "GalroZaTDebug";
+                            myTable0.CssClass = "ARxTDebug";
                         else
-                            myTable0.CssClass = "GalroZaT";
+                            myTable0.CssClass = "ARxT";
                         for (int row = 0; row < myObject.myConfigure.RowsCount0; row++)
                         {
                             TableRow myRow = new TableRow();
@@ -260,14 +262,14 @@ namespace Bramero.Vision
                                 TableCell myCell = new TableCell();
                                 if (lDebug)
                                 {
-                                    myCell.CssClass = "GalroZaTDebug";
+                                    myCell.CssClass = "ARxTDebug";
                                     // In debug mode each cell's tooltip is "panel:row:col",
                                     // 0-based. For example, the second row, third column of panel
                                     // A shows "A:1:2".
                                     myCell.ToolTip = "0:" + row.ToString() + ":" + col.ToString();
                                 }
                                 else
-                                    myCell.CssClass = "GalroZaT";
+                                    myCell.CssClass = "ARxT";
                                 myRow.Cells.Add(myCell);
                             }
                             myTable0.Rows.Add(myRow);
@@ -277,9 +279,9 @@ namespace Bramero.Vision
                         myTable02.CellPadding = 0;
                         myTable02.CellSpacing = 0;
                         if (lDebug)
-                            myTable02.CssClass = "GalroZaTDebug";
+                            myTable02.CssClass = "ARxTDebug";
                         else
-                            myTable02.CssClass = "GalroZaT";
+                            myTable02.CssClass = "ARxT";
                         for (int row = 0; row < myObject.myConfigure.RowsCount02; row++)
                         {
                             TableRow myRow = new TableRow();
@@ -288,11 +290,11 @@ namespace Bramero.Vision
                                 TableCell myCell = new TableCell();
                                 if (lDebug)
                                 {
-                                    myCell.CssClass = "GalroZaTDebug";
+                                    myCell.CssClass = "ARxTDebug";
                                     myCell.ToolTip = "02:" + row.ToString() + ":" + col.ToString();
                                 }
                                 else
-                                    myCell.CssClass = "GalroZaT";
+                                    myCell.CssClass = "ARxT";
                                 myRow.Cells.Add(myCell);
                             }
                             myTable02.Rows.Add(myRow);
@@ -302,9 +304,9 @@ namespace Bramero.Vision
                         myTableA.CellPadding = 0;
                         myTableA.CellSpacing = 0;
                         if (lDebug)
-                            myTableA.CssClass = "GalroZaTDebug";
+                            myTableA.CssClass = "ARxTDebug";
                         else
-                            myTableA.CssClass = "GalroZaT";
+                            myTableA.CssClass = "ARxT";
                         for (int row = 0; row < myObject.myConfigure.RowsCountA; row++)
                         {
                             TableRow myRow = new TableRow();
@@ -313,11 +315,11 @@ namespace Bramero.Vision
                                 TableCell myCell = new TableCell();
                                 if (lDebug)
                                 {
-                                    myCell.CssClass = "GalroZaTDebug";
+                                    myCell.CssClass = "ARxTDebug";
                                     myCell.ToolTip = "A:" + row.ToString() + ":" + col.ToString();
                                 }
                                 else
-                                    myCell.CssClass = "GalroZaT";
+                                    myCell.CssClass = "ARxT";
                                 myRow.Cells.Add(myCell);
                             }
                             myTableA.Rows.Add(myRow);
@@ -327,9 +329,9 @@ namespace Bramero.Vision
                         myTableA1.CellPadding = 0;
                         myTableA1.CellSpacing = 0;
                         if (lDebug)
-                            myTableA1.CssClass = "GalroZaTDebug";
+                            myTableA1.CssClass = "ARxTDebug";
                         else
-                            myTableA1.CssClass = "GalroZaT";
+                            myTableA1.CssClass = "ARxT";
                         for (int row = 0; row < myObject.myConfigure.RowsCountA1; row++)
                         {
                             TableRow myRow = new TableRow();
@@ -338,11 +340,11 @@ namespace Bramero.Vision
                                 TableCell myCell = new TableCell();
                                 if (lDebug)
                                 {
-                                    myCell.CssClass = "GalroZaTDebug";
+                                    myCell.CssClass = "ARxTDebug";
                                     myCell.ToolTip = "A1:" + row.ToString() + ":" + col.ToString();
                                 }
                                 else
-                                    myCell.CssClass = "GalroZaT";
+                                    myCell.CssClass = "ARxT";
                                 myRow.Cells.Add(myCell);
                             }
                             myTableA1.Rows.Add(myRow);
@@ -352,9 +354,9 @@ namespace Bramero.Vision
                         myTableA2.CellPadding = 0;
                         myTableA2.CellSpacing = 0;
                         if (lDebug)
-                            myTableA2.CssClass = "GalroZaTDebug";
+                            myTableA2.CssClass = "ARxTDebug";
                         else
-                            myTableA2.CssClass = "GalroZaT";
+                            myTableA2.CssClass = "ARxT";
                         for (int row = 0; row < myObject.myConfigure.RowsCountA2; row++)
                         {
                             TableRow myRow = new TableRow();
@@ -363,11 +365,11 @@ namespace Bramero.Vision
                                 TableCell myCell = new TableCell();
                                 if (lDebug)
                                 {
-                                    myCell.CssClass = "GalroZaTDebug";
+                                    myCell.CssClass = "ARxTDebug";
                                     myCell.ToolTip = "A2:" + row.ToString() + ":" + col.ToString();
                                 }
                                 else
-                                    myCell.CssClass = "GalroZaT";
+                                    myCell.CssClass = "ARxT";
                                 myRow.Cells.Add(myCell);
                             }
                             myTableA2.Rows.Add(myRow);
@@ -377,9 +379,9 @@ namespace Bramero.Vision
                         myTableA3.CellPadding = 0;
                         myTableA3.CellSpacing = 0;
                         if (lDebug)
-                            myTableA3.CssClass = "GalroZaTDebug";
+                            myTableA3.CssClass = "ARxTDebug";
                         else
-                            myTableA3.CssClass = "GalroZaT";
+                            myTableA3.CssClass = "ARxT";
                         for (int row = 0; row < myObject.myConfigure.RowsCountA3; row++)
                         {
                             TableRow myRow = new TableRow();
@@ -388,11 +390,11 @@ namespace Bramero.Vision
                                 TableCell myCell = new TableCell();
                                 if (lDebug)
                                 {
-                                    myCell.CssClass = "GalroZaTDebug";
+                                    myCell.CssClass = "ARxTDebug";
                                     myCell.ToolTip = "A3:" + row.ToString() + ":" + col.ToString();
                                 }
                                 else
-                                    myCell.CssClass = "GalroZaT";
+                                    myCell.CssClass = "ARxT";
                                 myRow.Cells.Add(myCell);
                             }
                             myTableA3.Rows.Add(myRow);
@@ -402,9 +404,9 @@ namespace Bramero.Vision
                         myTableB.CellPadding = 0;
                         myTableB.CellSpacing = 0;
                         if (lDebug)
-                            myTableB.CssClass = "GalroZaTDebug";
+                            myTableB.CssClass = "ARxTDebug";
                         else
-                            myTableB.CssClass = "GalroZaT";
+                            myTableB.CssClass = "ARxT";
                         for (int row = 0; row < myObject.myConfigure.RowsCountB; row++)
                         {
                             TableRow myRow = new TableRow();
@@ -413,11 +415,11 @@ namespace Bramero.Vision
                                 TableCell myCell = new TableCell();
                                 if (lDebug)
                                 {
-                                    myCell.CssClass = "GalroZaTDebug";
+                                    myCell.CssClass = "ARxTDebug";
                                     myCell.ToolTip = "B:" + row.ToString() + ":" + col.ToString();
                                 }
                                 else
-                                    myCell.CssClass = "GalroZaT";
+                                    myCell.CssClass = "ARxT";
                                 myRow.Cells.Add(myCell);
                             }
                             myTableB.Rows.Add(myRow);
@@ -427,9 +429,9 @@ namespace Bramero.Vision
                         myTableC.CellPadding = 0;
                         myTableC.CellSpacing = 0;
                         if (lDebug)
-                            myTableC.CssClass = "GalroZaTDebug";
+                            myTableC.CssClass = "ARxTDebug";
                         else
-                            myTableC.CssClass = "GalroZaT";
+                            myTableC.CssClass = "ARxT";
                         for (int row = 0; row < myObject.myConfigure.RowsCountC; row++)
                         {
                             TableRow myRow = new TableRow();
@@ -438,11 +440,11 @@ namespace Bramero.Vision
                                 TableCell myCell = new TableCell();
                                 if (lDebug)
                                 {
-                                    myCell.CssClass = "GalroZaTDebug";
+                                    myCell.CssClass = "ARxTDebug";
                                     myCell.ToolTip = "C:" + row.ToString() + ":" + col.ToString();
                                 }
                                 else
-                                    myCell.CssClass = "GalroZaT";
+                                    myCell.CssClass = "ARxT";
                                 myRow.Cells.Add(myCell);
                             }
                             myTableC.Rows.Add(myRow);
@@ -452,9 +454,9 @@ namespace Bramero.Vision
                         myTableC2.CellPadding = 0;
                         myTableC2.CellSpacing = 0;
                         if (lDebug)
-                            myTableC2.CssClass = "GalroZaTDebug";
+                            myTableC2.CssClass = "ARxTDebug";
                         else
-                            myTableC2.CssClass = "GalroZaT";
+                            myTableC2.CssClass = "ARxT";
                         for (int row = 0; row < myObject.myConfigure.RowsCountC2; row++)
                         {
                             TableRow myRow = new TableRow();
@@ -463,11 +465,11 @@ namespace Bramero.Vision
                                 TableCell myCell = new TableCell();
                                 if (lDebug)
                                 {
-                                    myCell.CssClass = "GalroZaTDebug";
+                                    myCell.CssClass = "ARxTDebug";
                                     myCell.ToolTip = "C2:" + row.ToString() + ":" + col.ToString();
                                 }
                                 else
-                                    myCell.CssClass = "GalroZaT";
+                                    myCell.CssClass = "ARxT";
                                 myRow.Cells.Add(myCell);
                             }
                             myTableC2.Rows.Add(myRow);
@@ -477,9 +479,9 @@ namespace Bramero.Vision
                         myTableD.CellPadding = 0;
                         myTableD.CellSpacing = 0;
                         if (lDebug)
-                            myTableD.CssClass = "GalroZaTDebug";
+                            myTableD.CssClass = "ARxTDebug";
                         else
-                            myTableD.CssClass = "GalroZaT";
+                            myTableD.CssClass = "ARxT";
                         for (int row = 0; row < myObject.myConfigure.RowsCountD; row++)
                         {
                             TableRow myRow = new TableRow();
@@ -488,11 +490,11 @@ namespace Bramero.Vision
                                 TableCell myCell = new TableCell();
                                 if (lDebug)
                                 {
-                                    myCell.CssClass = "GalroZaTDebug";
+                                    myCell.CssClass = "ARxTDebug";
                                     myCell.ToolTip = "D:" + row.ToString() + ":" + col.ToString();
                                 }
                                 else
-                                    myCell.CssClass = "GalroZaT";
+                                    myCell.CssClass = "ARxT";
                                 myRow.Cells.Add(myCell);
                             }
                             myTableD.Rows.Add(myRow);
@@ -502,9 +504,9 @@ namespace Bramero.Vision
                         myTableD2.CellPadding = 0;
                         myTableD2.CellSpacing = 0;
                         if (lDebug)
-                            myTableD2.CssClass = "GalroZaTDebug";
+                            myTableD2.CssClass = "ARxTDebug";
                         else
-                            myTableD2.CssClass = "GalroZaT";
+                            myTableD2.CssClass = "ARxT";
                         for (int row = 0; row < myObject.myConfigure.RowsCountD2; row++)
                         {
                             TableRow myRow = new TableRow();
@@ -513,11 +515,11 @@ namespace Bramero.Vision
                                 TableCell myCell = new TableCell();
                                 if (lDebug)
                                 {
-                                    myCell.CssClass = "GalroZaTDebug";
+                                    myCell.CssClass = "ARxTDebug";
                                     myCell.ToolTip = "D2:" + row.ToString() + ":" + col.ToString();
                                 }
                                 else
-                                    myCell.CssClass = "GalroZaT";
+                                    myCell.CssClass = "ARxT";
                                 myRow.Cells.Add(myCell);
                             }
                             myTableD2.Rows.Add(myRow);
@@ -527,9 +529,9 @@ namespace Bramero.Vision
                         myTableE.CellPadding = 0;
                         myTableE.CellSpacing = 0;
                         if (lDebug)
-                            myTableE.CssClass = "GalroZaTDebug";
+                            myTableE.CssClass = "ARxTDebug";
                         else
-                            myTableE.CssClass = "GalroZaT";
+                            myTableE.CssClass = "ARxT";
                         for (int row = 0; row < myObject.myConfigure.RowsCountE; row++)
                         {
                             TableRow myRow = new TableRow();
@@ -538,11 +540,11 @@ namespace Bramero.Vision
                                 TableCell myCell = new TableCell();
                                 if (lDebug)
                                 {
-                                    myCell.CssClass = "GalroZaTDebug";
+                                    myCell.CssClass = "ARxTDebug";
                                     myCell.ToolTip = "E:" + row.ToString() + ":" + col.ToString();
                                 }
                                 else
-                                    myCell.CssClass = "GalroZaT";
+                                    myCell.CssClass = "ARxT";
                                 myRow.Cells.Add(myCell);
                             }
                             myTableE.Rows.Add(myRow);
@@ -552,9 +554,9 @@ namespace Bramero.Vision
                         myTableE2.CellPadding = 0;
                         myTableE2.CellSpacing = 0;
                         if (lDebug)
-                            myTableE2.CssClass = "GalroZaTDebug";
+                            myTableE2.CssClass = "ARxTDebug";
                         else
-                            myTableE2.CssClass = "GalroZaT";
+                            myTableE2.CssClass = "ARxT";
                         for (int row = 0; row < myObject.myConfigure.RowsCountE2; row++)
                         {
                             TableRow myRow = new TableRow();
@@ -563,11 +565,11 @@ namespace Bramero.Vision
                                 TableCell myCell = new TableCell();
                                 if (lDebug)
                                 {
-                                    myCell.CssClass = "GalroZaTDebug";
+                                    myCell.CssClass = "ARxTDebug";
                                     myCell.ToolTip = "E2:" + row.ToString() + ":" + col.ToString();
                                 }
                                 else
-                                    myCell.CssClass = "GalroZaT";
+                                    myCell.CssClass = "ARxT";
                                 myRow.Cells.Add(myCell);
                             }
                             myTableE2.Rows.Add(myRow);
@@ -577,9 +579,9 @@ namespace Bramero.Vision
                         myTableF.CellPadding = 0;
                         myTableF.CellSpacing = 0;
                         if (lDebug)
-                            myTableF.CssClass = "GalroZaTDebug";
+                            myTableF.CssClass = "ARxTDebug";
                         else
-                            myTableF.CssClass = "GalroZaT";
+                            myTableF.CssClass = "ARxT";
                         for (int row = 0; row < myObject.myConfigure.RowsCountF; row++)
                         {
                             TableRow myRow = new TableRow();
@@ -588,11 +590,11 @@ namespace Bramero.Vision
                                 TableCell myCell = new TableCell();
                                 if (lDebug)
                                 {
-                                    myCell.CssClass = "GalroZaTDebug";
+                                    myCell.CssClass = "ARxTDebug";
                                     myCell.ToolTip = "F:" + row.ToString() + ":" + col.ToString();
                                 }
                                 else
-                                    myCell.CssClass = "GalroZaT";
+                                    myCell.CssClass = "ARxT";
                                 myRow.Cells.Add(myCell);
                             }
                             myTableF.Rows.Add(myRow);
@@ -602,9 +604,9 @@ namespace Bramero.Vision
                         myTableZ.CellPadding = 0;
                         myTableZ.CellSpacing = 0;
                         if (lDebug)
-                            myTableZ.CssClass = "GalroZaTDebug";
+                            myTableZ.CssClass = "ARxTDebug";
                         else
-                            myTableZ.CssClass = "GalroZaT";
+                            myTableZ.CssClass = "ARxT";
                         for (int row = 0; row < myObject.myConfigure.RowsCountZ; row++)
                         {
                             TableRow myRow = new TableRow();
@@ -613,11 +615,11 @@ namespace Bramero.Vision
                                 TableCell myCell = new TableCell();
                                 if (lDebug)
                                 {
-                                    myCell.CssClass = "GalroZaTDebug";
+                                    myCell.CssClass = "ARxTDebug";
                                     myCell.ToolTip = "Z:" + row.ToString() + ":" + col.ToString();
                                 }
                                 else
-                                    myCell.CssClass = "GalroZaT";
+                                    myCell.CssClass = "ARxT";
                                 myRow.Cells.Add(myCell);
                             }
                             myTableZ.Rows.Add(myRow);
@@ -652,9 +654,9 @@ namespace Bramero.Vision
                                 myTable.CellPadding = mySettings.CellPadding;
                                 myTable.CellSpacing = mySettings.CellSpacing;
                                 if (lDebug)
-                                    myTable.CssClass = "GalroZaT2Debug";
+                                    myTable.CssClass = "ARxT2Debug";
                                 else
-                                    myTable.CssClass = "GalroZaT2";
+                                    myTable.CssClass = "ARxT2";
                                 //*****************************************************
                                 myRow = new TableRow();
                                 myCell = new TableCell();
@@ -769,43 +771,43 @@ namespace Bramero.Vision
 
                                     #region labelb
                                     case dtVS_FormFields.eControlType.labelb:
-                                        GalroZaLabel myGalroZaLabelB = new GalroZaLabel();
-                                        myGalroZaLabelB.ID = "lbb" + myField.F_FieldID.Trim();
-                                        myGalroZaLabelB.Width = myField.F_ControlWidth;
-                                        myGalroZaLabelB.ToolTip = myField.F_Tooltip;
-                                        myGalroZaLabelB.Text = "";
-                                        myGalroZaLabelB.Visible = myField.F_Visible;
-                                        if ((myField.F_CtrlStyle != null)) myGalroZaLabelB.Attributes.Add("style", myField.F_CtrlStyle);
+                                        ARxLabel myARxLabelB = new ARxLabel();
+                                        myARxLabelB.ID = "lbb" + myField.F_FieldID.Trim();
+                                        myARxLabelB.Width = myField.F_ControlWidth;
+                                        myARxLabelB.ToolTip = myField.F_Tooltip;
+                                        myARxLabelB.Text = "";
+                                        myARxLabelB.Visible = myField.F_Visible;
+                                        if ((myField.F_CtrlStyle != null)) myARxLabelB.Attributes.Add("style", myField.F_CtrlStyle);
                                         // Fields excluded from the WHERE clause hide both the
                                         // caption and the label.
                                         if (myField.F_ExFromWhere)
                                         {
                                             myLabel.Visible = false;
-                                            myGalroZaLabelB.Visible = false;
+                                            myARxLabelB.Visible = false;
                                         }
-                                        myCell.Controls.Add(myGalroZaLabelB);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaLabelB.ClientID;
+                                        myCell.Controls.Add(myARxLabelB);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxLabelB.ClientID;
 
                                         break;
                                     #endregion
                                     #region labelt
                                     case dtVS_FormFields.eControlType.labelt:
-                                        GalroZaTextBox myGalroZaLabelT = new GalroZaTextBox();
-                                        myGalroZaLabelT.ID = "lbt" + myField.F_FieldID.Trim();
-                                        setControl(myGalroZaLabelT, myField);
-                                        myGalroZaLabelT.GalroZaReadOnly = true;
-                                        myCell.Controls.Add(myGalroZaLabelT);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaLabelT.ClientID;
+                                        ARxTextBox myARxLabelT = new ARxTextBox();
+                                        myARxLabelT.ID = "lbt" + myField.F_FieldID.Trim();
+                                        setControl(myARxLabelT, myField);
+                                        myARxLabelT.ARxReadOnly = true;
+                                        myCell.Controls.Add(myARxLabelT);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxLabelT.ClientID;
 
                                         break;
                                     #endregion
                                     #region label
                                     case dtVS_FormFields.eControlType.labelc:
-                                        GalroZaLabel myGalroZaLabel = new GalroZaLabel();
-                                        myGalroZaLabel.ID = "lbc" + myField.F_FieldID.Trim();
-                                        myGalroZaLabel.Width = myField.F_ControlWidth;
-                                        myGalroZaLabel.ToolTip = myField.F_Tooltip;
-                                        if ((myField.F_CtrlStyle != null)) myGalroZaLabel.Attributes.Add("style", myField.F_CtrlStyle);
+                                        ARxLabel myARxLabel = new ARxLabel();
+                                        myARxLabel.ID = "lbc" + myField.F_FieldID.Trim();
+                                        myARxLabel.Width = myField.F_ControlWidth;
+                                        myARxLabel.ToolTip = myField.F_Tooltip;
+                                        if ((myField.F_CtrlStyle != null)) myARxLabel.Attributes.Add("style", myField.F_CtrlStyle);
                                         try
                                         {
                                             //jeżeli poprawny select
@@ -815,100 +817,100 @@ namespace Bramero.Vision
                                             SqlParameter[] myParam = CreateParameters(cSql, true, false, false, true, true, true);
                                             if (myObject.myConfigure.InDebug)
                                                 myObject.Tracer.Add(myParam, cSql, "lbc" + myField.F_FieldID.Trim() + "_Load");
-                                            myGalroZaLabel.Text = SqlHelper.ExecuteScalar(Configure.ConnectionStringMSSQL, System.Data.CommandType.Text, cSql, myParam).ToString();
+                                            myARxLabel.Text = SqlHelper.ExecuteScalar(Configure.ConnectionStringMSSQL, System.Data.CommandType.Text, cSql, myParam).ToString();
                                         }
                                         catch (Exception) { }
-                                        myGalroZaLabel.Visible = myField.F_Visible;
-                                        myCell.Controls.Add(myGalroZaLabel);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaLabel.ClientID;
+                                        myARxLabel.Visible = myField.F_Visible;
+                                        myCell.Controls.Add(myARxLabel);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxLabel.ClientID;
                                         break;
                                     #endregion
                                     #region textbox
                                     case dtVS_FormFields.eControlType.textbox:
-                                        GalroZaTextBox myGalroZaTextBox = new GalroZaTextBox();
-                                        myGalroZaTextBox.ID = "txt" + myField.F_FieldID.Trim();
-                                        setControl(myGalroZaTextBox, myField);
-                                        myCell.Controls.Add(myGalroZaTextBox);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaTextBox.ClientID;
+                                        ARxTextBox myARxTextBox = new ARxTextBox();
+                                        myARxTextBox.ID = "txt" + myField.F_FieldID.Trim();
+                                        setControl(myARxTextBox, myField);
+                                        myCell.Controls.Add(myARxTextBox);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxTextBox.ClientID;
                                         break;
                                     #endregion
                                     #region numbertextbox
                                     case dtVS_FormFields.eControlType.numbertextbox:
-                                        GalroZaNumericBox myGalroZaNumericTextBox = new GalroZaNumericBox();
-                                        myGalroZaNumericTextBox.ID = "ntx" + myField.F_FieldID.Trim();
-                                        setControl(myGalroZaNumericTextBox, myField);
-                                        myCell.Controls.Add(myGalroZaNumericTextBox);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaNumericTextBox.ClientID;
+                                        ARxNumericBox myARxNumericTextBox = new ARxNumericBox();
+                                        myARxNumericTextBox.ID = "ntx" + myField.F_FieldID.Trim();
+                                        setControl(myARxNumericTextBox, myField);
+                                        myCell.Controls.Add(myARxNumericTextBox);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxNumericTextBox.ClientID;
                                         break;
                                     #endregion
                                     #region datetimejq
                                     case dtVS_FormFields.eControlType.datetimejq:
-                                        GalroZaDateTimeEdit myGalroZaDateTimeEdit = new GalroZaDateTimeEdit();
-                                        myGalroZaDateTimeEdit.ID = "dtj" + myField.F_FieldID.Trim();
-                                        setControl(myGalroZaDateTimeEdit, myField);
-                                        myCell.Controls.Add(myGalroZaDateTimeEdit);
+                                        ARxDateTimeEdit myARxDateTimeEdit = new ARxDateTimeEdit();
+                                        myARxDateTimeEdit.ID = "dtj" + myField.F_FieldID.Trim();
+                                        setControl(myARxDateTimeEdit, myField);
+                                        myCell.Controls.Add(myARxDateTimeEdit);
                                         if (myField.F_ControlSource != null && myField.F_ControlSource != "")
-                                            myGalroZaDateTimeEdit.GalroZaMaskType = (eMaskType)Enum.Parse(typeof(eMaskType), myField.F_ControlSource, true);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaDateTimeEdit.ClientID;
+                                            myARxDateTimeEdit.ARxMaskType = (eMaskType)Enum.Parse(typeof(eMaskType), myField.F_ControlSource, true);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxDateTimeEdit.ClientID;
                                         break;
                                     #endregion
                                     #region datejq
                                     case dtVS_FormFields.eControlType.datejq:
-                                        GalroZaDateEdit myGalroZaDateEdit = new GalroZaDateEdit();
-                                        myGalroZaDateEdit.ID = "dtx" + myField.F_FieldID.Trim();
-                                        setControl(myGalroZaDateEdit, myField);
-                                        myCell.Controls.Add(myGalroZaDateEdit);
+                                        ARxDateEdit myARxDateEdit = new ARxDateEdit();
+                                        myARxDateEdit.ID = "dtx" + myField.F_FieldID.Trim();
+                                        setControl(myARxDateEdit, myField);
+                                        myCell.Controls.Add(myARxDateEdit);
                                         if (myField.F_ControlSource != null && myField.F_ControlSource != "")
-                                            myGalroZaDateEdit.GalroZaPopupPosition = (AjaxControlToolkit.CalendarPosition)Enum.Parse(typeof(AjaxControlToolkit.CalendarPosition), myField.F_ControlSource, true);
+                                            myARxDateEdit.ARxPopupPosition = (AjaxControlToolkit.CalendarPosition)Enum.Parse(typeof(AjaxControlToolkit.CalendarPosition), myField.F_ControlSource, true);
 
                                         if (myField.F_Autopostback)
                                         {
                                             // The date edit calls reload_<FieldID> on change. That
                                             // function clicks a hidden button added to phpup,
                                             // which posts back and raises Autopostback_event.
-                                            myGalroZaDateEdit.GalroZaAutopostbackJS = "reload_" + myField.F_FieldID;
+                                            myARxDateEdit.ARxAutopostbackJS = "reload_" + myField.F_FieldID;
 
-                                            GalroZaButton myGalroZaButton1 = new GalroZaButton();
-                                            myGalroZaButton1.ID = "xdx" + myField.F_FieldID.Trim();
-                                            myGalroZaButton1.CausesValidation = false;
-                                            myGalroZaButton1.Click += new EventHandler(this.Autopostback_event);
-                                            phpup.Controls.Add(myGalroZaButton1);
+                                            ARxButton myARxButton1 = new ARxButton();
+                                            myARxButton1.ID = "xdx" + myField.F_FieldID.Trim();
+                                            myARxButton1.CausesValidation = false;
+                                            myARxButton1.Click += new EventHandler(this.Autopostback_event);
+                                            phpup.Controls.Add(myARxButton1);
 
                                             // Appended with no newline before it, unlike the popup
                                             // textbox variant. The functions simply follow one
                                             // another in the script.
-                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myGalroZaButton1.ClientID + "').click();}");
+                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myARxButton1.ClientID + "').click();}");
                                         }
 
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaDateEdit.ClientID;
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxDateEdit.ClientID;
                                         break;
                                     #endregion
                                     #region datejqstd
                                     case dtVS_FormFields.eControlType.datejqstd:
-                                        GalroZaDateEditStd myGalroZaDateEditStd = new GalroZaDateEditStd();
-                                        myGalroZaDateEditStd.ID = "dts" + myField.F_FieldID.Trim();
+                                        ARxDateEditStd myARxDateEditStd = new ARxDateEditStd();
+                                        myARxDateEditStd.ID = "dts" + myField.F_FieldID.Trim();
                                         // View state is off, so the value must come from the
                                         // posted form or be set again on every request.
-                                        myGalroZaDateEditStd.EnableViewState = false;
+                                        myARxDateEditStd.EnableViewState = false;
 
-                                        myGalroZaDateEditStd.ReadOnly = myField.F_ReadOnly;
-                                        myGalroZaDateEditStd.Width = myField.F_ControlWidth;
-                                        myGalroZaDateEditStd.ToolTip = myField.F_Tooltip;
+                                        myARxDateEditStd.ReadOnly = myField.F_ReadOnly;
+                                        myARxDateEditStd.Width = myField.F_ControlWidth;
+                                        myARxDateEditStd.ToolTip = myField.F_Tooltip;
                                         // When a field is both required and read-only, the
                                         // read-only colour wins because it is assigned second.
-                                        if (myField.F_Require) myGalroZaDateEditStd.BackColor = System.Drawing.ColorTranslator.FromHtml(mySettings.RequireBackgroungColor);
-                                        if (myField.F_ReadOnly) myGalroZaDateEditStd.BackColor = System.Drawing.ColorTranslator.FromHtml(mySettings.ReadOnlyBackgroungColor);
+                                        if (myField.F_Require) myARxDateEditStd.BackColor = System.Drawing.ColorTranslator.FromHtml(mySettings.RequireBackgroungColor);
+                                        if (myField.F_ReadOnly) myARxDateEditStd.BackColor = System.Drawing.ColorTranslator.FromHtml(mySettings.ReadOnlyBackgroungColor);
                                         // A one-character F_TableName is used as the keyboard
                                         // access key. Longer values are ignored for this purpose.
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaDateEditStd.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaDateEditStd);
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxDateEditStd.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxDateEditStd);
                                         // The validator is added only for required fields that are
                                         // editable.
                                         if (myField.F_Require & (!myField.F_ReadOnly))
                                         {
                                             myRFV = new RequiredFieldValidator();
                                             myRFV.Display = ValidatorDisplay.Dynamic;
-                                            myRFV.ControlToValidate = myGalroZaDateEditStd.ClientID;
+                                            myRFV.ControlToValidate = myARxDateEditStd.ClientID;
                                             myRFV.ErrorMessage = "Pole wymagane";
                                             // Fields on panel Z join the FormID+"Z" validation
                                             // group, matching the Z-panel buttons.
@@ -935,7 +937,7 @@ namespace Bramero.Vision
                                                     // The callout targets myRFV.ID, which is not set in
                                                     // this case.
                                                     myRFVE.TargetControlID = myRFV.ID;
-                                                    myRFVE.ID = myGalroZaDateEditStd.ID + "_crv";
+                                                    myRFVE.ID = myARxDateEditStd.ID + "_crv";
                                                     myCell.Controls.Add(myRFVE);
                                                     break;
                                                 default:
@@ -944,17 +946,17 @@ namespace Bramero.Vision
 
                                         }
 
-                                        myGalroZaDateEditStd.Visible = myField.F_Visible;
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaDateEditStd.ClientID;
+                                        myARxDateEditStd.Visible = myField.F_Visible;
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxDateEditStd.ClientID;
                                         break;
                                     #endregion
                                     #region dropdownlist
                                     case dtVS_FormFields.eControlType.dropdownlist:
-                                        GalroZaDropDownList myGalroZaDropDownListX = new GalroZaDropDownList();
-                                        myGalroZaDropDownListX.ID = "ddl" + myField.F_FieldID.Trim();
-                                        setControl(myGalroZaDropDownListX, myField);
+                                        ARxDropDownList myARxDropDownListX = new ARxDropDownList();
+                                        myARxDropDownListX.ID = "ddl" + myField.F_FieldID.Trim();
+                                        setControl(myARxDropDownListX, myField);
                                         // The drop-down gets 4px more than the configured width.
-                                        myGalroZaDropDownListX.Width = myField.F_ControlWidth + 4;
+                                        myARxDropDownListX.Width = myField.F_ControlWidth + 4;
                                         // ControlSource is a SELECT whose result fills the list.
                                         // Without one the list starts empty.
                                         if (myField.F_ControlSource != "")
@@ -969,12 +971,12 @@ namespace Bramero.Vision
                                                 SqlHelper.FillDataset(Configure.ConnectionStringMSSQL, CommandType.Text, myField.F_ControlSource, ds, new string[] { "t" }, myParam);
                                                 // DataSource is assigned but never bound. The items
                                                 // are added by hand below, so they are not replaced.
-                                                myGalroZaDropDownListX.DataSource = ds.Tables[0];
-                                                myGalroZaDropDownListX.Items.Clear();
+                                                myARxDropDownListX.DataSource = ds.Tables[0];
+                                                myARxDropDownListX.Items.Clear();
                                                 // The first item has an empty value, so the
                                                 // RequiredFieldValidator treats "no choice" as
                                                 // missing.
-                                                myGalroZaDropDownListX.Items.Add(new ListItem("< . . . >", ""));
+                                                myARxDropDownListX.Items.Add(new ListItem("< . . . >", ""));
                                                 foreach (DataRow myDataRow in ds.Tables[0].Rows)
                                                 {
                                                     ListItem myListItem = null;
@@ -988,7 +990,7 @@ namespace Bramero.Vision
                                                         myListItem = new ListItem(myDataRow[0].ToString(), myDataRow[0].ToString());
                                                     if (myDataRow.ItemArray.Length > 2 && myDataRow[2] != DBNull.Value && myDataRow[2] != null)
                                                         myListItem.Attributes.Add("style", myDataRow[2].ToString());
-                                                    myGalroZaDropDownListX.Items.Add(myListItem);
+                                                    myARxDropDownListX.Items.Add(myListItem);
                                                 }
                                             }
                                             catch (Exception myException)
@@ -998,19 +1000,19 @@ namespace Bramero.Vision
                                         }
                                         if (myField.F_Autopostback)
                                         {
-                                            myGalroZaDropDownListX.AutoPostBack = true;
-                                            myGalroZaDropDownListX.SelectedIndexChanged += new EventHandler(this.Autopostback_event);
+                                            myARxDropDownListX.AutoPostBack = true;
+                                            myARxDropDownListX.SelectedIndexChanged += new EventHandler(this.Autopostback_event);
                                         }
                                         // Set after the autopostback wiring, so a selection change
                                         // never triggers validation.
-                                        myGalroZaDropDownListX.CausesValidation = false;
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaDropDownListX.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaDropDownListX);
+                                        myARxDropDownListX.CausesValidation = false;
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxDropDownListX.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxDropDownListX);
                                         //dodaj wymagalnośc
                                         myRFV = new RequiredFieldValidator();
-                                        myRFV.ID = myGalroZaDropDownListX.ID + "rv";
+                                        myRFV.ID = myARxDropDownListX.ID + "rv";
                                         myRFV.Display = ValidatorDisplay.Dynamic;
-                                        myRFV.ControlToValidate = myGalroZaDropDownListX.ClientID;
+                                        myRFV.ControlToValidate = myARxDropDownListX.ClientID;
                                         myRFV.ErrorMessage = "Pole wymagane";
                                         myRFV.ValidationGroup = FormID + (myField.F_PanelGroup == "Z" ? "Z" : "");
                                         switch (mySettings.VALID_TYPE)
@@ -1029,21 +1031,21 @@ namespace Bramero.Vision
                                                 //JQ.....
                                                 AjaxControlToolkit.ValidatorCalloutExtender myRFVE = new AjaxControlToolkit.ValidatorCalloutExtender();
                                                 myRFVE.TargetControlID = myRFV.ID;
-                                                myRFVE.ID = myGalroZaDropDownListX.ID + "_crv";
+                                                myRFVE.ID = myARxDropDownListX.ID + "_crv";
                                                 myCell.Controls.Add(myRFVE);
                                                 break;
                                         }
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaDropDownListX.ClientID;
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxDropDownListX.ClientID;
                                         break;
                                     #endregion
                                     #region dropdown
                                     case dtVS_FormFields.eControlType.dropdown:
-                                        GalroZaDropDown myGalroZaDropDown = new GalroZaDropDown();
-                                        myGalroZaDropDown.ID = "d2l" + myField.F_FieldID.Trim();
-                                        myGalroZaDropDown.GalroZaReadOnly = myField.F_ReadOnly;
-                                        myGalroZaDropDown.Width = myField.F_ControlWidth;
-                                        myGalroZaDropDown.ToolTip = myField.F_Tooltip;
-                                        myGalroZaDropDown.CssClass = "txt";
+                                        ARxDropDown myARxDropDown = new ARxDropDown();
+                                        myARxDropDown.ID = "d2l" + myField.F_FieldID.Trim();
+                                        myARxDropDown.ARxReadOnly = myField.F_ReadOnly;
+                                        myARxDropDown.Width = myField.F_ControlWidth;
+                                        myARxDropDown.ToolTip = myField.F_Tooltip;
+                                        myARxDropDown.CssClass = "txt";
                                         // Same column convention as dropdownlist, but without the
                                         // style column.
                                         if (myField.F_ControlSource != "")
@@ -1055,15 +1057,15 @@ namespace Bramero.Vision
                                                 if (myObject.myConfigure.InDebug)
                                                     myObject.Tracer.Add(myParam, myField.F_ControlSource, "ddl" + myField.F_FieldID.Trim() + "_ListLoad");
                                                 SqlHelper.FillDataset(Configure.ConnectionStringMSSQL, CommandType.Text, myField.F_ControlSource, ds, new string[] { "t" }, myParam);
-                                                myGalroZaDropDown.DataSource = ds.Tables[0];
-                                                myGalroZaDropDown.Items.Clear();
-                                                myGalroZaDropDown.Items.Add(new ListItem("< . . . >", ""));
+                                                myARxDropDown.DataSource = ds.Tables[0];
+                                                myARxDropDown.Items.Clear();
+                                                myARxDropDown.Items.Add(new ListItem("< . . . >", ""));
                                                 foreach (DataRow myDataRow in ds.Tables[0].Rows)
                                                 {
                                                     if (myDataRow.ItemArray.Length > 1)
-                                                        myGalroZaDropDown.Items.Add(new ListItem(myDataRow[1].ToString(), myDataRow[0].ToString()));
+                                                        myARxDropDown.Items.Add(new ListItem(myDataRow[1].ToString(), myDataRow[0].ToString()));
                                                     else
-                                                        myGalroZaDropDown.Items.Add(new ListItem(myDataRow[0].ToString(), myDataRow[0].ToString()));
+                                                        myARxDropDown.Items.Add(new ListItem(myDataRow[0].ToString(), myDataRow[0].ToString()));
 
                                                 }
                                             }
@@ -1076,40 +1078,40 @@ namespace Bramero.Vision
                                         // Required state and colours are handled by the control
                                         // itself. No RequiredFieldValidator is added for this
                                         // type.
-                                        myGalroZaDropDown.GalroZaRequire = myField.F_Require;
-                                        myGalroZaDropDown.GalroZaBGColorRequire = System.Drawing.ColorTranslator.FromHtml(mySettings.RequireBackgroungColor);
-                                        myGalroZaDropDown.GalroZaBGColorReadonly = System.Drawing.ColorTranslator.FromHtml(mySettings.ReadOnlyBackgroungColor);
+                                        myARxDropDown.ARxRequire = myField.F_Require;
+                                        myARxDropDown.ARxBGColorRequire = System.Drawing.ColorTranslator.FromHtml(mySettings.RequireBackgroungColor);
+                                        myARxDropDown.ARxBGColorReadonly = System.Drawing.ColorTranslator.FromHtml(mySettings.ReadOnlyBackgroungColor);
 
                                         if (myField.F_Autopostback)
                                         {
-                                            myGalroZaDropDown.AutoPostBack = true;
-                                            myGalroZaDropDown.SelectedIndexChanged += new EventHandler(this.Autopostback_event);
+                                            myARxDropDown.AutoPostBack = true;
+                                            myARxDropDown.SelectedIndexChanged += new EventHandler(this.Autopostback_event);
                                         }
-                                        myGalroZaDropDown.Visible = myField.F_Visible;
+                                        myARxDropDown.Visible = myField.F_Visible;
 
-                                        myGalroZaDropDown.CausesValidation = false;
+                                        myARxDropDown.CausesValidation = false;
 
-                                        myCell.Controls.Add(myGalroZaDropDown);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaDropDown.ClientID;
+                                        myCell.Controls.Add(myARxDropDown);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxDropDown.ClientID;
                                         break;
                                     #endregion
                                     #region ddldepend
                                     // A dependent list is built empty here. View state is kept on
                                     // so items filled later survive postbacks.
                                     case dtVS_FormFields.eControlType.ddldepend:
-                                        GalroZaDropDownList myGalroZaDropDownDepend = new GalroZaDropDownList();
+                                        ARxDropDownList myARxDropDownDepend = new ARxDropDownList();
 
-                                        myGalroZaDropDownDepend.ID = "ddd" + myField.F_FieldID.Trim();
-                                        setControl(myGalroZaDropDownDepend, myField);
-                                        myGalroZaDropDownDepend.EnableViewState = true;
-                                        myGalroZaDropDownDepend.Width = myField.F_ControlWidth + 4;
-                                        myGalroZaDropDownDepend.CausesValidation = false;
-                                        myCell.Controls.Add(myGalroZaDropDownDepend);
+                                        myARxDropDownDepend.ID = "ddd" + myField.F_FieldID.Trim();
+                                        setControl(myARxDropDownDepend, myField);
+                                        myARxDropDownDepend.EnableViewState = true;
+                                        myARxDropDownDepend.Width = myField.F_ControlWidth + 4;
+                                        myARxDropDownDepend.CausesValidation = false;
+                                        myCell.Controls.Add(myARxDropDownDepend);
                                         //dodaj wymagalnośc
                                         myRFV = new RequiredFieldValidator();
-                                        myRFV.ID = myGalroZaDropDownDepend.ID + "rv";
+                                        myRFV.ID = myARxDropDownDepend.ID + "rv";
                                         myRFV.Display = ValidatorDisplay.Dynamic;
-                                        myRFV.ControlToValidate = myGalroZaDropDownDepend.ClientID;
+                                        myRFV.ControlToValidate = myARxDropDownDepend.ClientID;
                                         myRFV.ErrorMessage = "Pole wymagane";
                                         myRFV.ValidationGroup = FormID + (myField.F_PanelGroup == "Z" ? "Z" : "");
                                         switch (mySettings.VALID_TYPE)
@@ -1128,82 +1130,82 @@ namespace Bramero.Vision
                                                 //JQ.....
                                                 AjaxControlToolkit.ValidatorCalloutExtender myRFVE = new AjaxControlToolkit.ValidatorCalloutExtender();
                                                 myRFVE.TargetControlID = myRFV.ID;
-                                                myRFVE.ID = myGalroZaDropDownDepend.ID + "_crv";
+                                                myRFVE.ID = myARxDropDownDepend.ID + "_crv";
                                                 myCell.Controls.Add(myRFVE);
                                                 break;
                                         }
                                         if (myField.F_Autopostback)
                                         {
-                                            myGalroZaDropDownDepend.AutoPostBack = true;
-                                            myGalroZaDropDownDepend.SelectedIndexChanged += new EventHandler(this.Autopostback_event);
+                                            myARxDropDownDepend.AutoPostBack = true;
+                                            myARxDropDownDepend.SelectedIndexChanged += new EventHandler(this.Autopostback_event);
                                         }
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaDropDownDepend.ClientID;
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxDropDownDepend.ClientID;
                                         break;
                                     #endregion
                                     #region dropdlist
                                     // The same as dropdown, but with no ControlSource query. The
                                     // items are expected to be supplied elsewhere.
                                     case dtVS_FormFields.eControlType.dropdlist:
-                                        GalroZaDropDown myGalroZaDropDlist = new GalroZaDropDown();
-                                        myGalroZaDropDlist.ID = "d2d" + myField.F_FieldID.Trim();
-                                        myGalroZaDropDlist.EnableViewState = true;
-                                        myGalroZaDropDlist.GalroZaReadOnly = myField.F_ReadOnly;
-                                        myGalroZaDropDlist.Width = myField.F_ControlWidth;
-                                        myGalroZaDropDlist.ToolTip = myField.F_Tooltip;
-                                        myGalroZaDropDlist.GalroZaBGColorRequire = System.Drawing.ColorTranslator.FromHtml(mySettings.RequireBackgroungColor);
-                                        myGalroZaDropDlist.GalroZaBGColorReadonly = System.Drawing.ColorTranslator.FromHtml(mySettings.ReadOnlyBackgroungColor);
-                                        myGalroZaDropDlist.GalroZaRequire = myField.F_Require;
-                                        myGalroZaDropDlist.Visible = myField.F_Visible;
+                                        ARxDropDown myARxDropDlist = new ARxDropDown();
+                                        myARxDropDlist.ID = "d2d" + myField.F_FieldID.Trim();
+                                        myARxDropDlist.EnableViewState = true;
+                                        myARxDropDlist.ARxReadOnly = myField.F_ReadOnly;
+                                        myARxDropDlist.Width = myField.F_ControlWidth;
+                                        myARxDropDlist.ToolTip = myField.F_Tooltip;
+                                        myARxDropDlist.ARxBGColorRequire = System.Drawing.ColorTranslator.FromHtml(mySettings.RequireBackgroungColor);
+                                        myARxDropDlist.ARxBGColorReadonly = System.Drawing.ColorTranslator.FromHtml(mySettings.ReadOnlyBackgroungColor);
+                                        myARxDropDlist.ARxRequire = myField.F_Require;
+                                        myARxDropDlist.Visible = myField.F_Visible;
 
-                                        myGalroZaDropDlist.CausesValidation = false;
-                                        myCell.Controls.Add(myGalroZaDropDlist);
+                                        myARxDropDlist.CausesValidation = false;
+                                        myCell.Controls.Add(myARxDropDlist);
                                         if (myField.F_Autopostback)
                                         {
-                                            myGalroZaDropDlist.AutoPostBack = true;
-                                            myGalroZaDropDlist.SelectedIndexChanged += new EventHandler(this.Autopostback_event);
+                                            myARxDropDlist.AutoPostBack = true;
+                                            myARxDropDlist.SelectedIndexChanged += new EventHandler(this.Autopostback_event);
                                         }
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaDropDlist.ClientID;
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxDropDlist.ClientID;
                                         break;
                                     #endregion
                                     #region checkb
                                     case dtVS_FormFields.eControlType.checkb:
-                                        GalroZaCheckBoxList myGalroZaCheckBox = new GalroZaCheckBoxList();
-                                        myGalroZaCheckBox.ID = "chl" + myField.F_FieldID.Trim();
-                                        myGalroZaCheckBox.EnableViewState = true;
-                                        myGalroZaCheckBox.GalroZaReadOnly = myField.F_ReadOnly;
-                                        myGalroZaCheckBox.GalroZaWidth = myField.F_ControlWidth;
-                                        myGalroZaCheckBox.GalroZaHeight = myField.F_ControlHeight;
-                                        myGalroZaCheckBox.ToolTip = myField.F_Tooltip;
-                                        myGalroZaCheckBox.GalroZaBGColorRequire = System.Drawing.ColorTranslator.FromHtml(mySettings.RequireBackgroungColor);
-                                        myGalroZaCheckBox.GalroZaBGColorReadonly = System.Drawing.ColorTranslator.FromHtml(mySettings.ReadOnlyBackgroungColor);
-                                        myGalroZaCheckBox.GalroZaRequire = myField.F_Require;
-                                        myGalroZaCheckBox.Visible = myField.F_Visible;
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaCheckBox.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaCheckBox);
+                                        ARxCheckBoxList myARxCheckBox = new ARxCheckBoxList();
+                                        myARxCheckBox.ID = "chl" + myField.F_FieldID.Trim();
+                                        myARxCheckBox.EnableViewState = true;
+                                        myARxCheckBox.ARxReadOnly = myField.F_ReadOnly;
+                                        myARxCheckBox.ARxWidth = myField.F_ControlWidth;
+                                        myARxCheckBox.ARxHeight = myField.F_ControlHeight;
+                                        myARxCheckBox.ToolTip = myField.F_Tooltip;
+                                        myARxCheckBox.ARxBGColorRequire = System.Drawing.ColorTranslator.FromHtml(mySettings.RequireBackgroungColor);
+                                        myARxCheckBox.ARxBGColorReadonly = System.Drawing.ColorTranslator.FromHtml(mySettings.ReadOnlyBackgroungColor);
+                                        myARxCheckBox.ARxRequire = myField.F_Require;
+                                        myARxCheckBox.Visible = myField.F_Visible;
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxCheckBox.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxCheckBox);
                                         // Required and editable check lists get a Dynamic
                                         // validator regardless of VALID_TYPE.
                                         if (myField.F_Require && (!myField.F_ReadOnly))
                                         {
                                             myRFV = new RequiredFieldValidator();
                                             myRFV.Display = ValidatorDisplay.Dynamic;
-                                            myRFV.ControlToValidate = myGalroZaCheckBox.ClientID;
+                                            myRFV.ControlToValidate = myARxCheckBox.ClientID;
                                             myRFV.ErrorMessage = "Pole wymagane";
                                             myRFV.ValidationGroup = FormID + (myField.F_PanelGroup == "Z" ? "Z" : "");
                                             myCell.Controls.Add(myRFV);
                                         }
                                         if (myField.F_Autopostback)
                                         {
-                                            myGalroZaCheckBox.AutoPostBack = true;
-                                            myGalroZaCheckBox.SelectedIndexChanged += new EventHandler(this.Autopostback_event);
+                                            myARxCheckBox.AutoPostBack = true;
+                                            myARxCheckBox.SelectedIndexChanged += new EventHandler(this.Autopostback_event);
                                         }
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaCheckBox.ClientID;
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxCheckBox.ClientID;
                                         break;
                                     #endregion
                                     #region popuptextbox
                                     case dtVS_FormFields.eControlType.popuptextbox:
-                                        GalroZaTextBoxPopup myGalroZaTextBoxPopup = new GalroZaTextBoxPopup();
-                                        myGalroZaTextBoxPopup.ID = "pup" + myField.F_FieldID.Trim();
-                                        setControl(myGalroZaTextBoxPopup, myField);
+                                        ARxTextBoxPopup myARxTextBoxPopup = new ARxTextBoxPopup();
+                                        myARxTextBoxPopup.ID = "pup" + myField.F_FieldID.Trim();
+                                        setControl(myARxTextBoxPopup, myField);
                                         // Popup size is read from the ControlSource and reused in
                                         // the modal2 call.
                                         getPopupSize(myField.F_ControlSource, out heigth, out width);
@@ -1212,40 +1214,40 @@ namespace Bramero.Vision
                                         // argument and everything after the first ';' as the
                                         // second. For example, "125,1;ID=5" gives "125" and
                                         // "ID=5", and the field is locked.
-                                        myGalroZaTextBoxPopup.GalroZaOnClick = this.ClientID + "modal2('" + myField.F_ControlSource.Split(';')[0].Split(',')[0] + "','" + (myField.F_ControlSource.Length > myField.F_ControlSource.Split(';')[0].Length ? myField.F_ControlSource.Substring(myField.F_ControlSource.Split(';')[0].Length + 1) : "") +
-                                            "', '" + this.ClientID + "_" + myGalroZaTextBoxPopup.ClientID + "','" + FormID + "&T=" + this.ClientID + "&A=" + (myField.F_Autopostback ? myField.F_FieldID : "") + "&FLD=" + myField.F_FieldID + "'," + width + "," + heigth + ");";
+                                        myARxTextBoxPopup.ARxOnClick = this.ClientID + "modal2('" + myField.F_ControlSource.Split(';')[0].Split(',')[0] + "','" + (myField.F_ControlSource.Length > myField.F_ControlSource.Split(';')[0].Length ? myField.F_ControlSource.Substring(myField.F_ControlSource.Split(';')[0].Length + 1) : "") +
+                                            "', '" + this.ClientID + "_" + myARxTextBoxPopup.ClientID + "','" + FormID + "&T=" + this.ClientID + "&A=" + (myField.F_Autopostback ? myField.F_FieldID : "") + "&FLD=" + myField.F_FieldID + "'," + width + "," + heigth + ");";
                                         //locked
                                         if (myField.F_ControlSource.Split(';')[0].Split(',').Length > 1)
                                             if (myField.F_ControlSource.Split(';')[0].Split(',')[1] == "1")
-                                                myGalroZaTextBoxPopup.GalroZaLocked = true;
+                                                myARxTextBoxPopup.ARxLocked = true;
 
                                         // Autopostback uses the same hidden-button trick as the
                                         // date edit. The popup calls reload_<FieldID> after it
                                         // returns a value.
                                         if (myField.F_Autopostback)
                                         {
-                                            GalroZaButton myGalroZaButton1 = new GalroZaButton();
-                                            myGalroZaButton1.ID = "xxx" + myField.F_FieldID.Trim();
-                                            myGalroZaButton1.CausesValidation = false;
-                                            myGalroZaButton1.Click += new EventHandler(this.Autopostback_event);
-                                            phpup.Controls.Add(myGalroZaButton1);
+                                            ARxButton myARxButton1 = new ARxButton();
+                                            myARxButton1.ID = "xxx" + myField.F_FieldID.Trim();
+                                            myARxButton1.CausesValidation = false;
+                                            myARxButton1.Click += new EventHandler(this.Autopostback_event);
+                                            phpup.Controls.Add(myARxButton1);
 
-                                            jsGetParam.Append("\nfunction reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myGalroZaButton1.ClientID + "').click();}");
+                                            jsGetParam.Append("\nfunction reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myARxButton1.ClientID + "').click();}");
                                         }
 
-                                        myCell.Controls.Add(myGalroZaTextBoxPopup);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaTextBoxPopup.ClientID;
+                                        myCell.Controls.Add(myARxTextBoxPopup);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxTextBoxPopup.ClientID;
                                         break;
                                     #endregion
                                     #region popuptextbox2
                                     case dtVS_FormFields.eControlType.popuptextbox2:
-                                        GalroZaTextBoxPopup myGalroZaTextBoxPopup2 = new GalroZaTextBoxPopup();
-                                        myGalroZaTextBoxPopup2.ID = "pu2" + myField.F_FieldID.Trim();
-                                        setControl(myGalroZaTextBoxPopup2, myField);
+                                        ARxTextBoxPopup myARxTextBoxPopup2 = new ARxTextBoxPopup();
+                                        myARxTextBoxPopup2.ID = "pu2" + myField.F_FieldID.Trim();
+                                        setControl(myARxTextBoxPopup2, myField);
                                         // Same lock rule as popuptextbox.
                                         if (myField.F_ControlSource.Split(';')[0].Split(',').Length > 1)
                                             if (myField.F_ControlSource.Split(';')[0].Split(',')[1] == "1")
-                                                myGalroZaTextBoxPopup2.GalroZaLocked = true;
+                                                myARxTextBoxPopup2.ARxLocked = true;
                                         getPopupSize(myField.F_ControlSource, out heigth, out width);
 
                                         StringBuilder myOnClick2 = new StringBuilder();
@@ -1254,12 +1256,12 @@ namespace Bramero.Vision
                                         // (dpu2Master). JS variable names are prefixed with the
                                         // textbox ClientID so several popups on a page do not
                                         // collide.
-                                        myOnClick2.Append("var ").Append(myGalroZaTextBoxPopup2.ClientID).Append(" = document.getElementById('").Append(this.ClientID).Append("dpu2');");
-                                        myOnClick2.Append("var ").Append(myGalroZaTextBoxPopup2.ClientID).Append("if = document.getElementById('").Append(this.ClientID).Append("ifr'); ");
-                                        myOnClick2.Append("var ").Append(myGalroZaTextBoxPopup2.ClientID).Append("Master = document.getElementById('").Append(this.ClientID).Append("dpu2Master'); ");
+                                        myOnClick2.Append("var ").Append(myARxTextBoxPopup2.ClientID).Append(" = document.getElementById('").Append(this.ClientID).Append("dpu2');");
+                                        myOnClick2.Append("var ").Append(myARxTextBoxPopup2.ClientID).Append("if = document.getElementById('").Append(this.ClientID).Append("ifr'); ");
+                                        myOnClick2.Append("var ").Append(myARxTextBoxPopup2.ClientID).Append("Master = document.getElementById('").Append(this.ClientID).Append("dpu2Master'); ");
 
-                                        myOnClick2.Append("var ").Append(myGalroZaTextBoxPopup2.ClientID).Append("src='popup3.aspx?KTO=").Append(FormID).Append("&FID=").Append(myField.F_ControlSource.Split(';')[0].Split(',')[0]);
-                                        myOnClick2.Append("&FLD=").Append(myField.F_FieldID).Append("&co=").Append(this.ClientID).Append("_").Append(myGalroZaTextBoxPopup2.ClientID);
+                                        myOnClick2.Append("var ").Append(myARxTextBoxPopup2.ClientID).Append("src='popup3.aspx?KTO=").Append(FormID).Append("&FID=").Append(myField.F_ControlSource.Split(';')[0].Split(',')[0]);
+                                        myOnClick2.Append("&FLD=").Append(myField.F_FieldID).Append("&co=").Append(this.ClientID).Append("_").Append(myARxTextBoxPopup2.ClientID);
                                         // ret carries everything after the first ';' of
                                         // ControlSource, or an empty string when there is no ';'.
                                         myOnClick2.Append("&T=").Append(this.ClientID).Append("&ret=").Append(myField.F_ControlSource.Length > myField.F_ControlSource.Split(';')[0].Length ? myField.F_ControlSource.Substring(myField.F_ControlSource.Split(';')[0].Length + 1) : "");
@@ -1270,85 +1272,85 @@ namespace Bramero.Vision
 
                                         // The mask covers the whole page size, not just the
                                         // viewport, so scrolled content is also blocked.
-                                        myOnClick2.Append(myGalroZaTextBoxPopup2.ClientID).Append("Master.style.width = getPageSize()[0] + 'px';");
-                                        myOnClick2.Append(myGalroZaTextBoxPopup2.ClientID).Append("Master.style.height = getPageSize()[1] + 'px';");
+                                        myOnClick2.Append(myARxTextBoxPopup2.ClientID).Append("Master.style.width = getPageSize()[0] + 'px';");
+                                        myOnClick2.Append(myARxTextBoxPopup2.ClientID).Append("Master.style.height = getPageSize()[1] + 'px';");
 
-                                        myOnClick2.Append(myGalroZaTextBoxPopup2.ClientID).Append("Master.style.display='block';");
+                                        myOnClick2.Append(myARxTextBoxPopup2.ClientID).Append("Master.style.display='block';");
 
-                                        myOnClick2.Append(myGalroZaTextBoxPopup2.ClientID).Append(".style.width='").Append(width).Append("px';");
+                                        myOnClick2.Append(myARxTextBoxPopup2.ClientID).Append(".style.width='").Append(width).Append("px';");
                                         // The outer div is 22px taller than the iframe, which
                                         // leaves room for the header strip.
-                                        myOnClick2.Append(myGalroZaTextBoxPopup2.ClientID).Append(".style.height='").Append(heigth + 22).Append("px';");
+                                        myOnClick2.Append(myARxTextBoxPopup2.ClientID).Append(".style.height='").Append(heigth + 22).Append("px';");
                                         // Centres the popup in the visible area. For example, with
                                         // a 1000px viewport, no scroll and width 600, left = 500 -
                                         // 300 = 200px.
-                                        myOnClick2.Append(myGalroZaTextBoxPopup2.ClientID).Append(".style.left=Math.round(((document.documentElement.clientWidth/2) + getScrollXY()[0])-(").Append(width).Append("/2)) + 'px';");
-                                        myOnClick2.Append(myGalroZaTextBoxPopup2.ClientID).Append(".style.top=Math.round(((document.documentElement.clientHeight/2) + getScrollXY()[1])-(").Append(heigth).Append("/2)) + 'px';");
-                                        myOnClick2.Append(myGalroZaTextBoxPopup2.ClientID).Append("if.style.width='").Append(width).Append("px';");
-                                        myOnClick2.Append(myGalroZaTextBoxPopup2.ClientID).Append("if.style.height='").Append(heigth).Append("px';");
-                                        myOnClick2.Append(myGalroZaTextBoxPopup2.ClientID).Append(".style.display='block'; ");
+                                        myOnClick2.Append(myARxTextBoxPopup2.ClientID).Append(".style.left=Math.round(((document.documentElement.clientWidth/2) + getScrollXY()[0])-(").Append(width).Append("/2)) + 'px';");
+                                        myOnClick2.Append(myARxTextBoxPopup2.ClientID).Append(".style.top=Math.round(((document.documentElement.clientHeight/2) + getScrollXY()[1])-(").Append(heigth).Append("/2)) + 'px';");
+                                        myOnClick2.Append(myARxTextBoxPopup2.ClientID).Append("if.style.width='").Append(width).Append("px';");
+                                        myOnClick2.Append(myARxTextBoxPopup2.ClientID).Append("if.style.height='").Append(heigth).Append("px';");
+                                        myOnClick2.Append(myARxTextBoxPopup2.ClientID).Append(".style.display='block'; ");
                                         // showWB is called on the iframe's current document before
                                         // its src is replaced. The new URL is assigned last.
-                                        myOnClick2.Append(myGalroZaTextBoxPopup2.ClientID).Append("if.contentWindow.showWB();");
-                                        myOnClick2.Append(myGalroZaTextBoxPopup2.ClientID).Append("if.contentWindow.name=window.name;");
-                                        myOnClick2.Append(myGalroZaTextBoxPopup2.ClientID).Append("if.src = ").Append(myGalroZaTextBoxPopup2.ClientID).Append("src;");
-                                        myGalroZaTextBoxPopup2.GalroZaOnClick = myOnClick2.ToString();
+                                        myOnClick2.Append(myARxTextBoxPopup2.ClientID).Append("if.contentWindow.showWB();");
+                                        myOnClick2.Append(myARxTextBoxPopup2.ClientID).Append("if.contentWindow.name=window.name;");
+                                        myOnClick2.Append(myARxTextBoxPopup2.ClientID).Append("if.src = ").Append(myARxTextBoxPopup2.ClientID).Append("src;");
+                                        myARxTextBoxPopup2.ARxOnClick = myOnClick2.ToString();
 
                                         if (myField.F_Autopostback)
                                         {
-                                            GalroZaButton myGalroZaButton1 = new GalroZaButton();
-                                            myGalroZaButton1.ID = "xx2" + myField.F_FieldID.Trim();
-                                            myGalroZaButton1.CausesValidation = false;
-                                            myGalroZaButton1.Click += new EventHandler(this.Autopostback_event);
-                                            phpup.Controls.Add(myGalroZaButton1);
+                                            ARxButton myARxButton1 = new ARxButton();
+                                            myARxButton1.ID = "xx2" + myField.F_FieldID.Trim();
+                                            myARxButton1.CausesValidation = false;
+                                            myARxButton1.Click += new EventHandler(this.Autopostback_event);
+                                            phpup.Controls.Add(myARxButton1);
 
-                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myGalroZaButton1.ClientID + "').click();}");
+                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myARxButton1.ClientID + "').click();}");
                                         }
 
-                                        myCell.Controls.Add(myGalroZaTextBoxPopup2);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaTextBoxPopup2.ClientID;
+                                        myCell.Controls.Add(myARxTextBoxPopup2);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxTextBoxPopup2.ClientID;
                                         break;
                                     #endregion
                                     #region multitextbox
                                     case dtVS_FormFields.eControlType.multitextbox:
-                                        GalroZaTextMulti myGalroZaTextMulti = new GalroZaTextMulti();
-                                        myGalroZaTextMulti.ID = "mtx" + myField.F_FieldID.Trim();
+                                        ARxTextMulti myARxTextMulti = new ARxTextMulti();
+                                        myARxTextMulti.ID = "mtx" + myField.F_FieldID.Trim();
                                         // A ControlSource of "1" turns wrapping off. Any other
                                         // value keeps it on.
-                                        myGalroZaTextMulti.Wrap = myField.F_ControlSource == "1" ? false : true;
-                                        setControl(myGalroZaTextMulti, myField);
+                                        myARxTextMulti.Wrap = myField.F_ControlSource == "1" ? false : true;
+                                        setControl(myARxTextMulti, myField);
                                         // A height of 0 means the default of 50.
-                                        myGalroZaTextMulti.GalroZaHeight = myField.F_ControlHeight == 0 ? 50 : myField.F_ControlHeight;
-                                        myCell.Controls.Add(myGalroZaTextMulti);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaTextMulti.ClientID;
+                                        myARxTextMulti.ARxHeight = myField.F_ControlHeight == 0 ? 50 : myField.F_ControlHeight;
+                                        myCell.Controls.Add(myARxTextMulti);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxTextMulti.ClientID;
                                         break;
                                     #endregion
                                     #region checkbox
                                     case dtVS_FormFields.eControlType.checkbox:
-                                        GalroZaCheckBox myGalroZaCheckBoxX = new GalroZaCheckBox();
-                                        myGalroZaCheckBoxX.ID = "chk" + myField.F_FieldID.Trim();
-                                        myGalroZaCheckBoxX.GalroZaReadOnly = myField.F_ReadOnly;
-                                        myGalroZaCheckBoxX.Text = myField.F_Caption;
+                                        ARxCheckBox myARxCheckBoxX = new ARxCheckBox();
+                                        myARxCheckBoxX.ID = "chk" + myField.F_FieldID.Trim();
+                                        myARxCheckBoxX.ARxReadOnly = myField.F_ReadOnly;
+                                        myARxCheckBoxX.Text = myField.F_Caption;
                                         // The caption moves into the checkbox text, so the
                                         // separate label is emptied to avoid showing it twice.
                                         myLabel.Text = "";
-                                        myGalroZaCheckBoxX.GalroZaWidth = myField.F_ControlWidth;
+                                        myARxCheckBoxX.ARxWidth = myField.F_ControlWidth;
                                         if (myField.F_Autopostback)
                                         {
                                             // Superseded by CausesValidation=false below, so the
                                             // checkbox never validates.
-                                            myGalroZaCheckBoxX.CausesValidation = myField.F_Require;
-                                            myGalroZaCheckBoxX.AutoPostBack = true;
-                                            myGalroZaCheckBoxX.CheckedChanged += new EventHandler(this.Autopostback_event);
+                                            myARxCheckBoxX.CausesValidation = myField.F_Require;
+                                            myARxCheckBoxX.AutoPostBack = true;
+                                            myARxCheckBoxX.CheckedChanged += new EventHandler(this.Autopostback_event);
                                         }
-                                        myGalroZaCheckBoxX.GalroZaStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
-                                        myGalroZaCheckBoxX.GalroZaTooltip = myField.F_Tooltip;
-                                        myGalroZaCheckBoxX.Visible = myField.F_Visible;
-                                        myGalroZaCheckBoxX.CausesValidation = false;
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaCheckBoxX.AccessKey = myField.F_TableName;
-                                        if (myField.F_CaptionAlign == "left" || myField.F_CaptionAlign == "right") myGalroZaCheckBoxX.GalroZaAlign = (GalroZaControlTextAlign)Enum.Parse(typeof(GalroZaControlTextAlign), myField.F_CaptionAlign, true);
-                                        myCell.Controls.Add(myGalroZaCheckBoxX);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaCheckBoxX.ClientID;
+                                        myARxCheckBoxX.ARxStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
+                                        myARxCheckBoxX.ARxTooltip = myField.F_Tooltip;
+                                        myARxCheckBoxX.Visible = myField.F_Visible;
+                                        myARxCheckBoxX.CausesValidation = false;
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxCheckBoxX.AccessKey = myField.F_TableName;
+                                        if (myField.F_CaptionAlign == "left" || myField.F_CaptionAlign == "right") myARxCheckBoxX.ARxAlign = (ARxControlTextAlign)Enum.Parse(typeof(ARxControlTextAlign), myField.F_CaptionAlign, true);
+                                        myCell.Controls.Add(myARxCheckBoxX);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxCheckBoxX.ClientID;
                                         break;
                                     #endregion
                                     #region htmlfull + htmlsimplified (edytor html, kontrola json FCK)
@@ -1375,10 +1377,10 @@ namespace Bramero.Vision
                                     #endregion
                                     #region fileb
                                     case dtVS_FormFields.eControlType.fileb:
-                                        GalroZaFile myGalroZaFile = new GalroZaFile();
-                                        myGalroZaFile.ID = "fib" + myField.F_FieldID.Trim();
-                                        myGalroZaFile.PopupPage = "GetFile.aspx?O=E";
-                                        myGalroZaFile.GetFilePage = "GetFile.aspx?O=G";
+                                        ARxFile myARxFile = new ARxFile();
+                                        myARxFile.ID = "fib" + myField.F_FieldID.Trim();
+                                        myARxFile.PopupPage = "GetFile.aspx?O=E";
+                                        myARxFile.GetFilePage = "GetFile.aspx?O=G";
                                         // For file controls, ControlSource is an SQL expression
                                         // that yields the storage path. A failure is logged, and
                                         // the path is left unset.
@@ -1390,27 +1392,27 @@ namespace Bramero.Vision
                                                 myObject.Tracer.Add(myParam, cSql, "fib" + myField.F_FieldID.Trim() + "_PathGen");
                                             try
                                             {
-                                                myGalroZaFile.GalroZaFilePath = SqlHelper.ExecuteScalar(Configure.ConnectionStringMSSQL, System.Data.CommandType.Text, cSql, myParam).ToString();
+                                                myARxFile.ARxFilePath = SqlHelper.ExecuteScalar(Configure.ConnectionStringMSSQL, System.Data.CommandType.Text, cSql, myParam).ToString();
                                             }
                                             catch (Exception myEx)
                                             {
                                                 myObject.myError.Add(myEx, "fib" + myField.F_FieldID.Trim() + "_PathGen");
                                             }
                                         }
-                                        myGalroZaFile.Visible = myField.F_Visible;
-                                        myGalroZaFile.GalroZaWidth = myField.F_ControlWidth;
-                                        myCell.Controls.Add(myGalroZaFile);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaFile.ClientID;
+                                        myARxFile.Visible = myField.F_Visible;
+                                        myARxFile.ARxWidth = myField.F_ControlWidth;
+                                        myCell.Controls.Add(myARxFile);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxFile.ClientID;
                                         break;
                                     #endregion
                                     #region fileb2
                                     case dtVS_FormFields.eControlType.fileb2:
-                                        GalroZaFile2 myGalroZaFile2 = new GalroZaFile2();
-                                        myGalroZaFile2.ID = "fi2" + myField.F_FieldID.Trim();
-                                        myGalroZaFile2.PopupPage = "FileMan.aspx?O=E";
-                                        myGalroZaFile2.GetFilePage = "FileMan.aspx?O=G";
+                                        ARxFile2 myARxFile2 = new ARxFile2();
+                                        myARxFile2.ID = "fi2" + myField.F_FieldID.Trim();
+                                        myARxFile2.PopupPage = "FileMan.aspx?O=E";
+                                        myARxFile2.GetFilePage = "FileMan.aspx?O=G";
                                         // Temporary files use the report path from the settings.
-                                        myGalroZaFile2.GalroZaTMPFilePath = mySettings.RPTPath;
+                                        myARxFile2.ARxTMPFilePath = mySettings.RPTPath;
                                         if (myField.F_ControlSource != "")
                                         {
                                             string cSql = "SELECT (" + myField.F_ControlSource + ") X";
@@ -1419,27 +1421,27 @@ namespace Bramero.Vision
                                                 myObject.Tracer.Add(myParam, cSql, "fi2" + myField.F_FieldID.Trim() + "_PathGen");
                                             try
                                             {
-                                                myGalroZaFile2.GalroZaFilePath = SqlHelper.ExecuteScalar(Configure.ConnectionStringMSSQL, System.Data.CommandType.Text, cSql, myParam).ToString();
+                                                myARxFile2.ARxFilePath = SqlHelper.ExecuteScalar(Configure.ConnectionStringMSSQL, System.Data.CommandType.Text, cSql, myParam).ToString();
                                             }
                                             catch (Exception myEx)
                                             {
                                                 myObject.myError.Add(myEx, "fi2" + myField.F_FieldID.Trim() + "_PathGen");
                                             }
                                         }
-                                        myGalroZaFile2.Visible = myField.F_Visible;
-                                        myGalroZaFile2.GalroZaWidth = myField.F_ControlWidth;
-                                        myGalroZaFile2.GalroZaReadOnly = myField.F_ReadOnly;
-                                        myCell.Controls.Add(myGalroZaFile2);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaFile2.ClientID;
+                                        myARxFile2.Visible = myField.F_Visible;
+                                        myARxFile2.ARxWidth = myField.F_ControlWidth;
+                                        myARxFile2.ARxReadOnly = myField.F_ReadOnly;
+                                        myCell.Controls.Add(myARxFile2);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxFile2.ClientID;
                                         break;
                                     #endregion
                                     #region fileb3
                                     case dtVS_FormFields.eControlType.fileb3:
-                                        GalroZaFile3 myGalroZaFile3 = new GalroZaFile3();
-                                        myGalroZaFile3.ID = "fi3" + myField.F_FieldID.Trim();
-                                        myGalroZaFile3.PopupPage = "FileMan.aspx?O=E";
-                                        myGalroZaFile3.GetFilePage = "FileMan.aspx?O=G";
-                                        myGalroZaFile3.GalroZaTMPFilePath = mySettings.RPTPath;
+                                        ARxFile3 myARxFile3 = new ARxFile3();
+                                        myARxFile3.ID = "fi3" + myField.F_FieldID.Trim();
+                                        myARxFile3.PopupPage = "FileMan.aspx?O=E";
+                                        myARxFile3.GetFilePage = "FileMan.aspx?O=G";
+                                        myARxFile3.ARxTMPFilePath = mySettings.RPTPath;
                                         if (myField.F_ControlSource != "")
                                         {
                                             string cSql = "SELECT (" + myField.F_ControlSource + ") X";
@@ -1448,92 +1450,92 @@ namespace Bramero.Vision
                                                 myObject.Tracer.Add(myParam, cSql, "fi3" + myField.F_FieldID.Trim() + "_PathGen");
                                             try
                                             {
-                                                myGalroZaFile3.GalroZaFilePath = SqlHelper.ExecuteScalar(Configure.ConnectionStringMSSQL, System.Data.CommandType.Text, cSql, myParam).ToString();
+                                                myARxFile3.ARxFilePath = SqlHelper.ExecuteScalar(Configure.ConnectionStringMSSQL, System.Data.CommandType.Text, cSql, myParam).ToString();
                                             }
                                             catch (Exception myEx)
                                             {
                                                 myObject.myError.Add(myEx, "fi3" + myField.F_FieldID.Trim() + "_PathGen");
                                             }
                                         }
-                                        myGalroZaFile3.Visible = myField.F_Visible;
-                                        myGalroZaFile3.GalroZaWidth = myField.F_ControlWidth;
-                                        myGalroZaFile3.GalroZaReadOnly = myField.F_ReadOnly;
-                                        myCell.Controls.Add(myGalroZaFile3);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaFile3.ClientID;
+                                        myARxFile3.Visible = myField.F_Visible;
+                                        myARxFile3.ARxWidth = myField.F_ControlWidth;
+                                        myARxFile3.ARxReadOnly = myField.F_ReadOnly;
+                                        myCell.Controls.Add(myARxFile3);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxFile3.ClientID;
                                         break;
                                     #endregion
                                     #region hidden
                                     case dtVS_FormFields.eControlType.hidden:
-                                        GalroZaHiddenField myGalroZaHiddenField = new GalroZaHiddenField();
-                                        myGalroZaHiddenField.ID = "htx" + myField.F_FieldID.Trim();
-                                        setControl(myGalroZaHiddenField, myField);
+                                        ARxHiddenField myARxHiddenField = new ARxHiddenField();
+                                        myARxHiddenField.ID = "htx" + myField.F_FieldID.Trim();
+                                        setControl(myARxHiddenField, myField);
                                         // Hidden fields never show a caption. The hidden control
                                         // itself stays in the page so its value is posted.
-                                        myLabel.Visible = false; myGalroZaHiddenField.Visible = true;
-                                        myCell.Controls.Add(myGalroZaHiddenField);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaHiddenField.ClientID;
+                                        myLabel.Visible = false; myARxHiddenField.Visible = true;
+                                        myCell.Controls.Add(myARxHiddenField);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxHiddenField.ClientID;
                                         break;
                                     #endregion
                                     #region maskedit
                                     case dtVS_FormFields.eControlType.maskedit:
-                                        GalroZaMaskBox myGalroZaMaskBox = new GalroZaMaskBox();
-                                        myGalroZaMaskBox.ID = "tme" + myField.F_FieldID.Trim();
-                                        setControl(myGalroZaMaskBox, myField);
-                                        myCell.Controls.Add(myGalroZaMaskBox);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaMaskBox.ClientID;
+                                        ARxMaskBox myARxMaskBox = new ARxMaskBox();
+                                        myARxMaskBox.ID = "tme" + myField.F_FieldID.Trim();
+                                        setControl(myARxMaskBox, myField);
+                                        myCell.Controls.Add(myARxMaskBox);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxMaskBox.ClientID;
                                         break;
                                     #endregion
                                     #region htmlsimple
                                     case dtVS_FormFields.eControlType.htmlsimple:
-                                        GalroZaHTMLEditor myGalroZaHTMLEditor = new GalroZaHTMLEditor();
-                                        myGalroZaHTMLEditor.ID = "htm" + myField.F_FieldID.Trim();
-                                        setControl(myGalroZaHTMLEditor, myField);
-                                        myCell.Controls.Add(myGalroZaHTMLEditor);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaHTMLEditor.ClientID;
+                                        ARxHTMLEditor myARxHTMLEditor = new ARxHTMLEditor();
+                                        myARxHTMLEditor.ID = "htm" + myField.F_FieldID.Trim();
+                                        setControl(myARxHTMLEditor, myField);
+                                        myCell.Controls.Add(myARxHTMLEditor);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxHTMLEditor.ClientID;
                                         break;
                                     #endregion
                                     #region repeater
                                     case dtVS_FormFields.eControlType.repeater:
-                                        GalroZaRepeater myGalroZaRepeater = new GalroZaRepeater();
-                                        myGalroZaRepeater.ID = "rpr" + myField.F_FieldID.Trim();
-                                        myGalroZaRepeater.GalroZaWidth = myField.F_ControlWidth;
-                                        myGalroZaRepeater.GalroZaTooltip = myField.F_Tooltip;
-                                        myGalroZaRepeater.Visible = myField.F_Visible;
-                                        myCell.Controls.Add(myGalroZaRepeater);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaRepeater.ClientID;
+                                        ARxRepeater myARxRepeater = new ARxRepeater();
+                                        myARxRepeater.ID = "rpr" + myField.F_FieldID.Trim();
+                                        myARxRepeater.ARxWidth = myField.F_ControlWidth;
+                                        myARxRepeater.ARxTooltip = myField.F_Tooltip;
+                                        myARxRepeater.Visible = myField.F_Visible;
+                                        myCell.Controls.Add(myARxRepeater);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxRepeater.ClientID;
                                         break;
                                     #endregion
                                     #region chart ver 1
                                     case dtVS_FormFields.eControlType.chart:
-                                        OpenFlashChart.OpenFlashChartControl myGalroZaChart = new OpenFlashChart.OpenFlashChartControl();
-                                        myGalroZaChart.ID = "cha" + myField.F_FieldID.Trim();
-                                        myGalroZaChart.EnableViewState = false;
-                                        myGalroZaChart.EnableCache = true;
+                                        OpenFlashChart.OpenFlashChartControl myARxChart = new OpenFlashChart.OpenFlashChartControl();
+                                        myARxChart.ID = "cha" + myField.F_FieldID.Trim();
+                                        myARxChart.EnableViewState = false;
+                                        myARxChart.EnableCache = true;
 
-                                        myGalroZaChart.LoadingMsg = mySettings.GetCustomMsg(this.LoginUser, dtVS_LangMsgs.eMsg.Watting_3 /*Loading*/) + " ";
+                                        myARxChart.LoadingMsg = mySettings.GetCustomMsg(this.LoginUser, dtVS_LangMsgs.eMsg.Watting_3 /*Loading*/) + " ";
                                         // Width and height of 0 mean 100% of the container.
-                                        if (myField.F_ControlWidth == 0) myGalroZaChart.Width = "100%";
-                                        else myGalroZaChart.Width = (myField.F_ControlWidth).ToString() + "px";
-                                        myGalroZaChart.Height = myField.F_ControlHeight != 0 ? (myField.F_ControlHeight).ToString() + "px" : "100%";
+                                        if (myField.F_ControlWidth == 0) myARxChart.Width = "100%";
+                                        else myARxChart.Width = (myField.F_ControlWidth).ToString() + "px";
+                                        myARxChart.Height = myField.F_ControlHeight != 0 ? (myField.F_ControlHeight).ToString() + "px" : "100%";
                                         //dla developerów
                                         if (myObject.myConfigure.InDebug)
 
                                             myLabel.Text = myLabel.Text + "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:" + this.ClientID + "popUp('chd.aspx?FID=" + (FormID) + "&FLD=" + (myField.F_FieldID) + "&D=1',800,630);\" >JSON</a>";
 
-                                        myGalroZaChart.Visible = myField.F_Visible;
-                                        myCell.Controls.Add(myGalroZaChart);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaChart.ClientID;
+                                        myARxChart.Visible = myField.F_Visible;
+                                        myCell.Controls.Add(myARxChart);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxChart.ClientID;
                                         break;
 
                                     #endregion
                                     #region colorpicker
                                     case dtVS_FormFields.eControlType.colorpicker:
-                                        GalroZaColorPicker myGalroZaColorPicker = new GalroZaColorPicker();
-                                        myGalroZaColorPicker.ID = "cor" + myField.F_FieldID.Trim();
+                                        ARxColorPicker myARxColorPicker = new ARxColorPicker();
+                                        myARxColorPicker.ID = "cor" + myField.F_FieldID.Trim();
                                         myLabel.Visible = true;
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaColorPicker.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaColorPicker);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaColorPicker.ClientID;
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxColorPicker.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxColorPicker);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxColorPicker.ClientID;
                                         break;
                                     #endregion
 
@@ -1549,9 +1551,9 @@ namespace Bramero.Vision
                                 myTable.CellPadding = mySettings.CellPadding;
                                 myTable.CellSpacing = mySettings.CellSpacing;
                                 if (lDebug)
-                                    myTable.CssClass = "GalroZaT2Debug";
+                                    myTable.CssClass = "ARxT2Debug";
                                 else
-                                    myTable.CssClass = "GalroZaT2";
+                                    myTable.CssClass = "ARxT2";
                                 //*****************************************************
                                 myRow = new TableRow();
                                 myCell = new TableCell();
@@ -1586,34 +1588,34 @@ namespace Bramero.Vision
                                 {
                                     #region button
                                     case dtVS_FormFields.eControlType.button:
-                                        GalroZaButton myGalroZaButton = new GalroZaButton();
-                                        myGalroZaButton.ID = "btn" + myField.F_FieldID.Trim();
+                                        ARxButton myARxButton = new ARxButton();
+                                        myARxButton.ID = "btn" + myField.F_FieldID.Trim();
                                         // One-click blocking stops a second submit while the first
                                         // is still processing.
-                                        myGalroZaButton.GalroZaOneClick = true;
-                                        myGalroZaButton.Text = myField.F_Caption;
-                                        myGalroZaButton.Width = myField.F_ControlWidth;
-                                        myGalroZaButton.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaButton.Visible = myField.F_Visible;
-                                        myGalroZaButton.GalroZaOneClick = true;  //dodanie blokowania zakończenia przetwarzania
-                                        myGalroZaButton.GalroZaStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
+                                        myARxButton.ARxOneClick = true;
+                                        myARxButton.Text = myField.F_Caption;
+                                        myARxButton.Width = myField.F_ControlWidth;
+                                        myARxButton.Enabled = !myField.F_ReadOnly;
+                                        myARxButton.Visible = myField.F_Visible;
+                                        myARxButton.ARxOneClick = true;  //dodanie blokowania zakończenia przetwarzania
+                                        myARxButton.ARxStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
                                         // F_Require on a button means "validate before posting"
                                         // within its group, not "this field is required".
-                                        myGalroZaButton.CausesValidation = myField.F_Require;
-                                        myGalroZaButton.GalroZaConfirmMessage = myField.F_ValidateErrMessage;
-                                        myGalroZaButton.ToolTip = myTextHint;
-                                        myGalroZaButton.ValidationGroup = FormID + (myField.F_PanelGroup == "Z" ? "Z" : "");
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaButton.AccessKey = myField.F_TableName;
+                                        myARxButton.CausesValidation = myField.F_Require;
+                                        myARxButton.ARxConfirmMessage = myField.F_ValidateErrMessage;
+                                        myARxButton.ToolTip = myTextHint;
+                                        myARxButton.ValidationGroup = FormID + (myField.F_PanelGroup == "Z" ? "Z" : "");
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxButton.AccessKey = myField.F_TableName;
                                         // Edit-on-grid buttons do not post back. They open the
                                         // shared confirm panel as a modal, so no Click handler is
                                         // attached.
                                         if (myField.F_EditOnGrid)
                                         {
-                                            myGalroZaButton.GalroZaOneClick = false;
-                                            myGalroZaButton.GalroZaNoClick = true;
+                                            myARxButton.ARxOneClick = false;
+                                            myARxButton.ARxNoClick = true;
                                             AjaxControlToolkit.ModalPopupExtender myMPEX = new AjaxControlToolkit.ModalPopupExtender();
-                                            myMPEX.ID = myGalroZaButton.ID + "_mex";
-                                            myMPEX.TargetControlID = myGalroZaButton.ID;
+                                            myMPEX.ID = myARxButton.ID + "_mex";
+                                            myMPEX.TargetControlID = myARxButton.ID;
                                             myMPEX.PopupControlID = pnlConfirm.ID;
                                             myMPEX.BackgroundCssClass = "modalBackground";
                                             myMPEX.PopupDragHandleControlID = pnlConfirmHeader.ID;
@@ -1622,64 +1624,64 @@ namespace Bramero.Vision
                                             myCell.Controls.Add(myMPEX);
                                         }
                                         else
-                                            myGalroZaButton.Click += new System.EventHandler(this.btn_Click);
-                                        myCell.Controls.Add(myGalroZaButton);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaButton.ClientID;
+                                            myARxButton.Click += new System.EventHandler(this.btn_Click);
+                                        myCell.Controls.Add(myARxButton);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxButton.ClientID;
                                         break;
                                     #endregion
                                     #region buttonh
                                     case dtVS_FormFields.eControlType.buttonh:
-                                        GalroZaButtonHTML myGalroZaButtonH = new GalroZaButtonHTML();
-                                        myGalroZaButtonH.ID = "bth" + myField.F_FieldID.Trim();
-                                        myGalroZaButtonH.GalroZaText = myField.F_Caption;
-                                        myGalroZaButtonH.Width = myField.F_ControlWidth;
-                                        myGalroZaButtonH.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaButtonH.Visible = myField.F_Visible;
-                                        myGalroZaButtonH.GalroZaStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaButtonH.AccessKey = myField.F_TableName;
+                                        ARxButtonHTML myARxButtonH = new ARxButtonHTML();
+                                        myARxButtonH.ID = "bth" + myField.F_FieldID.Trim();
+                                        myARxButtonH.ARxText = myField.F_Caption;
+                                        myARxButtonH.Width = myField.F_ControlWidth;
+                                        myARxButtonH.Enabled = !myField.F_ReadOnly;
+                                        myARxButtonH.Visible = myField.F_Visible;
+                                        myARxButtonH.ARxStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxButtonH.AccessKey = myField.F_TableName;
 
                                         if (myField.F_ValidateErrMessage != "")
-                                            myGalroZaButtonH.GalroZaOnClick = "if (confirm('" + myField.F_ValidateErrMessage + "')) { window.open('" + myField.F_ControlSource + "'); return true;}";
+                                            myARxButtonH.ARxOnClick = "if (confirm('" + myField.F_ValidateErrMessage + "')) { window.open('" + myField.F_ControlSource + "'); return true;}";
                                         else
-                                            myGalroZaButtonH.GalroZaOnClick = "window.open('" + myField.F_ControlSource + "');";
+                                            myARxButtonH.ARxOnClick = "window.open('" + myField.F_ControlSource + "');";
 
-                                        myGalroZaButtonH.ToolTip = myTextHint;
+                                        myARxButtonH.ToolTip = myTextHint;
                                         if (lIsSA)
-                                            myGalroZaButtonH.GalroZaDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
-                                        myCell.Controls.Add(myGalroZaButtonH);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaButtonH.ClientID;
+                                            myARxButtonH.ARxDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
+                                        myCell.Controls.Add(myARxButtonH);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxButtonH.ClientID;
                                         break;
                                     #endregion
                                     #region buttonr
                                     case dtVS_FormFields.eControlType.buttonr:
-                                        GalroZaButtonHTML myGalroZaButtonR = new GalroZaButtonHTML();
-                                        myGalroZaButtonR.ID = "btr" + myField.F_FieldID.Trim();
-                                        myGalroZaButtonR.GalroZaText = myField.F_Caption;
-                                        myGalroZaButtonR.Width = myField.F_ControlWidth;
-                                        myGalroZaButtonR.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaButtonR.Visible = myField.F_Visible;
-                                        myGalroZaButtonR.GalroZaStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
+                                        ARxButtonHTML myARxButtonR = new ARxButtonHTML();
+                                        myARxButtonR.ID = "btr" + myField.F_FieldID.Trim();
+                                        myARxButtonR.ARxText = myField.F_Caption;
+                                        myARxButtonR.Width = myField.F_ControlWidth;
+                                        myARxButtonR.Enabled = !myField.F_ReadOnly;
+                                        myARxButtonR.Visible = myField.F_Visible;
+                                        myARxButtonR.ARxStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
                                         if (myField.F_ValidateErrMessage != "")
-                                            myGalroZaButtonR.GalroZaOnClick = "if(confirm('" + (myField.F_ValidateErrMessage) + "')){" + (this.ClientID) + "popUp('SimpleReport.aspx?WHO='+window.name+'" + (myObject._FormID) + "&FID=" + (FormID) + "&FLD=" + (myField.F_FieldID) + "',650,400);}";
+                                            myARxButtonR.ARxOnClick = "if(confirm('" + (myField.F_ValidateErrMessage) + "')){" + (this.ClientID) + "popUp('SimpleReport.aspx?WHO='+window.name+'" + (myObject._FormID) + "&FID=" + (FormID) + "&FLD=" + (myField.F_FieldID) + "',650,400);}";
                                         else
-                                            myGalroZaButtonR.GalroZaOnClick = (this.ClientID) + "popUp('SimpleReport.aspx?WHO='+window.name+'" + (myObject._FormID) + "&FID=" + (FormID) + "&FLD=" + (myField.F_FieldID) + "',650,400);";
-                                        myGalroZaButtonR.ToolTip = myTextHint;
+                                            myARxButtonR.ARxOnClick = (this.ClientID) + "popUp('SimpleReport.aspx?WHO='+window.name+'" + (myObject._FormID) + "&FID=" + (FormID) + "&FLD=" + (myField.F_FieldID) + "',650,400);";
+                                        myARxButtonR.ToolTip = myTextHint;
                                         if (lIsSA)
-                                            myGalroZaButtonR.GalroZaDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaButtonR.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaButtonR);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaButtonR.ClientID;
+                                            myARxButtonR.ARxDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxButtonR.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxButtonR);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxButtonR.ClientID;
                                         break;
                                     #endregion
                                     #region buttonsh
                                     case dtVS_FormFields.eControlType.buttonsh:
-                                        GalroZaButtonHTML myGalroZaButtonSH = new GalroZaButtonHTML();
-                                        myGalroZaButtonSH.ID = "btf" + myField.F_FieldID.Trim();
-                                        myGalroZaButtonSH.GalroZaText = myField.F_Caption;
-                                        myGalroZaButtonSH.Width = myField.F_ControlWidth;
-                                        myGalroZaButtonSH.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaButtonSH.Visible = myField.F_Visible;
-                                        myGalroZaButtonSH.GalroZaStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
+                                        ARxButtonHTML myARxButtonSH = new ARxButtonHTML();
+                                        myARxButtonSH.ID = "btf" + myField.F_FieldID.Trim();
+                                        myARxButtonSH.ARxText = myField.F_Caption;
+                                        myARxButtonSH.Width = myField.F_ControlWidth;
+                                        myARxButtonSH.Enabled = !myField.F_ReadOnly;
+                                        myARxButtonSH.Visible = myField.F_Visible;
+                                        myARxButtonSH.ARxStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
 
                                         int iHeight, iWidth;
                                         // The popup size is stored per target form and per user.
@@ -1689,138 +1691,138 @@ namespace Bramero.Vision
                                         // FLD with no '&' of its own.
                                         String myQSC = myField.Options_QSC != "" ? "QSC=" + Bramero.Base.BaseClass.Shareds.Base64Encode( myField.Options_QSC) : "";
                                         if (myField.F_ValidateErrMessage != "")
-                                            myGalroZaButtonSH.GalroZaOnClick = "javascript:if(confirm('" + (myField.F_ValidateErrMessage) + "')){" + (this.ClientID) + "popUp('SimplePopup.aspx?WHO=" + (myObject._FormID) + "&FID=" + (myField.Options_GetFormID()) + "&FLD=" + (myField.F_FieldID) + myQSC + "'," + iWidth.ToString() + "," + iHeight.ToString() + ")};";
+                                            myARxButtonSH.ARxOnClick = "javascript:if(confirm('" + (myField.F_ValidateErrMessage) + "')){" + (this.ClientID) + "popUp('SimplePopup.aspx?WHO=" + (myObject._FormID) + "&FID=" + (myField.Options_GetFormID()) + "&FLD=" + (myField.F_FieldID) + myQSC + "'," + iWidth.ToString() + "," + iHeight.ToString() + ")};";
                                         else
-                                            myGalroZaButtonSH.GalroZaOnClick = "javascript:" + (this.ClientID) + "popUp('SimplePopup.aspx?WHO=" + (myObject._FormID) + "&FID=" + (myField.Options_GetFormID()) + "&FLD=" + (myField.F_FieldID) + myQSC + "'," + iWidth.ToString() + "," + iHeight.ToString() + ");";
+                                            myARxButtonSH.ARxOnClick = "javascript:" + (this.ClientID) + "popUp('SimplePopup.aspx?WHO=" + (myObject._FormID) + "&FID=" + (myField.Options_GetFormID()) + "&FLD=" + (myField.F_FieldID) + myQSC + "'," + iWidth.ToString() + "," + iHeight.ToString() + ");";
                                         if (myField.F_Autopostback)
                                         {
-                                            GalroZaButton myGalroZaButton1 = new GalroZaButton();
-                                            myGalroZaButton1.ID = "xtf" + myField.F_FieldID.Trim();
-                                            myGalroZaButton1.CausesValidation = false;
-                                            myGalroZaButton1.Click += new EventHandler(this.Autopostback_event);
-                                            phpup.Controls.Add(myGalroZaButton1);
+                                            ARxButton myARxButton1 = new ARxButton();
+                                            myARxButton1.ID = "xtf" + myField.F_FieldID.Trim();
+                                            myARxButton1.CausesValidation = false;
+                                            myARxButton1.Click += new EventHandler(this.Autopostback_event);
+                                            phpup.Controls.Add(myARxButton1);
 
-                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myGalroZaButton1.ClientID + "').click();}");
+                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myARxButton1.ClientID + "').click();}");
                                         }
-                                        myGalroZaButtonSH.ToolTip = myTextHint;
+                                        myARxButtonSH.ToolTip = myTextHint;
                                         if (lIsSA)
-                                            myGalroZaButtonSH.GalroZaDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaButtonSH.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaButtonSH);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaButtonSH.ClientID;
+                                            myARxButtonSH.ARxDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxButtonSH.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxButtonSH);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxButtonSH.ClientID;
                                         break;
                                     #endregion
                                     #region buttonlh
                                     case dtVS_FormFields.eControlType.buttonlh:
-                                        GalroZaButtonHTML myGalroZaButtonLH = new GalroZaButtonHTML();
-                                        myGalroZaButtonLH.ID = "btl" + myField.F_FieldID.Trim();
-                                        myGalroZaButtonLH.GalroZaText = myField.F_Caption;
-                                        myGalroZaButtonLH.Width = myField.F_ControlWidth;
-                                        myGalroZaButtonLH.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaButtonLH.Visible = myField.F_Visible;
-                                        myGalroZaButtonLH.GalroZaStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
+                                        ARxButtonHTML myARxButtonLH = new ARxButtonHTML();
+                                        myARxButtonLH.ID = "btl" + myField.F_FieldID.Trim();
+                                        myARxButtonLH.ARxText = myField.F_Caption;
+                                        myARxButtonLH.Width = myField.F_ControlWidth;
+                                        myARxButtonLH.Enabled = !myField.F_ReadOnly;
+                                        myARxButtonLH.Visible = myField.F_Visible;
+                                        myARxButtonLH.ARxStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
                                         Common.getFormSize(myField.Options_GetFormID(), LoginUser.UserID, out iHeight, out iWidth);
                                         myQSC = myField.Options_QSC != "" ? "QSC=" + Bramero.Base.BaseClass.Shareds.Base64Encode(myField.Options_QSC) : "";
                                         if (myField.F_ValidateErrMessage != "")
-                                            myGalroZaButtonLH.GalroZaOnClick = "javascript:if(confirm('" + (myField.F_ValidateErrMessage) + "')){" + (this.ClientID) + "popUp('SimpleCalendar.aspx?WHO=" + (myObject._FormID) + "&FID=" + (myField.Options_GetFormID()) + "&FLD=" + (myField.F_FieldID) + myQSC + "'," + iWidth.ToString() + "," + iHeight.ToString() + ")};";
+                                            myARxButtonLH.ARxOnClick = "javascript:if(confirm('" + (myField.F_ValidateErrMessage) + "')){" + (this.ClientID) + "popUp('SimpleCalendar.aspx?WHO=" + (myObject._FormID) + "&FID=" + (myField.Options_GetFormID()) + "&FLD=" + (myField.F_FieldID) + myQSC + "'," + iWidth.ToString() + "," + iHeight.ToString() + ")};";
                                         else
-                                            myGalroZaButtonLH.GalroZaOnClick = "javascript:" + (this.ClientID) + "popUp('SimpleCalendar.aspx?WHO=" + (myObject._FormID) + "&FID=" + (myField.Options_GetFormID()) + "&FLD=" + (myField.F_FieldID) + myQSC + "'," + iWidth.ToString() + "," + iHeight.ToString() + ");";
+                                            myARxButtonLH.ARxOnClick = "javascript:" + (this.ClientID) + "popUp('SimpleCalendar.aspx?WHO=" + (myObject._FormID) + "&FID=" + (myField.Options_GetFormID()) + "&FLD=" + (myField.F_FieldID) + myQSC + "'," + iWidth.ToString() + "," + iHeight.ToString() + ");";
                                         if (myField.F_Autopostback)
                                         {
-                                            GalroZaButton myGalroZaButton1 = new GalroZaButton();
-                                            myGalroZaButton1.ID = "xtl" + myField.F_FieldID.Trim();
-                                            myGalroZaButton1.CausesValidation = false;
-                                            myGalroZaButton1.Click += new EventHandler(this.Autopostback_event);
-                                            phpup.Controls.Add(myGalroZaButton1);
+                                            ARxButton myARxButton1 = new ARxButton();
+                                            myARxButton1.ID = "xtl" + myField.F_FieldID.Trim();
+                                            myARxButton1.CausesValidation = false;
+                                            myARxButton1.Click += new EventHandler(this.Autopostback_event);
+                                            phpup.Controls.Add(myARxButton1);
 
-                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myGalroZaButton1.ClientID + "').click();}");
+                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myARxButton1.ClientID + "').click();}");
                                         }
-                                        myGalroZaButtonLH.ToolTip = myTextHint;
+                                        myARxButtonLH.ToolTip = myTextHint;
                                         if (lIsSA)
-                                            myGalroZaButtonLH.GalroZaDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaButtonLH.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaButtonLH);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaButtonLH.ClientID;
+                                            myARxButtonLH.ARxDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxButtonLH.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxButtonLH);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxButtonLH.ClientID;
                                         break;
                                     #endregion
                                     #region buttoni
                                     case dtVS_FormFields.eControlType.buttoni:
-                                        GalroZaButtonHTML myGalroZaButtonI = new GalroZaButtonHTML();
-                                        myGalroZaButtonI.ID = "bti" + myField.F_FieldID.Trim();
-                                        myGalroZaButtonI.GalroZaText = myField.F_Caption;
-                                        myGalroZaButtonI.Width = myField.F_ControlWidth;
-                                        myGalroZaButtonI.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaButtonI.Visible = myField.F_Visible;
-                                        myGalroZaButtonI.GalroZaStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
+                                        ARxButtonHTML myARxButtonI = new ARxButtonHTML();
+                                        myARxButtonI.ID = "bti" + myField.F_FieldID.Trim();
+                                        myARxButtonI.ARxText = myField.F_Caption;
+                                        myARxButtonI.Width = myField.F_ControlWidth;
+                                        myARxButtonI.Enabled = !myField.F_ReadOnly;
+                                        myARxButtonI.Visible = myField.F_Visible;
+                                        myARxButtonI.ARxStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
                                         if (myField.F_ValidateErrMessage != "")
-                                            myGalroZaButtonI.GalroZaOnClick = "javascript:if(confirm('" + (myField.F_ValidateErrMessage) + "')){" + (this.ClientID) + "popUp('SimpleImport.aspx?WHO='+window.name+'" + (FormID) + "&FLD=" + (myField.F_FieldID) + "&IMP=" + (myField.F_ControlSource) + "'," + 610 + "," + 250 + ")};";
+                                            myARxButtonI.ARxOnClick = "javascript:if(confirm('" + (myField.F_ValidateErrMessage) + "')){" + (this.ClientID) + "popUp('SimpleImport.aspx?WHO='+window.name+'" + (FormID) + "&FLD=" + (myField.F_FieldID) + "&IMP=" + (myField.F_ControlSource) + "'," + 610 + "," + 250 + ")};";
                                         else
-                                            myGalroZaButtonI.GalroZaOnClick = "javascript:" + (this.ClientID) + "popUp('SimpleImport.aspx?WHO='+window.name+'" + (FormID) + "&FLD=" + (myField.F_FieldID) + "&IMP=" + (myField.F_ControlSource) + "'," + 610 + "," + 250 + ");";
-                                        myGalroZaButtonI.ToolTip = myTextHint;
+                                            myARxButtonI.ARxOnClick = "javascript:" + (this.ClientID) + "popUp('SimpleImport.aspx?WHO='+window.name+'" + (FormID) + "&FLD=" + (myField.F_FieldID) + "&IMP=" + (myField.F_ControlSource) + "'," + 610 + "," + 250 + ");";
+                                        myARxButtonI.ToolTip = myTextHint;
                                         if (lIsSA)
-                                            myGalroZaButtonI.GalroZaDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaButtonI.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaButtonI);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaButtonI.ClientID;
+                                            myARxButtonI.ARxDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxButtonI.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxButtonI);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxButtonI.ClientID;
                                         break;
                                     #endregion
                                     #region commandbutton
                                     case dtVS_FormFields.eControlType.commandbutton:
-                                        GalroZaButton myGalroZaButtonC = new GalroZaButton();
-                                        myGalroZaButtonC.ID = "btc" + myField.F_FieldID.Trim();
-                                        myGalroZaButtonC.GalroZaOneClick = true;
-                                        myGalroZaButtonC.Text = myField.F_Caption;
-                                        myGalroZaButtonC.Width = myField.F_ControlWidth;
-                                        myGalroZaButtonC.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaButtonC.Visible = myField.F_Visible;
-                                        myGalroZaButtonC.CausesValidation = myField.F_Require;
-                                        myGalroZaButtonC.GalroZaConfirmMessage = myField.F_ValidateErrMessage;
-                                        myGalroZaButtonC.GalroZaStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
-                                        myGalroZaButtonC.Click += new System.EventHandler(this.btn_Click);
-                                        myGalroZaButtonC.ToolTip = myTextHint;
-                                        myGalroZaButtonC.ValidationGroup = FormID + (myField.F_PanelGroup == "Z" ? "Z" : "");
+                                        ARxButton myARxButtonC = new ARxButton();
+                                        myARxButtonC.ID = "btc" + myField.F_FieldID.Trim();
+                                        myARxButtonC.ARxOneClick = true;
+                                        myARxButtonC.Text = myField.F_Caption;
+                                        myARxButtonC.Width = myField.F_ControlWidth;
+                                        myARxButtonC.Enabled = !myField.F_ReadOnly;
+                                        myARxButtonC.Visible = myField.F_Visible;
+                                        myARxButtonC.CausesValidation = myField.F_Require;
+                                        myARxButtonC.ARxConfirmMessage = myField.F_ValidateErrMessage;
+                                        myARxButtonC.ARxStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
+                                        myARxButtonC.Click += new System.EventHandler(this.btn_Click);
+                                        myARxButtonC.ToolTip = myTextHint;
+                                        myARxButtonC.ValidationGroup = FormID + (myField.F_PanelGroup == "Z" ? "Z" : "");
                                         if (lIsSA)
-                                            myGalroZaButtonC.GalroZaDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaButtonC.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaButtonC);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaButtonC.ClientID;
+                                            myARxButtonC.ARxDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxButtonC.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxButtonC);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxButtonC.ClientID;
                                         break;
                                     #endregion
                                     #region commandbutton
                                     case dtVS_FormFields.eControlType.cbgrids:
-                                        GalroZaButton myGalroZaButtonCG = new GalroZaButton();
-                                        myGalroZaButtonCG.ID = "btm" + myField.F_FieldID.Trim();
-                                        myGalroZaButtonCG.GalroZaOneClick = true;
-                                        myGalroZaButtonCG.Text = myField.F_Caption;
-                                        myGalroZaButtonCG.Width = myField.F_ControlWidth;
-                                        myGalroZaButtonCG.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaButtonCG.Visible = myField.F_Visible;
-                                        myGalroZaButtonCG.CausesValidation = myField.F_Require;
-                                        myGalroZaButtonCG.GalroZaConfirmMessage = myField.F_ValidateErrMessage;
-                                        myGalroZaButtonCG.GalroZaStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
+                                        ARxButton myARxButtonCG = new ARxButton();
+                                        myARxButtonCG.ID = "btm" + myField.F_FieldID.Trim();
+                                        myARxButtonCG.ARxOneClick = true;
+                                        myARxButtonCG.Text = myField.F_Caption;
+                                        myARxButtonCG.Width = myField.F_ControlWidth;
+                                        myARxButtonCG.Enabled = !myField.F_ReadOnly;
+                                        myARxButtonCG.Visible = myField.F_Visible;
+                                        myARxButtonCG.CausesValidation = myField.F_Require;
+                                        myARxButtonCG.ARxConfirmMessage = myField.F_ValidateErrMessage;
+                                        myARxButtonCG.ARxStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
                                         // Before posting, collects the checked rows of myGrid2
                                         // into its hidden _Data field, so the server side receives
                                         // the selection.
-                                        myGalroZaButtonCG.GalroZaOnClick = "getAllChecked('" + myGrid2.ClientID + "_Data')";
-                                        myGalroZaButtonCG.Click += new System.EventHandler(this.btn_Click);
-                                        myGalroZaButtonCG.ToolTip = myTextHint;
-                                        myGalroZaButtonCG.ValidationGroup = FormID + (myField.F_PanelGroup == "Z" ? "Z" : "");
+                                        myARxButtonCG.ARxOnClick = "getAllChecked('" + myGrid2.ClientID + "_Data')";
+                                        myARxButtonCG.Click += new System.EventHandler(this.btn_Click);
+                                        myARxButtonCG.ToolTip = myTextHint;
+                                        myARxButtonCG.ValidationGroup = FormID + (myField.F_PanelGroup == "Z" ? "Z" : "");
                                         if (lIsSA)
-                                            myGalroZaButtonCG.GalroZaDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaButtonCG.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaButtonCG);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaButtonCG.ClientID;
+                                            myARxButtonCG.ARxDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxButtonCG.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxButtonCG);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxButtonCG.ClientID;
                                         break;
                                     #endregion
                                     #region buttoni
                                     case dtVS_FormFields.eControlType.buttonf:
-                                        GalroZaButtonHTML myGalroZaButtonF = new GalroZaButtonHTML();
-                                        myGalroZaButtonF.ID = "bff" + myField.F_FieldID.Trim();
-                                        myGalroZaButtonF.GalroZaText = myField.F_Caption;
-                                        myGalroZaButtonF.Width = myField.F_ControlWidth;
-                                        myGalroZaButtonF.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaButtonF.Visible = myField.F_Visible;
-                                        myGalroZaButtonF.GalroZaStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
+                                        ARxButtonHTML myARxButtonF = new ARxButtonHTML();
+                                        myARxButtonF.ID = "bff" + myField.F_FieldID.Trim();
+                                        myARxButtonF.ARxText = myField.F_Caption;
+                                        myARxButtonF.Width = myField.F_ControlWidth;
+                                        myARxButtonF.Enabled = !myField.F_ReadOnly;
+                                        myARxButtonF.Visible = myField.F_Visible;
+                                        myARxButtonF.ARxStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
 
                                         Common.getFormSize(myField.Options_GetFormID(), LoginUser.UserID, out iHeight, out iWidth);
                                         myQSC = myField.Options_QSC != "" ? "QSC=" + Bramero.Base.BaseClass.Shareds.Base64Encode(myField.Options_QSC) : "";
@@ -1831,55 +1833,55 @@ namespace Bramero.Vision
                                             sbf.Append("if(!confirm('").Append(myField.F_ValidateErrMessage).Append("'))return false;");
                                         else
                                             sbf.Append("");
-                                        sbf.Append("var ").Append(myGalroZaButtonF.ClientID).Append(" = document.getElementById('").Append(this.ClientID).Append("dpu2'); ");
-                                        sbf.Append("var ").Append(myGalroZaButtonF.ClientID).Append("if = document.getElementById('").Append(this.ClientID).Append("ifr'); ");
-                                        sbf.Append("var ").Append(myGalroZaButtonF.ClientID).Append("Master = document.getElementById('").Append(this.ClientID).Append("dpu2Master'); ");
-                                        sbf.Append("var ").Append(myGalroZaButtonF.ClientID).Append("src='SimplePopup2.aspx?WHO=").Append(myObject._FormID).Append("&FID=").Append(myField.Options_GetFormID()).Append("&FLD=").Append(myField.F_FieldID);
+                                        sbf.Append("var ").Append(myARxButtonF.ClientID).Append(" = document.getElementById('").Append(this.ClientID).Append("dpu2'); ");
+                                        sbf.Append("var ").Append(myARxButtonF.ClientID).Append("if = document.getElementById('").Append(this.ClientID).Append("ifr'); ");
+                                        sbf.Append("var ").Append(myARxButtonF.ClientID).Append("Master = document.getElementById('").Append(this.ClientID).Append("dpu2Master'); ");
+                                        sbf.Append("var ").Append(myARxButtonF.ClientID).Append("src='SimplePopup2.aspx?WHO=").Append(myObject._FormID).Append("&FID=").Append(myField.Options_GetFormID()).Append("&FLD=").Append(myField.F_FieldID);
                                         sbf.Append("&A=").Append(myField.F_Autopostback ? myField.F_FieldID : "");
                                         // getParam() output and the QSC string are appended after
                                         // wnp.
                                         sbf.Append("&wnp='+window.name+").Append(this.ClientID).Append("getParam()+'").Append(myQSC).Append("';");
 
-                                        sbf.Append(myGalroZaButtonF.ClientID).Append("Master.style.width = getPageSize()[0] + 'px';");
-                                        sbf.Append(myGalroZaButtonF.ClientID).Append("Master.style.height = getPageSize()[1] + 'px';");
-                                        sbf.Append(myGalroZaButtonF.ClientID).Append("Master.style.display='block';");
-                                        sbf.Append(myGalroZaButtonF.ClientID).Append(".style.width='").Append(iWidth).Append("px';");
-                                        sbf.Append(myGalroZaButtonF.ClientID).Append(".style.height='").Append(iHeight + 22).Append("px';");
-                                        sbf.Append(myGalroZaButtonF.ClientID).Append(".style.left=Math.round(((document.documentElement.clientWidth/2) + getScrollXY()[0])-(").Append(iWidth).Append("/2)) + 'px';");
-                                        sbf.Append(myGalroZaButtonF.ClientID).Append(".style.top=Math.round(((document.documentElement.clientHeight/2) + getScrollXY()[1])-(").Append(iHeight).Append("/2)) + 'px';");
-                                        sbf.Append(myGalroZaButtonF.ClientID).Append("if.style.width='").Append(iWidth).Append("px';");
-                                        sbf.Append(myGalroZaButtonF.ClientID).Append("if.style.height='").Append(iHeight).Append("px';");
-                                        sbf.Append(myGalroZaButtonF.ClientID).Append("if.contentWindow.name=window.name;");
-                                        sbf.Append(myGalroZaButtonF.ClientID).Append(".style.display='block'; ");
-                                        sbf.Append(myGalroZaButtonF.ClientID).Append("if.src = ").Append(myGalroZaButtonF.ClientID).Append("src;");
-                                        myGalroZaButtonF.GalroZaOnClick = sbf.ToString();
+                                        sbf.Append(myARxButtonF.ClientID).Append("Master.style.width = getPageSize()[0] + 'px';");
+                                        sbf.Append(myARxButtonF.ClientID).Append("Master.style.height = getPageSize()[1] + 'px';");
+                                        sbf.Append(myARxButtonF.ClientID).Append("Master.style.display='block';");
+                                        sbf.Append(myARxButtonF.ClientID).Append(".style.width='").Append(iWidth).Append("px';");
+                                        sbf.Append(myARxButtonF.ClientID).Append(".style.height='").Append(iHeight + 22).Append("px';");
+                                        sbf.Append(myARxButtonF.ClientID).Append(".style.left=Math.round(((document.documentElement.clientWidth/2) + getScrollXY()[0])-(").Append(iWidth).Append("/2)) + 'px';");
+                                        sbf.Append(myARxButtonF.ClientID).Append(".style.top=Math.round(((document.documentElement.clientHeight/2) + getScrollXY()[1])-(").Append(iHeight).Append("/2)) + 'px';");
+                                        sbf.Append(myARxButtonF.ClientID).Append("if.style.width='").Append(iWidth).Append("px';");
+                                        sbf.Append(myARxButtonF.ClientID).Append("if.style.height='").Append(iHeight).Append("px';");
+                                        sbf.Append(myARxButtonF.ClientID).Append("if.contentWindow.name=window.name;");
+                                        sbf.Append(myARxButtonF.ClientID).Append(".style.display='block'; ");
+                                        sbf.Append(myARxButtonF.ClientID).Append("if.src = ").Append(myARxButtonF.ClientID).Append("src;");
+                                        myARxButtonF.ARxOnClick = sbf.ToString();
                                         if (myField.F_Autopostback)
                                         {
-                                            GalroZaButton myGalroZaButton1 = new GalroZaButton();
-                                            myGalroZaButton1.ID = "xbf" + myField.F_FieldID.Trim();
-                                            myGalroZaButton1.Click += new EventHandler(this.Autopostback_event);
-                                            myGalroZaButton1.CausesValidation = false;
-                                            phpup.Controls.Add(myGalroZaButton1);
+                                            ARxButton myARxButton1 = new ARxButton();
+                                            myARxButton1.ID = "xbf" + myField.F_FieldID.Trim();
+                                            myARxButton1.Click += new EventHandler(this.Autopostback_event);
+                                            myARxButton1.CausesValidation = false;
+                                            phpup.Controls.Add(myARxButton1);
 
-                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myGalroZaButton1.ClientID + "').click();}");
+                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myARxButton1.ClientID + "').click();}");
                                         }
-                                        myGalroZaButtonF.ToolTip = myTextHint;
+                                        myARxButtonF.ToolTip = myTextHint;
                                         if (lIsSA)
-                                            myGalroZaButtonF.GalroZaDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaButtonF.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaButtonF);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaButtonF.ClientID;
+                                            myARxButtonF.ARxDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxButtonF.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxButtonF);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxButtonF.ClientID;
                                         break;
                                     #endregion
                                     #region buttonl
                                     case dtVS_FormFields.eControlType.buttonl:
-                                        GalroZaButtonHTML myGalroZaButtonL = new GalroZaButtonHTML();
-                                        myGalroZaButtonL.ID = "bfl" + myField.F_FieldID.Trim();
-                                        myGalroZaButtonL.GalroZaText = myField.F_Caption;
-                                        myGalroZaButtonL.Width = myField.F_ControlWidth;
-                                        myGalroZaButtonL.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaButtonL.Visible = myField.F_Visible;
-                                        myGalroZaButtonL.GalroZaStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
+                                        ARxButtonHTML myARxButtonL = new ARxButtonHTML();
+                                        myARxButtonL.ID = "bfl" + myField.F_FieldID.Trim();
+                                        myARxButtonL.ARxText = myField.F_Caption;
+                                        myARxButtonL.Width = myField.F_ControlWidth;
+                                        myARxButtonL.Enabled = !myField.F_ReadOnly;
+                                        myARxButtonL.Visible = myField.F_Visible;
+                                        myARxButtonL.ARxStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
                                         Common.getFormSize(myField.Options_GetFormID(), LoginUser.UserID, out iHeight, out iWidth);
                                         myQSC = myField.Options_QSC != "" ? "QSC=" + Bramero.Base.BaseClass.Shareds.Base64Encode(myField.Options_QSC) : "";
                                         StringBuilder sbl = new StringBuilder();
@@ -1887,121 +1889,121 @@ namespace Bramero.Vision
                                             sbl.Append("if(!confirm('").Append(myField.F_ValidateErrMessage).Append("'))return false;");
                                         else
                                             sbl.Append("");
-                                        sbl.Append("var ").Append(myGalroZaButtonL.ClientID).Append(" = document.getElementById('").Append(this.ClientID).Append("dpu2'); ");
-                                        sbl.Append("var ").Append(myGalroZaButtonL.ClientID).Append("if = document.getElementById('").Append(this.ClientID).Append("ifr'); ");
-                                        sbl.Append("var ").Append(myGalroZaButtonL.ClientID).Append("Master = document.getElementById('").Append(this.ClientID).Append("dpu2Master'); ");
-                                        sbl.Append("var ").Append(myGalroZaButtonL.ClientID).Append("src='SimplePopupCal2.aspx?WHO=").Append(myObject._FormID).Append("&FID=").Append(myField.Options_GetFormID()).Append("&FLD=").Append(myField.F_FieldID);
+                                        sbl.Append("var ").Append(myARxButtonL.ClientID).Append(" = document.getElementById('").Append(this.ClientID).Append("dpu2'); ");
+                                        sbl.Append("var ").Append(myARxButtonL.ClientID).Append("if = document.getElementById('").Append(this.ClientID).Append("ifr'); ");
+                                        sbl.Append("var ").Append(myARxButtonL.ClientID).Append("Master = document.getElementById('").Append(this.ClientID).Append("dpu2Master'); ");
+                                        sbl.Append("var ").Append(myARxButtonL.ClientID).Append("src='SimplePopupCal2.aspx?WHO=").Append(myObject._FormID).Append("&FID=").Append(myField.Options_GetFormID()).Append("&FLD=").Append(myField.F_FieldID);
                                         sbl.Append("&A=").Append(myField.F_Autopostback ? myField.F_FieldID : "");
                                         sbl.Append("&wnp='+window.name+").Append(this.ClientID).Append("getParam()+'").Append(myQSC).Append("';");
 
-                                        sbl.Append(myGalroZaButtonL.ClientID).Append("Master.style.width = getPageSize()[0] + 'px';");
-                                        sbl.Append(myGalroZaButtonL.ClientID).Append("Master.style.height = getPageSize()[1] + 'px';");
-                                        sbl.Append(myGalroZaButtonL.ClientID).Append("Master.style.display='block';");
-                                        sbl.Append(myGalroZaButtonL.ClientID).Append(".style.width='").Append(iWidth).Append("px';");
-                                        sbl.Append(myGalroZaButtonL.ClientID).Append(".style.height='").Append(iHeight + 22).Append("px';");
-                                        sbl.Append(myGalroZaButtonL.ClientID).Append(".style.left=Math.round(((document.documentElement.clientWidth/2) + getScrollXY()[0])-(").Append(iWidth).Append("/2)) + 'px';");
-                                        sbl.Append(myGalroZaButtonL.ClientID).Append(".style.top=Math.round(((document.documentElement.clientHeight/2) + getScrollXY()[1])-(").Append(iHeight).Append("/2)) + 'px';");
-                                        sbl.Append(myGalroZaButtonL.ClientID).Append("if.style.width='").Append(iWidth).Append("px';");
-                                        sbl.Append(myGalroZaButtonL.ClientID).Append("if.style.height='").Append(iHeight).Append("px';");
-                                        sbl.Append(myGalroZaButtonL.ClientID).Append("if.contentWindow.name=window.name;");
-                                        sbl.Append(myGalroZaButtonL.ClientID).Append(".style.display='block'; ");
-                                        sbl.Append(myGalroZaButtonL.ClientID).Append("if.src = ").Append(myGalroZaButtonL.ClientID).Append("src;");
-                                        myGalroZaButtonL.GalroZaOnClick = sbl.ToString();
+                                        sbl.Append(myARxButtonL.ClientID).Append("Master.style.width = getPageSize()[0] + 'px';");
+                                        sbl.Append(myARxButtonL.ClientID).Append("Master.style.height = getPageSize()[1] + 'px';");
+                                        sbl.Append(myARxButtonL.ClientID).Append("Master.style.display='block';");
+                                        sbl.Append(myARxButtonL.ClientID).Append(".style.width='").Append(iWidth).Append("px';");
+                                        sbl.Append(myARxButtonL.ClientID).Append(".style.height='").Append(iHeight + 22).Append("px';");
+                                        sbl.Append(myARxButtonL.ClientID).Append(".style.left=Math.round(((document.documentElement.clientWidth/2) + getScrollXY()[0])-(").Append(iWidth).Append("/2)) + 'px';");
+                                        sbl.Append(myARxButtonL.ClientID).Append(".style.top=Math.round(((document.documentElement.clientHeight/2) + getScrollXY()[1])-(").Append(iHeight).Append("/2)) + 'px';");
+                                        sbl.Append(myARxButtonL.ClientID).Append("if.style.width='").Append(iWidth).Append("px';");
+                                        sbl.Append(myARxButtonL.ClientID).Append("if.style.height='").Append(iHeight).Append("px';");
+                                        sbl.Append(myARxButtonL.ClientID).Append("if.contentWindow.name=window.name;");
+                                        sbl.Append(myARxButtonL.ClientID).Append(".style.display='block'; ");
+                                        sbl.Append(myARxButtonL.ClientID).Append("if.src = ").Append(myARxButtonL.ClientID).Append("src;");
+                                        myARxButtonL.ARxOnClick = sbl.ToString();
                                         if (myField.F_Autopostback)
                                         {
-                                            GalroZaButton myGalroZaButton1 = new GalroZaButton();
-                                            myGalroZaButton1.ID = "xbf" + myField.F_FieldID.Trim();
-                                            myGalroZaButton1.Click += new EventHandler(this.Autopostback_event);
-                                            myGalroZaButton1.CausesValidation = false;
-                                            phpup.Controls.Add(myGalroZaButton1);
+                                            ARxButton myARxButton1 = new ARxButton();
+                                            myARxButton1.ID = "xbf" + myField.F_FieldID.Trim();
+                                            myARxButton1.Click += new EventHandler(this.Autopostback_event);
+                                            myARxButton1.CausesValidation = false;
+                                            phpup.Controls.Add(myARxButton1);
 
-                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myGalroZaButton1.ClientID + "').click();}");
+                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myARxButton1.ClientID + "').click();}");
                                         }
-                                        myGalroZaButtonL.ToolTip = myTextHint;
+                                        myARxButtonL.ToolTip = myTextHint;
                                         if (lIsSA)
-                                            myGalroZaButtonL.GalroZaDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaButtonL.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaButtonL);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaButtonL.ClientID;
+                                            myARxButtonL.ARxDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxButtonL.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxButtonL);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxButtonL.ClientID;
                                         break;
                                     #endregion
                                     #region buttonip
                                     case dtVS_FormFields.eControlType.buttonip:
-                                        GalroZaButtonHTML myGalroZaButtonI2 = new GalroZaButtonHTML();
-                                        myGalroZaButtonI2.ID = "bfi" + myField.F_FieldID.Trim();
-                                        myGalroZaButtonI2.GalroZaText = myField.F_Caption;
-                                        myGalroZaButtonI2.Width = myField.F_ControlWidth;
-                                        myGalroZaButtonI2.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaButtonI2.Visible = myField.F_Visible;
-                                        myGalroZaButtonI2.GalroZaStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
+                                        ARxButtonHTML myARxButtonI2 = new ARxButtonHTML();
+                                        myARxButtonI2.ID = "bfi" + myField.F_FieldID.Trim();
+                                        myARxButtonI2.ARxText = myField.F_Caption;
+                                        myARxButtonI2.Width = myField.F_ControlWidth;
+                                        myARxButtonI2.Enabled = !myField.F_ReadOnly;
+                                        myARxButtonI2.Visible = myField.F_Visible;
+                                        myARxButtonI2.ARxStyle = myField.F_CtrlStyle == null ? "" : myField.F_CtrlStyle;
                                         StringBuilder sbi2 = new StringBuilder();
                                         if (myField.F_ValidateErrMessage != "")
                                             sbi2.Append("if(!confirm('").Append(myField.F_ValidateErrMessage).Append("'))return false;");
                                         else
                                             sbi2.Append("");
-                                        sbi2.Append("var ").Append(myGalroZaButtonI2.ClientID).Append(" = document.getElementById('").Append(this.ClientID).Append("dpu2'); var ").Append(myGalroZaButtonI2.ClientID).Append("if = document.getElementById('").Append(this.ClientID).Append("ifr'); ");
-                                        sbi2.Append("var ").Append(myGalroZaButtonI2.ClientID).Append("Master = document.getElementById('").Append(this.ClientID).Append("dpu2Master'); ");
-                                        sbi2.Append("var ").Append(myGalroZaButtonI2.ClientID).Append("src='SimpleImport.aspx?WHO='+window.name+'").Append(FormID).Append("&FLD=").Append(myField.F_FieldID).Append("&IMP=").Append(myField.F_ControlSource);
+                                        sbi2.Append("var ").Append(myARxButtonI2.ClientID).Append(" = document.getElementById('").Append(this.ClientID).Append("dpu2'); var ").Append(myARxButtonI2.ClientID).Append("if = document.getElementById('").Append(this.ClientID).Append("ifr'); ");
+                                        sbi2.Append("var ").Append(myARxButtonI2.ClientID).Append("Master = document.getElementById('").Append(this.ClientID).Append("dpu2Master'); ");
+                                        sbi2.Append("var ").Append(myARxButtonI2.ClientID).Append("src='SimpleImport.aspx?WHO='+window.name+'").Append(FormID).Append("&FLD=").Append(myField.F_FieldID).Append("&IMP=").Append(myField.F_ControlSource);
                                         sbi2.Append("&A=").Append(myField.F_Autopostback ? myField.F_FieldID : "");
                                         sbi2.Append("&wnp='+window.name + ").Append(this.ClientID).Append("getParam();");
-                                        sbi2.Append(myGalroZaButtonI2.ClientID).Append("Master.style.width = getPageSize()[0] + 'px';");
-                                        sbi2.Append(myGalroZaButtonI2.ClientID).Append("Master.style.height = getPageSize()[1] + 'px';");
-                                        sbi2.Append(myGalroZaButtonI2.ClientID).Append("Master.style.display='block';");
+                                        sbi2.Append(myARxButtonI2.ClientID).Append("Master.style.width = getPageSize()[0] + 'px';");
+                                        sbi2.Append(myARxButtonI2.ClientID).Append("Master.style.height = getPageSize()[1] + 'px';");
+                                        sbi2.Append(myARxButtonI2.ClientID).Append("Master.style.display='block';");
                                         // The import popup has a fixed 610x250 size. Unlike the
                                         // other iframe popups, the outer div is the same height as
                                         // the iframe here.
-                                        sbi2.Append(myGalroZaButtonI2.ClientID).Append(".style.width='").Append(610).Append("px';");
-                                        sbi2.Append(myGalroZaButtonI2.ClientID).Append(".style.height='").Append(250).Append("px';");
-                                        sbi2.Append(myGalroZaButtonI2.ClientID).Append(".style.left=Math.round(((document.documentElement.clientWidth/2) + getScrollXY()[0])-(").Append(610).Append("/2)) + 'px';");
-                                        sbi2.Append(myGalroZaButtonI2.ClientID).Append(".style.top=Math.round(((document.documentElement.clientHeight/2) + getScrollXY()[1])-(").Append(250).Append("/2)) + 'px';");
-                                        sbi2.Append(myGalroZaButtonI2.ClientID).Append("if.style.width='").Append(610).Append("px';");
-                                        sbi2.Append(myGalroZaButtonI2.ClientID).Append("if.style.height='").Append(250).Append("px';");
-                                        sbi2.Append(myGalroZaButtonI2.ClientID).Append("if.contentWindow.name=window.name;");
-                                        sbi2.Append(myGalroZaButtonI2.ClientID).Append(".style.display='block'; ");
-                                        sbi2.Append(myGalroZaButtonI2.ClientID).Append("if.src = ").Append(myGalroZaButtonI2.ClientID).Append("src;");
-                                        myGalroZaButtonI2.GalroZaOnClick = sbi2.ToString();
+                                        sbi2.Append(myARxButtonI2.ClientID).Append(".style.width='").Append(610).Append("px';");
+                                        sbi2.Append(myARxButtonI2.ClientID).Append(".style.height='").Append(250).Append("px';");
+                                        sbi2.Append(myARxButtonI2.ClientID).Append(".style.left=Math.round(((document.documentElement.clientWidth/2) + getScrollXY()[0])-(").Append(610).Append("/2)) + 'px';");
+                                        sbi2.Append(myARxButtonI2.ClientID).Append(".style.top=Math.round(((document.documentElement.clientHeight/2) + getScrollXY()[1])-(").Append(250).Append("/2)) + 'px';");
+                                        sbi2.Append(myARxButtonI2.ClientID).Append("if.style.width='").Append(610).Append("px';");
+                                        sbi2.Append(myARxButtonI2.ClientID).Append("if.style.height='").Append(250).Append("px';");
+                                        sbi2.Append(myARxButtonI2.ClientID).Append("if.contentWindow.name=window.name;");
+                                        sbi2.Append(myARxButtonI2.ClientID).Append(".style.display='block'; ");
+                                        sbi2.Append(myARxButtonI2.ClientID).Append("if.src = ").Append(myARxButtonI2.ClientID).Append("src;");
+                                        myARxButtonI2.ARxOnClick = sbi2.ToString();
                                         if (myField.F_Autopostback)
                                         {
-                                            GalroZaButton myGalroZaButton1 = new GalroZaButton();
-                                            myGalroZaButton1.ID = "xbf" + myField.F_FieldID.Trim();
-                                            myGalroZaButton1.Click += new EventHandler(this.Autopostback_event);
-                                            myGalroZaButton1.CausesValidation = false;
-                                            phpup.Controls.Add(myGalroZaButton1);
+                                            ARxButton myARxButton1 = new ARxButton();
+                                            myARxButton1.ID = "xbf" + myField.F_FieldID.Trim();
+                                            myARxButton1.Click += new EventHandler(this.Autopostback_event);
+                                            myARxButton1.CausesValidation = false;
+                                            phpup.Controls.Add(myARxButton1);
 
-                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myGalroZaButton1.ClientID + "').click();}");
+                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myARxButton1.ClientID + "').click();}");
                                         }
-                                        myGalroZaButtonI2.ToolTip = myTextHint;
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaButtonI2.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaButtonI2);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaButtonI2.ClientID;
+                                        myARxButtonI2.ToolTip = myTextHint;
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxButtonI2.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxButtonI2);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxButtonI2.ClientID;
                                         break;
                                     #endregion
                                     #region imagebutton
                                     case dtVS_FormFields.eControlType.imagebutton:
-                                        GalroZaImageButton myGalroZaImageButton = new GalroZaImageButton();
-                                        myGalroZaImageButton.ID = "imn" + myField.F_FieldID.Trim();
-                                        myGalroZaImageButton.GalroZaOneClick = true;
+                                        ARxImageButton myARxImageButton = new ARxImageButton();
+                                        myARxImageButton.ID = "imn" + myField.F_FieldID.Trim();
+                                        myARxImageButton.ARxOneClick = true;
                                         // For image buttons the caption holds the image source.
-                                        myGalroZaImageButton.GalroZaSrc = myField.F_Caption;
+                                        myARxImageButton.ARxSrc = myField.F_Caption;
                                         // Image buttons take a width only when it is positive, so
                                         // 0 keeps the image's natural size.
-                                        if (myField.F_ControlWidth > 0) myGalroZaImageButton.Width = myField.F_ControlWidth;
-                                        myGalroZaImageButton.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaImageButton.Visible = myField.F_Visible;
-                                        myGalroZaImageButton.CausesValidation = myField.F_Require;
-                                        myGalroZaImageButton.GalroZaConfirmMessage = myField.F_ValidateErrMessage;
-                                        myGalroZaImageButton.ToolTip = myTextHint;
-                                        myGalroZaImageButton.ValidationGroup = FormID + (myField.F_PanelGroup == "Z" ? "Z" : "");
+                                        if (myField.F_ControlWidth > 0) myARxImageButton.Width = myField.F_ControlWidth;
+                                        myARxImageButton.Enabled = !myField.F_ReadOnly;
+                                        myARxImageButton.Visible = myField.F_Visible;
+                                        myARxImageButton.CausesValidation = myField.F_Require;
+                                        myARxImageButton.ARxConfirmMessage = myField.F_ValidateErrMessage;
+                                        myARxImageButton.ToolTip = myTextHint;
+                                        myARxImageButton.ValidationGroup = FormID + (myField.F_PanelGroup == "Z" ? "Z" : "");
                                         if (lIsSA)
-                                            myGalroZaImageButton.GalroZaDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaImageButton.AccessKey = myField.F_TableName;
+                                            myARxImageButton.ARxDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxImageButton.AccessKey = myField.F_TableName;
                                         if (myField.F_EditOnGrid)
                                         {
-                                            myGalroZaImageButton.GalroZaOneClick = false;
-                                            myGalroZaImageButton.GalroZaNoClick = true;
+                                            myARxImageButton.ARxOneClick = false;
+                                            myARxImageButton.ARxNoClick = true;
                                             AjaxControlToolkit.ModalPopupExtender myMPEX = new AjaxControlToolkit.ModalPopupExtender();
-                                            myMPEX.ID = myGalroZaImageButton.ID + "_iex";
-                                            myMPEX.TargetControlID = myGalroZaImageButton.ID;
+                                            myMPEX.ID = myARxImageButton.ID + "_iex";
+                                            myMPEX.TargetControlID = myARxImageButton.ID;
                                             myMPEX.PopupControlID = pnlConfirm.ID;
                                             myMPEX.BackgroundCssClass = "modalBackground";
                                             myMPEX.PopupDragHandleControlID = pnlConfirmHeader.ID;
@@ -2010,188 +2012,188 @@ namespace Bramero.Vision
                                             myCell.Controls.Add(myMPEX);
                                         }
                                         else
-                                            myGalroZaImageButton.Click += new System.Web.UI.ImageClickEventHandler(this.img_Click);
-                                        myCell.Controls.Add(myGalroZaImageButton);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaImageButton.ClientID;
+                                            myARxImageButton.Click += new System.Web.UI.ImageClickEventHandler(this.img_Click);
+                                        myCell.Controls.Add(myARxImageButton);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxImageButton.ClientID;
                                         break;
                                     #endregion
                                     #region imagebuttonh
                                     case dtVS_FormFields.eControlType.imagebuttonh:
-                                        GalroZaImageButtonHTML myGalroZaImageButtonH = new GalroZaImageButtonHTML();
-                                        myGalroZaImageButtonH.ID = "imh" + myField.F_FieldID.Trim();
-                                        myGalroZaImageButtonH.GalroZaSrc = myField.F_Caption;
-                                        if (myField.F_ControlWidth > 0) myGalroZaImageButtonH.Width = myField.F_ControlWidth;
-                                        myGalroZaImageButtonH.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaImageButtonH.Visible = myField.F_Visible;
+                                        ARxImageButtonHTML myARxImageButtonH = new ARxImageButtonHTML();
+                                        myARxImageButtonH.ID = "imh" + myField.F_FieldID.Trim();
+                                        myARxImageButtonH.ARxSrc = myField.F_Caption;
+                                        if (myField.F_ControlWidth > 0) myARxImageButtonH.Width = myField.F_ControlWidth;
+                                        myARxImageButtonH.Enabled = !myField.F_ReadOnly;
+                                        myARxImageButtonH.Visible = myField.F_Visible;
                                         if (myField.F_ValidateErrMessage != "")
-                                            myGalroZaImageButtonH.GalroZaOnClick = "if(confirm('" + (myField.F_ValidateErrMessage) + "')){window.open('" + (myField.F_ControlSource) + "');}";
+                                            myARxImageButtonH.ARxOnClick = "if(confirm('" + (myField.F_ValidateErrMessage) + "')){window.open('" + (myField.F_ControlSource) + "');}";
                                         else
-                                            myGalroZaImageButtonH.GalroZaOnClick = "window.open('" + (myField.F_ControlSource) + "');";
-                                        myGalroZaImageButtonH.ToolTip = myTextHint;
+                                            myARxImageButtonH.ARxOnClick = "window.open('" + (myField.F_ControlSource) + "');";
+                                        myARxImageButtonH.ToolTip = myTextHint;
                                         if (lIsSA)
-                                            myGalroZaImageButtonH.GalroZaDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaImageButtonH.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaImageButtonH);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaImageButtonH.ClientID;
+                                            myARxImageButtonH.ARxDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxImageButtonH.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxImageButtonH);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxImageButtonH.ClientID;
                                         break;
                                     #endregion
                                     #region imagebutton2
                                     case dtVS_FormFields.eControlType.imagebutton2:
-                                        GalroZaImageButtonHTML myGalroZaImageButton2 = new GalroZaImageButtonHTML();
-                                        myGalroZaImageButton2.ID = "imr" + myField.F_FieldID.Trim();
-                                        myGalroZaImageButton2.GalroZaSrc = myField.F_Caption;
-                                        if (myField.F_ControlWidth > 0) myGalroZaImageButton2.Width = myField.F_ControlWidth;
-                                        myGalroZaImageButton2.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaImageButton2.Visible = myField.F_Visible;
+                                        ARxImageButtonHTML myARxImageButton2 = new ARxImageButtonHTML();
+                                        myARxImageButton2.ID = "imr" + myField.F_FieldID.Trim();
+                                        myARxImageButton2.ARxSrc = myField.F_Caption;
+                                        if (myField.F_ControlWidth > 0) myARxImageButton2.Width = myField.F_ControlWidth;
+                                        myARxImageButton2.Enabled = !myField.F_ReadOnly;
+                                        myARxImageButton2.Visible = myField.F_Visible;
 
                                         if (myField.F_ValidateErrMessage != "")
-                                            myGalroZaImageButton2.GalroZaOnClick = "if(confirm('" + (myField.F_ValidateErrMessage) + "')){" + (this.ClientID) + "popUp('SimpleReport.aspx?WHO='+window.name+'" + (FormID) + "&FLD=" + (myField.F_FieldID) + "',650,400);}";
+                                            myARxImageButton2.ARxOnClick = "if(confirm('" + (myField.F_ValidateErrMessage) + "')){" + (this.ClientID) + "popUp('SimpleReport.aspx?WHO='+window.name+'" + (FormID) + "&FLD=" + (myField.F_FieldID) + "',650,400);}";
                                         else
-                                            myGalroZaImageButton2.GalroZaOnClick = (this.ClientID) + "popUp('SimpleReport.aspx?WHO='+window.name+'" + (FormID) + "&FLD=" + (myField.F_FieldID) + "',650,400);";
-                                        myGalroZaImageButton2.ToolTip = myTextHint;
+                                            myARxImageButton2.ARxOnClick = (this.ClientID) + "popUp('SimpleReport.aspx?WHO='+window.name+'" + (FormID) + "&FLD=" + (myField.F_FieldID) + "',650,400);";
+                                        myARxImageButton2.ToolTip = myTextHint;
                                         if (lIsSA)
-                                            myGalroZaImageButton2.GalroZaDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaImageButton2.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaImageButton2);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaImageButton2.ClientID;
+                                            myARxImageButton2.ARxDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxImageButton2.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxImageButton2);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxImageButton2.ClientID;
                                         break;
                                     #endregion
                                     #region imagebuttonsh
                                     case dtVS_FormFields.eControlType.imagebuttonsh:
-                                        GalroZaImageButtonHTML myGalroZaImageButton4 = new GalroZaImageButtonHTML();
-                                        myGalroZaImageButton4.ID = "imf" + myField.F_FieldID.Trim();
-                                        myGalroZaImageButton4.GalroZaSrc = myField.F_Caption;
-                                        if (myField.F_ControlWidth > 0) myGalroZaImageButton4.Width = myField.F_ControlWidth;
-                                        myGalroZaImageButton4.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaImageButton4.Visible = myField.F_Visible;
+                                        ARxImageButtonHTML myARxImageButton4 = new ARxImageButtonHTML();
+                                        myARxImageButton4.ID = "imf" + myField.F_FieldID.Trim();
+                                        myARxImageButton4.ARxSrc = myField.F_Caption;
+                                        if (myField.F_ControlWidth > 0) myARxImageButton4.Width = myField.F_ControlWidth;
+                                        myARxImageButton4.Enabled = !myField.F_ReadOnly;
+                                        myARxImageButton4.Visible = myField.F_Visible;
                                         Common.getFormSize(myField.Options_GetFormID(), LoginUser.UserID, out iHeight, out iWidth);
                                         myQSC = myField.Options_QSC != "" ? "QSC=" + Bramero.Base.BaseClass.Shareds.Base64Encode(myField.Options_QSC) : "";
                                         if (myField.F_ValidateErrMessage != "")
-                                            myGalroZaImageButton4.GalroZaOnClick = "if(confirm('" + (myField.F_ValidateErrMessage) + "')){" + (this.ClientID) + "popUp('SimplePopup.aspx?WHO=" + (myObject._FormID) + "&FID=" + (myField.Options_GetFormID()) + "&FLD=" + (myField.F_FieldID) + (myQSC) + "&A=" + (myField.F_Autopostback ? myField.F_FieldID : "") + "'," + (iWidth) + "," + (iHeight) + ");}";
+                                            myARxImageButton4.ARxOnClick = "if(confirm('" + (myField.F_ValidateErrMessage) + "')){" + (this.ClientID) + "popUp('SimplePopup.aspx?WHO=" + (myObject._FormID) + "&FID=" + (myField.Options_GetFormID()) + "&FLD=" + (myField.F_FieldID) + (myQSC) + "&A=" + (myField.F_Autopostback ? myField.F_FieldID : "") + "'," + (iWidth) + "," + (iHeight) + ");}";
                                         else
-                                            myGalroZaImageButton4.GalroZaOnClick = (this.ClientID) + "popUp('SimplePopup.aspx?WHO=" + (myObject._FormID) + "&FID=" + (myField.Options_GetFormID()) + "&FLD=" + (myField.F_FieldID) + (myQSC) + "&A=" + (myField.F_Autopostback ? myField.F_FieldID : "") + "'," + (iWidth) + "," + (iHeight) + ");";
+                                            myARxImageButton4.ARxOnClick = (this.ClientID) + "popUp('SimplePopup.aspx?WHO=" + (myObject._FormID) + "&FID=" + (myField.Options_GetFormID()) + "&FLD=" + (myField.F_FieldID) + (myQSC) + "&A=" + (myField.F_Autopostback ? myField.F_FieldID : "") + "'," + (iWidth) + "," + (iHeight) + ");";
                                         if (myField.F_Autopostback)
                                         {
-                                            GalroZaButton myGalroZaButton1 = new GalroZaButton();
-                                            myGalroZaButton1.ID = "xmf" + myField.F_FieldID.Trim();
-                                            myGalroZaButton1.Click += new EventHandler(this.Autopostback_event);
-                                            myGalroZaButton1.CausesValidation = false;
-                                            phpup.Controls.Add(myGalroZaButton1);
+                                            ARxButton myARxButton1 = new ARxButton();
+                                            myARxButton1.ID = "xmf" + myField.F_FieldID.Trim();
+                                            myARxButton1.Click += new EventHandler(this.Autopostback_event);
+                                            myARxButton1.CausesValidation = false;
+                                            phpup.Controls.Add(myARxButton1);
 
-                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myGalroZaButton1.ClientID + "').click();}");
+                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myARxButton1.ClientID + "').click();}");
                                         }
-                                        myGalroZaImageButton4.ToolTip = myTextHint;
+                                        myARxImageButton4.ToolTip = myTextHint;
                                         if (lIsSA)
-                                            myGalroZaImageButton4.GalroZaDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaImageButton4.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaImageButton4);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaImageButton4.ClientID;
+                                            myARxImageButton4.ARxDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxImageButton4.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxImageButton4);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxImageButton4.ClientID;
                                         break;
                                     #endregion
                                     #region imagebuttonlh
                                     case dtVS_FormFields.eControlType.imagebuttonlh:
-                                        GalroZaImageButtonHTML myGalroZaImageButton5 = new GalroZaImageButtonHTML();
-                                        myGalroZaImageButton5.ID = "iml" + myField.F_FieldID.Trim();
-                                        myGalroZaImageButton5.GalroZaSrc = myField.F_Caption;
-                                        if (myField.F_ControlWidth > 0) myGalroZaImageButton5.Width = myField.F_ControlWidth;
-                                        myGalroZaImageButton5.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaImageButton5.Visible = myField.F_Visible;
+                                        ARxImageButtonHTML myARxImageButton5 = new ARxImageButtonHTML();
+                                        myARxImageButton5.ID = "iml" + myField.F_FieldID.Trim();
+                                        myARxImageButton5.ARxSrc = myField.F_Caption;
+                                        if (myField.F_ControlWidth > 0) myARxImageButton5.Width = myField.F_ControlWidth;
+                                        myARxImageButton5.Enabled = !myField.F_ReadOnly;
+                                        myARxImageButton5.Visible = myField.F_Visible;
                                         Common.getFormSize(myField.Options_GetFormID(), LoginUser.UserID, out iHeight, out iWidth);
                                         myQSC = myField.Options_QSC != "" ? "QSC=" + Bramero.Base.BaseClass.Shareds.Base64Encode(myField.Options_QSC) : "";
                                         if (myField.F_ValidateErrMessage != "")
-                                            myGalroZaImageButton5.GalroZaOnClick = "if(confirm('" + (myField.F_ValidateErrMessage) + "')){" + (this.ClientID) + "popUp('SimpleCalendar.aspx?WHO=" + (myObject._FormID) + "&FID=" + (myField.Options_GetFormID()) + "&FLD=" + (myField.F_FieldID) + (myQSC) + "&A=" + (myField.F_Autopostback ? myField.F_FieldID : "") + "'," + (iWidth) + "," + (iHeight) + ");}";
+                                            myARxImageButton5.ARxOnClick = "if(confirm('" + (myField.F_ValidateErrMessage) + "')){" + (this.ClientID) + "popUp('SimpleCalendar.aspx?WHO=" + (myObject._FormID) + "&FID=" + (myField.Options_GetFormID()) + "&FLD=" + (myField.F_FieldID) + (myQSC) + "&A=" + (myField.F_Autopostback ? myField.F_FieldID : "") + "'," + (iWidth) + "," + (iHeight) + ");}";
                                         else
-                                            myGalroZaImageButton5.GalroZaOnClick = (this.ClientID) + "popUp('SimpleCalendar.aspx?WHO=" + (myObject._FormID) + "&FID=" + (myField.Options_GetFormID()) + "&FLD=" + (myField.F_FieldID) + (myQSC) + "&A=" + (myField.F_Autopostback ? myField.F_FieldID : "") + "'," + (iWidth) + "," + (iHeight) + ");";
-                                        myGalroZaImageButton5.ToolTip = myTextHint;
+                                            myARxImageButton5.ARxOnClick = (this.ClientID) + "popUp('SimpleCalendar.aspx?WHO=" + (myObject._FormID) + "&FID=" + (myField.Options_GetFormID()) + "&FLD=" + (myField.F_FieldID) + (myQSC) + "&A=" + (myField.F_Autopostback ? myField.F_FieldID : "") + "'," + (iWidth) + "," + (iHeight) + ");";
+                                        myARxImageButton5.ToolTip = myTextHint;
                                         if (myField.F_Autopostback)
                                         {
-                                            GalroZaButton myGalroZaButton1 = new GalroZaButton();
-                                            myGalroZaButton1.ID = "xml" + myField.F_FieldID.Trim();
-                                            myGalroZaButton1.Click += new EventHandler(this.Autopostback_event);
-                                            myGalroZaButton1.CausesValidation = false;
-                                            phpup.Controls.Add(myGalroZaButton1);
+                                            ARxButton myARxButton1 = new ARxButton();
+                                            myARxButton1.ID = "xml" + myField.F_FieldID.Trim();
+                                            myARxButton1.Click += new EventHandler(this.Autopostback_event);
+                                            myARxButton1.CausesValidation = false;
+                                            phpup.Controls.Add(myARxButton1);
 
-                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myGalroZaButton1.ClientID + "').click();}");
+                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myARxButton1.ClientID + "').click();}");
                                         }
                                         if (lIsSA)
-                                            myGalroZaImageButton5.GalroZaDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaImageButton5.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaImageButton5);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaImageButton5.ClientID;
+                                            myARxImageButton5.ARxDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxImageButton5.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxImageButton5);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxImageButton5.ClientID;
                                         break;
                                     #endregion
                                     #region imagebuttonip
                                     case dtVS_FormFields.eControlType.imagebuttonip:
-                                        GalroZaImageButtonHTML myGalroZaImageButton6 = new GalroZaImageButtonHTML();
-                                        myGalroZaImageButton6.ID = "imi" + myField.F_FieldID.Trim();
-                                        myGalroZaImageButton6.GalroZaSrc = myField.F_Caption;
-                                        if (myField.F_ControlWidth > 0) myGalroZaImageButton6.Width = myField.F_ControlWidth;
-                                        myGalroZaImageButton6.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaImageButton6.Visible = myField.F_Visible;
+                                        ARxImageButtonHTML myARxImageButton6 = new ARxImageButtonHTML();
+                                        myARxImageButton6.ID = "imi" + myField.F_FieldID.Trim();
+                                        myARxImageButton6.ARxSrc = myField.F_Caption;
+                                        if (myField.F_ControlWidth > 0) myARxImageButton6.Width = myField.F_ControlWidth;
+                                        myARxImageButton6.Enabled = !myField.F_ReadOnly;
+                                        myARxImageButton6.Visible = myField.F_Visible;
 
                                         if (myField.F_ValidateErrMessage != "")
-                                            myGalroZaImageButton6.GalroZaOnClick = "if(confirm('" + (myField.F_ValidateErrMessage) + "')){" + (this.ClientID) + "popUp('SimpleImport.aspx?WHO='+window.name+'" + (myObject._FormID) + "&FLD=" + (myField.F_FieldID) + "&IMP=" + (myField.F_ControlSource) + "'," + 610 + "," + 250 + ");}";
+                                            myARxImageButton6.ARxOnClick = "if(confirm('" + (myField.F_ValidateErrMessage) + "')){" + (this.ClientID) + "popUp('SimpleImport.aspx?WHO='+window.name+'" + (myObject._FormID) + "&FLD=" + (myField.F_FieldID) + "&IMP=" + (myField.F_ControlSource) + "'," + 610 + "," + 250 + ");}";
                                         else
-                                            myGalroZaImageButton6.GalroZaOnClick = (this.ClientID) + "popUp('SimpleImport.aspx?WHO='+window.name+'" + (FormID) + "&FLD=" + (myField.F_FieldID) + "&IMP=" + (myField.F_ControlSource) + "'," + 610 + "," + 250 + ");";
-                                        myGalroZaImageButton6.ToolTip = myTextHint;
+                                            myARxImageButton6.ARxOnClick = (this.ClientID) + "popUp('SimpleImport.aspx?WHO='+window.name+'" + (FormID) + "&FLD=" + (myField.F_FieldID) + "&IMP=" + (myField.F_ControlSource) + "'," + 610 + "," + 250 + ");";
+                                        myARxImageButton6.ToolTip = myTextHint;
                                         if (lIsSA)
-                                            myGalroZaImageButton6.GalroZaDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaImageButton6.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaImageButton6);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaImageButton6.ClientID;
+                                            myARxImageButton6.ARxDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxImageButton6.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxImageButton6);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxImageButton6.ClientID;
                                         break;
                                     #endregion
                                     #region imagecommandbutton
                                     case dtVS_FormFields.eControlType.imagecommandbutton:
-                                        GalroZaImageButton myGalroZaImageButtonC = new GalroZaImageButton();
-                                        myGalroZaImageButtonC.ID = "imc" + myField.F_FieldID.Trim();
-                                        myGalroZaImageButtonC.GalroZaOneClick = true;
-                                        myGalroZaImageButtonC.GalroZaSrc = myField.F_Caption;
-                                        if (myField.F_ControlWidth > 0) myGalroZaImageButtonC.Width = myField.F_ControlWidth;
-                                        myGalroZaImageButtonC.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaImageButtonC.Visible = myField.F_Visible;
-                                        myGalroZaImageButtonC.CausesValidation = myField.F_Require;
-                                        myGalroZaImageButtonC.GalroZaConfirmMessage = myField.F_ValidateErrMessage;
-                                        myGalroZaImageButtonC.Click += new System.Web.UI.ImageClickEventHandler(this.img_Click);
-                                        myGalroZaImageButtonC.ToolTip = myTextHint;
-                                        myGalroZaImageButtonC.ValidationGroup = FormID + (myField.F_PanelGroup == "Z" ? "Z" : "");
+                                        ARxImageButton myARxImageButtonC = new ARxImageButton();
+                                        myARxImageButtonC.ID = "imc" + myField.F_FieldID.Trim();
+                                        myARxImageButtonC.ARxOneClick = true;
+                                        myARxImageButtonC.ARxSrc = myField.F_Caption;
+                                        if (myField.F_ControlWidth > 0) myARxImageButtonC.Width = myField.F_ControlWidth;
+                                        myARxImageButtonC.Enabled = !myField.F_ReadOnly;
+                                        myARxImageButtonC.Visible = myField.F_Visible;
+                                        myARxImageButtonC.CausesValidation = myField.F_Require;
+                                        myARxImageButtonC.ARxConfirmMessage = myField.F_ValidateErrMessage;
+                                        myARxImageButtonC.Click += new System.Web.UI.ImageClickEventHandler(this.img_Click);
+                                        myARxImageButtonC.ToolTip = myTextHint;
+                                        myARxImageButtonC.ValidationGroup = FormID + (myField.F_PanelGroup == "Z" ? "Z" : "");
                                         if (lIsSA)
-                                            myGalroZaImageButtonC.GalroZaDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaImageButtonC.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaImageButtonC);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaImageButtonC.ClientID;
+                                            myARxImageButtonC.ARxDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxImageButtonC.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxImageButtonC);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxImageButtonC.ClientID;
                                         break;
                                     #endregion
                                     #region imagecommandgrids
                                     case dtVS_FormFields.eControlType.imagecbgrids:
-                                        GalroZaImageButton myGalroZaImageButtonCG = new GalroZaImageButton();
-                                        myGalroZaImageButtonCG.ID = "imm" + myField.F_FieldID.Trim();
-                                        myGalroZaImageButtonCG.GalroZaOneClick = true;
-                                        myGalroZaImageButtonCG.GalroZaSrc = myField.F_Caption;
-                                        if (myField.F_ControlWidth > 0) myGalroZaImageButtonCG.Width = myField.F_ControlWidth;
-                                        myGalroZaImageButtonCG.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaImageButtonCG.Visible = myField.F_Visible;
-                                        myGalroZaImageButtonCG.CausesValidation = myField.F_Require;
-                                        myGalroZaImageButtonCG.GalroZaConfirmMessage = myField.F_ValidateErrMessage;
-                                        myGalroZaImageButtonCG.GalroZaOnClick = "getAllChecked('" + myGrid2.ClientID + "_Data')";
-                                        myGalroZaImageButtonCG.Click += new System.Web.UI.ImageClickEventHandler(this.img_Click);
-                                        myGalroZaImageButtonCG.ToolTip = myTextHint;
-                                        myGalroZaImageButtonCG.ValidationGroup = FormID + (myField.F_PanelGroup == "Z" ? "Z" : "");
+                                        ARxImageButton myARxImageButtonCG = new ARxImageButton();
+                                        myARxImageButtonCG.ID = "imm" + myField.F_FieldID.Trim();
+                                        myARxImageButtonCG.ARxOneClick = true;
+                                        myARxImageButtonCG.ARxSrc = myField.F_Caption;
+                                        if (myField.F_ControlWidth > 0) myARxImageButtonCG.Width = myField.F_ControlWidth;
+                                        myARxImageButtonCG.Enabled = !myField.F_ReadOnly;
+                                        myARxImageButtonCG.Visible = myField.F_Visible;
+                                        myARxImageButtonCG.CausesValidation = myField.F_Require;
+                                        myARxImageButtonCG.ARxConfirmMessage = myField.F_ValidateErrMessage;
+                                        myARxImageButtonCG.ARxOnClick = "getAllChecked('" + myGrid2.ClientID + "_Data')";
+                                        myARxImageButtonCG.Click += new System.Web.UI.ImageClickEventHandler(this.img_Click);
+                                        myARxImageButtonCG.ToolTip = myTextHint;
+                                        myARxImageButtonCG.ValidationGroup = FormID + (myField.F_PanelGroup == "Z" ? "Z" : "");
                                         if (lIsSA)
-                                            myGalroZaImageButtonCG.GalroZaDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaImageButtonCG.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaImageButtonCG);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaImageButtonCG.ClientID;
+                                            myARxImageButtonCG.ARxDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxImageButtonCG.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxImageButtonCG);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxImageButtonCG.ClientID;
                                         break;
                                     #endregion
                                     #region imagebutton2C
                                     case dtVS_FormFields.eControlType.imagebutton2C:
-                                        GalroZaImageButtonHTML myGalroZaImageButton2C = new GalroZaImageButtonHTML();
-                                        myGalroZaImageButton2C.ID = "iff" + myField.F_FieldID.Trim();
-                                        myGalroZaImageButton2C.GalroZaSrc = myField.F_Caption;
-                                        if (myField.F_ControlWidth > 0) myGalroZaImageButton2C.Width = myField.F_ControlWidth;
-                                        myGalroZaImageButton2C.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaImageButton2C.Visible = myField.F_Visible;
+                                        ARxImageButtonHTML myARxImageButton2C = new ARxImageButtonHTML();
+                                        myARxImageButton2C.ID = "iff" + myField.F_FieldID.Trim();
+                                        myARxImageButton2C.ARxSrc = myField.F_Caption;
+                                        if (myField.F_ControlWidth > 0) myARxImageButton2C.Width = myField.F_ControlWidth;
+                                        myARxImageButton2C.Enabled = !myField.F_ReadOnly;
+                                        myARxImageButton2C.Visible = myField.F_Visible;
                                         Common.getFormSize(myField.Options_GetFormID(), LoginUser.UserID, out iHeight, out iWidth);
                                         myQSC = myField.Options_QSC != "" ? "QSC=" + Bramero.Base.BaseClass.Shareds.Base64Encode(myField.Options_QSC) : "";
                                         StringBuilder sbff = new StringBuilder();
@@ -2199,51 +2201,51 @@ namespace Bramero.Vision
                                             sbff.Append("if(!confirm('").Append(myField.F_ValidateErrMessage).Append("'))return false;");
                                         else
                                             sbff.Append("");
-                                        sbff.Append("var ").Append(myGalroZaImageButton2C.ClientID).Append(" = document.getElementById('").Append(this.ClientID).Append("dpu2'); var ").Append(myGalroZaImageButton2C.ClientID).Append("if = document.getElementById('").Append(this.ClientID).Append("ifr'); ");
-                                        sbff.Append("var ").Append(myGalroZaImageButton2C.ClientID).Append("Master = document.getElementById('").Append(this.ClientID).Append("dpu2Master'); ");
-                                        sbff.Append("var ").Append(myGalroZaImageButton2C.ClientID).Append("src='SimplePopup2.aspx?WHO=").Append(myObject._FormID).Append("&FID=").Append(myField.Options_GetFormID()).Append("&FLD=").Append(myField.F_FieldID);
+                                        sbff.Append("var ").Append(myARxImageButton2C.ClientID).Append(" = document.getElementById('").Append(this.ClientID).Append("dpu2'); var ").Append(myARxImageButton2C.ClientID).Append("if = document.getElementById('").Append(this.ClientID).Append("ifr'); ");
+                                        sbff.Append("var ").Append(myARxImageButton2C.ClientID).Append("Master = document.getElementById('").Append(this.ClientID).Append("dpu2Master'); ");
+                                        sbff.Append("var ").Append(myARxImageButton2C.ClientID).Append("src='SimplePopup2.aspx?WHO=").Append(myObject._FormID).Append("&FID=").Append(myField.Options_GetFormID()).Append("&FLD=").Append(myField.F_FieldID);
                                         sbff.Append("&A=").Append(myField.F_Autopostback ? myField.F_FieldID : "");
                                         sbff.Append("&wnp='+window.name+").Append(this.ClientID).Append("getParam()+'").Append(myQSC).Append("';");
 
-                                        sbff.Append(myGalroZaImageButton2C.ClientID).Append("Master.style.width = getPageSize()[0] + 'px';");
-                                        sbff.Append(myGalroZaImageButton2C.ClientID).Append("Master.style.height = getPageSize()[1] + 'px';");
-                                        sbff.Append(myGalroZaImageButton2C.ClientID).Append("Master.style.display='block';");
-                                        sbff.Append(myGalroZaImageButton2C.ClientID).Append(".style.width='").Append(iWidth).Append("px';");
-                                        sbff.Append(myGalroZaImageButton2C.ClientID).Append(".style.height='").Append(iHeight + 22).Append("px';");
-                                        sbff.Append(myGalroZaImageButton2C.ClientID).Append(".style.left=Math.round(((document.documentElement.clientWidth/2) + getScrollXY()[0])-(").Append(iWidth).Append("/2)) + 'px';");
-                                        sbff.Append(myGalroZaImageButton2C.ClientID).Append(".style.top=Math.round(((document.documentElement.clientHeight/2) + getScrollXY()[1])-(").Append(iHeight).Append("/2)) + 'px';");
-                                        sbff.Append(myGalroZaImageButton2C.ClientID).Append("if.style.width='").Append(iWidth).Append("px';");
-                                        sbff.Append(myGalroZaImageButton2C.ClientID).Append("if.style.height='").Append(iHeight).Append("px';");
-                                        sbff.Append(myGalroZaImageButton2C.ClientID).Append("if.contentWindow.name=window.name;");
-                                        sbff.Append(myGalroZaImageButton2C.ClientID).Append(".style.display='block'; ");
-                                        sbff.Append(myGalroZaImageButton2C.ClientID).Append("if.src = ").Append(myGalroZaImageButton2C.ClientID).Append("src;");
-                                        myGalroZaImageButton2C.GalroZaOnClick = sbff.ToString();
+                                        sbff.Append(myARxImageButton2C.ClientID).Append("Master.style.width = getPageSize()[0] + 'px';");
+                                        sbff.Append(myARxImageButton2C.ClientID).Append("Master.style.height = getPageSize()[1] + 'px';");
+                                        sbff.Append(myARxImageButton2C.ClientID).Append("Master.style.display='block';");
+                                        sbff.Append(myARxImageButton2C.ClientID).Append(".style.width='").Append(iWidth).Append("px';");
+                                        sbff.Append(myARxImageButton2C.ClientID).Append(".style.height='").Append(iHeight + 22).Append("px';");
+                                        sbff.Append(myARxImageButton2C.ClientID).Append(".style.left=Math.round(((document.documentElement.clientWidth/2) + getScrollXY()[0])-(").Append(iWidth).Append("/2)) + 'px';");
+                                        sbff.Append(myARxImageButton2C.ClientID).Append(".style.top=Math.round(((document.documentElement.clientHeight/2) + getScrollXY()[1])-(").Append(iHeight).Append("/2)) + 'px';");
+                                        sbff.Append(myARxImageButton2C.ClientID).Append("if.style.width='").Append(iWidth).Append("px';");
+                                        sbff.Append(myARxImageButton2C.ClientID).Append("if.style.height='").Append(iHeight).Append("px';");
+                                        sbff.Append(myARxImageButton2C.ClientID).Append("if.contentWindow.name=window.name;");
+                                        sbff.Append(myARxImageButton2C.ClientID).Append(".style.display='block'; ");
+                                        sbff.Append(myARxImageButton2C.ClientID).Append("if.src = ").Append(myARxImageButton2C.ClientID).Append("src;");
+                                        myARxImageButton2C.ARxOnClick = sbff.ToString();
                                         if (myField.F_Autopostback)
                                         {
-                                            GalroZaButton myGalroZaButton1 = new GalroZaButton();
-                                            myGalroZaButton1.ID = "xif" + myField.F_FieldID.Trim();
-                                            myGalroZaButton1.Click += new EventHandler(this.Autopostback_event);
-                                            myGalroZaButton1.CausesValidation = false;
-                                            phpup.Controls.Add(myGalroZaButton1);
+                                            ARxButton myARxButton1 = new ARxButton();
+                                            myARxButton1.ID = "xif" + myField.F_FieldID.Trim();
+                                            myARxButton1.Click += new EventHandler(this.Autopostback_event);
+                                            myARxButton1.CausesValidation = false;
+                                            phpup.Controls.Add(myARxButton1);
 
-                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myGalroZaButton1.ClientID + "').click();}");
+                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myARxButton1.ClientID + "').click();}");
                                         }
-                                        myGalroZaImageButton2C.ToolTip = myTextHint;
+                                        myARxImageButton2C.ToolTip = myTextHint;
                                         if (lIsSA)
-                                            myGalroZaImageButton2C.GalroZaDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaImageButton2C.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaImageButton2C);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaImageButton2C.ClientID;
+                                            myARxImageButton2C.ARxDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxImageButton2C.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxImageButton2C);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxImageButton2C.ClientID;
                                         break;
                                     #endregion
                                     #region imagebuttonlC
                                     case dtVS_FormFields.eControlType.imagebuttonlC:
-                                        GalroZaImageButtonHTML myGalroZaImageButton2LC = new GalroZaImageButtonHTML();
-                                        myGalroZaImageButton2LC.ID = "ifl" + myField.F_FieldID.Trim();
-                                        myGalroZaImageButton2LC.GalroZaSrc = myField.F_Caption;
-                                        if (myField.F_ControlWidth > 0) myGalroZaImageButton2LC.Width = myField.F_ControlWidth;
-                                        myGalroZaImageButton2LC.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaImageButton2LC.Visible = myField.F_Visible;
+                                        ARxImageButtonHTML myARxImageButton2LC = new ARxImageButtonHTML();
+                                        myARxImageButton2LC.ID = "ifl" + myField.F_FieldID.Trim();
+                                        myARxImageButton2LC.ARxSrc = myField.F_Caption;
+                                        if (myField.F_ControlWidth > 0) myARxImageButton2LC.Width = myField.F_ControlWidth;
+                                        myARxImageButton2LC.Enabled = !myField.F_ReadOnly;
+                                        myARxImageButton2LC.Visible = myField.F_Visible;
                                         Common.getFormSize(myField.Options_GetFormID(), LoginUser.UserID, out iHeight, out iWidth);
                                         myQSC = myField.Options_QSC != "" ? "QSC=" + Bramero.Base.BaseClass.Shareds.Base64Encode(myField.Options_QSC) : "";
                                         StringBuilder sbifl = new StringBuilder();
@@ -2251,91 +2253,91 @@ namespace Bramero.Vision
                                             sbifl.Append("if(!confirm('").Append(myField.F_ValidateErrMessage).Append("'))return false;");
                                         else
                                             sbifl.Append("");
-                                        sbifl.Append("var ").Append(myGalroZaImageButton2LC.ClientID).Append(" = document.getElementById('").Append(this.ClientID).Append("dpu2'); var ").Append(myGalroZaImageButton2LC.ClientID).Append("if = document.getElementById('").Append(this.ClientID).Append("ifr'); ");
-                                        sbifl.Append("var ").Append(myGalroZaImageButton2LC.ClientID).Append("Master = document.getElementById('").Append(this.ClientID).Append("dpu2Master'); ");
-                                        sbifl.Append("var ").Append(myGalroZaImageButton2LC.ClientID).Append("src='SimplePopupCal2.aspx?WHO=").Append(myObject._FormID).Append("&FID=").Append(myField.Options_GetFormID()).Append("&FLD=").Append(myField.F_FieldID);
+                                        sbifl.Append("var ").Append(myARxImageButton2LC.ClientID).Append(" = document.getElementById('").Append(this.ClientID).Append("dpu2'); var ").Append(myARxImageButton2LC.ClientID).Append("if = document.getElementById('").Append(this.ClientID).Append("ifr'); ");
+                                        sbifl.Append("var ").Append(myARxImageButton2LC.ClientID).Append("Master = document.getElementById('").Append(this.ClientID).Append("dpu2Master'); ");
+                                        sbifl.Append("var ").Append(myARxImageButton2LC.ClientID).Append("src='SimplePopupCal2.aspx?WHO=").Append(myObject._FormID).Append("&FID=").Append(myField.Options_GetFormID()).Append("&FLD=").Append(myField.F_FieldID);
                                         sbifl.Append("&A=").Append(myField.F_Autopostback ? myField.F_FieldID : "");
                                         sbifl.Append("&wnp='+window.name+").Append(this.ClientID).Append("getParam()+'").Append(myQSC).Append("';");
 
-                                        sbifl.Append(myGalroZaImageButton2LC.ClientID).Append("Master.style.width = getPageSize()[0] + 'px';");
-                                        sbifl.Append(myGalroZaImageButton2LC.ClientID).Append("Master.style.height = getPageSize()[1] + 'px';");
-                                        sbifl.Append(myGalroZaImageButton2LC.ClientID).Append("Master.style.display='block';");
-                                        sbifl.Append(myGalroZaImageButton2LC.ClientID).Append(".style.width='").Append(iWidth).Append("px';");
-                                        sbifl.Append(myGalroZaImageButton2LC.ClientID).Append(".style.height='").Append(iHeight + 22).Append("px';");
-                                        sbifl.Append(myGalroZaImageButton2LC.ClientID).Append(".style.left=Math.round(((document.documentElement.clientWidth/2) + getScrollXY()[0])-(").Append(iWidth).Append("/2)) + 'px';");
-                                        sbifl.Append(myGalroZaImageButton2LC.ClientID).Append(".style.top=Math.round(((document.documentElement.clientHeight/2) + getScrollXY()[1])-(").Append(iHeight).Append("/2)) + 'px';");
-                                        sbifl.Append(myGalroZaImageButton2LC.ClientID).Append("if.style.width='").Append(iWidth).Append("px';");
-                                        sbifl.Append(myGalroZaImageButton2LC.ClientID).Append("if.style.height='").Append(iHeight).Append("px';");
-                                        sbifl.Append(myGalroZaImageButton2LC.ClientID).Append("if.contentWindow.name=window.name;");
-                                        sbifl.Append(myGalroZaImageButton2LC.ClientID).Append(".style.display='block'; ");
-                                        sbifl.Append(myGalroZaImageButton2LC.ClientID).Append("if.src = ").Append(myGalroZaImageButton2LC.ClientID).Append("src;");
-                                        myGalroZaImageButton2LC.GalroZaOnClick = sbifl.ToString();
+                                        sbifl.Append(myARxImageButton2LC.ClientID).Append("Master.style.width = getPageSize()[0] + 'px';");
+                                        sbifl.Append(myARxImageButton2LC.ClientID).Append("Master.style.height = getPageSize()[1] + 'px';");
+                                        sbifl.Append(myARxImageButton2LC.ClientID).Append("Master.style.display='block';");
+                                        sbifl.Append(myARxImageButton2LC.ClientID).Append(".style.width='").Append(iWidth).Append("px';");
+                                        sbifl.Append(myARxImageButton2LC.ClientID).Append(".style.height='").Append(iHeight + 22).Append("px';");
+                                        sbifl.Append(myARxImageButton2LC.ClientID).Append(".style.left=Math.round(((document.documentElement.clientWidth/2) + getScrollXY()[0])-(").Append(iWidth).Append("/2)) + 'px';");
+                                        sbifl.Append(myARxImageButton2LC.ClientID).Append(".style.top=Math.round(((document.documentElement.clientHeight/2) + getScrollXY()[1])-(").Append(iHeight).Append("/2)) + 'px';");
+                                        sbifl.Append(myARxImageButton2LC.ClientID).Append("if.style.width='").Append(iWidth).Append("px';");
+                                        sbifl.Append(myARxImageButton2LC.ClientID).Append("if.style.height='").Append(iHeight).Append("px';");
+                                        sbifl.Append(myARxImageButton2LC.ClientID).Append("if.contentWindow.name=window.name;");
+                                        sbifl.Append(myARxImageButton2LC.ClientID).Append(".style.display='block'; ");
+                                        sbifl.Append(myARxImageButton2LC.ClientID).Append("if.src = ").Append(myARxImageButton2LC.ClientID).Append("src;");
+                                        myARxImageButton2LC.ARxOnClick = sbifl.ToString();
                                         if (myField.F_Autopostback)
                                         {
-                                            GalroZaButton myGalroZaButton1 = new GalroZaButton();
-                                            myGalroZaButton1.ID = "xil" + myField.F_FieldID.Trim();
-                                            myGalroZaButton1.Click += new EventHandler(this.Autopostback_event);
-                                            myGalroZaButton1.CausesValidation = false;
-                                            phpup.Controls.Add(myGalroZaButton1);
+                                            ARxButton myARxButton1 = new ARxButton();
+                                            myARxButton1.ID = "xil" + myField.F_FieldID.Trim();
+                                            myARxButton1.Click += new EventHandler(this.Autopostback_event);
+                                            myARxButton1.CausesValidation = false;
+                                            phpup.Controls.Add(myARxButton1);
 
-                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myGalroZaButton1.ClientID + "').click();}");
+                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myARxButton1.ClientID + "').click();}");
                                         }
-                                        myGalroZaImageButton2LC.ToolTip = myTextHint;
+                                        myARxImageButton2LC.ToolTip = myTextHint;
                                         if (lIsSA)
-                                            myGalroZaImageButton2LC.GalroZaDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaImageButton2LC.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaImageButton2LC);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaImageButton2LC.ClientID;
+                                            myARxImageButton2LC.ARxDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxImageButton2LC.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxImageButton2LC);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxImageButton2LC.ClientID;
                                         break;
                                     #endregion
                                     #region imagebutton2IP
                                     case dtVS_FormFields.eControlType.imagebuttonIP:
-                                        GalroZaImageButtonHTML myGalroZaImageButton2IP = new GalroZaImageButtonHTML();
-                                        myGalroZaImageButton2IP.ID = "ifi" + myField.F_FieldID.Trim();
-                                        myGalroZaImageButton2IP.GalroZaSrc = myField.F_Caption;
-                                        if (myField.F_ControlWidth > 0) myGalroZaImageButton2IP.Width = myField.F_ControlWidth;
-                                        myGalroZaImageButton2IP.Enabled = !myField.F_ReadOnly;
-                                        myGalroZaImageButton2IP.Visible = myField.F_Visible;
+                                        ARxImageButtonHTML myARxImageButton2IP = new ARxImageButtonHTML();
+                                        myARxImageButton2IP.ID = "ifi" + myField.F_FieldID.Trim();
+                                        myARxImageButton2IP.ARxSrc = myField.F_Caption;
+                                        if (myField.F_ControlWidth > 0) myARxImageButton2IP.Width = myField.F_ControlWidth;
+                                        myARxImageButton2IP.Enabled = !myField.F_ReadOnly;
+                                        myARxImageButton2IP.Visible = myField.F_Visible;
                                         StringBuilder sbifi = new StringBuilder();
                                         if (myField.F_ValidateErrMessage != "")
                                             sbifi.Append("if(!confirm('").Append(myField.F_ValidateErrMessage).Append("'))return false;");
                                         else
                                             sbifi.Append("");
-                                        sbifi.Append("var ").Append(myGalroZaImageButton2IP.ClientID).Append(" = document.getElementById('").Append(this.ClientID).Append("dpu2'); var ").Append(myGalroZaImageButton2IP.ClientID).Append("if = document.getElementById('").Append(this.ClientID).Append("ifr'); ");
-                                        sbifi.Append("var ").Append(myGalroZaImageButton2IP.ClientID).Append("Master = document.getElementById('").Append(this.ClientID).Append("dpu2Master'); ");
-                                        sbifi.Append("var ").Append(myGalroZaImageButton2IP.ClientID).Append("src='SimpleImport.aspx?WHO='+window.name+'").Append(FormID).Append("&FLD=").Append(myField.F_FieldID).Append("&IMP=").Append(myField.F_ControlSource);
+                                        sbifi.Append("var ").Append(myARxImageButton2IP.ClientID).Append(" = document.getElementById('").Append(this.ClientID).Append("dpu2'); var ").Append(myARxImageButton2IP.ClientID).Append("if = document.getElementById('").Append(this.ClientID).Append("ifr'); ");
+                                        sbifi.Append("var ").Append(myARxImageButton2IP.ClientID).Append("Master = document.getElementById('").Append(this.ClientID).Append("dpu2Master'); ");
+                                        sbifi.Append("var ").Append(myARxImageButton2IP.ClientID).Append("src='SimpleImport.aspx?WHO='+window.name+'").Append(FormID).Append("&FLD=").Append(myField.F_FieldID).Append("&IMP=").Append(myField.F_ControlSource);
                                         sbifi.Append("&A=").Append(myField.F_Autopostback ? myField.F_FieldID : "");
                                         sbifi.Append("&wnp='+window.name + ").Append(this.ClientID).Append("getParam();");
 
-                                        sbifi.Append(myGalroZaImageButton2IP.ClientID).Append("Master.style.width = getPageSize()[0] + 'px';");
-                                        sbifi.Append(myGalroZaImageButton2IP.ClientID).Append("Master.style.height = getPageSize()[1] + 'px';");
-                                        sbifi.Append(myGalroZaImageButton2IP.ClientID).Append("Master.style.display='block';");
-                                        sbifi.Append(myGalroZaImageButton2IP.ClientID).Append(".style.width='").Append(610).Append("px';");
-                                        sbifi.Append(myGalroZaImageButton2IP.ClientID).Append(".style.height='").Append(250).Append("px';");
-                                        sbifi.Append(myGalroZaImageButton2IP.ClientID).Append(".style.left=Math.round(((document.documentElement.clientWidth/2) + getScrollXY()[0])-(").Append(610).Append("/2)) + 'px';");
-                                        sbifi.Append(myGalroZaImageButton2IP.ClientID).Append(".style.top=Math.round(((document.documentElement.clientHeight/2) + getScrollXY()[1])-(").Append(250).Append("/2)) + 'px';");
-                                        sbifi.Append(myGalroZaImageButton2IP.ClientID).Append("if.style.width='").Append(610).Append("px';");
-                                        sbifi.Append(myGalroZaImageButton2IP.ClientID).Append("if.style.height='").Append(250).Append("px';");
-                                        sbifi.Append(myGalroZaImageButton2IP.ClientID).Append("if.contentWindow.name=window.name;");
-                                        sbifi.Append(myGalroZaImageButton2IP.ClientID).Append(".style.display='block'; ");
-                                        sbifi.Append(myGalroZaImageButton2IP.ClientID).Append("if.src = ").Append(myGalroZaImageButton2IP.ClientID).Append("src;");
-                                        myGalroZaImageButton2IP.GalroZaOnClick = sbifi.ToString();
+                                        sbifi.Append(myARxImageButton2IP.ClientID).Append("Master.style.width = getPageSize()[0] + 'px';");
+                                        sbifi.Append(myARxImageButton2IP.ClientID).Append("Master.style.height = getPageSize()[1] + 'px';");
+                                        sbifi.Append(myARxImageButton2IP.ClientID).Append("Master.style.display='block';");
+                                        sbifi.Append(myARxImageButton2IP.ClientID).Append(".style.width='").Append(610).Append("px';");
+                                        sbifi.Append(myARxImageButton2IP.ClientID).Append(".style.height='").Append(250).Append("px';");
+                                        sbifi.Append(myARxImageButton2IP.ClientID).Append(".style.left=Math.round(((document.documentElement.clientWidth/2) + getScrollXY()[0])-(").Append(610).Append("/2)) + 'px';");
+                                        sbifi.Append(myARxImageButton2IP.ClientID).Append(".style.top=Math.round(((document.documentElement.clientHeight/2) + getScrollXY()[1])-(").Append(250).Append("/2)) + 'px';");
+                                        sbifi.Append(myARxImageButton2IP.ClientID).Append("if.style.width='").Append(610).Append("px';");
+                                        sbifi.Append(myARxImageButton2IP.ClientID).Append("if.style.height='").Append(250).Append("px';");
+                                        sbifi.Append(myARxImageButton2IP.ClientID).Append("if.contentWindow.name=window.name;");
+                                        sbifi.Append(myARxImageButton2IP.ClientID).Append(".style.display='block'; ");
+                                        sbifi.Append(myARxImageButton2IP.ClientID).Append("if.src = ").Append(myARxImageButton2IP.ClientID).Append("src;");
+                                        myARxImageButton2IP.ARxOnClick = sbifi.ToString();
                                         if (myField.F_Autopostback)
                                         {
-                                            GalroZaButton myGalroZaButton1 = new GalroZaButton();
-                                            myGalroZaButton1.ID = "xif" + myField.F_FieldID.Trim();
-                                            myGalroZaButton1.Click += new EventHandler(this.Autopostback_event);
-                                            myGalroZaButton1.CausesValidation = false;
-                                            phpup.Controls.Add(myGalroZaButton1);
+                                            ARxButton myARxButton1 = new ARxButton();
+                                            myARxButton1.ID = "xif" + myField.F_FieldID.Trim();
+                                            myARxButton1.Click += new EventHandler(this.Autopostback_event);
+                                            myARxButton1.CausesValidation = false;
+                                            phpup.Controls.Add(myARxButton1);
 
-                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myGalroZaButton1.ClientID + "').click();}");
+                                            jsGetParam.Append("function reload_").Append(myField.F_FieldID).Append("(){ document.getElementById('" + myARxButton1.ClientID + "').click();}");
                                         }
-                                        myGalroZaImageButton2IP.ToolTip = myTextHint;
+                                        myARxImageButton2IP.ToolTip = myTextHint;
                                         if (lIsSA)
-                                            myGalroZaImageButton2IP.GalroZaDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
-                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myGalroZaImageButton2IP.AccessKey = myField.F_TableName;
-                                        myCell.Controls.Add(myGalroZaImageButton2IP);
-                                        myObject.myConfigure.Fields[fieldNo].ClientID = myGalroZaImageButton2IP.ClientID;
+                                            myARxImageButton2IP.ARxDebugScr = "if(event.ctrlKey){" + this.ClientID + "popUp('Admin.aspx?FID=" + (FormID) + "&FD=" + (myField.F_FieldID) + "',1070,630); return false;}";
+                                        if (myField.F_TableName != null && myField.F_TableName.Length == 1) myARxImageButton2IP.AccessKey = myField.F_TableName;
+                                        myCell.Controls.Add(myARxImageButton2IP);
+                                        myObject.myConfigure.Fields[fieldNo].ClientID = myARxImageButton2IP.ClientID;
                                         break;
                                     #endregion
 

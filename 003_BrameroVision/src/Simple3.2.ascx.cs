@@ -8,7 +8,7 @@ using System.Web.UI.WebControls;
 using System.Text;
 
 using Bramero.Vision.Lib;
-using Bramero.Vision.Lib.Configure;
+using static Bramero.Vision.Lib.Configure;
 using Bramero.Vision.Lib.Data;
 
 using Bramero.Base.Controls;
@@ -62,7 +62,7 @@ namespace Bramero.Vision
                             // The double-click link to another tab is set only when there is no
                             // reseller customer and a tab is configured. It casts the page to
                             // IARTabPage2, so the host page must implement that interface.
-                            if (mySettings.CUSTOMER_RESELLER == CUSTOMER.NONE)
+                            if (mySettings.CUSTOMER_RESELLER == mySettings.eCustomerReseller.NONE)
                             {
                                 if (myObject.myConfigure.Form.F_DBTab > 0)
                                 {
@@ -155,7 +155,7 @@ namespace Bramero.Vision
                                             col.DataFormatString = f.F_DisplayGridFormat;
                                             col.ColumnIndex = f.F_GridColIndex;
                                             col.Align = f.F_GridAllign_;
-                                            col.FieldType = f.F_ControlType_.ToString();
+                                            col.FieldType = f.F_ControlType;
                                             col.AllowEdit = f.F_EditOnGrid;
                                             myGrid2.AddColumn(col);
                                         }

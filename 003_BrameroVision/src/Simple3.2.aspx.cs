@@ -13,7 +13,7 @@ using Bramero.Vision.Lib;
 using Bramero.Vision.Lib.Data;
 using Bramero.Vision.Lib.Logic;
 using Bramero.Vision.Lib.Logic.FormProcess.VTablesTransfer;
-using Bramero.Vision.Lib.Configure;
+using static Bramero.Vision.Lib.Configure;
 using Bramero.Vision.Lib.Execute;
 using Bramero.Base.Controls;
 
@@ -204,7 +204,7 @@ namespace Bramero.Vision
             if (!this.myObject.Error.IsError)
             {
                 myObject.OperationInfo.Append(myObject.myConfigure.Form.F_AltSavePrompt != null && myObject.myConfigure.Form.F_AltSavePrompt != "" ?
-                    myObject.myConfigure.Form.F_AltSavePrompt : this.mySettings.GetCustomMsg(LoginUser, dtVS_LangMsgs.eMsg.SaveOK));
+                    myObject.myConfigure.Form.F_AltSavePrompt : mySettings.GetCustomMsg(LoginUser, dtVS_LangMsgs.eMsg.SaveOK));
                 if (!doReadError())
                 {
                     this.lblOperationInfo.ForeColor = System.Drawing.Color.Green;

@@ -55,7 +55,7 @@ namespace Bramero.Vision
                                 r.ARxValue = f.F_ControlSource;
                             }
                             break;
-                        case Bramero.Vision.Lib.Data.dtVS_FormFields.eControlType.Text:
+                        case Bramero.Vision.Lib.Data.dtVS_FormFields.eControlType.String:
                             Bramero.Base.Controls.ARxTextBox t = (Bramero.Base.Controls.ARxTextBox)FindControl("lbt" + f.F_FieldID.Trim());
                             // The shared read-mode helper runs before the null check. The
                             // control's own value is then set only when the control exists.
@@ -379,7 +379,7 @@ namespace Bramero.Vision
                             // Value takes text.
                             fck.Value = f.Value == null || f.Value == DBNull.Value ? "" : f.Value.ToString();
                             break;
-                        case Bramero.Vision.Lib.Data.dtVS_FormFields.eControlType.File:
+                        case Bramero.Vision.Lib.Data.dtVS_FormFields.eControlType.FileBrowse:
                             Bramero.Base.Controls.ARxFile fi = (Bramero.Base.Controls.ARxFile)FindControl("fib" + f.F_FieldID.Trim());
                             if (fi == null) continue;
                             // The colour is cleared first so a control reused across postbacks

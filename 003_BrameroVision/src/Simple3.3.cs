@@ -12,6 +12,7 @@ using Bramero.Base.Configuration;
 using Bramero.Base.BusinessObjects;
 using Bramero.Tools.DataAccess;
 using AjaxControlToolkit;
+using Configure = Bramero.Base.Configuration.Configure;
 
 namespace Bramero.Vision {
     public partial class Simple3 : VisionBaseControl, ISimple {

@@ -15,6 +15,7 @@ using Bramero.Base.BaseClass.Data;
 using System.ComponentModel;
 using AjaxControlToolkit;
 using System.Collections;
+using Shareds = Bramero.Base.BaseClass.Shareds;
 
 namespace Bramero.Vision
 {

@@ -23,6 +23,7 @@ using Bramero.Base.Configuration;
 using Bramero.Tools.DataAccess;
 using Bramero.Vision.Lib;
 using Bramero.Vision.Lib.Data;
+using Configure = Bramero.Base.Configuration.Configure;
 
 namespace Bramero.Vision
 {

@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using Bramero.Vision.Lib.Shareds;
+using static Bramero.Vision.Lib.Shareds;
 using Bramero.Vision.Lib.Data;
 using Bramero.Tools;
 using System.Data.SqlClient;

@@ -21,7 +21,7 @@ namespace Bramero.Vision
             if (!IsPostBack)
             {
                 //Sprawdzamy czy jest możliwość zaczytania tego Oknam jeżeli używamy flagi CheckPopupRight
-                if (this.mySettings.CheckPopupRight)
+                if (mySettings.CheckPopupRight)
                 {
                     // The menu entry is matched by the form ID and a pattern starting with
                     // "FID=<id>&", so a form reached without FID is checked against an empty ID.

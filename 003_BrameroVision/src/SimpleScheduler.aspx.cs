@@ -587,15 +587,15 @@ namespace Bramero.Vision
                         }
                         liDebug.Text += "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:" + this.ClientID + "popUp('ObjectMon.aspx?FID=" + lFidJs + "',800,630);\" ><img src=\"/Images/sys/monitor24.png\" style=\"border:none;\" title=\"Monitor obiektów\" /></a>";
                         liDebug.Text += "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:" + this.ClientID + "popUp('GridConfigure.aspx?FID=" + lFidJs + "',930,550);\" ><img src=\"/Images/sys/grupowe24.png\" style=\"border:none;\" title=\"Grupowa zmiana parametrów kontrolek\" /></a>";
-                        if (mySettings.CUSTOMER_RESELLER == mySettings.eCUSTOMER_RESELLER.NONE)
+                        if (mySettings.CUSTOMER_RESELLER == mySettings.eCustomerReseller.NONE)
                         {
                             liDebug.Text += "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:" + this.ClientID + "popUp('FieldDesign2.aspx?FID=" + lFidJs + "',930,550);\" ><img src=\"/Images/sys/kontrolki24.png\" style=\"border:none;\" title=\"Zarządzanie położeniem kontrolek\" /></a>";
                         }
-                        if (mySettings.CUSTOMER_RESELLER == mySettings.eCUSTOMER_RESELLER.NONE)
+                        if (mySettings.CUSTOMER_RESELLER == mySettings.eCustomerReseller.NONE)
                         {
                             liDebug.Text += "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:" + this.ClientID + "popUp('GridColumns.aspx?FID=" + lFidJs + "',930,550);\" ><img src=\"/Images/sys/kolumny24.png\" style=\"border:none;\" title=\"Konfiguracja kolumn listy\" /></a>";
                         }
-                        if (mySettings.CUSTOMER_RESELLER == mySettings.eCUSTOMER_RESELLER.NONE)
+                        if (mySettings.CUSTOMER_RESELLER == mySettings.eCustomerReseller.NONE)
                         {
                             liDebug.Text += "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:" + this.ClientID + "popUp('ErrorMon.aspx?FID=" + lFidJs + "',930,550);\" ><img src=\"/Images/sys/blad24.png\" style=\"border:none;\" title=\"Błędy sysyemu (" + mySettings.Error_Count(Session).ToString() + ")\" /></a>";
                         }

@@ -310,7 +310,7 @@ namespace Bramero.Vision
 
 		protected void Page_Load(object sender, EventArgs e)
 		{
-			if (mySettings.APP_TYPE == mySettings.eAPP_TYPE.Basic)
+			if (mySettings.APP_TYPE == mySettings.eAppType.Basic)
 			{
 				if (LoginUser.GroupID != mySettings.AdminGroupID)
 				{

@@ -13,6 +13,7 @@ using Bramero.Base.Controls;
 using Bramero.Vision.Lib.Data;
 using Bramero.Base.Data;
 using Bramero.Tools;
+using Shareds = Bramero.Base.BaseClass.Shareds;
 
 
 namespace Bramero.Vision
@@ -21,7 +22,7 @@ namespace Bramero.Vision
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (mySettings.APP_TYPE == myType.ADMINISTRATION)
+            if (mySettings.APP_TYPE == mySettings.eAppType.ADMINISTRATION)
             {
                 if (LoginUser.GroupID != mySettings.AdminGroupID)
                 {

@@ -44,7 +44,7 @@ namespace Bramero.Vision
     {
       // Only in Application mode is the page limited to the admin group. Other app types let any
       // user through this check.
-      if (mySettings.APP_TYPE == AppTyp.Application && LoginUser.GroupID != mySettings.AdminGroupID)
+      if (mySettings.APP_TYPE == mySettings.eAppType.Application && LoginUser.GroupID != mySettings.AdminGroupID)
       {
         Response.Redirect("AccessDenied.aspx");
       }

@@ -42,7 +42,7 @@ namespace Bramero.Vision
         
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (mySettings.APP_TYPE == dtVS_LangMsgsAdmin.AplicationType.Standard && LoginUser.GroupID != mySettings.AdminGroupID)
+            if (mySettings.APP_TYPE == mySettings.eAppType.Standard && LoginUser.GroupID != mySettings.AdminGroupID)
                 Response.Redirect("AccessDenied.aspx");
 
             

@@ -20,7 +20,7 @@ namespace Bramero.Vision
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (mySettings.APP_TYPE == mySettings.APP_TYPE.WebApp
+            if (mySettings.APP_TYPE == mySettings.eAppType.WebApp
                 && this.LoginUser.GroupID != mySettings.AdminGroupID)
             {
                 Response.Redirect("AccessDenied.aspx");
@@ -39,21 +39,21 @@ namespace Bramero.Vision
         /// </summary>
         private void doTranslate()
         {
-            this.btnLoadFields.Text = this.mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.Load, this.btnLoadFields.Text );
-            this.btnAddColumn.Text =  this.mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.AddCol, this.btnAddColumn.Text );
+            this.btnLoadFields.Text = mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.Load, this.btnLoadFields.Text );
+            this.btnAddColumn.Text =  mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.AddCol, this.btnAddColumn.Text );
 
-            this.chkAllowNull.Text = this.mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.NULL, this.chkAllowNull.Text ); 
-            this.chkPrimaryKey.Text = this.mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.PK, this.chkPrimaryKey.Text ); 
+            this.chkAllowNull.Text = mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.NULL, this.chkAllowNull.Text ); 
+            this.chkPrimaryKey.Text = mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.PK, this.chkPrimaryKey.Text ); 
             
-            this.btnSaveColumn.Text = this.mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.Save, this.btnSaveColumn.Text );
-            this.btnSaveColumn.ToolTip = this.mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.SaveTip, this.btnSaveColumn.ToolTip );
-            this.btnDeleteColumn.Text = this.mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.Delete, this.btnDeleteColumn.Text );
-            this.btnDeleteColumn.ToolTip = this.mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.DelTip, this.btnDeleteColumn.ToolTip );
+            this.btnSaveColumn.Text = mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.Save, this.btnSaveColumn.Text );
+            this.btnSaveColumn.ToolTip = mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.SaveTip, this.btnSaveColumn.ToolTip );
+            this.btnDeleteColumn.Text = mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.Delete, this.btnDeleteColumn.Text );
+            this.btnDeleteColumn.ToolTip = mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.DelTip, this.btnDeleteColumn.ToolTip );
 
-            this.btnDeleteTable.OnClientClick = "return confirm('" + this.mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.SelTable1, "Czy napewno chcesz usun" + Convert.ToChar(261) + Convert.ToChar(263) + @" tabel" + Convert.ToChar(281) + @"?" ) + "');";
+            this.btnDeleteTable.OnClientClick = "return confirm('" + mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.SelTable1, "Czy napewno chcesz usun" + Convert.ToChar(261) + Convert.ToChar(263) + @" tabel" + Convert.ToChar(281) + @"?" ) + "');";
 
-            this.btnDeleteTable.Text = this.mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.vv20, this.btnDeleteTable.Text );
-            this.btnDeleteTable.ToolTip = this.mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.vv20_Tip, this.btnDeleteTable.ToolTip );
+            this.btnDeleteTable.Text = mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.vv20, this.btnDeleteTable.Text );
+            this.btnDeleteTable.ToolTip = mySettings.GetAdminMsg( this.LoginUser, dtVS_LangMsgsAdmin.eMsg.vv20_Tip, this.btnDeleteTable.ToolTip );
         }
 
         /// <summary>
@@ -259,7 +259,7 @@ namespace Bramero.Vision
                     SqlHelper.ExecuteNonQuery(Configure.ConnectionStringMSSQL, CommandType.Text, sbdropNO.ToString());
 
                     this.lblInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLOROK);
-                    this.lblInfo.Text = this.mySettings.GetAdminMsg( this.LoginUser,dtVS_LangMsgsAdmin.eMsg.Info1,"Usunięto kolumnę");
+                    this.lblInfo.Text = mySettings.GetAdminMsg( this.LoginUser,dtVS_LangMsgsAdmin.eMsg.Info1,"Usunięto kolumnę");
                 }
                 catch (Exception exc)
                 {
@@ -380,7 +380,7 @@ namespace Bramero.Vision
                 SqlHelper.ExecuteNonQuery(Configure.ConnectionStringMSSQL, CommandType.Text, sbSQL.ToString());
 
                 this.lblInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLOROK);
-                this.lblInfo.Text = this.mySettings.GetAdminMsg(this.LoginUser, dtVS_LangMsgsAdmin.eMsg.AddCol1, "Dodano kolumnę");
+                this.lblInfo.Text = mySettings.GetAdminMsg(this.LoginUser, dtVS_LangMsgsAdmin.eMsg.AddCol1, "Dodano kolumnę");
             }
             catch (Exception exc)
             {
@@ -532,7 +532,7 @@ namespace Bramero.Vision
                 SqlHelper.ExecuteNonQuery(Configure.ConnectionStringMSSQL, CommandType.Text, sbSQL2.ToString());
 
                 this.lblInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLOROK);
-                this.lblInfo.Text = this.mySettings.GetAdminMsg(this.LoginUser, dtVS_LangMsgsAdmin.eMsg.AddCol1, "Dodano kolumnę");
+                this.lblInfo.Text = mySettings.GetAdminMsg(this.LoginUser, dtVS_LangMsgsAdmin.eMsg.AddCol1, "Dodano kolumnę");
             }
             catch (Exception exc)
             {

@@ -52,7 +52,7 @@ namespace Bramero.Vision
         }
         protected void Page_Load(object sender, System.EventArgs e)
         {
-            if (mySettings.APP_TYPE == Enumerators.eAPPTYPE.ADMIN
+            if (mySettings.APP_TYPE == mySettings.eAppType.ADMIN
                 && LoginUser.GroupID != mySettings.AdminGroupID)
             {
                 Response.Redirect("AccessDenied.aspx");

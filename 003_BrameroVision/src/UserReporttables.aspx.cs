@@ -15,14 +15,14 @@ namespace Bramero.Vision
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (this.LoginUser.GroupID != this.mySettings.AdminGroupID)
+            if (this.LoginUser.GroupID != mySettings.AdminGroupID)
                 Response.Redirect("AccessDenied.aspx");
 
             if (!this.IsPostBack)
             {
-                this.chkCheckedAll.Text = this.mySettings.GetCustomMsg(LoginUser, dtVS_LangMsgs.eMsg.DoReportTableCheckedAll);
-                this.btnAddFields.Text = this.mySettings.GetCustomMsg(LoginUser, dtVS_LangMsgs.eMsg.DoReportTableAdd);
-                this.btnRemoveFields.Text = this.mySettings.GetCustomMsg(LoginUser, dtVS_LangMsgs.eMsg.DoReportTableRemove);
+                this.chkCheckedAll.Text = mySettings.GetCustomMsg(LoginUser, dtVS_LangMsgs.eMsg.DoReportTableCheckedAll);
+                this.btnAddFields.Text = mySettings.GetCustomMsg(LoginUser, dtVS_LangMsgs.eMsg.DoReportTableAdd);
+                this.btnRemoveFields.Text = mySettings.GetCustomMsg(LoginUser, dtVS_LangMsgs.eMsg.DoReportTableRemove);
                 
                 this.doLoadDdlTables();
             }

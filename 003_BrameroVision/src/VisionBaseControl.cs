@@ -7,7 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
 using Bramero.Tools;
 using Bramero.Vision.Lib.Data;
-using Bramero.Vision.Lib.Shareds;
+using static Bramero.Vision.Lib.Shareds;
 namespace Bramero.Vision
 {
     public class VisionBaseControl : Bramero.Base.BaseClass.BaseControl

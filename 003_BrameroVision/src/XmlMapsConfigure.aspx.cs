@@ -45,7 +45,7 @@ namespace Bramero.Vision
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (mySettings.APP_TYPE == AppType.DEMO && LoginUser.GroupID != mySettings.AdminGroupID)
+            if (mySettings.APP_TYPE == mySettings.eAppType.DEMO && LoginUser.GroupID != mySettings.AdminGroupID)
             {
                 Response.Redirect("AccessDenied.aspx");
             }

@@ -298,7 +298,7 @@ namespace Bramero.Vision
             
             Response.Redirect(this.Request.Url.AbsoluteUri);
         }
-        protected void btnLogin_Click(Object sender, System.EventArgs e)
+        protected void btnLogin_Click(object sender, System.EventArgs e)
         {
             string tmp = "";
 

@@ -17,6 +17,7 @@ using Bramero.Vision.Lib;
 using Bramero.Vision.Lib.Data;
 using Bramero.Base.BaseClass;
 using System.Text.RegularExpressions;
+using Configure = Bramero.Base.Configuration.Configure;
 
 /// <summary>
 /// Zawiera glówne ustawienia (globalne) systemu
@@ -46,7 +47,12 @@ namespace Bramero.Vision
           /// <summary>
           /// Tryb Slave (aplikacja satelicka)
           /// </summary>
-          SLAVE
+          SLAVE,
+          // Application types the pages test for
+          Admins, Work, Desktop, APP_VISION, WEB, STANDARD, mes, WebVision,
+          VISION, VisionCenter, BASIC, NORMAL, SaaS, Light, APP, eAdministration,
+          AREXBusiness, ActiveDirecotry, Vision, eExtened, FULL, TABPAGE, BRAMERO, Basic,
+          ADMINISTRATION, Application, ADMIN, Standard, WebApp, DEMO, CLIENT, UserApplication
         }
 
         public enum eCustomerReseller
@@ -56,7 +62,8 @@ namespace Bramero.Vision
            /// The explicit numbers fix each member's integer value, whatever order the members are
            /// listed in.
            /// </summary>
-           Pelmetra = 1
+           Pelmetra = 1,
+           one, None, E2k, CUSTOMER, DXFIL, Null, NONE, RESELLER, Bramero
         }
         #region zmienne i ustawienia
         

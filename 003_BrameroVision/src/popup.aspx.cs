@@ -439,7 +439,7 @@ namespace Bramero.Vision
                 container.Controls.Add(tr);
             }
 
-            private void tr_DataBinding(Object sender, EventArgs e)
+            private void tr_DataBinding(object sender, EventArgs e)
             {
                 TableRow tr = (TableRow)sender;
                 tr.ID = tr.ClientID;
@@ -488,7 +488,7 @@ namespace Bramero.Vision
                 container.Controls.Add(tr);
             }
 
-            private void th_DataBinding(Object sender, EventArgs e)
+            private void th_DataBinding(object sender, EventArgs e)
             {
                 TableRow tr = (TableHeaderRow)sender;
 

@@ -125,7 +125,7 @@ public class LangControlsConfig : VisionAdminBasePage
     {
         // On client installations only members of the admin group may use this page. Other
         // installation types are not checked here.
-        if (mySettings.APP_TYPE == Bramero.Base.BaseClass.AppType.CLIENT && LoginUser.GroupID != mySettings.AdminGroupID) Response.Redirect("AccessDenied.aspx");
+        if (mySettings.APP_TYPE == mySettings.eAppType.CLIENT && LoginUser.GroupID != mySettings.AdminGroupID) Response.Redirect("AccessDenied.aspx");
 
         if (!IsPostBack)
         {
@@ -519,8 +519,8 @@ public class LangControlsConfig : VisionAdminBasePage
         txtControlID.Text = "";
         doLoadListFormFields();
 
-        if (mySettings.APP_TYPE == Bramero.Base.BaseClass.AppType.CLIENT) doLoadListTabs();
-        if (mySettings.APP_TYPE == Bramero.Base.BaseClass.AppType.CLIENT) doLoadListMenus();
+        if (mySettings.APP_TYPE == mySettings.eAppType.CLIENT) doLoadListTabs();
+        if (mySettings.APP_TYPE == mySettings.eAppType.CLIENT) doLoadListMenus();
         doLoadListOthers();
         // This runs right after the others list is rebuilt. If that list has no selected item, its
         // selected value is empty.

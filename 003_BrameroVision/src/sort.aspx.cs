@@ -34,7 +34,7 @@ namespace Bramero.Vision
         {
             // Only UserApplication installs check group membership here. Other application types
             // load the page without this check.
-            if (mySettings.APP_TYPE == eAPP_TYPE.UserApplication)
+            if (mySettings.APP_TYPE == mySettings.eAppType.UserApplication)
             {
                 if (LoginUser.GroupID != mySettings.AdminGroupID)
                 {
@@ -300,7 +300,7 @@ namespace Bramero.Vision
                 case "PanelGroup":
                     // Section "0" and section "F" are offered only when the reseller is Bramero.
                     // Other resellers get sections A to E only.
-                    if (mySettings.CUSTOMER_RESELLER == eCUSTOMER_RESELLER.Bramero)
+                    if (mySettings.CUSTOMER_RESELLER == mySettings.eCustomerReseller.Bramero)
                     {
                         ddlValues.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.Section, "Sekcja") + " 0", "0"));
                     }
@@ -310,7 +310,7 @@ namespace Bramero.Vision
                     ddlValues.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.Section, "Sekcja") + " C", "C"));
                     ddlValues.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.Section, "Sekcja") + " D", "D"));
                     ddlValues.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.Section, "Sekcja") + " E", "E"));
-                    if (mySettings.CUSTOMER_RESELLER == eCUSTOMER_RESELLER.Bramero)
+                    if (mySettings.CUSTOMER_RESELLER == mySettings.eCustomerReseller.Bramero)
                     { ddlValues.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.Section, "Sekcja") + " F", "F")); }
                     break;
             }

@@ -52,7 +52,8 @@ namespace Bramero.Vision.Lib
         {
             FORM,
             TAB,
-            MENU
+            MENU,
+            Form = FORM, Zakladki = TAB, Menus = MENU
         };
 
         public enum eExportType

@@ -1129,7 +1129,9 @@ namespace Bramero.Vision.Lib
             None,
             RunTime,
             Const,
-            Field
+            Field,
+            FieldExcel = Const, CONSTANT = Const, VARIABLE = Field, NULL = None,
+            TREE = RunTime, FromQS = RunTime, GRID_KEY = RunTime
         }
         #endregion
 

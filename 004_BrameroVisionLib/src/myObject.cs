@@ -21,7 +21,7 @@ namespace Bramero.Vision.Lib
 	{
         #region variables
 
-        public enum eArrSource { Fields, Controls, PK, ToLoad, ToSave, ToRead, ToWrite, Buttons, GridColumns, None };
+        public enum eArrSource { Fields, Controls, PK, ToLoad, ToSave, ToRead, ToWrite, Buttons, GridColumns, None, NONE = None, VSOBJECT = Fields, SAVE = ToSave };
 
         private string pUserID = String.Empty;
         private string pGroupID = String.Empty;
@@ -2276,6 +2276,10 @@ namespace Bramero.Vision.Lib
         public SqlParameter[] CreateParameters(string Query, eArrSource sourefield)
         {
             return CreateParameters(Query, sourefield, true, true, true, true, true);
+        }
+        public SqlParameter[] CreateParameters(string Query)
+        {
+            return CreateParameters(Query, eArrSource.Fields);
         }
         public static void AddToParameter(ref SqlParameter[] pp, SqlParameter p)
         {

@@ -263,7 +263,8 @@ namespace Bramero.Vision.Lib
             ToWrite,
             Buttons,
             GridColumns,
-            None
+            None,
+            OTHERFILEDS = Fields
         }
 
         public string SelectedKey

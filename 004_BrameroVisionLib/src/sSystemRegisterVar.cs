@@ -16,6 +16,28 @@ namespace Bramero.Vision.Lib
         TLSCALE,
         TLDAYFROM,
         TLWORKFROM,
-        TLWORKTO
+        TLWORKTO,
+        // Variables the pages register under their own names
+        StartDate,
+        EndDate,
+        TLView,
+        TLINE_DATE_START,
+        TLINE_DATE_END,
+        TLINE_MULTI,
+        TLINE_VIEW_TYPE,
+        TLINE_SHOW_PRINT,
+        TLINE_SHOW_SCALE,
+        ViewMode,
+        BeginWork,
+        EndWork,
+        BeginDay,
+        DP_start,
+        DP_wto,
+        DP_days,
+        DP_viewtype,
+        TLineDateStart,
+        TLineDateEnd,
+        TLineMultiplier,
+        TLineViewType
     }
 }

@@ -25,7 +25,8 @@ namespace Bramero.Vision.Lib.Data
             /// The values start at 1, so a new comparer whose ComparisonMethod is never set holds
             /// 0, which matches no named member. That 0 is passed to CompareTo unchanged.
             /// </summary>
-            FieldID = 1
+            FieldID = 1,
+            ByName
         }
 
         // Declare a ComparisonType variable to store the type of comparison to perform. 

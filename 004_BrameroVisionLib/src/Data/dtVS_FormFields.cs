@@ -46,7 +46,53 @@ namespace Bramero.Vision.Lib.Data
             BTF, BTL, BFF, BFL, IFF, IFL,
             LBL, LBT, LBC,
             CHK, CHL,
-            FIG, FIB, FI2, FI3, RPR, CHA, COR, IMG
+            FIG, FIB, FI2, FI3, RPR, CHA, COR, IMG,
+            // Kinds the pages handle that have no code above
+            Symbol, Line, PageBreak, PageInclude, PASSWORD, HIDDENFORM, DINAMICTABLE, MAP,
+            dtGrid, dtSplitLine, Function, Function21, MButton, Execute4Grid, Execute21, Execute,
+            ImageDB, FileDB, HyperLinkButton, TreeView, G2, ImageFile, GridImage, G4,
+            Calendar, DateBox, Login, InstantDataEntry, PlaceHolder, GroupPanel, Tabs, Undefining,
+            Warning, ReadLabel, File,
+            // The pages' names for the codes above
+            TextBox = TXT, Numeric = NTX, CheckBox = CHK, DateTime = DTJ, ARxButton = BTN, CommandButton = BTC,
+            Button_3 = BTM, ReadTextBox = LBT, Label = LBL, NumericTextBox = NTX, DateEdit = DTX,
+            DateStdEdit = DTS, DropDownList = DDL, DropDownForDetails = DDD, Popup = PUP, TextMulti = MTX, WYSIWYG = WRD,
+            InsertFile = FIB, Hidden = HTX, LinkButton = BTH, ReportButton = BTR, SimpleWindowButton = BTF, Image = IMG,
+            DropDown = DDL, CheckBoxList = CHL, HTMLEDITOR = HTM, WORDEDITOR = WRD, MESSAGE = LBL, LABEL = LBT,
+            RELOADLABEL = LBC, STRING = TXT, INTEGER = NTX, DATE1 = DTX, DATESTD = DTS, COMBO = DDL,
+            COMBOAJAX = D2L, COMBODYNAMIC = DDD, COMBODYNAMICAJAX = D2D, LISTBOX = CHL, POPUPKEY = PUP, BOOLEAN = CHK,
+            MASKEDPIECES = TME, DATETIME = DTJ, POPUP = PU2, TEXT = MTX, FILE1 = FIB, FILE2 = FI2,
+            FILE3 = FI3, HIDDENFORM2 = HTX, COLOR = COR, TextBoxRO = LBT, TextBoxROSQL = LBC, NumericBox = NTX,
+            DateTimeEdit = DTJ, DateEditStd = DTS, DDLookup = DDL, DDLookupOI = D2L, DDDataSet = DDD, DDDataSetOI = D2D,
+            MiniPopup = PU2, TextBoxMulti = MTX, FileUpload = FIB, FileUpload2 = FI2, FileUpload3 = FI3, TextBoxHidden = HTX,
+            Time = TME, RepeaterTaks = RPR, Chart = CHA, ColorPicker = COR, HTML = HTM, Button = BTN,
+            ImageButton = IMN, ButtonHTML = BTF, ButtonHTMLFile = BFF, ImageButtonHTML = IMF, ImageButtonHTMLFile = IFF, ButtonReport = BTR,
+            ImageButtonReport = IMR, ButtonHTMLRedirect = BTH, ImageButtonHTMLRedirect = IMH, ButtonCall = BTC, ImageButtonCall = IMC, ButtonHTMLCall = BTI,
+            ImageButtonHTMLCall = IMI, ImageButtonHTMLFileCall = IFI, ButtonHTMLFileCall = BFI, ButtonWiki = BTM, ImageButtonWiki = IMM, dtImage = IMG,
+            dtTextBox = TXT, dtNTextBox = NTX, dtDateEditor = DTX, dtDateEditorStd = DTS, dtDropDown = DDL, dtDropDownDynamic = DDD,
+            dtCheckBoxList = CHL, dtPopUp = PUP, dtPopUp2 = PU2, dtTextMulti = MTX, dtCheckbox = CHK, dtHTMLEditor = WRD,
+            dtTextMask = TME, dtFile = FIB, dtHiddenText = HTX, labelb = LBL, labelt = LBT, labelc = LBC,
+            textbox = TXT, numbertextbox = NTX, datetimejq = DTJ, datejq = DTX, datejqstd = DTS, dropdownlist = DDL,
+            dropdown = D2L, ddldepend = DDD, dropdlist = D2D, checkb = CHL, popuptextbox = PUP, popuptextbox2 = PU2,
+            multitextbox = MTX, checkbox = CHK, htmlfull = WRD, fileb = FIB, fileb2 = FI2, fileb3 = FI3,
+            hidden = HTX, maskedit = TME, htmlsimple = HTM, repeater = RPR, chart = CHA, colorpicker = COR,
+            button = BTN, buttonh = BTH, buttonr = BTR, buttonsh = BTF, buttonlh = BTL, buttoni = BTI,
+            commandbutton = BTC, cbgrids = BTM, buttonf = BFF, buttonl = BFL, buttonip = BFI, imagebutton = IMN,
+            imagebuttonh = IMH, imagebutton2 = IMR, imagebuttonsh = IMF, imagebuttonlh = IML, imagebuttonip = IMI, imagecommandbutton = IMC,
+            imagecbgrids = IMM, imagebutton2C = IFF, imagebuttonlC = IFL, imagebuttonIP = IFI, Text = TXT, CalculationField = LBC,
+            Edit = TXT, Date = DTX, StandartDate = DTS, DynamicDropDown = DDD, PopupText = PU2, GridPopupText = PUP,
+            TextArea = MTX, RichEditor = WRD, HiddenField = HTX, MaskedEdit = TME, ButtonPrintHTML = BTR,
+            ButtonPrintHTML2 = BTH, ButtonCustom = BTC, ButtonFindHTML = BTF, ButtonCustom2 = BTI, ButtonCustom3 = BFI, ButtonDelete = BTM,
+            ButtonImage = IMN, ButtonImagePrintHTML = IMR, ButtonImagePrintHTML2 = IMH, ButtonImageCustom = IMC, ButtonImageFindHTML = IMF, ButtonImageCustom2 = IMI,
+            ButtonImageCustom3 = IFI, ButtonImageDelete = IMM, ARX_LABEL_NOT_BOUND = LBL, ARX_TEXTBOX_READONLY = LBT, ARX_LABEL_BOUND = LBC, ARX_TEXTBOX = TXT,
+            ARX_NUMERICBOX = NTX, ARX_DATE_EDIT = DTX, ARX_DATE_EDIT_STD = DTS, ARX_DROPDOWNLIST_FETCH_SQL = DDL, ARX_DROPDOWNLIST_MANUAL = DDD, ARX_CHECKBOXLIST = CHL,
+            ARX_TEXTBOX_POPUP = PUP, ARX_TEXTBOX_POPUPIFRAME = PU2, ARX_MULTITEXTBOX = MTX, ARX_CHECKBOX = CHK, ARX_HTML_EDITOR = WRD, ARX_FILE = FIB,
+            ARX_HIDDENFIELD = HTX, ARX_MASKBOX = TME, ARX_BUTTON_HTML = BTH, ARX_BUTTON_RAPORT_HTML = BTR, ARX_BUTTON_POPUP_HTML = BTF, ARX_BUTTON_POPUPIFRAME_HTML = BFF,
+            ARX_BUTTON_IMPORTPOPUP_HTML = BFI, ARX_BUTTON = BTN, ARX_BUTTON_WITH_CHECKED = BTC, ARX_BUTTON_WITH_ALLCHECKED = BTM, ARX_BUTTON_IMPORT_HTML = BTI, ARX_IMAGEBUTTON = IMN,
+            ARX_IMAGEBUTTON_HTML = IMH, ARX_IMAGEBUTTON_RAPORT_HTML = IMR, ARX_IMAGEBUTTON_POPUPIFRAME_HTML = IMF, ARX_IMAGEBUTTON_IMPORTPOPUP_HTML = IMI, ARX_IMAGEBUTTON_WITH_CHECKED = IMC, ARX_IMAGEBUTTON_WITH_ALLCHECKED = IMM,
+            ARX_IMAGEBUTTON_POPUPIFRAME_HTML_REQEST_PARAMS = IFF, ARX_IMAGEBUTTON_IMPORTPOPUP_HTML_RQUEST_PARAMS = IFI, Lebel = LBL, String = LBT, Calculated = LBC, Number = NTX,
+            CalendarControl = DTX, CalendarExtender = DTS, ComboList = DDL, ComboListDepended = DDD, PopUp = PUP, MultiText = MTX,
+            EDitor = WRD, FileBrowse = FIB, HideField = HTX
         }
 		
 
@@ -568,7 +614,20 @@ namespace Bramero.Vision.Lib.Data
             /// </summary>
             REGISTERQS,//1 Filter query string register, this command have sense only for filters
             LOADDEFAULTFILTER,//2 Changes filter query on filter form and call refresh, ADDNEW used first filter as default
-            DO, IF, RETURN, MAIN, RUNCMD, UPDATESYS, BARCODE, RELOADAPPSETTINGS
+            DO, IF, RETURN, MAIN, RUNCMD, UPDATESYS, BARCODE, RELOADAPPSETTINGS,
+            // The pages' names for the commands above
+            NEW = ADDNEW, POPUP_FORM = FORM, RESET_OBJECT = RESETOBJ, RESET_ALLOBJECT = RESETALLOBJ, RELOAD = REFRESH,
+            CALL_WINDOW = URL, REFRESH_OPENER = REFRESHPARENT, SETMESSAGE = MSG, NEXT_VIEW = MOVENEXT, PREV_VIEW = MOVEPREV,
+            NEXT_OBJECT = MOVENEXTPARENT, PREV_OBJECT = MOVEPREVPARENT, TAB_CHANGER = GOTOTAB, MAKEPATH = MKDIR, REMOVEPATH = DELDIR,
+            REMOVEFILE = DELFILE, SAVE_REPORT_PATH = SAVEREPORT, SAVE_REPORT_ATTACH = SAVEREPORTDB, SQLALLSELECTED = SQLMULTI, GetFileFromKey = GETFILEFROMDB,
+            ADDNEWWOPEN = ADDNEWCHILD, ADDNEWFOPEN = ADDNEWMASTER, DELETEWOPEN = DELETECHILD, DELETEFOPEN = DELETEMASTER, SAVEWOPEN = SAVECHILD,
+            SAVEFOPEN = SAVEMASTER, CHECKPERM = LOADDEFAULTFILTER, RELOADQS = REGISTERQS, RELOADPRAM = REGISTERVARIABLE, GRID_CLEAR_MULTI = CLEARMULTI,
+            COMMAND_STACK = DO, COMMAND_STACK_QUERY = IF, ADDCMD = RUNCMD, DRAW_BARCODE128 = BARCODE, SQLALLMULTI = CMDMULTI,
+            REFRESH_CHILD = RELOADAPPSETTINGS, Save = SAVE, Delete = DELETE, Child = FORM, CloseForm = CLOSE,
+            AddNew = ADDNEW, ResetSingle = RESETOBJ, ResetAll = RESETALLOBJ, Refresh = REFRESH, ExecuteSQL = SQL,
+            ReturnTo = URL, CloseForm2 = REFRESHPARENT, UpdateContrl = MSG, GridSave = SAVEGRID, SaveButton = SAVE,
+            OpenSimpleWindow = FORM, CloseSimpleWindow = CLOSE, NewItem = ADDNEW, ResetObject = RESETOBJ, ResetObjects = RESETALLOBJ,
+            OnLoadButton = REFRESH, RedirectToHref = URL
         }
 
         /// <summary>
@@ -1600,8 +1659,8 @@ namespace Bramero.Vision.Lib.Data
 		#region CompareTo methods
 
 		/// <summary>
-		/// Every comparison type orders by F_FieldID with String.CompareTo. The call throws when
-		/// this instance's F_FieldID is null.
+		/// ByName orders by F_FieldName; every other comparison type orders by F_FieldID with
+		/// String.CompareTo. The call throws when this instance's F_FieldID is null.
 		/// </summary>
 		public int CompareTo(dtVS_FormFields c2, dtVS_FormFieldsComparer.ComparisonType comparisonType)
 		{
@@ -1610,7 +1669,8 @@ namespace Bramero.Vision.Lib.Data
 			{
 				case dtVS_FormFieldsComparer.ComparisonType.FieldID :
 					return this.F_FieldID.CompareTo(c2.F_FieldID);
-
+				case dtVS_FormFieldsComparer.ComparisonType.ByName:
+					return string.Compare(this.F_FieldName, c2.F_FieldName);
 				default:
 					return this.F_FieldID.CompareTo(c2.F_FieldID);
 			}

@@ -719,7 +719,18 @@
                 PUC,
                 MIX,
                 CAL,
-                SCH
+                SCH,
+                StaticHTML,
+                FormList = LST,
+                FormRecord = MST,
+                FormListRecord = DTL,
+                Mantiss = TRE,
+                MantissListRecord = DTE,
+                FormListPopUp = PUP,
+                FormListPopUpPopUp = PUC,
+                Calendar = CAL,
+                calendar = CAL,
+                Scheduler = SCH
             }
             /// <summary>
             /// Parses F_ObjType against eFormType with a case-sensitive match. A null ObjType
