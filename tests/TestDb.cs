@@ -15,8 +15,8 @@ namespace Enterprise.Tests
 
         private static string FindRoot()
         {
-            string d = AppDomain.CurrentDomain.BaseDirectory;
-            while (d != null && !File.Exists(Path.Combine(d, "Enterprise.sln"))) d = Path.GetDirectoryName(d.TrimEnd('/'));
+            string d = Path.GetDirectoryName(typeof(TestDb).Assembly.Location);
+            while (!File.Exists(Path.Combine(d, "Enterprise.sln"))) d = Path.GetDirectoryName(d);
             return d;
         }
 

@@ -29,9 +29,9 @@ public class BrameroData : System.Web.Services.WebService
     {
         WebTool webTool = new WebTool(Context.ApplicationInstance);
         
-        if (Common.checkUser(this.user, webTool.IPFrom, webTool.UserAgent, webTool.SiteName))
+        if (Common.checkUser(this.user, webTool.IPFrom, webTool.UserAgent, System.Configuration.ConfigurationManager.AppSettings["APPCODE"]))
         {
-            return dtNL_Mails.DB_GetByStatus(dtNL_Mails.Status.New.ToString(), ProfileID);
+            return dtNL_Mails.DB_GetByStatus(dtNL_Mails.Status.ToSend.ToString(), ProfileID);
         }
         return null;
     }
@@ -42,7 +42,7 @@ public class BrameroData : System.Web.Services.WebService
     {
         WebTool webTool = new WebTool(Context.ApplicationInstance);
 
-        if (Common.checkUser(this.user, webTool.IPFrom, webTool.UserAgent, webTool.SiteName))
+        if (Common.checkUser(this.user, webTool.IPFrom, webTool.UserAgent, System.Configuration.ConfigurationManager.AppSettings["APPCODE"]))
         {
             mail.DB_Update();
         }
@@ -53,7 +53,7 @@ public class BrameroData : System.Web.Services.WebService
     {
         WebTool webTool = new WebTool(Context.ApplicationInstance);
 
-        if (Common.checkUser(this.user, webTool.IPFrom, webTool.UserAgent, webTool.SiteName))
+        if (Common.checkUser(this.user, webTool.IPFrom, webTool.UserAgent, System.Configuration.ConfigurationManager.AppSettings["APPCODE"]))
         {
             return new dtNL_Mails();
         }
@@ -67,7 +67,7 @@ public class BrameroData : System.Web.Services.WebService
     {
         WebTool webTool = new WebTool(Context.ApplicationInstance);
 
-        if (Common.checkUser(this.user, webTool.IPFrom, webTool.UserAgent, webTool.SiteName))
+        if (Common.checkUser(this.user, webTool.IPFrom, webTool.UserAgent, System.Configuration.ConfigurationManager.AppSettings["APPCODE"]))
         {
             return "Połaczenie OK.";
         }

@@ -31,12 +31,12 @@ public class ShopData : System.Web.Services.WebService
     {
         WebTool webTool = new WebTool(Context.ApplicationInstance);
         
-        if (Common.checkUser(this.user, webTool.IPFrom, webTool.UserAgent, webTool.SiteName))
+        if (Common.checkUser(this.user, webTool.IPFrom, webTool.UserAgent, System.Configuration.ConfigurationManager.AppSettings["APPCODE"]))
         {
            
             DataSet result =new DataSet();
 
-            Bramero.Vision.Lib.Data.dtVS_History.DB_Add(user.userName, CODE, Context.Request.Url.ToString(), Context.Request.HttpMethod, "[getData] TYPE=" + TYPE + ", Condition=" + Conditions);
+            Bramero.Vision.Lib.Data.dtVS_History.DB_Add(user.userName, null, Context.Request.Url.ToString(), Context.Request.HttpMethod, "[getData] CODE=" + CODE + ", TYPE=" + TYPE + ", Condition=" + Conditions);
             
             string sqlcode = ConfigurationManager.AppSettings[CODE + "_SQL_" + TYPE];
            
@@ -85,9 +85,9 @@ public class ShopData : System.Web.Services.WebService
     {
         WebTool webTool = new WebTool(Context.ApplicationInstance);
 
-        if (Common.checkUser(this.user, webTool.IPFrom, webTool.UserAgent, webTool.SiteName))
+        if (Common.checkUser(this.user, webTool.IPFrom, webTool.UserAgent, System.Configuration.ConfigurationManager.AppSettings["APPCODE"]))
         {
-            Bramero.Vision.Lib.Data.dtVS_History.DB_Add(user.userName, CODE, Context.Request.Url.ToString(), Context.Request.HttpMethod, "[getCustomers]");
+            Bramero.Vision.Lib.Data.dtVS_History.DB_Add(user.userName, null, Context.Request.Url.ToString(), Context.Request.HttpMethod, "[getCustomers] CODE=" + CODE);
 
             DataSet result = new DataSet();
             string sqlcode = ConfigurationManager.AppSettings[CODE + "_SQL_CUSTOMERS"];
@@ -113,9 +113,9 @@ public class ShopData : System.Web.Services.WebService
     {
         WebTool webTool = new WebTool(Context.ApplicationInstance);
 
-        if (Common.checkUser(this.user, webTool.IPFrom, webTool.UserAgent, webTool.SiteName))
+        if (Common.checkUser(this.user, webTool.IPFrom, webTool.UserAgent, System.Configuration.ConfigurationManager.AppSettings["APPCODE"]))
         {
-            Bramero.Vision.Lib.Data.dtVS_History.DB_Add(user.userName, CODE, Context.Request.Url.ToString(), Context.Request.HttpMethod, "[getItemsForCustomer] CustomerID=" + CustomerID);
+            Bramero.Vision.Lib.Data.dtVS_History.DB_Add(user.userName, null, Context.Request.Url.ToString(), Context.Request.HttpMethod, "[getItemsForCustomer] CODE=" + CODE + ", CustomerID=" + CustomerID);
 
             DataSet result = new DataSet();
             string sqlcode = ConfigurationManager.AppSettings[CODE + "_SQL_ITEMS_FOR_CUSTOMER"];
@@ -142,7 +142,7 @@ public class ShopData : System.Web.Services.WebService
     {
         WebTool webTool = new WebTool(Context.ApplicationInstance);
 
-        if (Common.checkUser(this.user, webTool.IPFrom, webTool.UserAgent, webTool.SiteName))
+        if (Common.checkUser(this.user, webTool.IPFrom, webTool.UserAgent, System.Configuration.ConfigurationManager.AppSettings["APPCODE"]))
         {
             return "Połaczenie OK.";
         }

@@ -31,9 +31,9 @@ public class VisionData : System.Web.Services.WebService
     {
         WebTool webTool = new WebTool(Context.ApplicationInstance);
         
-        if (Common.checkUser(this.user, webTool.IPFrom, webTool.UserAgent, webTool.SiteName))
+        if (Common.checkUser(this.user, webTool.IPFrom, webTool.UserAgent, System.Configuration.ConfigurationManager.AppSettings["APPCODE"]))
         {
-            Bramero.Vision.Lib.Data.dtVS_History.DB_Add(user.userName, CODE, Context.Request.Url.ToString(), Context.Request.HttpMethod,"[exec] CODE=" + CODE);
+            Bramero.Vision.Lib.Data.dtVS_History.DB_Add(user.userName, null, Context.Request.Url.ToString(), Context.Request.HttpMethod,"[exec] CODE=" + CODE);
             
             DataSet result =new DataSet();
 
@@ -84,7 +84,7 @@ public class VisionData : System.Web.Services.WebService
     {
         WebTool webTool = new WebTool(Context.ApplicationInstance);
         
-        if (Common.checkUser(this.user, webTool.IPFrom, webTool.UserAgent, webTool.SiteName))
+        if (Common.checkUser(this.user, webTool.IPFrom, webTool.UserAgent, System.Configuration.ConfigurationManager.AppSettings["APPCODE"]))
         {
             return "Połaczenie OK.";
         }

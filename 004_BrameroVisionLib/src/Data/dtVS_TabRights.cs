@@ -36,7 +36,7 @@ namespace Bramero.Vision.Lib.Data
 	public static dtVS_TabRights[] DB_GetByUserID( String _UserID)
 	{
 		Type _Type = typeof(dtVS_TabRights);
-		String _Filter = "DB_GetByUserID";
+		String _Filter = "vsTabRights_GetByUserID";
 		SqlParameter[] _Params = new SqlParameter[1];
 		_Params[0] = new SqlParameter("@UserID", _UserID);
 		// The filter name selects the query inside DataReader; the cast assumes it returns an
@@ -137,7 +137,7 @@ public dtVS_TabRights DB_Update() { return  DB_Update(F_UserID ,F_TabGroup ); }
 /// DB_Remove. Удаление данных во базе
 /// </summary>
 public static void DB_Remove(String _TabGroup ,String _UserID ){
-String _Filter = "DB_Remove";
+String _Filter = "vsTabRights_Remove";
 SqlParameter[] _Params = new SqlParameter[2];
 _Params[0] = new SqlParameter("@TabGroup", _TabGroup);
 _Params[1] = new SqlParameter("@UserID", _UserID);
@@ -150,7 +150,7 @@ DataReader.MSSQL_DB_Remove(_Filter, _Params) ;
     /// <returns>экземпляр класса dtVS_TabRights</returns>
 public static dtVS_TabRights DB_GetByID(String _TabGroup ,String _UserID ){
 Type _Type = typeof(dtVS_TabRights);
-String _Filter = "DB_GetByPK";
+String _Filter = "vsTabRights_GetByPK";
 SqlParameter[] _Params = new SqlParameter[2];
 _Params[0] = new SqlParameter("@TabGroup", _TabGroup);
 _Params[1] = new SqlParameter("@UserID", _UserID);
@@ -162,7 +162,7 @@ return( (dtVS_TabRights) DataReader.MSSQL_DB_GetRow(_Type,_Filter,_Params)); }
 /// Получение списка объеков dtVS_TabRights
 /// </summary>
 /// <returns>список dtVS_TabRights</returns>
-public static dtVS_TabRights[] DB_Get(){ return( (dtVS_TabRights[]) DataReader.MSSQL_DB_Get(typeof(dtVS_TabRights),"DB_Get"));}
+public static dtVS_TabRights[] DB_Get(){ return( (dtVS_TabRights[]) DataReader.MSSQL_DB_Get(typeof(dtVS_TabRights),"vsTabRights_Get"));}
 /// <summary>
 /// Получение списка по предикату.
 /// </summary>
@@ -172,7 +172,7 @@ public static dtVS_TabRights[] DB_Search(String _UserID ,String _TabGroup ) {
 SqlParameter[] Params = new SqlParameter[2]; 
 Params[0] = new SqlParameter("@UserID", _UserID);
 Params[1] = new SqlParameter("@TabGroup", _TabGroup);
-return(( dtVS_TabRights[]) DataReader.MSSQL_DB_Get(typeof(dtVS_TabRights), "DB_Search",Params)); }
+return(( dtVS_TabRights[]) DataReader.MSSQL_DB_Get(typeof(dtVS_TabRights), "vsTabRights_Search",Params)); }
 
 #endregion
 	

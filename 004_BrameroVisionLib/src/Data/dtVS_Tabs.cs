@@ -36,8 +36,8 @@ namespace Bramero.Vision.Lib.Data
 	public static dtVS_Tabs[] DB_GetByMenuID( String _MenuID)
 	{
 		Type _Type = typeof(dtVS_Tabs);
-		// The filter name is "DB_GetByMenuIDs", plural, unlike the method name.
-		String _Filter = "DB_GetByMenuIDs";
+		// The filter name is "VSTabs_GetByMenuIDs", plural, unlike the method name.
+		String _Filter = "VSTabs_GetByMenuIDs";
 		SqlParameter[] _Params = new SqlParameter[1];
 		_Params[0] = new SqlParameter("@MenuID", _MenuID);
 		return( (dtVS_Tabs[]) DataReader.MSSQL_DB_Get(_Type,_Filter,_Params));
@@ -51,7 +51,7 @@ namespace Bramero.Vision.Lib.Data
 	public static dtVS_Tabs[] DB_GetVisibleByMenuID( String _MenuID, String _GroupID, String _LangID)
 	{
 		Type _Type = typeof(dtVS_Tabs);
-		String _Filter = "DB_GetVisibleByMenuID";
+		String _Filter = "VSTabs_GetVisibleByMenuID";
 		// Only tabs that the DB_GetVisibleByMenuID query treats as visible for this menu, group
 		// and language are returned.
 		SqlParameter[] _Params = new SqlParameter[3];
@@ -68,7 +68,7 @@ namespace Bramero.Vision.Lib.Data
 	{
 		// Removes the tabs stored under the given menu ID with one call to the DB_RemoveByMenuID
 		// query.
-		String _Filter = "DB_RemoveByMenuID";
+		String _Filter = "VSTabs_RemoveByMenuID";
 		SqlParameter[] _Params = new SqlParameter[1];
 		_Params[0] = new SqlParameter("@MenuID", _MenuID);
 		DataReader.MSSQL_DB_Remove( _Filter,_Params) ;
@@ -83,7 +83,7 @@ namespace Bramero.Vision.Lib.Data
 	{
 		// The visibility filter and ascending order are applied by the DB_GetVisibleTabs query,
 		// not here.
-		return( (dtVS_Tabs[]) DataReader.MSSQL_DB_Get(typeof(dtVS_Tabs),"DB_GetVisibleTabs"));
+		return( (dtVS_Tabs[]) DataReader.MSSQL_DB_Get(typeof(dtVS_Tabs),"VSTabs_GetVisibleTabs"));
 	}
 
 /// <summary>
@@ -94,7 +94,7 @@ namespace Bramero.Vision.Lib.Data
 	{
 		// Ordering comes from the DB_GetSortedTabs query; the array keeps the order the rows were
 		// returned in.
-		return( (dtVS_Tabs[]) DataReader.MSSQL_DB_Get(typeof(dtVS_Tabs),"DB_GetSortedTabs"));
+		return( (dtVS_Tabs[]) DataReader.MSSQL_DB_Get(typeof(dtVS_Tabs),"VSTabs_GetSortedTabs"));
 	}
 
 /// <summary>
@@ -104,7 +104,7 @@ namespace Bramero.Vision.Lib.Data
 	public static dtVS_Tabs[] DB_GetGroup(String _Filtr)
 	{
 		Type _Type = typeof(dtVS_Tabs);
-		String _Filter = "DB_GetGroup";
+		String _Filter = "VSTabs_GetGroup";
 		SqlParameter[] _Params = new SqlParameter[1];
 		// The string is passed through unchanged as @Filtr; its matching rules live in the
 		// DB_GetGroup query.
@@ -119,7 +119,7 @@ namespace Bramero.Vision.Lib.Data
 	{
 		// The copy runs through MSSQL_DB_Remove, which executes the query and returns no rows.
 		// TabCaption goes to the copy query alongside the source and target menu IDs.
-		String _Filter = "DB_CopyVSTabs";
+		String _Filter = "VSTabs_CopyVSTabs";
 		SqlParameter[] _Params = new SqlParameter[3];
 		_Params[0] = new SqlParameter("@MenuID", _MenuID);
 		_Params[1] = new SqlParameter("@NewMenuID", _NewMenuID);
@@ -135,7 +135,7 @@ namespace Bramero.Vision.Lib.Data
 	public static dtVS_Tabs[] DB_TABGetToUseByMenuID( String _MenuID, String _GroupID, String _LangID, String _UserID)
 	{
 		Type _Type = typeof(dtVS_Tabs);
-		String _Filter = "DB_TABGetToUseByMenuID";
+		String _Filter = "VSTabs_TABGetToUseByMenuID";
 		SqlParameter[] _Params = new SqlParameter[4];
 		_Params[0] = new SqlParameter("@MenuID", _MenuID);
 		_Params[1] = new SqlParameter("@GroupID", _GroupID);
@@ -153,7 +153,7 @@ namespace Bramero.Vision.Lib.Data
 	{
 	String _Result = String.Empty;
 
-		String _Filter = "DB_TABGetRightsByFormID";
+		String _Filter = "VSTabs_TABGetRightsByFormID";
 		SqlParameter[] _Params = new SqlParameter[3];
 		_Params[0] = new SqlParameter("@FormID", _FormID);
 		_Params[1] = new SqlParameter("@UserID", _UserID);
@@ -194,7 +194,7 @@ namespace Bramero.Vision.Lib.Data
 	{
 		Type _Type = typeof(dtVS_Tabs);
 		// This uses the same filter name and parameters as DB_TABGetToUseByMenuID.
-		String _Filter = "DB_TABGetToUseByMenuID";
+		String _Filter = "VSTabs_TABGetToUseByMenuID";
 		SqlParameter[] _Params = new SqlParameter[4];
 		_Params[0] = new SqlParameter("@MenuID", _MenuID);
 		_Params[1] = new SqlParameter("@GroupID", _GroupID);
@@ -214,7 +214,7 @@ namespace Bramero.Vision.Lib.Data
 
 		// This uses the same filter name and parameters as DB_TABGetRightsByFormID, so both
 		// methods return the same list for the same input.
-		String _Filter = "DB_TABGetRightsByFormID";
+		String _Filter = "VSTabs_TABGetRightsByFormID";
 		SqlParameter[] _Params = new SqlParameter[3];
 		_Params[0] = new SqlParameter("@FormID", _FormID);
 		_Params[1] = new SqlParameter("@UserID", _UserID);
@@ -459,7 +459,7 @@ public dtVS_Tabs DB_Update() { return  DB_Update(F_MenuID ,F_TabName ,F_TabCapti
 /// DB_Remove. Удаление данных во базе
 /// </summary>
 public static void DB_Remove(String _MenuID ,String _TabName ){
-String _Filter = "DB_Remove";
+String _Filter = "VSTabs_Remove";
 SqlParameter[] _Params = new SqlParameter[2];
 _Params[0] = new SqlParameter("@MenuID", _MenuID);
 _Params[1] = new SqlParameter("@TabName", _TabName);
@@ -472,7 +472,7 @@ DataReader.MSSQL_DB_Remove(_Filter, _Params) ;
     /// <returns>экземпляр класса dtVS_Tabs</returns>
 public static dtVS_Tabs DB_GetByID(String _MenuID ,String _TabName ){
 Type _Type = typeof(dtVS_Tabs);
-String _Filter = "DB_GetByPK";
+String _Filter = "VSTabs_GetByPK";
 SqlParameter[] _Params = new SqlParameter[2];
 _Params[0] = new SqlParameter("@MenuID", _MenuID);
 _Params[1] = new SqlParameter("@TabName", _TabName);
@@ -484,7 +484,7 @@ return( (dtVS_Tabs) DataReader.MSSQL_DB_GetRow(_Type,_Filter,_Params)); }
 /// Получение списка объеков dtVS_Tabs
 /// </summary>
 /// <returns>список dtVS_Tabs</returns>
-public static dtVS_Tabs[] DB_Get(){ return( (dtVS_Tabs[]) DataReader.MSSQL_DB_Get(typeof(dtVS_Tabs),"DB_Get"));}
+public static dtVS_Tabs[] DB_Get(){ return( (dtVS_Tabs[]) DataReader.MSSQL_DB_Get(typeof(dtVS_Tabs),"VSTabs_Get"));}
 /// <summary>
 /// Получение списка по предикату.
 /// </summary>
@@ -501,7 +501,7 @@ Params[5] = new SqlParameter("@Visible", _Visible);
 Params[6] = new SqlParameter("@TabOrder", _TabOrder);
 Params[7] = new SqlParameter("@TabType", _TabType);
 Params[8] = new SqlParameter("@NoUsed", _NoUsed);
-return(( dtVS_Tabs[]) DataReader.MSSQL_DB_Get(typeof(dtVS_Tabs), "DB_Search",Params)); }
+return(( dtVS_Tabs[]) DataReader.MSSQL_DB_Get(typeof(dtVS_Tabs), "VSTabs_Search",Params)); }
 
 #endregion
 	

@@ -2,11 +2,12 @@ using System;
 using System.Globalization;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using AjaxControlToolkit;
 
 namespace Bramero.Base.Controls
 {
     /// <summary>A date field: a browser date input whose ARxValue is the DateTime posted, or null when it holds none.</summary>
-    public class ARxDateEdit : TextBox
+    public class ARxDateEdit : ARxTextBox
     {
         private const string Format = "yyyy-MM-dd";
 
@@ -14,6 +15,9 @@ namespace Bramero.Base.Controls
         {
             TextMode = TextBoxMode.Date;
         }
+
+        /// <summary>Where the calendar opens beside the field.</summary>
+        public CalendarPosition ARxPopupPosition { get; set; }
 
         // Mono's TextBox writes neither the type nor the value for the HTML5 modes.
         protected override void AddAttributesToRender(HtmlTextWriter writer)
@@ -23,7 +27,7 @@ namespace Bramero.Base.Controls
             base.AddAttributesToRender(writer);
         }
 
-        public object ARxValue
+        public override object ARxValue
         {
             get
             {

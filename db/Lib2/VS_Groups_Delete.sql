@@ -1,0 +1,1 @@
+DELETE FROM [VS_Groups] WHERE [GroupID] = @GroupID

@@ -1,0 +1,1 @@
+SELECT [GroupID], [GroupName] FROM [VS_Groups] WHERE [GroupID] = @GroupID

@@ -1,0 +1,1 @@
+DELETE FROM [VS_History] WHERE [ID] = @ID

@@ -1,0 +1,1 @@
+SELECT [ID], [UserID], [Url], [CreDate] FROM [VS_History] WHERE [ID] = @ID

@@ -1,0 +1,1 @@
+DELETE FROM [VS_ImportItems] WHERE [ImportID] = @ImportID AND [ImportItemID] = @ImportItemID

@@ -1,0 +1,1 @@
+SELECT [ImportItemID], [ImportID], [Name], [Description], [Query], [FileType], [CommitQuery], [Separator], [StartRow], [Order], [SheetName], [PreQuery], [ErrEvent], [NoUsed] FROM [VS_ImportItems] WHERE [ImportID] = @ImportID ORDER BY [Order], [ImportItemID]

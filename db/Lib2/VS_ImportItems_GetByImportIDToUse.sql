@@ -1,0 +1,1 @@
+SELECT [ImportItemID], [ImportID], [Name], [Description], [Query], [FileType], [CommitQuery], [Separator], [StartRow], [Order], [SheetName], [PreQuery], [ErrEvent], [NoUsed] FROM [VS_ImportItems] WHERE [ImportID] = @ImportID AND ([NoUsed] = 0 OR [NoUsed] IS NULL) ORDER BY [Order], [ImportItemID]
