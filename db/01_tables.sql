@@ -1,5 +1,6 @@
 -- Tables of the mail queue (002) and of the Vision form engine (004).
 -- Column types follow what each data class's DataRow constructor casts to.
+
 CREATE TABLE [dbo].[NL_Mails] (
     [MailID] nvarchar(50) NOT NULL,
     [Recipient] nvarchar(max) NULL,

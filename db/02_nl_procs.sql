@@ -1,5 +1,6 @@
 -- Stored procedures of 002 (Bramero.Messenger.Data): the mail queue, archive, attachments and profiles.
 -- Every parameter has a default, since callers leave some out (a null SqlParameter value is not sent).
+
 CREATE PROCEDURE [dbo].[NL_Mails_Remove]
     @MailID nvarchar(50) = NULL
 AS

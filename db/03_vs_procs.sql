@@ -1,5 +1,6 @@
 -- Stored procedures of the 004 data classes (Bramero.Vision.Lib.Data), except forms and fields (04).
 -- "Update" procedures are upserts that hand generated keys back through their OUTPUT parameters.
+
 CREATE PROCEDURE [dbo].[VS_AuditConfig_DB_Update]
     @_TableName nvarchar(50) = NULL OUTPUT,
     @_FieldName nvarchar(50) = NULL OUTPUT,

@@ -1,5 +1,6 @@
 -- Stored procedures of dtVS_Forms and dtVS_FormFields: form definitions, the generator, the rights texts
 -- that myObject runs, and the user look-ups of the engine (SPID_CheckUpdate, VS_Groups_UserInfo).
+
 -- The user's group and language, from the framework's user table (20_sy_tables.sql).
 CREATE PROCEDURE [dbo].[VS_Groups_UserData]
     @UserID nvarchar(50) = NULL,

@@ -196,7 +196,7 @@ static class Functions
         }
         if (whole) sb.Append('$');
         var r = new Regex(sb.ToString(), RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.CultureInvariant);
-        lock (likeCache) likeCache[key] = r;
+        lock (likeCache) { if (likeCache.Count > 2000) likeCache.Clear(); likeCache[key] = r; }
         return r;
     }
 

@@ -57,7 +57,7 @@ partial class Session
         db = conn.Handle;
         raw.sqlite3_db_config(db, 1013, 0, out _); // no "double-quoted" string literals
         raw.sqlite3_db_config(db, 1014, 0, out _);
-        Exec("PRAGMA busy_timeout = 30000");
+        Exec("PRAGMA busy_timeout = 10000");
         Exec("PRAGMA legacy_alter_table = ON");
         Exec("PRAGMA case_sensitive_like = OFF");
         Functions.Register(this, conn);
@@ -195,6 +195,8 @@ partial class Session
         var f = new Frame(0);
         try { RunScript(text, f); }
         catch (SqlError e) { Report(e); }
+        catch (Exception ex) { Report(Internal(ex)); }
+        DropTvfs();
         Out.Done(0, 0, 0, false);
     }
 
@@ -205,6 +207,7 @@ partial class Session
         Out = null;
         try { RunScript(text, new Frame(0)); }
         catch (SqlError e) { loadErrors.Add(e); }
+        catch (Exception ex) { loadErrors.Add(Internal(ex)); }
         var r = loadErrors; loadErrors = null;
         return r;
     }
@@ -241,12 +244,15 @@ partial class Session
                 for (int i = 0; i < args.Count; i++) if (args[i].Output) outs.Add((i, args[i], types[i] ?? args[i].Type, vals[i]));
             }
         }
-        catch (SqlError e) { Report(e); status = e.Number == 2812 ? 0 : -6; }
-        finally { inRpc = false; }
+        catch (SqlError e) { Report(e); status = -6; }
+        catch (Exception ex) { Report(Internal(ex)); status = -6; }
+        finally { inRpc = false; DropTvfs(); }
         Out.ReturnStatus(status);
         foreach (var o in outs) Out.ReturnValue(o.ordinal, o.p.Name, o.type ?? o.p.Type, Values.Coerce(o.value, o.type ?? o.p.Type));
         Out.Done(0, 0, 0, false, 0xFE);
     }
+
+    void DropTvfs() { foreach (var t in tvfTemps) DropTemp(t); tvfTemps.Clear(); }
 
     public void Reset()
     {
@@ -294,6 +300,13 @@ partial class Session
 
     // ---------------- output ----------------
 
+    /// <summary>A fault of the stand-in itself, reported to the client as an error instead of dropping the connection.</summary>
+    static SqlError Internal(Exception ex)
+    {
+        Console.Error.WriteLine("internal error: " + ex);
+        return new SqlError(50000, 16, "SQL Server stand-in: " + ex.GetType().Name + ": " + ex.Message);
+    }
+
     void Report(SqlError e)
     {
         if (Out == null) { if (e.Class > 10) loadErrors?.Add(e); return; }
@@ -331,13 +344,16 @@ partial class Session
     {
         try
         {
-            var r = Exec(st, f);
+            Flow r;
+            try { r = Exec(st, f); }
+            catch (Exception ex) when (ex is not SqlError) { throw Internal(ex); }
             if (st is not IfStatement && st is not BeginEndBlockStatement && st is not TryCatchStatement && st is not WhileStatement) f.LastError = 0;
             return r;
         }
-        catch (SqlError e) when (tryDepth == 0 || e.Class <= 10)
+        catch (SqlError e)
         {
             if (string.IsNullOrEmpty(e.Proc)) e.Proc = f.Proc;
+            if (tryDepth > 0 && e.Class > 10) throw;
             Report(e);
             f.LastError = e.Number;
             if (e.Class > 10) Done(f, 0, false, 0, true);
@@ -347,7 +363,7 @@ partial class Session
 
     Flow Exec(TSqlStatement st, Frame f)
     {
-        if (FmtOnly && st is not SelectStatement && st is not PredicateSetStatement && st is not ExecuteStatement) return Flow.Normal;
+        if (FmtOnly && st is InsertStatement or UpdateStatement or DeleteStatement or ProcedureStatementBody or ViewStatementBody or FunctionStatementBody or TriggerStatementBody or CreateTableStatement or AlterTableStatement or DropObjectsStatement) return Flow.Normal;
         switch (st)
         {
             case SelectStatement sel: ExecSelect(sel, f); return Flow.Normal;

@@ -773,6 +773,7 @@ partial class Session
     void AlterAdd(AlterTableAddTableElementStatement at)
     {
         var t = Table(at.SchemaObjectName);
+        if (at.Definition.ColumnDefinitions.Count == 0 && !at.Definition.TableConstraints.Any(c => c is DefaultConstraintDefinition || c is UniqueConstraintDefinition { IsPrimaryKey: true })) return;
         var nu = Copy(t);
         var def = BuildTable(at.Definition, t.Name);
         var copy = nu.Columns.ToDictionary(x => x.Name, x => Q(x.Name));

@@ -78,7 +78,6 @@ class TdsConnection
 
     void Reply(byte[] payload)
     {
-        if (Environment.GetEnvironmentVariable("SQLSTUB_DUMP") != null) Console.Error.WriteLine("reply " + Convert.ToHexString(payload));
         int max = packetSize - 8, off = 0;
         byte id = 1;
         do

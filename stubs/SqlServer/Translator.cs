@@ -50,7 +50,6 @@ class Translator
             {
                 var anchor = b.FirstQueryExpression;
                 while (anchor is BinaryQueryExpression bb) anchor = bb.FirstQueryExpression;
-                var saved = Args.Count;
                 var ac = Query(anchor, false).cols;
                 map[name] = Rename(ac, c.Columns);
             }
@@ -226,8 +225,8 @@ class Translator
                 {
                     var (sql, cols) = Query(d.QueryExpression, false);
                     cols = Rename(cols, d.Columns);
-                    if (d.Columns.Count > 0)
-                        sql = "SELECT " + string.Join(", ", cols.Select((c, i) => "column" + (i + 1) + " AS " + Q(c.Name))) + " FROM (VALUES(" + string.Join(",", cols.Select(_ => "0")) + ") LIMIT 0) UNION ALL SELECT * FROM (" + sql + ")";
+                    if (d.Columns.Count > 0) // SQLite has no column list on a derived table: a typed empty first part names the columns
+                        sql = "SELECT * FROM (SELECT " + string.Join(", ", cols.Select(c => "NULL AS " + Q(c.Name))) + " LIMIT 0) UNION ALL SELECT * FROM (" + sql + ")";
                     var exposed = d.Alias?.Value ?? "";
                     scope.Add(new Source { Exposed = exposed, Phys = "", Cols = cols });
                     return "(" + sql + ") AS " + Q(exposed);
@@ -292,6 +291,7 @@ class Translator
             case NullLiteral: return new("NULL", null);
             case BinaryLiteral b: return new("X'" + (b.Value.Length > 2 ? b.Value[2..] : "") + "'", new SqlType("varbinary", Math.Max(1, (b.Value.Length - 2) / 2)));
             case DefaultLiteral: return new("DEFAULT", null);
+            case IdentifierLiteral il: return new("'" + il.Value.Replace("'", "''") + "'", SqlType.NVarChar);
             case VariableReference v: { var x = f.Var(v.Name); return new(P(x.Value), x.Type); }
             case GlobalVariableExpression g: return Global(g.Name);
             case ColumnReferenceExpression c: return ColumnRef(c);

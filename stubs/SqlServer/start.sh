@@ -13,6 +13,8 @@ dotnet build "$here/SqlServer.csproj" -c Release -nologo -v q >/tmp/sqlserver-st
 # A previous instance started by this script on the same port is stopped first.
 if [ -f "$pidfile" ] && kill -0 "$(cat "$pidfile")" 2>/dev/null; then kill "$(cat "$pidfile")"; sleep 1; fi
 
+if (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; then echo "port $port is already in use" >&2; exit 1; fi
+
 nohup dotnet "$here/bin/Release/net10.0/SqlServer.dll" "$port" --load "$root/db" >"$log" 2>&1 &
 echo $! >"$pidfile"
 

@@ -19,6 +19,15 @@ namespace Bramero.Base.Controls
         /// <summary>Where the calendar opens beside the field.</summary>
         public CalendarPosition ARxPopupPosition { get; set; }
 
+        /// <summary>The name of a page script function called when the date changes (it posts the page back).</summary>
+        public string ARxAutopostbackJS { get; set; }
+
+        protected override void Render(HtmlTextWriter writer)
+        {
+            if (!string.IsNullOrEmpty(ARxAutopostbackJS)) Attributes["onchange"] = ARxAutopostbackJS + "();" + Attributes["onchange"];
+            base.Render(writer);
+        }
+
         // Mono's TextBox writes neither the type nor the value for the HTML5 modes.
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {

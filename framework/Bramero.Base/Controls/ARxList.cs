@@ -150,6 +150,11 @@ namespace Bramero.Base.Controls
         public event EventHandler BindParams;
         public string ARxWaterText { get; set; }
         public int ARxMaxLength { get; set; }
+        public ARxControlTextAlign ARxAlign
+        {
+            get { return TextAlign == TextAlign.Left ? ARxControlTextAlign.Left : ARxControlTextAlign.Right; }
+            set { TextAlign = value == ARxControlTextAlign.Left ? TextAlign.Left : TextAlign.Right; }
+        }
         public bool ARxACEnable { get; set; }
         public string ARxACContextKey { get; set; }
         public string ARxACServicePath { get; set; }

@@ -144,9 +144,12 @@ namespace Bramero.Base.Controls
     public class ARxTextBoxPopup : ARxTextBox
     {
         public string ARxOnClick { get; set; }
+        /// <summary>The value comes only from the popup: the field takes no typing, yet posts what the popup set.</summary>
+        public bool ARxLocked { get { return ARxCore.Get(ViewState, "ARxLocked", false); } set { ViewState["ARxLocked"] = value; } }
 
         protected override void Render(HtmlTextWriter writer)
         {
+            if (ARxLocked) Attributes["readonly"] = "readonly";
             base.Render(writer);
             if (!ARxReadOnly && Enabled)
                 writer.Write("<input type=\"button\" value=\"...\" onclick=\"" + HttpUtility.HtmlAttributeEncode(ARxOnClick ?? "") + "\" />");
@@ -163,10 +166,10 @@ namespace Bramero.Base.Controls
             base.AddAttributesToRender(writer);
         }
 
-        public Color Color
+        public string Color
         {
-            get { return Text == "" ? Color.Empty : ColorTranslator.FromHtml(Text); }
-            set { Text = value.IsEmpty ? "" : ColorTranslator.ToHtml(value); }
+            get { return Text; }
+            set { Text = value; }
         }
     }
 

@@ -13,8 +13,8 @@ namespace Bramero.Base.Data
     /// </summary>
     public static class DataReader
     {
-        /// <summary>The folder the "Lib2\X.sql" scripts are read from (appSetting SQLScriptsFolder, else the application's folder).</summary>
-        public static string ScriptsFolder = System.Configuration.ConfigurationManager.AppSettings["SQLScriptsFolder"] ?? AppDomain.CurrentDomain.BaseDirectory;
+        /// <summary>The folder the "Lib2\X.sql" scripts are read from: appSetting SQLScriptsFolder, relative to the application's folder.</summary>
+        public static string ScriptsFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, System.Configuration.ConfigurationManager.AppSettings["SQLScriptsFolder"] ?? "");
 
         private static SqlCommand CreateCommand(SqlConnection conn, string command, SqlParameter[] parameters)
         {

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Data.SqlClient;
 
@@ -60,6 +61,12 @@ namespace Bramero.Tools.DataAccess
             }
         }
 
+        /// <summary>The reader leaves the caller's connection open.</summary>
+        public static SqlDataReader ExecuteReader(SqlConnection connection, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
+        {
+            return PrepareCommand(connection, null, commandType, commandText, commandParameters).ExecuteReader();
+        }
+
         public static SqlDataReader ExecuteReader(SqlTransaction transaction, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
         {
             return PrepareCommand(transaction.Connection, transaction, commandType, commandText, commandParameters).ExecuteReader();
@@ -92,6 +99,30 @@ namespace Bramero.Tools.DataAccess
         {
             using (SqlConnection cn = new SqlConnection(connectionString))
                 FillDataset(cn, commandType, commandText, dataSet, tableNames, commandParameters);
+        }
+
+        /// <summary>Runs the stored procedure spName with the values in its parameters' order; a SqlParameter given goes as it is.</summary>
+        public static void FillDataset(string connectionString, string spName, DataSet dataSet, string[] tableNames, params object[] parameterValues)
+        {
+            object[] values = parameterValues ?? new object[0];
+            SqlParameter[] ps = new SqlParameter[values.Length];
+            using (SqlConnection cn = new SqlConnection(connectionString))
+            {
+                SqlCommand derived = null;
+                for (int i = 0; i < values.Length; i++)
+                {
+                    ps[i] = values[i] as SqlParameter;
+                    if (ps[i] != null) continue;
+                    if (derived == null)
+                    {
+                        derived = PrepareCommand(cn, null, CommandType.StoredProcedure, spName, null);
+                        SqlCommandBuilder.DeriveParameters(derived);
+                    }
+                    // the derived set begins with @RETURN_VALUE
+                    ps[i] = new SqlParameter(derived.Parameters[i + 1].ParameterName, values[i] ?? DBNull.Value);
+                }
+                FillDataset(cn, CommandType.StoredProcedure, spName, dataSet, tableNames, ps);
+            }
         }
 
         public static void FillDataset(SqlConnection connection, CommandType commandType, string commandText, DataSet dataSet, string[] tableNames, params SqlParameter[] commandParameters)

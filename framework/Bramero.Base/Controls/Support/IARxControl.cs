@@ -8,6 +8,9 @@ namespace Bramero.Base.Controls.Support
     /// <summary>How the text typed into a field is cased (VS_FormFields.F_TextTransform: 0, 1, 2).</summary>
     public enum ARxControlTextCase { Normal = 0, Upper = 1, Lower = 2 }
 
+    /// <summary>Which side of a check box its caption stands (VS_FormFields.F_CaptionAlign "left" / "right").</summary>
+    public enum ARxControlTextAlign { Left = 0, Right = 1 }
+
     /// <summary>The members the form engine sets on every field control.</summary>
     public interface IARxControl
     {
