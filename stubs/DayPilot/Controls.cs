@@ -184,7 +184,7 @@ namespace DayPilot.Web.Ui
         public UserActionHandling EventMoveHandling { get; set; }
         public UserActionHandling EventResizeHandling { get; set; }
         public UserActionHandling EventSelectHandling { get; set; }
-        public UserActionHandling EventDoubleClickHandling { get; set; }
+        public EventClickHandlingEnum EventDoubleClickHandling { get; set; }
         public EventClickHandlingEnum EventClickHandling { get; set; }
         public TimeRangeSelectedHandling TimeRangeSelectedHandling { get; set; }
         public string EventDeleteJavaScript { get; set; }

@@ -8,6 +8,7 @@ class TableInfo
     public string Name; public int ObjectId; public DateTime Created = DateTime.Now;
     public List<Column> Columns = new();
     public string PkName; public int PkId; public List<string> PkCols = new();
+    public List<List<string>> Uniques = new();
     public long IdentSeed = 1, IdentIncr = 1, IdentLast; public bool IdentUsed;
     public Dictionary<string, string> DefaultNames = new(StringComparer.OrdinalIgnoreCase);
     public Dictionary<string, int> DefaultIds = new(StringComparer.OrdinalIgnoreCase);

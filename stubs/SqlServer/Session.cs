@@ -150,7 +150,9 @@ partial class Session
         if (msg.StartsWith("UNIQUE constraint failed:") || msg.StartsWith("PRIMARY KEY"))
         {
             var tc = Tail("failed:").Split(',')[0].Trim().Split('.');
-            Catalog.Tables.TryGetValue(tc[0], out var t);
+            TableInfo t; lock (Catalog.Lock) Catalog.Tables.TryGetValue(tc[0], out t);
+            if (t != null && !t.PkCols.Contains(tc[^1], StringComparer.OrdinalIgnoreCase))
+                return new SqlError(2627, 14, "Violation of UNIQUE KEY constraint 'UQ__" + tc[0] + "'. Cannot insert duplicate key in object 'dbo." + tc[0] + "'.");
             return new SqlError(2627, 14, "Violation of PRIMARY KEY constraint '" + (t?.PkName ?? "PK_" + tc[0]) + "'. Cannot insert duplicate key in object 'dbo." + tc[0] + "'.");
         }
         if (msg.StartsWith("NOT NULL constraint failed:"))
@@ -181,7 +183,7 @@ partial class Session
 
     // ---------------- requests ----------------
 
-    static readonly TSql160Parser Parser = new(true);
+    static TSql160Parser Parser => new(true);
 
     public static TSqlScript Parse(string text)
     {
@@ -392,7 +394,7 @@ partial class Session
                 if (Test(ifs.Predicate, f)) return Run(ifs.ThenStatement, f);
                 return ifs.ElseStatement != null ? Run(ifs.ElseStatement, f) : Flow.Normal;
             case WhileStatement ws:
-                for (int guard = 0; Test(ws.Predicate, f); guard++)
+                while (Test(ws.Predicate, f))
                 {
                     var r = Run(ws.Statement, f);
                     if (r == Flow.Break) break;

@@ -621,7 +621,7 @@ partial class Session
     static TableInfo Copy(TableInfo t) => new()
     {
         Name = t.Name, ObjectId = t.ObjectId, Created = t.Created, Columns = t.Columns.Select(c => c.Clone()).ToList(), PkName = t.PkName, PkId = t.PkId,
-        PkCols = t.PkCols.ToList(), IdentSeed = t.IdentSeed, IdentIncr = t.IdentIncr, IdentLast = t.IdentLast, IdentUsed = t.IdentUsed,
+        PkCols = t.PkCols.ToList(), Uniques = t.Uniques.Select(u => u.ToList()).ToList(), IdentSeed = t.IdentSeed, IdentIncr = t.IdentIncr, IdentLast = t.IdentLast, IdentUsed = t.IdentUsed,
         DefaultNames = new(t.DefaultNames, StringComparer.OrdinalIgnoreCase), DefaultIds = new(t.DefaultIds, StringComparer.OrdinalIgnoreCase),
     };
 
@@ -696,6 +696,7 @@ partial class Session
             {
                 if (con is NullableConstraintDefinition n) c.Nullable = n.Nullable;
                 else if (con is UniqueConstraintDefinition u && u.IsPrimaryKey) { t.PkCols = new() { c.Name }; t.PkName = u.ConstraintIdentifier?.Value; }
+                else if (con is UniqueConstraintDefinition) t.Uniques.Add(new() { c.Name });
             }
             if (cd.DefaultConstraint != null)
             {
@@ -711,6 +712,7 @@ partial class Session
                 t.PkCols = u.Columns.Select(x => x.Column.MultiPartIdentifier.Identifiers[^1].Value).ToList();
                 t.PkName = u.ConstraintIdentifier?.Value;
             }
+            else if (con is UniqueConstraintDefinition uq) t.Uniques.Add(uq.Columns.Select(x => x.Column.MultiPartIdentifier.Identifiers[^1].Value).ToList());
             else if (con is DefaultConstraintDefinition d && d.Column != null && t.Col(d.Column.Value) is Column dc)
             {
                 dc.Default = Text(d.Expression);
@@ -737,6 +739,7 @@ partial class Session
             return d;
         }).ToList();
         if (t.PkCols.Count > 0) cols.Add("PRIMARY KEY (" + string.Join(", ", t.PkCols.Select(Q)) + ")");
+        foreach (var u in t.Uniques.Where(u => u.All(k => t.Col(k) != null))) cols.Add("UNIQUE (" + string.Join(", ", u.Select(Q)) + ")");
         return "CREATE " + (temp ? "TEMP " : "") + "TABLE " + Q(phys) + " (" + string.Join(", ", cols) + ")";
     }
 
@@ -814,7 +817,8 @@ partial class Session
             var oldName = c.Name;
             var copy = nu.Columns.ToDictionary(x => x == c ? newName : x.Name, x => Q(x.Name));
             c.Name = newName;
-            for (int i = 0; i < nu.PkCols.Count; i++) if (nu.PkCols[i].Equals(oldName, StringComparison.OrdinalIgnoreCase)) nu.PkCols[i] = newName;
+            foreach (var keys in nu.Uniques.Append(nu.PkCols))
+                for (int i = 0; i < keys.Count; i++) if (keys[i].Equals(oldName, StringComparison.OrdinalIgnoreCase)) keys[i] = newName;
             if (nu.DefaultNames.Remove(oldName, out var dn)) nu.DefaultNames[newName] = dn;
             if (nu.DefaultIds.Remove(oldName, out var di)) nu.DefaultIds[newName] = di;
             lock (Catalog.Lock) foreach (var p in Catalog.Props.Where(p => t.Name.Equals(p.Table, StringComparison.OrdinalIgnoreCase) && oldName.Equals(p.Column, StringComparison.OrdinalIgnoreCase))) p.Column = newName;

@@ -12,7 +12,6 @@ class Translator
     readonly Session s; readonly Frame f;
     public readonly List<object> Args = new();
     public readonly List<(string var, AssignmentKind kind)> Assignments = new();
-    public bool ReferencesTable;
 
     class Source { public string Exposed, Phys; public List<Column> Cols; }
     readonly List<List<Source>> scopes = new();
@@ -193,7 +192,6 @@ class Translator
             return s.TempTables.TryGetValue(name, out var tt) ? (name, tt.Columns, tt) : throw new SqlError(208, 16, "Invalid object name '" + name + "'.");
         var sys = Catalog.SystemView(n.SchemaIdentifier?.Value, name);
         if (sys != null) { Catalog.Materialize(s, sys); return (sys.Name, sys.Columns, null); }
-        ReferencesTable = true;
         lock (Catalog.Lock)
         {
             if (Catalog.Tables.TryGetValue(name, out var t)) return (t.Name, t.Columns, t);

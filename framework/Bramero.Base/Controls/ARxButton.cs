@@ -10,11 +10,18 @@ namespace Bramero.Base.Controls
     {
         public static string Script(string confirm, string onClick, bool oneClick, string rest)
         {
-            string s = "";
+            return Script(null, confirm, onClick, oneClick, rest, false);
+        }
+
+        /// <summary>debug runs before all (a ctrl-click for the administrator); noClick ends with no postback.</summary>
+        public static string Script(string debug, string confirm, string onClick, bool oneClick, string rest, bool noClick)
+        {
+            string s = debug ?? "";
             if (!string.IsNullOrEmpty(confirm)) s += "if(!confirm(" + HttpUtility.JavaScriptStringEncode(confirm, true) + "))return false;";
             if (!string.IsNullOrEmpty(onClick)) s += onClick.TrimEnd().EndsWith(";") ? onClick : onClick + ";";
             if (!string.IsNullOrEmpty(rest)) s += rest.TrimEnd().EndsWith(";") ? rest : rest + ";";
             if (oneClick) s += "if(this.ARxClicked)return false;this.ARxClicked=true;";
+            if (noClick) s += "return false;";
             return s;
         }
 
@@ -38,19 +45,26 @@ namespace Bramero.Base.Controls
         }
     }
 
-    /// <summary>A button posting back; ARxConfirmMessage asks first, ARxOnClick runs first on the client, ARxOneClick stops a second click.</summary>
+    /// <summary>A button posting back; ARxConfirmMessage asks first, ARxOnClick runs first on the client, ARxOneClick stops a second click,
+    /// ARxNoClick stops the postback (a client script or popup handles the click).</summary>
     public class ARxButton : Button
     {
         public string ARxConfirmMessage { get; set; }
         public string ARxOnClick { get; set; }
         public bool ARxOneClick { get; set; }
+        public bool ARxNoClick { get; set; }
+        /// <summary>Script run before anything else on a click.</summary>
+        public string ARxDebugScr { get; set; }
+        /// <summary>CSS of the button ("name:value;…").</summary>
+        public string ARxStyle { get; set; }
         public string ARxText { get { return Text; } set { Text = value; } }
         public string ARxToolTip { get { return ToolTip; } set { ToolTip = value; } }
 
         protected override void Render(HtmlTextWriter writer)
         {
             string keep = OnClientClick;
-            OnClientClick = ARxClick.Script(ARxConfirmMessage, ARxOnClick, ARxOneClick, keep);
+            OnClientClick = ARxClick.Script(ARxDebugScr, ARxConfirmMessage, ARxOnClick, ARxOneClick, keep, ARxNoClick);
+            ARxCore.ApplyCss(this, ARxStyle);
             base.Render(writer);
             OnClientClick = keep;
         }
@@ -65,6 +79,8 @@ namespace Bramero.Base.Controls
         public string ARxConfirmMessage { get; set; }
         public string ARxOnClick { get; set; }
         public bool ARxOneClick { get; set; }
+        public bool ARxNoClick { get; set; }
+        public string ARxDebugScr { get; set; }
         public string ARxSrc { get { return ImageUrl; } set { ImageUrl = value; } }
         public string ARxText { get { return AlternateText; } set { AlternateText = value; } }
         public string ARxToolTip { get { return ToolTip; } set { ToolTip = value; } }
@@ -72,7 +88,7 @@ namespace Bramero.Base.Controls
         protected override void Render(HtmlTextWriter writer)
         {
             string keep = OnClientClick;
-            OnClientClick = ARxClick.Script(ARxConfirmMessage, ARxOnClick, ARxOneClick, keep);
+            OnClientClick = ARxClick.Script(ARxDebugScr, ARxConfirmMessage, ARxOnClick, ARxOneClick, keep, ARxNoClick);
             base.Render(writer);
             OnClientClick = keep;
         }
@@ -84,6 +100,8 @@ namespace Bramero.Base.Controls
         public ARxButtonHTML() : base(HtmlTextWriterTag.Input) { }
 
         public string ARxOnClick { get; set; }
+        public string ARxDebugScr { get; set; }
+        public string ARxStyle { get; set; }
         public string Text { get { return (string)ViewState["Text"] ?? ""; } set { ViewState["Text"] = value; } }
         public string ARxText { get { return Text; } set { Text = value; } }
         public string ARxToolTip { get { return ToolTip; } set { ToolTip = value; } }
@@ -97,8 +115,9 @@ namespace Bramero.Base.Controls
         {
             writer.AddAttribute(HtmlTextWriterAttribute.Type, "button");
             writer.AddAttribute(HtmlTextWriterAttribute.Value, Text);
-            string s = ClickScript();
+            string s = ARxDebugScr + ClickScript();
             if (!string.IsNullOrEmpty(s)) writer.AddAttribute(HtmlTextWriterAttribute.Onclick, s);
+            ARxCore.ApplyCss(this, ARxStyle);
             base.AddAttributesToRender(writer);
         }
     }
@@ -109,6 +128,7 @@ namespace Bramero.Base.Controls
         public ARxImageButtonHTML() : base(HtmlTextWriterTag.Img) { }
 
         public string ARxOnClick { get; set; }
+        public string ARxDebugScr { get; set; }
         public string ARxSrc { get { return (string)ViewState["ARxSrc"] ?? ""; } set { ViewState["ARxSrc"] = value; } }
         public string ARxText { get; set; }
         public string Text { get { return ARxText; } set { ARxText = value; } }
@@ -120,7 +140,7 @@ namespace Bramero.Base.Controls
         {
             writer.AddAttribute(HtmlTextWriterAttribute.Src, ResolveClientUrl(ARxSrc));
             writer.AddAttribute(HtmlTextWriterAttribute.Alt, ARxText ?? "");
-            string s = ClickScript();
+            string s = ARxDebugScr + ClickScript();
             if (!string.IsNullOrEmpty(s) && IsEnabled)
             {
                 writer.AddAttribute(HtmlTextWriterAttribute.Onclick, s);

@@ -30,6 +30,8 @@ namespace Bramero.Base.Controls
             writer.Write("<link rel=\"stylesheet\" type=\"text/css\" href=\"" + ResolveClientUrl("~/Images/Schema/" + style.StyleSchema + "/style.css") + "\" />");
             if (style.registerDayPilotCal)
                 writer.Write("<link rel=\"stylesheet\" type=\"text/css\" href=\"" + ResolveClientUrl("~/Images/Schema/" + style.StyleSchema + "/calendar.css") + "\" />");
+            if (style.ControlScripts.Count > 0)
+                writer.Write("<script type=\"text/javascript\">window.addEventListener('load',function(){" + string.Join(";", style.ControlScripts) + ";});</script>");
         }
 
         /// <summary>The first look-and-feel control under c, or null.</summary>

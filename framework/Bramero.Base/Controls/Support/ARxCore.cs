@@ -77,13 +77,19 @@ namespace Bramero.Base.Controls.Support
             if (!string.IsNullOrEmpty(x.ARxTooltip)) c.ToolTip = x.ARxTooltip;
             if (x.ARxFontCase != ARxControlTextCase.Normal)
                 c.Style["text-transform"] = x.ARxFontCase == ARxControlTextCase.Upper ? "uppercase" : "lowercase";
-            if (!string.IsNullOrEmpty(x.ARxStyle))
-                foreach (string p in x.ARxStyle.Split(';'))
+            ApplyCss(c, x.ARxStyle);
+            if (!string.IsNullOrEmpty(cbScript)) c.Attributes["onchange"] = cbScript + ";" + c.Attributes["onchange"];
+        }
+
+        /// <summary>Adds a CSS text ("name:value;…") to the control's style.</summary>
+        public static void ApplyCss(WebControl c, string css)
+        {
+            if (!string.IsNullOrEmpty(css))
+                foreach (string p in css.Split(';'))
                 {
                     int i = p.IndexOf(':');
                     if (i > 0) c.Style[p.Substring(0, i).Trim()] = p.Substring(i + 1).Trim();
                 }
-            if (!string.IsNullOrEmpty(cbScript)) c.Attributes["onchange"] = cbScript + ";" + c.Attributes["onchange"];
         }
 
         /// <summary>The client call that sends a changed value to the field's ARxCallbackQuery and shows the answer (before rendering).</summary>

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Web.UI;
 
 namespace Bramero.Base.Controls.Support
@@ -27,6 +28,13 @@ namespace Bramero.Base.Controls.Support
         public ARxStyleSchema StyleSchema = ARxStyleSchema.DEFAULT;
         /// <summary>Script sets the page asks for: date pickers, drop-downs, tooltips, the DayPilot calendar.</summary>
         public bool registerDTJ, registerDDJ, registerTTJ, registerDayPilotCal;
+        /// <summary>Client statements hooking the page's controls (e.g. "id.onkeyup=handler"), run once the page has loaded.</summary>
+        internal readonly List<string> ControlScripts = new List<string>();
+
+        public void AddControl(string statement)
+        {
+            ControlScripts.Add(statement);
+        }
 
         private string C(int i) { return colors[(int)StyleSchema % colors.Length][i]; }
 
