@@ -5,8 +5,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Bramero.Vision.Lib.Data;
 using AjaxControlToolkit;
-using Bramero.Vision.Lib.BasePage;
-using Bramero.Tools.Common;
 
 namespace Bramero.Vision
 {

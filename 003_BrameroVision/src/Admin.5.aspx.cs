@@ -19,18 +19,10 @@ using System.Security.Cryptography;
 using System.Runtime.CompilerServices;
 
 using Bramero.Tools;
-using Bramero.Tools.Database;
 using Bramero.Base.BaseClass;
-using Bramero.Base.BaseClass.Database;
-using Bramero.Base.BaseClass.Database.Config;
-using Bramero.Base.BaseClass.Utils;
-using Bramero.Base.BaseClass.DB;
 using Bramero.Crystal;
-using Bramero.Tools.XML;
 
 using Bramero.Vision.Lib;
-using Bramero.Vision.Lib.Config;
-using Bramero.Vision.Lib.DB;
 using Bramero.Vision.Lib.Data;
 
 

@@ -13,8 +13,6 @@ using Bramero.Tools.DataAccess;
 using System.Web.Services;
 using Bramero.Vision.Lib.Data;
 using Bramero.Tools;
-using Bramero.Base.Security;
-using Bramero.Crystal.ReportClasses;
 using Bramero.Base.Configuration;
 using Bramero.Base.Controls;
 using Configure = Bramero.Base.Configuration.Configure;

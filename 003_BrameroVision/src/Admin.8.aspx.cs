@@ -10,11 +10,6 @@ using System.IO; //zapis pliku cs
 using System.Web.Script.Serialization;//konwersja json
 
 using Bramero.Base.BaseClass;
-using Bramero.DBTypes.Query;
-using Bramero.Controls.User.Interface;
-using Bramero.Global.Controls.Web.UI;
-using Bramero.Controls.Web.UI;
-using Bramero.Vision.Lib.Comp;
 using Bramero.Vision.Lib.Data;
 
 namespace Bramero.Vision

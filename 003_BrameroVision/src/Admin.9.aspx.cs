@@ -9,11 +9,8 @@ using System.Web.UI.HtmlControls;
 
 using Bramero.Base.BaseClass;
 using Bramero.Base.Configuration;
-using Bramero.Base.Technical;
 using Bramero.Tools.DataAccess;
 using Bramero.Base.Controls;
-using Bramero.Base.Crystal;
-using Bramero.Vision.Lib.Business;
 using Bramero.Vision.Lib.Data;
 using Bramero.Crystal;
 

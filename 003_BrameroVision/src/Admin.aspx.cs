@@ -8,11 +8,8 @@ using DayPilot.Web.Ui;
 using AjaxControlToolkit;
 using Bramero.Base;
 using Bramero.Base.Controls;
-using Bramero.Base.DataSetTool;
-using Bramero.AdminBase;
 using Bramero.Vision.Lib;
 
-using JSON;
 
 namespace Bramero.Vision
 {

@@ -15,7 +15,6 @@ using Bramero.Base.Configuration;
 using Bramero.Base.Controls;
 using Bramero.Base.Data;
 using Bramero.Tools.DataAccess;
-using Bramero.Tools.Misc;
 using Bramero.Vision.Lib.Data;
 
 namespace Bramero.Vision

@@ -11,7 +11,6 @@ using Bramero.Base.Controls;
 using Bramero.Vision.Lib;
 using Bramero.Base.BaseClass;
 using static Bramero.Vision.Lib.Configure;
-using Bramero.Vision.Lib.Controls;
 using Bramero.Vision.Lib.Data;
 
 namespace Bramero.Vision

@@ -8,8 +8,6 @@ using System.Text;
 using Bramero.Vision.Lib;
 using Bramero.Vision.Lib.Data;
 using System.Web.UI.HtmlControls;
-using Bramero.Vision.Lib.Controls.Control;
-using Bramero.Vision.Lib.Controls;
 using Bramero.Base.Controls;
 
 namespace Bramero.Vision

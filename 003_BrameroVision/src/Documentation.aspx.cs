@@ -11,7 +11,6 @@ using System.Web.UI.WebControls.WebParts;
 using Bramero.Base.Controls;
 using Bramero.Base.BaseClass;
 using Bramero.Base.Configuration;
-using Bramero.Base.Security;
 
 using Bramero.Vision.Lib.Data;
 using Bramero.Tools.DataAccess;

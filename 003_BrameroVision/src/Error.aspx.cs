@@ -8,7 +8,6 @@ using Bramero.Tools;
 using Bramero.Base.BaseClass;
 using Bramero.Vision.Lib;
 using Bramero.Vision.Lib.Data;
-using Bramero.Vision.Lib.Controls.Control;
 using Bramero.Base.Controls;
 
 namespace Bramero.Vision

@@ -8,7 +8,6 @@ using System.Text.RegularExpressions;
 using Bramero.Tools.DataAccess;
 using Bramero.Base.Data;
 using Bramero.Base.Configuration;
-using Bramero.Base.Crypto;
 
 namespace Bramero.Vision
 {

@@ -13,7 +13,6 @@ using Bramero.Base;
 using Bramero.Base.Data;
 using Bramero.Base.Controls;
 using Bramero.Tools.DataAccess;
-using Bramero.Base.Enums;
 using Bramero.Vision.Lib.Data;
 
 namespace Bramero.Vision
@@ -390,7 +389,7 @@ namespace Bramero.Vision
                         // If the query fails, the DataSet has no tables. The ds.Tables[0] access
                         // below then throws inside its try, which leaves lMaps as loaded, possibly
                         // half processed.
-                        SqlHelper.FillDataset(Configuration.Configure.ConnectionStringMSSQL, CommandType.Text, lSQL, ds, new String[] { "t" });
+                        SqlHelper.FillDataset(Base.Configuration.Configure.ConnectionStringMSSQL, CommandType.Text, lSQL, ds, new String[] { "t" });
                     }
                     catch (Exception)
                     {

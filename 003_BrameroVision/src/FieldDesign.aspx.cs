@@ -1,9 +1,6 @@
 namespace Bramero.Vision {
     using Bramero.Base;
-    using Bramero.Base.Authentication;
     using Bramero.Tools;
-    using Bramero.Tools.Service;
-    using Bramero.Tools.Web.Base;
     using Bramero.Vision.Lib;
     using Bramero.Vision.Lib.Data;
     using DayPilot.Web.Ui.Enums;
@@ -14,7 +11,6 @@ namespace Bramero.Vision {
     using System.Web.UI;
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
-    using Excel = Microsoft.Office.Interop.Excel;
 
     public partial class FieldDesign : VisionBasePage, IPostBackEventHandler, ICallbackEventHandler {
         protected System.Web.UI.HtmlControls.HtmlForm form1;

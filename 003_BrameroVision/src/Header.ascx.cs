@@ -27,7 +27,7 @@ namespace Bramero.Vision
             {
                 string n = mySettings.MENU_VERTICAL_KEY;
                 string m = mySettings.MENU_HORIZONTAL_KEY;
-                string s = mySettings.SCHEMA;
+                var s = mySettings.SCHEMA;
             }
             catch (Exception)
             {
@@ -188,7 +188,7 @@ namespace Bramero.Vision
         private void DebugInfo()
         {
 
-            dtLoginUser u = LoginUser;
+            LoginUser u = LoginUser;
             if (mySettings.IsDebugMode > 0)
             {
                 pnlDBInfo.Visible = true;

@@ -124,7 +124,7 @@ namespace Bramero.Vision
         private void buildHtml()
         {
             StringBuilder html = new StringBuilder();
-            html.Append(BaseClass.Shareds.RemoveHtmlTags(txtValue.Text));
+            html.Append(Base.BaseClass.Shareds.RemoveHtmlTags(txtValue.Text));
             // Tekst
             StringBuilder sb = new StringBuilder();
             if (txtColor.ARxValue.ToString() != "")
@@ -196,7 +196,7 @@ namespace Bramero.Vision
 
         protected void btnReset_Click(object sender, EventArgs e)
         {
-            txtValue.Text = BaseClass.Shareds.RemoveHtmlTags(txtValue.Text);
+            txtValue.Text = Base.BaseClass.Shareds.RemoveHtmlTags(txtValue.Text);
             chkAddToEnd.Checked = false;
             chkBold.Checked = false;
             chkItalic.Checked = false;

@@ -12,7 +12,6 @@ using System.Web.UI.HtmlControls;
 using Bramero.Tools.DataAccess;
 using Bramero.Base.Configuration;
 using Bramero.Base.Data;
-using Bramero.Base.Settings;
 using Bramero.Base.Controls;
 
 namespace Bramero.Vision 

@@ -149,7 +149,7 @@ namespace Bramero.Vision
         /// <param name="str">String</param>
         public string Encode(string str)
         {
-            return BaseClass.Shareds.Base64Encode(str);
+            return Base.BaseClass.Shareds.Base64Encode(str);
         }
 
         /// <summary>
@@ -158,7 +158,7 @@ namespace Bramero.Vision
         /// <param name="str">String</param>
         public string Decode(string str)
         {
-            return BaseClass.Shareds.Base64Decode(str);
+            return Base.BaseClass.Shareds.Base64Decode(str);
         }
         #endregion
     }

@@ -14,7 +14,6 @@ using Bramero.Base.Controls.Support;
 using System.IO;
 using System.Data.SqlClient;
 using System.Collections.Generic;
-using Bramero.Base.Security;
 using Bramero.Base.Configuration;
 using Bramero.Base.BaseClass;
 using Bramero.Base.Data;

@@ -535,7 +535,7 @@ namespace Bramero.Vision
                 }
                 else
                 {
-                    lblError.ForeColor = ColorTranslator.FromHtml(Lib.mySettings.COLORERROR);
+                    lblError.ForeColor = ColorTranslator.FromHtml(mySettings.COLORERROR);
                     lblError.Text = mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.MSG353, "Istnieje już taki klucz.");
                 }
             }

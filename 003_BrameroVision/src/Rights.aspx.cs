@@ -393,7 +393,7 @@ namespace Bramero.Vision
 
             foreach (dtVS_Forms Frm in Frms)
                 this.ddlForms.Items.Add(new ListItem(
-                    "[" + Frm.F_FormID + "] - " + BaseClass.Shareds.RemoveHtmlTags(Frm.F_Title), Frm.F_FormID));
+                    "[" + Frm.F_FormID + "] - " + Base.BaseClass.Shareds.RemoveHtmlTags(Frm.F_Title), Frm.F_FormID));
 
             // When the page is opened with FID, the form is chosen and loaded straight away, and
             // the admin button is hidden. Any failure, such as a form ID that is not in the list,

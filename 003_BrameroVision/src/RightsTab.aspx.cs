@@ -47,7 +47,7 @@ namespace Bramero.Vision
         {
             // Outside production any logged-in user may open this page. In production only the
             // admin group may, and others are redirected.
-            if ((int)mySettings.APP_TYPE == (int)eAPP_TYPE.Production && LoginUser.GroupID != mySettings.AdminGroupID)
+            if ((int)mySettings.APP_TYPE == (int)mySettings.eAppType.Production && LoginUser.GroupID != mySettings.AdminGroupID)
             {
                 Response.Redirect("AccessDenied.aspx");
             }

@@ -5,11 +5,9 @@ using System.Web.UI.WebControls;
 using System.Data;
 using System.Text;
 
-using Bramero.Base.Constants;
 using Bramero.Base.Configuration;
 using Bramero.Tools.DataAccess;
 
-using Bramero.Vision.Lib.Constants;
 using Bramero.Vision.Lib.Data;
 
 namespace Bramero.Vision

@@ -14,7 +14,6 @@ using Bramero.Base.Controls;
 using Bramero.Base.Controls.Support;
 using Bramero.Base.Tools;
 using Bramero.Tools.DataAccess;
-using Bramero.Tools.StringHash;
 
 using Bramero.Vision.Lib;
 using Bramero.Vision.Lib.Data;

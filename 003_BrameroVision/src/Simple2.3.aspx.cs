@@ -16,10 +16,8 @@ using System.Xml.Serialization;
 
 
 using Bramero.Base.Controls;
-using Bramero.Base.POJO;
 using Bramero.Tools.DataAccess;
 using Bramero.Vision;
-using Bramero.Vision.Base;
 
 namespace Bramero.Vision
 {

@@ -12,17 +12,10 @@ using System.Web.UI.HtmlControls;
 using System.Drawing.Drawing2D;
 
 using Bramero.Base.Configuration;
-using Bramero.Base.Reporting;
 using Bramero.Base.BaseClass;
-using Bramero.Base.Exceptions;
-using Bramero.Base.Routines;
 using Bramero.Tools.DataAccess;
 using Bramero.Base.Controls;
-using Bramero.Base.Grid;
-using Bramero.Base.LineChart;
-using Bramero.Tools.FTP;
 
-using Bramero.Vision2.Base;
 using Bramero.Vision.Lib;
 using Bramero.Vision.Lib.Data;
 using Configure = Bramero.Base.Configuration.Configure;

@@ -12,7 +12,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.Configuration;
 using Bramero.Vision.Lib;
 using static Bramero.Vision.Lib.Configure;
-using Bramero.Vision.Lib.Detail;
 using Bramero.Vision.Lib.Data;
 using Bramero.Base.Controls;
 using Bramero.Tools;

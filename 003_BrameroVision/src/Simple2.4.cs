@@ -11,11 +11,9 @@ using System.Xml.Serialization;
 using Bramero.Base.Configuration;
 using Bramero.Base.Controls;
 using Bramero.Base.Controls.Support;
-using Bramero.Base.DB;
 using Bramero.Vision.Lib;
 using static Bramero.Vision.Lib.Configure;
 using Bramero.Vision.Lib.Data;
-using Bramero.Base.Manager.Components.ComponentHolder;
 using Configure = Bramero.Base.Configuration.Configure;
 
 #endregion
@@ -399,7 +397,7 @@ namespace Bramero.Vision
                         myGrid2.ClearColumns();
                         if (myObject.myConfigure.Form.F_GridHeaderHeight > 1)
                         {
-                            myGrid2.ARxHeaderHeight = new Unit(myObject.myConfigure.Form.F_GridHeaderHeight);
+                            myGrid2.ARxHeaderHeight = (myObject.myConfigure.Form.F_GridHeaderHeight);
                         }
                         myGrid2.KeyField = myObject.PKLists;
                         // The data source is set to null first so the grid drops its earlier
@@ -426,7 +424,7 @@ namespace Bramero.Vision
                                 c.AllowSorting = f.F_AllowSort;
                                 c.HeaderText = f.F_GridColCaption != null && f.F_GridColCaption != "" ? f.F_GridColCaption : f.F_Caption;
                                 // A column width of 0 falls back to the caption width.
-                                c.HeaderWidth = new Unit(f.F_GridColWidth == 0 ? f.F_CaptionWidth : f.F_GridColWidth);
+                                c.HeaderWidth = (f.F_GridColWidth == 0 ? f.F_CaptionWidth : f.F_GridColWidth);
                                 c.DataFormatString = f.F_DisplayGridFormat;
                                 c.ColumnIndex = f.F_GridColIndex;
                                 c.Align = f.F_GridAllign_;

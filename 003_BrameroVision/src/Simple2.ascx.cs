@@ -328,16 +328,16 @@ namespace Bramero.Vision
 
         private void doTranslate()
         {
-            ARxPopUpGridShow.Text = Bramero.Vision.Lib.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg25);
-            ARxPopUpGridShow.ToolTip = ((Configure.JQUERY_TIP) ? ARxPopUpGridShow.Text + "|" : "") + Bramero.Vision.Lib.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg26);
+            ARxPopUpGridShow.Text = Bramero.Vision.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg25);
+            ARxPopUpGridShow.ToolTip = ((Configure.JQUERY_TIP) ? ARxPopUpGridShow.Text + "|" : "") + Bramero.Vision.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg26);
 
-            ARxPopUpTreeShow.Text = Bramero.Vision.Lib.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg27);
-            ARxPopUpTreeShow.ToolTip = ((Configure.JQUERY_TIP) ? ARxPopUpTreeShow.Text + "|" : "") + Bramero.Vision.Lib.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg28);                                
+            ARxPopUpTreeShow.Text = Bramero.Vision.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg27);
+            ARxPopUpTreeShow.ToolTip = ((Configure.JQUERY_TIP) ? ARxPopUpTreeShow.Text + "|" : "") + Bramero.Vision.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg28);                                
 
-            btnAddNew.ToolTip = ((Configure.JQUERY_TIP) ? btnAddNew.Text + "|" : "") + Bramero.Vision.Lib.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg41);
-            btnDelete.ToolTip = ((Configure.JQUERY_TIP) ? btnDelete.Text + "|" : "") + Bramero.Vision.Lib.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg43);
-            btnDelete.OnClientClick = "return confirm('" + Bramero.Vision.Lib.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg46) + "');";            
-            btnSave.ToolTip = ((Configure.JQUERY_TIP) ? btnSave.Text + "|" : "") + Bramero.Vision.Lib.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg45);            
+            btnAddNew.ToolTip = ((Configure.JQUERY_TIP) ? btnAddNew.Text + "|" : "") + Bramero.Vision.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg41);
+            btnDelete.ToolTip = ((Configure.JQUERY_TIP) ? btnDelete.Text + "|" : "") + Bramero.Vision.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg43);
+            btnDelete.OnClientClick = "return confirm('" + Bramero.Vision.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg46) + "');";            
+            btnSave.ToolTip = ((Configure.JQUERY_TIP) ? btnSave.Text + "|" : "") + Bramero.Vision.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg45);            
         }
 
         private void isPopUpCheck()
@@ -348,9 +348,9 @@ namespace Bramero.Vision
                 case 0:
                     isPopUp = true;
                     Simple_btnPopUpSelect.Visible = !myObject.myConfigure.Form.F_HidePopupButtons;
-                    Simple_btnPopUpSelect.ARxText = Bramero.Vision.Lib.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg38);
+                    Simple_btnPopUpSelect.ARxText = Bramero.Vision.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg38);
                     Simple_btnPopUpCancel.Visible = !myObject.myConfigure.Form.F_HidePopupButtons;
-                    Simple_btnPopUpCancel.ARxText = Bramero.Vision.Lib.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg39);
+                    Simple_btnPopUpCancel.ARxText = Bramero.Vision.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg39);
                     this.Simple_btnPopUpSelect.ARxOnClick = "javascript:if(selectb()){selectc();}";
                     this.Simple_btnPopUpCancel.ARxOnClick = "javascript:window.close();";
                     if (myObject.myConfigure.Form.F_ShowGrid == true && myObject.myConfigure.Form.F_ShowTree == true)
@@ -380,9 +380,9 @@ namespace Bramero.Vision
                 case 1:
                     isPopUp = true;
                     Simple_btnPopUpSelect.Visible = !myObject.myConfigure.Form.F_HidePopupButtons;
-                    Simple_btnPopUpSelect.ARxText = Bramero.Vision.Lib.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg38);
+                    Simple_btnPopUpSelect.ARxText = Bramero.Vision.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg38);
                     Simple_btnPopUpCancel.Visible = !myObject.myConfigure.Form.F_HidePopupButtons;
-                    Simple_btnPopUpCancel.ARxText = Bramero.Vision.Lib.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg39);
+                    Simple_btnPopUpCancel.ARxText = Bramero.Vision.mySettings.GetCustomMsg(base.LoginUser, dtVS_LangMsgs.eMsg.ARxMsg39);
                     this.Simple_btnPopUpSelect.ARxOnClick = "javascript:if(selectb()){parent.document.getElementById('" + ParentType + "ifr').src='ShowWB.aspx';selectc();}";
                     this.Simple_btnPopUpCancel.ARxOnClick = "javascript:parent.document.getElementById('" + ParentType + "ifr').src='ShowWB.aspx';parent.document.getElementById('" + ParentType + "dpu2Master').style.display='none';parent.document.getElementById('" + ParentType + "dpu2').style.display='none';";
                     if (myObject.myConfigure.Form.F_ShowGrid == true && myObject.myConfigure.Form.F_ShowTree == true)

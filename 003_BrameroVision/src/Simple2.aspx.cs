@@ -18,6 +18,7 @@ using Bramero.Base.Controls.Support;
 using Bramero.Vision;
 using Bramero.Vision.Lib;
 using Bramero.Base;
+using Data = Bramero.Vision.Lib.Data;
 
 namespace Bramero.Vision
 {

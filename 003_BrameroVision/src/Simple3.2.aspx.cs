@@ -11,10 +11,7 @@ using System.Drawing;
 using System.Data.SqlClient;
 using Bramero.Vision.Lib;
 using Bramero.Vision.Lib.Data;
-using Bramero.Vision.Lib.Logic;
-using Bramero.Vision.Lib.Logic.FormProcess.VTablesTransfer;
 using static Bramero.Vision.Lib.Configure;
-using Bramero.Vision.Lib.Execute;
 using Bramero.Base.Controls;
 
 namespace Bramero.Vision

@@ -11,7 +11,6 @@ using System.Data.SqlClient;
 
 using Bramero.Base.Controls;
 using Bramero.Base.Controls.Support;
-using Bramero.Base.BaseClass.Data;
 using System.ComponentModel;
 using AjaxControlToolkit;
 using System.Collections;
@@ -360,7 +359,7 @@ namespace Bramero.Vision
             {
                 sTLineItem c1 = this.myTLine.FieldsStd[c];
 
-                sField objF = this.myObject.getField(c1.FieldID);
+                var objF = this.myObject.getField(c1.FieldID);
                 objF.Value = c1.Value;
             }
 

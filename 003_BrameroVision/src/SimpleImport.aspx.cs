@@ -16,7 +16,6 @@ using System.Text.RegularExpressions;
 using System.Text;
 using Excel;
 
-using Bramero.Base.LoadControl;
 using Bramero.Base.Data;
 using Bramero.Base.Controls;
 using Bramero.Base.Configuration;

@@ -12,7 +12,6 @@ using Bramero.Vision.Lib.Data;
 using System.Data.SqlClient;
 using System.Text;
 using Bramero.Base.Controls;
-using Bramero.Vision.Lib.Exceptions;
 using DayPilot.Web.Ui;
 
 

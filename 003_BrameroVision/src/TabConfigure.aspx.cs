@@ -12,7 +12,6 @@ using Bramero.Base;
 using Bramero.Base.Controls;
 using Bramero.Vision.Lib;
 using Bramero.Vision.Lib.Data;
-using AppTyp = Bramero.Vision.Lib.Data.dtVS_Apps.eAppType;
 
 namespace Bramero.Vision
 {

@@ -10,7 +10,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Bramero.Base.Configuration;
 using Bramero.Tools.DataAccess;
-using Bramero.Vision.Lib.HelpClasses;
 using System.Data.SqlClient;
 using Bramero.Base.Controls;
 using Bramero.Vision.Lib.Data;

@@ -2,12 +2,10 @@ using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-using Bramero.Base.Constants;
 using Bramero.Base.Configuration;
 using Bramero.Base.Controls;
 using Bramero.Tools.DataAccess;
 
-using Bramero.Vision.Lib.Constants;
 using Bramero.Vision.Lib.Data;
 
 namespace Bramero.Vision

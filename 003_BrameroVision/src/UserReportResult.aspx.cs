@@ -33,7 +33,7 @@ namespace Bramero.Vision
                 
                 try
                 {
-                    SqlHelper.FillDataset(Configure.ConnectionStringMSSQL, CommandType.Text, sql, ds, "t");
+                    SqlHelper.FillDataset(Configure.ConnectionStringMSSQL, CommandType.Text, sql, ds, new[] { "t" });
 
                     StringBuilder sb = new StringBuilder();
                     sb.AppendLine(@"<table border=""1"" class=""ARxListLight"">");

@@ -48,7 +48,7 @@ namespace Bramero.Vision
             chkboxFields.Items.Clear();
 
             DataSet ds = new DataSet();
-            SqlHelper.FillDataset(Configure.ConnectionStringMSSQL, CommandType.Text, "SELECT TOP 0 * FROM [" + this.ddlTables.Text.Replace("]", "]]") + "]", ds, "t" );
+            SqlHelper.FillDataset(Configure.ConnectionStringMSSQL, CommandType.Text, "SELECT TOP 0 * FROM [" + this.ddlTables.Text.Replace("]", "]]") + "]", ds, new[] { "t" } );
             for (int i = 0; i < ds.Tables[0].Columns.Count; i++)
             {
                 chkboxFields.Items.Add(new ListItem(ds.Tables[0].Columns[i].ColumnName, ds.Tables[0].Columns[i].ColumnName));

@@ -8,11 +8,8 @@ using System.Data.SqlClient;
 using Bramero.Base.Controls.Support;
 using Bramero.Base;
 using Bramero.Base.Controls;
-using Bramero.Base.Controls.Enum;
 using Bramero.Base.BaseClass;
-using Bramero.Base.Models;
 using Bramero.Vision.Lib.Data;
-using Bramero.Vision.Lib.Extecution;
 using Bramero.Base.Configuration;
 using Bramero.Tools.DataAccess;
 

@@ -9,11 +9,9 @@ using Bramero.Vision.Lib.Data;
 using Bramero.Vision.Lib;
 
 using Bramero.Base.BaseClass;
-using Bramero.Tools.SQLBuilder;
 using Bramero.Base.Data;
 using Bramero.Base.Controls;
 using System.Web.UI.WebControls;
-using Bramero.Vision.Lib.Forms.Modules.Admin;
 using Bramero.Base.Controls.Support;
 
 namespace Bramero.Vision

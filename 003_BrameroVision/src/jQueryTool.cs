@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Text;
 using Bramero.Vision.Lib;
 using Bramero.Vision.Lib.Data;
-using Bramero.Vision.Lib.Controls;
 using Bramero.Base.Controls;
 
 namespace Bramero.Vision

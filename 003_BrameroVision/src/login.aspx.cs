@@ -114,7 +114,7 @@ namespace Bramero.Vision
 
 
 			string akt = mySettings.WC_IDINST;
-            String dec = Codding.base64Encode(mySettings.DBName + ";" + mySettings.APPCODE + ";" + Guid.NewGuid().ToString());
+            String dec = Base.BaseClass.Shareds.Base64Encode(mySettings.DBName + ";" + mySettings.APPCODE + ";" + Guid.NewGuid().ToString());
 
             string lic = Bramero.Base.Data.dtSYSettings.GetValue(akt, dec);
             if (lic != mySettings.INSTID)
@@ -283,7 +283,7 @@ namespace Bramero.Vision
             //czy poprawny kod jest
             try
             {
-                string w = Codding.base64Decode(txtLicActivateKey.Text);
+                string w = Base.BaseClass.Shareds.Base64Decode(txtLicActivateKey.Text);
             }
             catch (Exception)
             {

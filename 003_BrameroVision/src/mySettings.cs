@@ -52,7 +52,7 @@ namespace Bramero.Vision
           Admins, Work, Desktop, APP_VISION, WEB, STANDARD, mes, WebVision,
           VISION, VisionCenter, BASIC, NORMAL, SaaS, Light, APP, eAdministration,
           AREXBusiness, ActiveDirecotry, Vision, eExtened, FULL, TABPAGE, BRAMERO, Basic,
-          ADMINISTRATION, Application, ADMIN, Standard, WebApp, DEMO, CLIENT, UserApplication
+          ADMINISTRATION, Application, ADMIN, Standard, WebApp, DEMO, CLIENT, UserApplication, Production
         }
 
         public enum eCustomerReseller
@@ -1334,5 +1334,12 @@ namespace Bramero.Vision
             return myError;
         }
         #endregion
+    }
+
+    /// <summary>The values of mySettings.SKIN_MODE: whose skin the pages show (2: the user's department's).</summary>
+    public static class eSKIN_MODE
+    {
+        public const int System = 0;
+        public const int UserRegeistry = 1;
     }
 }

@@ -5,14 +5,12 @@ using System.Web.UI.HtmlControls;
 using Bramero.Vision.Lib.Data;
 using Bramero.Vision;
 using Bramero.Base.BaseClass;
-using Bramero.Vision.Lib.BaseClass;
 using Bramero.Base.Controls;
 using DayPilot.Web.Menu;
 using System.Collections;
 using System.Data.SqlClient;
 using System.Web;
 using System.Drawing;
-using Excel = Microsoft.Office.Interop.Excel;
 using System.Web.SessionState;
 
 namespace Bramero.Vision

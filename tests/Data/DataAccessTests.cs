@@ -26,6 +26,7 @@ namespace Enterprise.Tests.Data
             const string insert = "INSERT INTO [Customers] ([Name], [IsActive]) VALUES (@Name, 1)";
             LocalHelper.ExecuteNonQuery("ADMIN", CommandType.Text, insert, new SqlParameter("@Name", "Commit test"));
             Assert.Equal(1, Count("Commit test"));
+            SqlHelper.ExecuteNonQuery(TestDb.ConnectionString, CommandType.Text, "DELETE FROM [Customers] WHERE [Name] = 'Commit test'");
 
             Assert.ThrowsAny<Exception>(() => LocalHelper.ExecuteNonQuery("ADMIN", CommandType.Text, insert + "; RAISERROR('refused', 16, 1)", new SqlParameter("@Name", "Rollback test")));
             Assert.Equal(0, Count("Rollback test"));

@@ -37,6 +37,6 @@ namespace Bramero.Vision.nologin {
         /// Auto-generated field.
         /// To modify move field declaration from designer file to code-behind file.
         /// </remarks>
-        protected global::Bramero.Vision.nologin.Simple2 Simple1;
+        protected global::Bramero.Vision.Simple2 Simple1;
     }
 }
