@@ -24,11 +24,6 @@ namespace Bramero.Vision
         {
             base.OnPreInit(e);
 
-        }
-
-        protected override void OnInit(EventArgs e)
-        {
-
             //uruchomiono w trybie zależnym to ustaw użytkownika
             if (mySettings.APPMODE == mySettings.eAppType.SLAVE)
             {
@@ -60,6 +55,11 @@ namespace Bramero.Vision
                 }
 
             }
+
+        }
+
+        protected override void OnInit(EventArgs e)
+        {
 
             base.OnInit(e);
 

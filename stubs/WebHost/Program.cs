@@ -102,7 +102,8 @@ namespace WebHost
                         case "keep-alive":
                             break;
                         case "content-type":
-                            rs.ContentType = h[1];
+                            // Mono's ASP.NET leaves out the charset it encodes with (the web.config's responseEncoding, UTF-8 here).
+                            rs.ContentType = h[1].StartsWith("text/") && !h[1].Contains("charset") ? h[1] + "; charset=utf-8" : h[1];
                             break;
                         default:
                             rs.Headers.Add(h[0], h[1]);

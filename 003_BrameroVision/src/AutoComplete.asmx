@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="AutoComplete.asmx.cs" Class="Bramero.Vision.AutoComplete" %>

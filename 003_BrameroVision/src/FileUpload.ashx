@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="FileUpload.ashx.cs" Class="Bramero.Vision.FileUpload" %>

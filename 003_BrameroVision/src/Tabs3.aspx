@@ -1,0 +1,17 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Tabs3.aspx.cs" Inherits="Bramero.Vision.Tabs3" MasterPageFile="~/Vision.master" %>
+<%@ Register Src="~/Simple2.ascx" TagPrefix="uc" TagName="Simple2" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <asp:Panel ID="pnlHeader" runat="server">
+        <asp:UpdatePanel ID="ta" runat="server">
+            <ContentTemplate>
+                <asp:Repeater ID="repTab" OnItemCommand="repTab_ItemCommand" OnItemCreated="repTab_ItemCreated" runat="server" />
+            </ContentTemplate>
+        </asp:UpdatePanel>
+    </asp:Panel>
+    <asp:Panel ID="pnlTabPanel" runat="server">
+        <uc:Simple2 ID="Simple1" runat="server" />
+        <asp:Literal ID="liOrientation" runat="server" />
+        <uc:Simple2 ID="Simple2" runat="server" />
+    </asp:Panel>
+    <iframe id="ramePage" runat="server"></iframe>
+</asp:Content>
