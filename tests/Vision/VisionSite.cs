@@ -7,11 +7,13 @@ using System.Text.RegularExpressions;
 namespace Enterprise.Tests.Vision
 {
     // Vision (003) behind the licence check, as tests and tries run it: the shipped web root seen through links
-    // in a folder of its own, with a web.config made for the test in the application's SLAVE mode, served on 8113.
+    // in a folder of its own, with a web.config made for the test in the application's SLAVE mode, served on VisionSite.Port.
     public class VisionSite : WebHosts
     {
-        public const string Url = "http://127.0.0.1:8113/";
-        public static readonly string WebRoot = Path.Combine(TestDb.Root, "tests", "bin", "vision-slave");
+        // VISION_TEST_PORT lets two test runs on one machine keep apart (8113 unless set).
+        public static readonly int Port = int.Parse(System.Environment.GetEnvironmentVariable("VISION_TEST_PORT") ?? "8113");
+        public static readonly string Url = "http://127.0.0.1:" + Port + "/";
+        public static readonly string WebRoot = Path.Combine(TestDb.Root, "tests", "bin", "vision-slave-" + Port);
 
         public VisionSite()
         {
@@ -31,7 +33,7 @@ namespace Enterprise.Tests.Vision
                 .Replace("value=\"../../db\"", "value=\"" + Path.Combine(root, "db") + "\"");
             config = Regex.Replace(config, @"\s*<authentication.*?</authentication>\s*<authorization>.*?</authorization>", "", RegexOptions.Singleline);
             File.WriteAllText(Path.Combine(WebRoot, "web.config"), config);
-            Start(WebRoot, 8113);
+            Start(WebRoot, Port);
         }
     }
 
