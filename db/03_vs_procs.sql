@@ -1089,17 +1089,21 @@ IF @PID IS NULL OR @PID = '' SET @PID = CONVERT(nvarchar(50), NEWID())
 INSERT INTO [VS_FormCmd] ([ID], [FormID], [FieldID], [Code], [Command], [Description])
 VALUES (@PID, @PFormID, @PFieldID, @PCode, @PCommand, @PDescription)
 GO
--- One user's grid layout of a form; NoCustomize comes from the field definition.
+-- One user's grid layout of a form: each list column of the form, with the user's own settings where he keeps any;
+-- NoCustomize comes from the field definition.
 CREATE PROCEDURE [dbo].[VS_FormFieldProfilesGetByFormID]
     @PFormID nvarchar(50) = NULL,
     @PUserID nvarchar(50) = NULL
 AS
 SET NOCOUNT ON
-SELECT p.*, f.[F_NoCustomize] AS [NoCustomize]
-FROM [VS_FormFieldProfiles] p
-LEFT JOIN [VS_FormFields] f ON f.[F_FormID] = p.[FormID] AND f.[F_FieldID] = p.[FieldID]
-WHERE p.[FormID] = @PFormID AND p.[UserID] = @PUserID
-ORDER BY p.[GridColIndex]
+SELECT f.[F_FormID] AS [FormID], f.[F_FieldID] AS [FieldID], @PUserID AS [UserID],
+    ISNULL(p.[GridColIndex], f.[F_GridColIndex]) AS [GridColIndex], ISNULL(p.[GridColWidth], ISNULL(f.[F_GridColWidth], 0)) AS [GridColWidth],
+    COALESCE(p.[GridColCaption], f.[F_GridColCaption], '') AS [GridColCaption], ISNULL(p.[GridColVisible], 1) AS [GridColVisible],
+    f.[F_NoCustomize] AS [NoCustomize]
+FROM [VS_FormFields] f
+LEFT JOIN [VS_FormFieldProfiles] p ON p.[FormID] = f.[F_FormID] AND p.[FieldID] = f.[F_FieldID] AND p.[UserID] = @PUserID
+WHERE f.[F_FormID] = @PFormID AND f.[F_GridColIndex] > 0 AND ISNULL(f.[F_NoCustomize], 0) = 0 AND ISNULL(f.[F_NotUse], 0) = 0
+ORDER BY ISNULL(p.[GridColIndex], f.[F_GridColIndex])
 GO
 CREATE PROCEDURE [dbo].[VS_FormFieldProfilesRemoveByFormID]
     @PFormID nvarchar(50) = NULL,
@@ -1161,7 +1165,8 @@ GO
 CREATE PROCEDURE [dbo].[sp_VS_LangMsgs_Select_ObjectTypes]
 AS
 SET NOCOUNT ON
-SELECT DISTINCT [ObjectType] FROM [VS_LangMsgs] ORDER BY [ObjectType]
+SELECT [ObjectType] FROM [VS_LangMsgs] UNION SELECT 'FORM' UNION SELECT 'FIELD' UNION SELECT 'TAB' UNION SELECT 'MENU' UNION SELECT 'MSG'
+ORDER BY [ObjectType]
 GO
 CREATE PROCEDURE [dbo].[sp_VS_LangMsgs_Delete_ByLangID]
     @F_LangID nvarchar(50) = NULL
@@ -1169,12 +1174,12 @@ AS
 SET NOCOUNT ON
 DELETE FROM [VS_LangMsgs] WHERE [LangID] = @F_LangID
 GO
--- 1 when the language already has its own texts, else 0.
+-- 1 when the language has no default translations (messages, ObjectType 'MSG') yet, else 0.
 CREATE PROCEDURE [dbo].[sp_VS_LangMsgs_CheckDefTrans]
     @F_LangID nvarchar(50) = NULL
 AS
 SET NOCOUNT ON
-SELECT CASE WHEN EXISTS (SELECT 1 FROM [VS_LangMsgs] WHERE [LangID] = @F_LangID) THEN 1 ELSE 0 END AS [DefTrans]
+SELECT CASE WHEN EXISTS (SELECT 1 FROM [VS_LangMsgs] WHERE [LangID] = @F_LangID AND [ObjectType] = 'MSG') THEN 0 ELSE 1 END AS [DefTrans]
 GO
 -- The text to translate: the language's own row, or else the same object's row in another language,
 -- handed out under the requested language so that saving it creates the translation.
@@ -1366,7 +1371,7 @@ IF @DateTo <> '' SET @To = CONVERT(datetime, @DateTo)
 SELECT * FROM [VS_Audit]
 WHERE [TableName] = @TableName AND [RowID] = @RowID
   AND (@FieldName IS NULL OR @FieldName = '' OR [FieldName] = @FieldName)
-  AND (@From IS NULL OR [DateWhen] >= @From) AND (@To IS NULL OR [DateWhen] <= @To)
+  AND (@From IS NULL OR [DateWhen] >= @From) AND (@To IS NULL OR [DateWhen] < DATEADD(day, 1, @To))
 ORDER BY [DateWhen], [AuditID]
 GO
 CREATE PROCEDURE [dbo].[uspVS_FormGroups_GetByParentID]

@@ -35,8 +35,11 @@ CREATE PROCEDURE [dbo].[Bramero_Vision_Forms_GetByIDToUse]
     @pUserID nvarchar(50) = NULL
 AS
 SET NOCOUNT ON
-DECLARE @GroupID nvarchar(50), @LangID nvarchar(50)
+DECLARE @GroupID nvarchar(50), @LangID nvarchar(50), @Filter nvarchar(max)
 EXEC [dbo].[VS_Groups_UserData] @pUserID, @GroupID OUTPUT, @LangID OUTPUT
+-- The data filters of the form (Filters.aspx) for this user, the user's group or everyone join AddWhere.
+SELECT @Filter = ISNULL(@Filter + ' AND ', '') + '(' + [SqlWhere] + ')' FROM [VS_Filters]
+WHERE [FormID] = @pFormID AND ISNULL([SqlWhere], '') <> '' AND [GroupID] IN ('', @GroupID) AND [UserID] IN ('', @pUserID)
 SELECT f.[FormID], f.[QueryStringGridFieldID], f.[QueryStringFieldID], f.[QueryStringFieldUserID],
     ISNULL(NULLIF(l.[Caption], ''), f.[Title]) AS [Title], f.[SQLSelect], f.[SQLGridSelect], f.[SQLUpdate],
     f.[SQLDelete], f.[IsVirtualTable], f.[InDebug], f.[ShowSaveButton], f.[ShowDeleteButton], f.[ShowNewButton],
@@ -46,7 +49,8 @@ SELECT f.[FormID], f.[QueryStringGridFieldID], f.[QueryStringFieldID], f.[QueryS
     ISNULL(NULLIF(l.[ButtonTextDelete], ''), f.[ButtonTextDelete]) AS [ButtonTextDelete],
     ISNULL(NULLIF(l.[ButtonTextSave], ''), f.[ButtonTextSave]) AS [ButtonTextSave], f.[FieldTreeDescription],
     f.[FieldTreeID], f.[FieldTreeParentID], f.[FormDescription], f.[NoOverrideDefaulByLink], f.[PreLoadDefault],
-    f.[AdminWhere], f.[UserWhere], f.[PageSize], f.[AllowSorting], f.[AllowPagging], f.[ShowFilter], f.[AddWhere],
+    f.[AdminWhere], f.[UserWhere], f.[PageSize], f.[AllowSorting], f.[AllowPagging], f.[ShowFilter],
+    CASE WHEN @Filter IS NULL THEN f.[AddWhere] WHEN ISNULL(f.[AddWhere], '') = '' THEN @Filter ELSE '(' + f.[AddWhere] + ') AND ' + @Filter END AS [AddWhere],
     f.[RegisterVariable], f.[UpdateObject], f.[UserID], ISNULL(@LangID, f.[LangID]) AS [LangID], f.[ShowDataSpy],
     ISNULL(NULLIF(l.[AltSavePrompt], ''), f.[AltSavePrompt]) AS [AltSavePrompt],
     ISNULL(NULLIF(l.[AltRequirePrompt], ''), f.[AltRequirePrompt]) AS [AltRequirePrompt],
@@ -144,10 +148,10 @@ BEGIN
 END
 INSERT INTO [VS_Forms] ([FormID], [Title], [TableName], [TablePrefix], [ObjType], [GroupID], [SQLSelect], [SQLGridSelect],
     [SQLUpdate], [SQLDelete], [ShowSaveButton], [ShowDeleteButton], [ShowNewButton], [ShowGrid], [ShowTree], [ShowFilter],
-    [AllowSorting], [AllowPagging], [AllowExcelExport], [PageSize], [CustOrder], [CondFormatGrid], [InDebug], [IsVirtualTable], [Readonly])
+    [AllowSorting], [AllowPagging], [AllowExcelExport], [PageSize], [CustOrder], [CondFormatGrid], [InDebug], [IsVirtualTable], [Readonly], [SectionName], [AdminWhere], [UserWhere])
 VALUES (@pFormID, @pTableName, @pTableName, @pTablePrefix, @pType, @pGroupID, '', '',
     '', '', 1, 1, 1, 1, 0, 1,
-    1, 1, 1, 20, '', '', 0, 0, 0)
+    1, 1, 1, 20, '', '', 0, 0, 0, '', '', '')
 EXEC [dbo].[Bramero_Vision_Forms_AddFields] @pFormID, @pTableName, @pColumnCount, @pPanelGroup, NULL
 GO
 -- Fields for the columns added to the form's table since it was generated.

@@ -4,6 +4,9 @@ using System.Net.Sockets;
 using Bramero.Base.Configuration;
 using Bramero.Base.Data;
 
+// The tests share one database and one set of web hosts: they run one class after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Enterprise.Tests
 {
     /// <summary>Points the data classes at the SQL Server stand-in (started by run-tests.sh, or here when it isn't running) and at db/.</summary>

@@ -199,7 +199,7 @@
                             <arx:ARxTextBox ID="txtFTablePrefix" runat="server" />
                             <arx:ARxLabel ID="lblStartupCmd" runat="server" />
                             <arx:ARxTextBox ID="txtStartupCmd" runat="server" />
-                            <arx:ARxImagePopup ID="btnStartupCmd" runat="server" ARxText="StartupCmd" />
+                            <arx:ARxImagePopup ID="btnStartupCmd" runat="server" ARxReturnToControl="txtStartupCmd" ARxText="StartupCmd" />
                             <arx:ARxCheckBox ID="chkFAllowExcelExport" runat="server" />
                             <arx:ARxLabel ID="lblFAllowExcelExport" runat="server" />
                             <arx:ARxLabel ID="lblFType" runat="server" />
@@ -453,7 +453,7 @@
                                 <td>
                                     <arx:ARxLabel ID="lblSectionsNames" runat="server" />
                                     <arx:ARxTextBox ID="txtSectionsNames" runat="server" />
-                                    <arx:ARxImagePopup ID="ibtSectionsNames" runat="server" ARxText="SectionsNames" />
+                                    <arx:ARxImagePopup ID="ibtSectionsNames" runat="server" ARxText="SectionsNames" ARxReturnToControl="txtSectionsNames" />
                                     <arx:ARxLabel ID="lblAlternativeTable" runat="server" />
                                     <arx:ARxTextBox ID="txtP1" runat="server" />
                                     <arx:ARxLabel ID="lblJScriptBlock" runat="server" />
@@ -471,7 +471,7 @@
                                     <arx:ARxImagePopup ID="ibtnSQLTLine" runat="server" ARxText="SQLTLine" />
                                     <arx:ARxLabel ID="lblAdminWhere" runat="server" />
                                     <arx:ARxTextMulti ID="txtAdminWhere" runat="server" />
-                                    <arx:ARxImagePopup ID="ibtnConditionWhere" runat="server" ARxText="ConditionWhere" />
+                                    <arx:ARxImagePopup ID="ibtnConditionWhere" runat="server" ARxReturnToControl="txtAdminWhere" ARxText="ConditionWhere" />
                                 </td>
                             </tr>
                         </table>
@@ -492,7 +492,7 @@
                             <arx:ARxTextBox ID="txtPreLoadDefault" runat="server" />
                             <arx:ARxLabel ID="lblUserWhere" runat="server" />
                             <arx:ARxTextBox ID="txtUserWhere" runat="server" />
-                            <arx:ARxImagePopup ID="ibtnConditionReplace" runat="server" ARxText="ConditionReplace" />
+                            <arx:ARxImagePopup ID="ibtnConditionReplace" runat="server" ARxReturnToControl="txtUserWhere" ARxText="ConditionReplace" />
                             <arx:ARxLabel ID="lblAltSavePrompt" runat="server" />
                             <arx:ARxTextBox ID="txtAltSavePrompt" runat="server" />
                             <arx:ARxImageButton ID="ibtAltSavePrompt" runat="server" AlternateText="AltSavePrompt" />
@@ -505,7 +505,7 @@
                             <arx:ARxTextBox ID="txtFFormDescription" runat="server" />
                             <arx:ARxLabel ID="lblFFilterOnChange" runat="server" />
                             <arx:ARxTextBox ID="txtFFilterOnChange" runat="server" />
-                            <arx:ARxImagePopup ID="ibtnFFilterOnChange" runat="server" ARxText="FFilterOnChange" />
+                            <arx:ARxImagePopup ID="ibtnFFilterOnChange" runat="server" ARxReturnToControl="txtFFilterOnChange" ARxText="FFilterOnChange" />
                         </asp:Panel>
                         <table id="tabOperations" runat="server"><tr><td>
                             <arx:ARxLabel ID="lblOperations" runat="server" />
@@ -520,14 +520,14 @@
                             <arx:ARxButton ID="btnUpdateDBTypes" runat="server" OnClick="btnUpdateDBTypes_Click" />
                             <arx:ARxButton ID="btnExportObj" runat="server" OnClick="btnExportObj_Click" Text="ExportObj" />
                             <arx:ARxButton ID="btnSetGridColumns" runat="server" OnClick="btnSetGridColumns_Click" Text="SetGridColumns" />
-                            <arx:ARxImageButton ID="btnFNewControl" runat="server" OnClick="btnFNewControl_Click" AlternateText="FNewControl" />
-                            <arx:ARxImageButton ID="btnDeleteForm" runat="server" OnClick="btnDeleteForm_Click" AlternateText="DeleteForm" />
-                            <arx:ARxImageButton ID="btnSaveForm" runat="server" OnClick="btnSaveForm_Click" AlternateText="SaveForm" />
-                            <arx:ARxImageButton ID="btnFClose" runat="server" OnClick="btnFClose_Click" AlternateText="FClose" />
-                            <asp:Label ID="lblFormInfo" runat="server" />
                         </td></tr></table>
                     </asp:View>
                 </asp:MultiView>
+                <arx:ARxImageButton ID="btnFNewControl" runat="server" OnClick="btnFNewControl_Click" AlternateText="FNewControl" />
+                <arx:ARxImageButton ID="btnDeleteForm" runat="server" OnClick="btnDeleteForm_Click" AlternateText="DeleteForm" />
+                <arx:ARxImageButton ID="btnSaveForm" runat="server" OnClick="btnSaveForm_Click" AlternateText="SaveForm" />
+                <arx:ARxImageButton ID="btnFClose" runat="server" OnClick="btnFClose_Click" AlternateText="FClose" />
+                <asp:Label ID="lblFormInfo" runat="server" />
             </asp:View>
             <asp:View ID="mvControl" runat="server">
                 <arx:ARxLabel ID="lblFormID" runat="server" />
@@ -761,7 +761,7 @@
                             <arx:ARxLabel ID="lblValidateQuery" runat="server" />
                             <arx:ARxTextBox ID="txtValidateQuery" runat="server" />
                             <arx:ARxImageButtonHTML ID="ibtnValidateSamples" runat="server" ARxText="ValidateSamples" />
-                            <arx:ARxButtonPopup ID="btnValidatePop" runat="server" Text="ValidatePop" />
+                            <arx:ARxButtonPopup ID="btnValidatePop" runat="server" ARxReturnToControl="txtValidateQuery" Text="ValidatePop" />
                             <arx:ARxButtonHTML ID="btnValidate" runat="server" Text="Validate" />
                             <arx:ARxLabel ID="lblValidateQueryMessage" runat="server" />
                             <arx:ARxTextBox ID="txtValidateQueryMessage" runat="server" />
@@ -862,16 +862,16 @@
                                 <td>
                                     <arx:ARxLabel ID="lblReadOnlyQuery" runat="server" />
                                     <arx:ARxTextBox ID="txtReadOnlyQuery" runat="server" />
-                                    <arx:ARxImageButton ID="btnCNewControl" runat="server" OnClick="btnCNewControl_Click" AlternateText="CNewControl" />
-                                    <arx:ARxImageButton ID="btnCDeleteControl" runat="server" OnClick="btnCDeleteControl_Click" AlternateText="CDeleteControl" />
-                                    <arx:ARxImageButton ID="btnCSaveControl" runat="server" OnClick="btnCSaveControl_Click" AlternateText="CSaveControl" />
-                                    <arx:ARxImageButton ID="btnCClose" runat="server" OnClick="btnCClose_Click" AlternateText="CClose" />
-                                    <asp:Label ID="lblControlInfo" runat="server" />
                                 </td>
                             </tr>
                         </table>
                     </asp:View>
                 </asp:MultiView>
+                <arx:ARxImageButton ID="btnCNewControl" runat="server" OnClick="btnCNewControl_Click" AlternateText="CNewControl" />
+                <arx:ARxImageButton ID="btnCDeleteControl" runat="server" OnClick="btnCDeleteControl_Click" AlternateText="CDeleteControl" />
+                <arx:ARxImageButton ID="btnCSaveControl" runat="server" OnClick="btnCSaveControl_Click" AlternateText="CSaveControl" />
+                <arx:ARxImageButton ID="btnCClose" runat="server" OnClick="btnCClose_Click" AlternateText="CClose" />
+                <asp:Label ID="lblControlInfo" runat="server" />
             </asp:View>
         </asp:MultiView>
     </form>

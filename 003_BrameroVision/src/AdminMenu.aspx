@@ -44,7 +44,7 @@
                 <arx:ARxButton ID="btnModuleAdd" runat="server" OnClick="btnModuleAdd_Click" />
                 <arx:ARxButton ID="btnGroupAdd" runat="server" OnClick="btnGroupAdd_Click" />
                 <arx:ARxButton ID="btnElementAdd" runat="server" OnClick="btnElementAdd_Click" />
-                <arx:ARxButton ID="btnMenuRights" runat="server" />
+                <arx:ARxButton ID="btnMenuRights" runat="server" OnClientClick="location.href='MenuRights.aspx';return false;" />
                 <asp:Panel ID="pnlTreeView" runat="server">
                     <arx:ARxTree ID="tvPreview" runat="server" OnSelectedNodeChanged="tvPreview_SelectedNodeChanged" />
                 </asp:Panel>
@@ -95,7 +95,7 @@
                         <td>
                             <arx:ARxLabel ID="lblMenuToolTip" runat="server" />
                             <arx:ARxTextBox ID="txtMenuToolTip" runat="server" />
-                            <arx:ARxImagePopup ID="btnMenuLinkCreator" runat="server" ARxText="MenuLinkCreator" />
+                            <arx:ARxImagePopup ID="btnMenuLinkCreator" runat="server" ARxText="MenuLinkCreator" ARxReturnToControl="txtMenuToolTip" />
                         </td>
                     </tr>
                 </table>

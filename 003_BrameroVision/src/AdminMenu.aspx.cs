@@ -585,9 +585,10 @@ namespace Bramero.Vision
             {
                 this.lblSaveElement.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLORERROR);
                 
-                // An exception message of exactly "1" is turned into the duplicate-key text. Any
-                // other message is shown unchanged.
-                switch (ex.Message)
+                // An exception message whose first line is "1" (Mono's SqlException repeats the
+                // server's text on later lines) is turned into the duplicate-key text. Any other
+                // message is shown unchanged.
+                switch (ex.Message.Split('\n')[0])
                 {
                     case "1": this.lblSaveElement.Text = mySettings.GetAdminMsg(base.LoginUser, Lib.Data.dtVS_LangMsgsAdmin.eMsg.Istnieje_juz_taki_klucz_menu_w_bazie, "Istnieje już taki klucz menu w bazie."); ; break;
                     default: this.lblSaveElement.Text = ex.Message; break;

@@ -7,6 +7,7 @@
 <body>
     <form id="form1" runat="server">
         <ajaxToolkit:ToolkitScriptManager ID="sc" runat="server" />
+        <script type="text/javascript">function popUp(u, w, h) { window.open(u, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes,scrollbars=yes'); } function over(b) { } function out(b) { } function press(b) { }</script>
         <asp:UpdatePanel ID="up" runat="server">
             <ContentTemplate>
                 <asp:Literal ID="li0" runat="server" />

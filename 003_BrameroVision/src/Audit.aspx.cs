@@ -86,9 +86,8 @@ namespace Bramero.Vision
                 for (int i = 0; i < _dt.Rows.Count; i++)
                 {
                     ARxTreeNode _tn = new ARxTreeNode();
-                    // Drops the last two characters of the stored key before display; a key
-                    // shorter than two characters makes Remove throw.
-                    String _tipString = _dt.DefaultView[i][0].ToString().Remove(_dt.DefaultView[i][0].ToString().Length - 2);
+                    // Drops the trailing ';' of the stored key before display.
+                    String _tipString = _dt.DefaultView[i][0].ToString().Remove(_dt.DefaultView[i][0].ToString().Length - 1);
                     _tipString = _tipString.Replace(";", ", ");
                     // The untrimmed key is kept as the value because it is sent back unchanged
                     // when audits are loaded.
@@ -175,7 +174,7 @@ namespace Bramero.Vision
                 this.doLoadFields();
                 // Default range runs from the start of yesterday to today.
                 this.txtDateFrom.ARxValue = DateTime.Now.Date.AddDays(-1.0);
-                this.txtDateTo.ARxValue = DateTime.Now.ToShortDateString();
+                this.txtDateTo.ARxValue = DateTime.Now;
             }
         }
 

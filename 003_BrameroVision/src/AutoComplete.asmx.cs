@@ -33,7 +33,7 @@ namespace Bramero.Vision
         /// letters, without querying any database. A count of 0 means 10, and the prefix "xyz"
         /// returns nothing.
         /// </summary>
-        [WebMethod]
+        [WebMethod(MessageName = "GetCompletionListNoContext")]
         public string[] GetCompletionList(string prefixText, int count)
         {
             if (count == 0)

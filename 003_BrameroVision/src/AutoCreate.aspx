@@ -30,13 +30,13 @@
                         <td>
                             <arx:ARxLabel ID="lblFormsCount" runat="server" />
                             <arx:ARxNumericBox ID="txtFormsCount" runat="server" />
-                            <arx:ARxLabel ID="lblFGroupID" runat="server" />
-                            <arx:ARxDropDownList ID="ddlFGroupID" runat="server" />
-                            <arx:ARxButton ID="btnGenerate" runat="server" OnClick="btnGenerate_Click" />
-                            <asp:Label ID="lblinfo" runat="server" />
                         </td>
                     </tr>
                 </table>
+                <arx:ARxLabel ID="lblFGroupID" runat="server" />
+                <arx:ARxDropDownList ID="ddlFGroupID" runat="server" />
+                <arx:ARxButton ID="btnGenerate" runat="server" OnClick="btnGenerate_Click" />
+                <asp:Label ID="lblinfo" runat="server" />
             </ContentTemplate>
         </asp:UpdatePanel>
     </form>

@@ -7,10 +7,10 @@
 <body>
     <form id="form1" runat="server">
         <ajaxToolkit:ToolkitScriptManager ID="ToolkitScriptManager1" runat="server" />
-        <asp:UpdatePanel ID="upBaner" runat="server">
+        <asp:UpdatePanel ID="upBaner" runat="server" UpdateMode="Conditional">
             <ContentTemplate>
                 <asp:Literal ID="liBaner" runat="server" />
-                <asp:Timer ID="tmBaner" runat="server" OnTick="tmBaner_Tick" />
+                <asp:Timer ID="tmBaner" runat="server" Interval="10000" OnTick="tmBaner_Tick" />
             </ContentTemplate>
         </asp:UpdatePanel>
     </form>

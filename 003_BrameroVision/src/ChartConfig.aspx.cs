@@ -59,10 +59,10 @@ namespace Bramero.Vision
                 Session.Remove("tmpChartQS");
                 if (cha != "")
                 {
-                    txtCHADefinition.Text = cha.Split(new string[] { ";\r\n" }, StringSplitOptions.RemoveEmptyEntries)[0];
-                    txtCHADataElements.Text = cha.Split(new string[] { ";\r\n" }, StringSplitOptions.RemoveEmptyEntries)[1].Substring(2);
-                    txtCHADataSelect.Text = cha.Split(new string[] { ";\r\n" }, StringSplitOptions.RemoveEmptyEntries)[2].Substring(2);
-                    txtCHASettingSelect.Text = cha.Split(new string[] { ";\r\n" }, StringSplitOptions.RemoveEmptyEntries)[3].Substring(2);
+                    txtCHADefinition.Text = cha.Split(Bramero.Vision.Lib.AppConstans.COMMANDSEPARATOR, StringSplitOptions.RemoveEmptyEntries)[0];
+                    txtCHADataElements.Text = cha.Split(Bramero.Vision.Lib.AppConstans.COMMANDSEPARATOR, StringSplitOptions.RemoveEmptyEntries)[1].Substring(2);
+                    txtCHADataSelect.Text = cha.Split(Bramero.Vision.Lib.AppConstans.COMMANDSEPARATOR, StringSplitOptions.RemoveEmptyEntries)[2].Substring(2);
+                    txtCHASettingSelect.Text = cha.Split(Bramero.Vision.Lib.AppConstans.COMMANDSEPARATOR, StringSplitOptions.RemoveEmptyEntries)[3].Substring(2);
                 }
             }
             catch (Exception) { }

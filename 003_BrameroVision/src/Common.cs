@@ -492,22 +492,22 @@ namespace Bramero.Vision
         }
 
         /// <summary>
-        /// Lists form types, with the enum member name stored as each value. Renaming an eFormType
-        /// member therefore changes what is saved.
+        /// Lists form types, with the eFormType code (LST, MST, ...) stored as each value.
+        /// Changing a code therefore changes what is saved.
         /// </summary>
         public static void doPopulateFormType(ref Bramero.Base.Controls.ARxDropDownList ddlFormType, LoginUser LoginUser)
         {
             ddlFormType.Items.Clear();
-            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.List, "Lista"), dtVS_Forms.eFormType.FormList.ToString()));
-            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.Record, "Rekord"), dtVS_Forms.eFormType.FormRecord.ToString()));
-            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.ListRecord, "Lista + rekord"), dtVS_Forms.eFormType.FormListRecord.ToString()));
-            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.Tree, "Tree"), dtVS_Forms.eFormType.Mantiss.ToString()));
-            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.TreeRecord, "Tree + rekord"), dtVS_Forms.eFormType.MantissListRecord.ToString()));
-            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.Popup, "Popup"), dtVS_Forms.eFormType.FormListPopUp.ToString()));
-            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.PopupCascade , "Popup kaskadowy"), dtVS_Forms.eFormType.FormListPopUpPopUp.ToString()));
-            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.MIX, "MIX"), dtVS_Forms.eFormType.MIX.ToString()));
-            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.Calendar, "Kalendarz"), dtVS_Forms.eFormType.Calendar.ToString()));
-            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.Calendar, "Scheduler"), dtVS_Forms.eFormType.Scheduler.ToString()));
+            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.List, "Lista"), "LST"));
+            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.Record, "Rekord"), "MST"));
+            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.ListRecord, "Lista + rekord"), "DTL"));
+            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.Tree, "Tree"), "TRE"));
+            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.TreeRecord, "Tree + rekord"), "DTE"));
+            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.Popup, "Popup"), "PUP"));
+            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.PopupCascade , "Popup kaskadowy"), "PUC"));
+            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.MIX, "MIX"), "MIX"));
+            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.Calendar, "Kalendarz"), "CAL"));
+            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.Calendar, "Scheduler"), "SCH"));
         }
 
         /// <summary>
@@ -518,12 +518,11 @@ namespace Bramero.Vision
         {
             ddl.Items.Clear();
             ddl.Items.Add(new ListItem("=", "0"));
-            ddl.Items.Add(new ListItem(mySettings.GetCustomMsg(LoginUser, dtVS_LangMsgs.eMsg.FilterLike), "1"));
-            ddl.Items.Add(new ListItem(mySettings.GetCustomMsg(LoginUser, dtVS_LangMsgs.eMsg.FilterLessThan), "2"));
-            ddl.Items.Add(new ListItem(mySettings.GetCustomMsg(LoginUser, dtVS_LangMsgs.eMsg.FilterGreaterThan), "3"));
-            ddl.Items.Add(new ListItem(mySettings.GetCustomMsg(LoginUser, dtVS_LangMsgs.eMsg.FilterLessThanEqualTo), "4"));
-            ddl.Items.Add(new ListItem(mySettings.GetCustomMsg(LoginUser, dtVS_LangMsgs.eMsg.FilterGreaterThanEqualTo), "5"));
-            ddl.Items.Add(new ListItem(mySettings.GetCustomMsg(LoginUser, dtVS_LangMsgs.eMsg.FilterNoEqualTo), "6"));
+            ddl.Items.Add(new ListItem(mySettings.GetCustomMsg(LoginUser, dtVS_LangMsgs.eMsg.SimpleFilterTypeStartsWith), "1"));
+            ddl.Items.Add(new ListItem(mySettings.GetCustomMsg(LoginUser, dtVS_LangMsgs.eMsg.SimpleFilterTypeContains), "2"));
+            ddl.Items.Add(new ListItem(mySettings.GetCustomMsg(LoginUser, dtVS_LangMsgs.eMsg.SimpleFilterTypeNotContains), "3"));
+            ddl.Items.Add(new ListItem(mySettings.GetCustomMsg(LoginUser, dtVS_LangMsgs.eMsg.SimpleFilterTypeEndsWith), "4"));
+            ddl.Items.Add(new ListItem(mySettings.GetCustomMsg(LoginUser, dtVS_LangMsgs.eMsg.FilterNoEqualTo), "5"));
         }
 
         /// <summary>

@@ -239,7 +239,7 @@ namespace Bramero.Vision
             try
             {
                 // Tries to add the column's MS_Description property first. If a SqlException with
-                // the ErrorCode tested in the catch is raised, the same values are resent through
+                // the number tested in the catch is raised, the same values are resent through
                 // sp_updateextendedproperty instead.
                 sb.Append("EXEC sp_addextendedproperty ");
                 sb.Append("@name=N'MS_Description', ");
@@ -260,9 +260,9 @@ namespace Bramero.Vision
             {
                 if (ex is SqlException)
                 {
-                    // Only this ErrorCode leads to the update retry. Any other SqlException, or
+                    // Only "property exists" (15233) leads to the update retry. Any other SqlException, or
                     // any non-SQL exception, is shown as its message in lblControlInfo.
-                    if (((SqlException)ex).ErrorCode == -2146232060)
+                    if (((SqlException)ex).Number == 15233)
                     {
                         // A new builder is needed so the update statement does not get appended to
                         // the failed add statement.
@@ -433,9 +433,9 @@ namespace Bramero.Vision
                         {
                             // This is the same add-then-update fallback as the single-field save,
                             // but applied per field. A failure for one field that does not match
-                            // this ErrorCode is swallowed, so the loop goes on with the next field
+                            // 15233 is swallowed, so the loop goes on with the next field
                             // and the final message still reports success.
-                            if (exx is SqlException && ((SqlException)exx).ErrorCode == -2146232060)
+                            if (exx is SqlException && ((SqlException)exx).Number == 15233)
                             {
                                 sb = new StringBuilder();
                                 sb.Append("EXEC sp_updateextendedproperty ");
@@ -628,7 +628,7 @@ namespace Bramero.Vision
                     // order, or the markup of later nodes breaks.
                     vNode.Text = "<tt style=\"font-size:13px;\">";
                     vNode.Text += field.F_IsPK ? "<span style=\"color:red;\"><b>[PK]</b></span>" : "";
-                    if (field.F_SrcFieldName == null || field.F_SrcFieldName == "" || field.F_SrcTableName == null || field.F_SrcFieldName == "")
+                    if (field.F_SrcFieldName == null || field.F_SrcFieldName == "" || field.F_SrcTableName == null || field.F_SrcTableName == "")
                         vNode.Text += "<span style=\"color:red;\">" + field.F_FieldID + "</span> ";
                     else
                         vNode.Text += field.F_FieldID + " ";

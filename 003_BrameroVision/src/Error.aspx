@@ -7,7 +7,7 @@
 <body>
     <form id="form1" runat="server">
         <arx:ARxLookAndFeel ID="ARxLookAndFeel1" runat="server" />
-        <asp:LinkButton ID="lbManager" runat="server" Text="lbManager" />
+        <asp:LinkButton ID="lbManager" runat="server" Text="Manager" PostBackUrl="~/Manager.aspx" />
         <arx:ARxLabel ID="lblErrorInfo" runat="server" />
     </form>
 </body>

@@ -48,11 +48,10 @@ namespace Bramero.Vision
 				}
 				sb.Append("\r\n");
 			}
-			int l = sb.ToString().Length;
 			byte[] data = Encoding.Default.GetBytes(sb.ToString());
 			this.Context.Response.ContentType = "application/vnd.ms-excel";
 			this.Context.Response.AppendHeader("Content-Disposition", "attachment;filename=" + DateTime.Now.ToShortDateString() + ".csv");
-			this.Context.Response.OutputStream.Write(data, 0, l);
+			this.Context.Response.OutputStream.Write(data, 0, data.Length);
 			this.Context.Response.End();
 		}
 		private static void StringToByte(out byte[] b, string str)

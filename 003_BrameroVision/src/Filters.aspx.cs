@@ -283,7 +283,7 @@ namespace Bramero.Vision
                 // title (table)"), using the first '(' and the first ')'. Changing that text
                 // format, or a title containing parentheses, changes what is stored.
                 dtVS_Filters.DB_Update(ddlForms.SelectedValue,
-                                       ddlForms.SelectedItem.Text.Substring(ddlForms.SelectedItem.Text.IndexOf("(")+1, ddlForms.SelectedItem.Text.IndexOf(")") - ddlForms.SelectedItem.Text.IndexOf("(")-2),
+                                       ddlForms.SelectedItem.Text.Substring(ddlForms.SelectedItem.Text.IndexOf("(")+1, ddlForms.SelectedItem.Text.IndexOf(")") - ddlForms.SelectedItem.Text.IndexOf("(")-1),
                                        ddlUserGroups.SelectedValue,
                                        ddlUsers.SelectedValue,
                                        chkIsPrivate.Checked,

@@ -8,17 +8,19 @@
     <form id="form1" runat="server">
         <ajaxToolkit:ToolkitScriptManager ID="ScriptManager1" runat="server" />
         <asp:Literal ID="litJS" runat="server" />
+        <script type="text/javascript">function save(path, img) { document.getElementById('hdfRet').value = path; }</script>
+        <div id="pgBar" style="display:none">...</div>
         <asp:Literal ID="litModalBase" runat="server" />
         <asp:UpdatePanel ID="UpdatePanel1" runat="server">
             <ContentTemplate>
                 <arx:ARxLabel ID="lblCatalogs" runat="server" />
                 <arx:ARxDropDownList ID="ddlCatalogs" runat="server" OnSelectedIndexChanged="ddlCatalogs_SelectedIndexChanged" AutoPostBack="true">
-                    <asp:ListItem Text="16x16" Value="~/Images/16x16" />
-                    <asp:ListItem Text="24x24" Value="~/Images/24x24" />
-                    <asp:ListItem Text="32x32" Value="~/Images/32x32" />
-                    <asp:ListItem Text="48x48" Value="~/Images/48x48" />
-                    <asp:ListItem Text="128x128" Value="~/Images/128x128" />
-                    <asp:ListItem Text="Custom" Value="~/Images/Custom" />
+                    <asp:ListItem Text="16x16" Value="/Images/16x16/" />
+                    <asp:ListItem Text="24x24" Value="/Images/24x24/" />
+                    <asp:ListItem Text="32x32" Value="/Images/32x32/" />
+                    <asp:ListItem Text="48x48" Value="/Images/48x48/" />
+                    <asp:ListItem Text="128x128" Value="/Images/128x128/" />
+                    <asp:ListItem Text="Custom" Value="/Images/Custom/" />
                 </arx:ARxDropDownList>
                 <arx:ARxLabel ID="lblLimit" runat="server" />
                 <arx:ARxDropDownList ID="ddlLimit" runat="server" OnSelectedIndexChanged="ddlLimit_SelectedIndexChanged" AutoPostBack="true">
@@ -46,8 +48,8 @@
                             <arx:ARxLabel ID="lblInsStart" runat="server" />
                             <arx:ARxCheckBox ID="chkInsEnd" runat="server" />
                             <arx:ARxLabel ID="lblInsEnd" runat="server" />
-                            <arx:ARxButtonPopup ID="btnReturn" runat="server" />
-                            <arx:ARxButtonHTML ID="btnReturnToHtml" runat="server" Text="ReturnToHtml" />
+                            <arx:ARxButtonPopup ID="btnReturn" runat="server" ARxOnClick="if(window.opener&amp;&amp;window.opener.ARxReturn)window.opener.ARxReturn(document.getElementById('hdfRet').value);window.close();return false;" />
+                            <arx:ARxButtonHTML ID="btnReturnToHtml" runat="server" Text="ReturnToHtml" ARxOnClick="saveToHtml();" />
                             <arx:ARxHiddenField ID="hdfRet" runat="server" />
                         </td>
                     </tr>

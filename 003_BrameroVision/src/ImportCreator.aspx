@@ -20,14 +20,16 @@
                     </tr>
                 </table>
                 <table>
-                    <tr id="trChooseSheets" runat="server">
+                    <tr id="trChooseSheets" runat="server" visible="false">
                         <td id="tdSheets" runat="server">
+                        </td>
+                        <td>
                             <arx:ARxButton ID="btnNext" runat="server" OnClick="btnNext_Click" Text="Next" />
                         </td>
                     </tr>
                 </table>
                 <table>
-                    <tr id="trStep2" runat="server">
+                    <tr id="trStep2" runat="server" visible="false">
                         <td>
                             <arx:ARxLabel ID="lblSheets" runat="server" />
                             <arx:ARxDropDownList ID="ddlSheets" runat="server" OnSelectedIndexChanged="ddlSheets_SelectedIndexChanged" AutoPostBack="true" />
@@ -50,7 +52,7 @@
                     </tr>
                 </table>
                 <table>
-                    <tr id="trStep3" runat="server">
+                    <tr id="trStep3" runat="server" visible="false">
                         <td>
                             <arx:ARxLabel ID="lblImportID" runat="server" />
                             <arx:ARxTextBox ID="txtImportID" runat="server" />
@@ -67,7 +69,7 @@
                     </tr>
                 </table>
                 <table>
-                    <tr id="trStep4" runat="server">
+                    <tr id="trStep4" runat="server" visible="false">
                         <td>
                         </td>
                     </tr>

@@ -28,8 +28,6 @@
                 <asp:LinkButton ID="btnLangOthers" runat="server" OnClick="btnLangOthers_Click" />
                 </span>
                 <asp:Panel ID="pnlTabPanel" runat="server" />
-            </ContentTemplate>
-        </asp:UpdatePanel>
         <asp:MultiView ID="mvLangMsgsMain" runat="server" ActiveViewIndex="0">
             <asp:View ID="vLangForm" runat="server">
                 <asp:Panel ID="plnvLangForm" runat="server">
@@ -66,10 +64,10 @@
                     <arx:ARxTextBox ID="txtAltRequirePrompt" runat="server" />
                     <arx:ARxLabel ID="lblAltRecCountPrompt" runat="server" />
                     <arx:ARxTextBox ID="txtAltRecCountPrompt" runat="server" />
-                    <arx:ARxButton ID="btnSave" runat="server" OnClick="btnSave_Click" />
-                    <arx:ARxButton ID="btnDelete" runat="server" OnClick="btnDelete_Click" />
-                    <asp:Label ID="lblInfo" runat="server" />
                 </asp:Panel>
+                <arx:ARxButton ID="btnSave" runat="server" OnClick="btnSave_Click" />
+                <arx:ARxButton ID="btnDelete" runat="server" OnClick="btnDelete_Click" />
+                <asp:Label ID="lblInfo" runat="server" />
             </asp:View>
             <asp:View ID="vLangTab" runat="server">
                 <asp:Panel ID="plnLangTab" runat="server">
@@ -138,12 +136,14 @@
                     <arx:ARxTextBox ID="txtOAltRequirePrompt" runat="server" />
                     <arx:ARxLabel ID="lblOAltRecCountPrompt" runat="server" />
                     <arx:ARxTextBox ID="txtOAltRecCountPrompt" runat="server" />
-                    <arx:ARxButton ID="btnOSave" runat="server" OnClick="btnOSave_Click" />
-                    <arx:ARxButton ID="btnODelete" runat="server" OnClick="btnODelete_Click" />
-                    <asp:Label ID="lblOInfo" runat="server" />
                 </asp:Panel>
+                <arx:ARxButton ID="btnOSave" runat="server" OnClick="btnOSave_Click" />
+                <arx:ARxButton ID="btnODelete" runat="server" OnClick="btnODelete_Click" />
+                <asp:Label ID="lblOInfo" runat="server" />
             </asp:View>
         </asp:MultiView>
+            </ContentTemplate>
+        </asp:UpdatePanel>
     </form>
 </body>
 </html>

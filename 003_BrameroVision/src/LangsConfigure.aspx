@@ -19,9 +19,9 @@
                 <arx:ARxButton ID="btnSave" runat="server" OnClick="btnSave_Click" />
                 <arx:ARxButton ID="btnDelete" runat="server" OnClick="btnDelete_Click" />
                 <arx:ARxButton ID="btnCreate" runat="server" OnClick="btnCreate_Click" />
-                <arx:ARxButton ID="btnTest" runat="server" OnClick="btnTest_Click" Text="Test" />
+                <arx:ARxButton ID="btnTest" runat="server" OnClick="btnTest_Click" Text="Test" Visible="false" />
                 <asp:Label ID="lblInfo" runat="server" />
-                <asp:Literal ID="liTest" runat="server" />
+                <asp:Literal ID="liTest" runat="server" Visible="false" />
             </ContentTemplate>
         </asp:UpdatePanel>
     </form>

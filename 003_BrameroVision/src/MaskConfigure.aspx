@@ -12,9 +12,9 @@
                 <arx:ARxLabel ID="lblMask" runat="server" />
                 <arx:ARxTextBox ID="txtMask" runat="server" />
                 <arx:ARxLabel ID="lblMaskType" runat="server" />
-                <arx:ARxDropDownList ID="ddlMaskType" runat="server" />
+                <arx:ARxDropDownList ID="ddlMaskType" runat="server" AppendDataBoundItems="true" />
                 <arx:ARxHiddenField ID="hfdPup" runat="server" />
-                <arx:ARxButtonPopup ID="btnReturn" runat="server" />
+                <arx:ARxButtonPopup ID="btnReturn" runat="server" Text="Zwróć" ARxOnClick="if(window.opener&amp;&amp;window.opener.ARxReturn)window.opener.ARxReturn(document.getElementById('txtMask').value+';'+document.getElementById('ddlMaskType').value);window.close();return false;" />
             </ContentTemplate>
         </asp:UpdatePanel>
     </form>

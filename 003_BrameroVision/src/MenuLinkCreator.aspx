@@ -15,8 +15,6 @@
                 <arx:ARxCheckBox ID="chkResetSession" runat="server" OnCheckedChanged="chkResetSession_CheckedChanged" AutoPostBack="true" />
                 <arx:ARxTextBox ID="txtFormTypeCust" runat="server" />
                 <arx:ARxImageButton ID="ibtRefreshLink" runat="server" OnClick="btnRefreshLink_Click" AlternateText="RefreshLink" />
-            </ContentTemplate>
-        </asp:UpdatePanel>
         <asp:MultiView ID="mvMain" runat="server" ActiveViewIndex="0">
             <asp:View ID="vTabs" runat="server">
                 <arx:ARxLabel ID="lblTabs" runat="server" />
@@ -65,10 +63,12 @@
                 <arx:ARxDropDownList ID="ddlTabsN" runat="server" OnSelectedIndexChanged="ddlTabsN_SelectedIndexChanged" AutoPostBack="true" />
                 <arx:ARxButton ID="btnTabConfigure" runat="server" />
                 <arx:ARxCheckBox ID="chkAddMenuID" runat="server" OnCheckedChanged="chkAddMenuID_CheckedChanged" AutoPostBack="true" />
-                <arx:ARxButtonPopup ID="btnSave" runat="server" Text="Save" />
-                <arx:ARxButton ID="btnCancel" runat="server" />
             </asp:View>
         </asp:MultiView>
+        <arx:ARxButtonPopup ID="btnSave" runat="server" Text="Save" ARxOnClick="window.opener.ARxReturn(document.getElementById('txtFormTypeCust').value);window.close();return false;" />
+        <arx:ARxButton ID="btnCancel" runat="server" ARxOnClick="window.close();return false;" />
+            </ContentTemplate>
+        </asp:UpdatePanel>
     </form>
 </body>
 </html>

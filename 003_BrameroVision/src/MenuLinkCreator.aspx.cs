@@ -155,6 +155,8 @@ namespace Bramero.Vision {
         private void doLoadDdlFormType() {
             ddlFormType.Items.Clear();
             ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._1182_Formatka_z_zakladkami_3, "Formatka z zakładkami 3"), "Tabs3.aspx"));
+            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._762_Formatka_z_zakladkami, "Formatka z zakładkami"), "Tabs.aspx"));
+            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._762_Formatka_z_zakladkami, "Formatka z zakładkami 2"), "Tabs2.aspx"));
             ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._754_Formatka_bez_zakladek, "Formatka bez zakładek"), "Tabs.aspx?MID=&TAB="));
             ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._755_Wylogowanie, "Wylogowanie"), "LogOff.aspx"));
             ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._757_Raporty_uzytkownika, "Raporty użytkownika"), "UserReports.aspx"));
@@ -163,6 +165,7 @@ namespace Bramero.Vision {
             ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._757_Raporty_uzytkownika, "Scheduler"), "TabH.aspx"));
             ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._757_Raporty_uzytkownika, "Popup Calendar"), "SimpleFormCalendar.aspx"));
             ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._757_Raporty_uzytkownika, "Popup Scheduler"), "SimpleFormScheduler.aspx"));
+            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._760_Wybierz_liste, "Lista"), "MainList.aspx"));
             // The blank last entry gives a selectable empty type, which matches no case in
             // creLink.
             ddlFormType.Items.Add(new ListItem("", ""));
@@ -177,6 +180,7 @@ namespace Bramero.Vision {
             // The "&" inside this value is encoded as "%26" because the value is embedded in the
             // RED parameter of a MainList link.
             ddlRedType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._764_Formatka_bez_zakladek, "Formatka bez zakładek"), "Tabs.aspx?MID=%26TAB="));
+            ddlRedType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._762_Formatka_z_zakladkami, "Formatka z zakładkami 2"), "Tabs2.aspx"));
             ddlRedType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._765_Grupa_raportow, "Grupa raportów"), "Report.aspx"));
             ddlRedType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._757_Raporty_uzytkownika, "Popup"), "SimpleForm.aspx"));
             ddlRedType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._757_Raporty_uzytkownika, "Kalendarz"), "TabC.aspx"));

@@ -25,7 +25,7 @@
                         <ajaxToolkit:ModalPopupExtender ID="mpe1" runat="server" TargetControlID="btnCopyGroup" PopupControlID="pln1" CancelControlID="btnPanelCopyGroupClose" />
                     </asp:Panel>
                 </asp:Panel>
-                <arx:ARxButton ID="btnBackToMenu" runat="server" />
+                <arx:ARxButton ID="btnBackToMenu" runat="server" OnClientClick="location.href='AdminMenu.aspx';return false;" />
                 <arx:ARxButton ID="btnSave" runat="server" OnClick="btnSave_Click" />
                 <arx:ARxButtonHTML ID="btnCopyGroup" runat="server" Text="CopyGroup" />
                 <asp:Label ID="lblSaveInfo" runat="server" />
@@ -35,7 +35,7 @@
                 <arx:ARxDropDownList ID="ddlModules" runat="server" OnSelectedIndexChanged="ddlModules_OnSelectedIndexChanged" AutoPostBack="true" />
                 <asp:Panel ID="pnlTreeView" runat="server">
                     <arx:ARxLabel ID="lblMenu" runat="server" />
-                    <arx:ARxTree ID="trvMenu" runat="server" />
+                    <arx:ARxTree ID="trvMenu" runat="server" ShowCheckBoxes="All" />
                 </asp:Panel>
             </ContentTemplate>
         </asp:UpdatePanel>

@@ -59,7 +59,7 @@ namespace Bramero.Vision
                 }
             }
 
-            if (QS_Link != null)
+            if (QS_Link != "")
             {
                 txtToEncode.Text = QS_Link;
                 try
@@ -84,7 +84,7 @@ namespace Bramero.Vision
 
         protected void btnEncodeToBase64_Click(object sender, EventArgs e)
         {
-            txtResultToBase64.Text = Request.Url.ToString().Replace("LinkManager.aspx", "Link.aspx") + "?B=" + Encode(txtToEncode.Text);
+            txtResultToBase64.Text = Request.Url.GetLeftPart(UriPartial.Path).Replace("LinkManager.aspx", "Link.aspx") + "?B=" + Encode(txtToEncode.Text);
         }
 
         protected void btnDecodeFromBase64_Click(object sender, EventArgs e)

@@ -56,7 +56,7 @@ namespace Bramero.Vision
 
                 if (Session[wName2 + FormID] == null)
                 {
-                    obj = new myObject(new Configure(FormID, LoginUser.LangID));
+                    obj = new myObject(new Configure(FormID, LoginUser.UserID));
 
                     Session[wName2 + FormID] = obj;
                 }

@@ -52,7 +52,7 @@
                     <tr id="trForm" runat="server">
                         <td>
                             <arx:ARxLabel ID="lblFormsRV" runat="server" />
-                            <arx:ARxDropDownList ID="ddlFormsRV" runat="server" />
+                            <arx:ARxDropDownList ID="ddlFormsRV" runat="server" OnSelectedIndexChanged="ddlForms_OnSelectedIndexChangedRV" AutoPostBack="true" />
                             <arx:ARxImagePopup ID="ibtGetFormRV" runat="server" ARxText="GetFormRV" />
                         </td>
                     </tr>
@@ -86,19 +86,19 @@
                 <arx:ARxButtonHTML ID="btnSetDefQSVariable" runat="server" Text="SetDefQSVariable" />
                 <arx:ARxButton ID="btnAddRVQS" runat="server" OnClick="btnAddRVQS_Click" />
                 <arx:ARxButton ID="btnAddRVQS2" runat="server" OnClick="btnAddRVQS2_Click" />
-                <asp:Label ID="lblError" runat="server" />
-                <arx:ARxHiddenField ID="hdfID" runat="server" />
-                <asp:Repeater ID="rpTable" runat="server">
-                    <HeaderTemplate><table></HeaderTemplate>
-                    <ItemTemplate><tr><td><asp:Label ID="lblObject" runat="server" Text='<%# Eval("Object") %>' /><arx:ARxTextBox ID="txtObject" runat="server" Visible="false" Text='<%# Eval("Object") %>' /></td>
-                    <td><arx:ARxButton ID="btnEdit" runat="server" Text="Edytuj" CommandName="E" CommandArgument='<%# Container.ItemIndex %>' OnCommand="on_Command" />
-                    <arx:ARxButton ID="btnDelete" runat="server" Text="Usuń" CommandName="D" CommandArgument='<%# Container.ItemIndex %>' OnCommand="on_Command" /></td></tr></ItemTemplate>
-                    <FooterTemplate></table></FooterTemplate>
-                </asp:Repeater>
-                <arx:ARxButton ID="btnReturn" runat="server" OnClick="btnReturn_OnClick" />
-                <asp:Literal ID="litJavaScript" runat="server" />
             </asp:View>
         </asp:MultiView>
+        <asp:Label ID="lblError" runat="server" />
+        <arx:ARxHiddenField ID="hdfID" runat="server" />
+        <asp:Repeater ID="rpTable" runat="server">
+            <HeaderTemplate><table></HeaderTemplate>
+            <ItemTemplate><tr><td><asp:Label ID="lblObject" runat="server" Text='<%# Eval("Object") %>' /><arx:ARxTextBox ID="txtObject" runat="server" Visible="false" Text='<%# Eval("Object") %>' /></td>
+            <td><arx:ARxButton ID="btnEdit" runat="server" Text="Edytuj" CommandName="E" CommandArgument='<%# Container.ItemIndex %>' OnCommand="on_Command" />
+            <arx:ARxButton ID="btnDelete" runat="server" Text="Usuń" CommandName="D" CommandArgument='<%# Container.ItemIndex %>' OnCommand="on_Command" /></td></tr></ItemTemplate>
+            <FooterTemplate></table></FooterTemplate>
+        </asp:Repeater>
+        <arx:ARxButton ID="btnReturn" runat="server" OnClick="btnReturn_OnClick" />
+        <asp:Literal ID="litJavaScript" runat="server" />
     </form>
 </body>
 </html>

@@ -234,7 +234,7 @@ namespace Bramero.Vision
                 txtOrderByClause.Text = r.F_OrderByClause.ToString();
                 chkVisible.Checked = r.F_IsVisible;
 
-                doLoadDdlDefaultReport(ddlReportGroups.SelectedValue);
+                doLoadDdlDefaultReport(vReportGroupID);
                 ddlDefaultReport.ARxValue = r.F_DefaultReport;
 
 

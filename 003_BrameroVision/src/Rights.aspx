@@ -13,8 +13,6 @@
                 <arx:ARxButton ID="btnAdmin" runat="server" />
                 <arx:ARxButton ID="btnCtrlRights" runat="server" OnClick="btnCtrlRights_Click" Text="CtrlRights" />
                 <arx:ARxButton ID="btnGroupRights" runat="server" OnClick="btnGroupRights_Click" Text="GroupRights" />
-            </ContentTemplate>
-        </asp:UpdatePanel>
         <asp:MultiView ID="mvMain" runat="server" ActiveViewIndex="0">
             <asp:View ID="vCtrlRights" runat="server">
                 <arx:ARxDropDownList ID="ddlGroups" runat="server" />
@@ -70,12 +68,12 @@
                                 <td><arx:ARxTextMulti ID="txtReadOnly" runat="server" Text='<%# Eval("ReadOnly") %>' /><arx:ARxImagePopup ID="btnSQLReadOnly" runat="server" /></td></tr></ItemTemplate>
                                 <FooterTemplate></table></FooterTemplate>
                             </asp:Repeater>
-                            <arx:ARxImageButton ID="btnSave" runat="server" OnClick="btnSave_Click" AlternateText="Save" />
-                            <arx:ARxImageButton ID="btnCClose" runat="server" OnClick="btnCClose_Click" AlternateText="CClose" />
-                            <arx:ARxLabel ID="lblInfo" runat="server" />
                         </asp:Panel>
                     </asp:View>
                 </asp:MultiView>
+                <arx:ARxImageButton ID="btnSave" runat="server" OnClick="btnSave_Click" AlternateText="Save" />
+                <arx:ARxImageButton ID="btnCClose" runat="server" OnClick="btnCClose_Click" AlternateText="CClose" />
+                <arx:ARxLabel ID="lblInfo" runat="server" />
             </asp:View>
             <asp:View ID="vGroupRights" runat="server">
                 <asp:Panel ID="plnGRGroups" runat="server">
@@ -93,6 +91,8 @@
                 </asp:Panel>
             </asp:View>
         </asp:MultiView>
+            </ContentTemplate>
+        </asp:UpdatePanel>
     </form>
 </body>
 </html>

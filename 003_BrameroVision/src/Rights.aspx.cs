@@ -57,12 +57,12 @@ namespace Bramero.Vision
         {
             get
             {
-                // The session key wraps the form ID, for example FID "12" gives "Custom12Custom".
-                // An empty FormID still makes the valid key "CustomCustom".
-                if (this.Session["Custom" + FormID + "Custom"] == null)
+                // The session key wraps the window name and form ID as Simple2 writes it, for
+                // example FID "12" in the main window gives "Custom12Custom".
+                if (this.Session["Custom" + wName + FormID + "Custom"] == null)
                     return null;
                 else
-                    return (System.Collections.ArrayList)this.Session["Custom" + FormID + "Custom"];
+                    return (System.Collections.ArrayList)this.Session["Custom" + wName + FormID + "Custom"];
             }
         }
         /// <summary>

@@ -56,13 +56,13 @@
                         <FooterTemplate></table></FooterTemplate>
                     </asp:Repeater>
                 </asp:Panel>
-                <asp:Panel ID="pnlFormRights" runat="server">
-                    <arx:ARxImageButton ID="btnSave" runat="server" OnClick="btnSave_Click" AlternateText="Save" />
-                    <arx:ARxImageButton ID="btnCClose" runat="server" OnClick="btnCClose_Click" AlternateText="CClose" />
-                    <arx:ARxLabel ID="lblInfo" runat="server" />
-                </asp:Panel>
             </asp:View>
         </asp:MultiView>
+        <asp:Panel ID="pnlFormRights" runat="server">
+            <arx:ARxImageButton ID="btnSave" runat="server" OnClick="btnSave_Click" AlternateText="Save" />
+            <arx:ARxImageButton ID="btnCClose" runat="server" OnClick="btnCClose_Click" AlternateText="CClose" />
+            <arx:ARxLabel ID="lblInfo" runat="server" />
+        </asp:Panel>
     </form>
 </body>
 </html>

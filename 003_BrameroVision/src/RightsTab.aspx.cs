@@ -83,12 +83,12 @@ namespace Bramero.Vision
             {
                 ARxDropDownList ddlVis = (ARxDropDownList)e.Item.FindControl("ddlSimpleVisible");
 
-                // Option values: empty means unset, and "-1", "0" and "1" are the ignore, true and
-                // false choices that are stored.
+                // Option values: empty means unset, and "-1", "0" and "1" are the ignore, false and
+                // true choices that are stored.
                 ddlVis.Items.Add(new ListItem("", ""));
                 ddlVis.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.MsgAdmin_TabVisibleIgnore), "-1"));
-                ddlVis.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.MsgAdmin_TabVisible_True), "0"));
-                ddlVis.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.MsgAdmin_TabVisible_False), "1"));
+                ddlVis.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.MsgAdmin_TabVisible_False), "0"));
+                ddlVis.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.MsgAdmin_TabVisible_True), "1"));
 
                 // If the stored value is not one of the four options, SelectedValue stays
                 // unchanged, so the raw value is put into ARxValue instead.
@@ -105,8 +105,8 @@ namespace Bramero.Vision
 
                 ddlRO.Items.Add(new ListItem("", ""));
                 ddlRO.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.MsgAdmin_TabVisibleIgnore), "-1"));
-                ddlRO.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.MsgAdmin_TabVisible_True), "0"));
-                ddlRO.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.MsgAdmin_TabVisible_False), "1"));
+                ddlRO.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.MsgAdmin_TabVisible_False), "0"));
+                ddlRO.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.MsgAdmin_TabVisible_True), "1"));
 
                 ddlRO.SelectedValue = ((sRightItemDesign)e.Item.DataItem).ReadOnly;
                 if (ddlRO.SelectedValue != ((sRightItemDesign)e.Item.DataItem).ReadOnly)

@@ -24,7 +24,7 @@
                 <arx:ARxTextBox ID="txtSecE2" runat="server" />
                 <arx:ARxTextBox ID="txtSecF" runat="server" />
                 <arx:ARxHiddenField ID="hfdSec" runat="server" />
-                <arx:ARxButtonPopup ID="btnReturn" runat="server" />
+                <arx:ARxButtonPopup ID="btnReturn" runat="server" Text="Zwróć" ARxOnClick="var s='';['0','02','A','A1','F','A2','A3','B','C','C2','D','D2','E','E2'].forEach(function(k){var v=document.getElementById('txtSec'+k).value;if(v)s+=k+'='+v+';';});if(window.opener&amp;&amp;window.opener.ARxReturn)window.opener.ARxReturn(s);window.close();return false;" />
             </ContentTemplate>
         </asp:UpdatePanel>
     </form>

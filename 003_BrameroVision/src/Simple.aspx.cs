@@ -1603,7 +1603,7 @@ namespace Bramero.Vision
                                     repbtn.Width = f.F_ControlWidth;
                                     repbtn.Enabled = !f.F_ReadOnly;
                                     repbtn.Visible = f.F_Visible;
-                                    repbtn.ARxOnClick = "javascript:popUp('SimpleReport.aspx?FID=" + Uri.EscapeDataString(FormID) + "&ID=" + myObject.CurrentKey + "',650,400);";
+                                    repbtn.ARxOnClick = "javascript:popUp('SimpleReport.aspx?FID=" + Uri.EscapeDataString(FormID) + "&ID=" + myObject.CurrentKey + "&R=" + Bramero.Base.BaseClass.Shareds.Base64Encode(f.F_ControlSource) + "',650,400);";
                                     repbtn.ToolTip = f.F_Tooltip;
                                     tcIS2.Controls.Add(repbtn);
                                     break;
@@ -2195,7 +2195,7 @@ namespace Bramero.Vision
                                 }
 
                                 if (myObject.CurrentKey != "")
-                                    bbb.ARxOnClick = "javascript:popUp('SimpleReport.aspx?FID=" + Uri.EscapeDataString(FormID) + "&ID=" + myObject.CurrentKey + "&R=" + f.F_ControlSource + "',650,400);";
+                                    bbb.ARxOnClick = "javascript:popUp('SimpleReport.aspx?FID=" + Uri.EscapeDataString(FormID) + "&ID=" + myObject.CurrentKey + "&R=" + Bramero.Base.BaseClass.Shareds.Base64Encode(f.F_ControlSource) + "',650,400);";
                                 else
                                     bbb.ARxOnClick = "javascript:void(0);";
                             }

@@ -379,13 +379,13 @@ namespace Bramero.Vision
                     doLoad();
                     doRefreshForm();
                     doLoadTabRights();
-                    return ret;
+                    return true;
                 case dtVS_FormFields.eCommandType.RELOADQS:
                     RegistrQSVariable();
-                    return ret;
+                    return true;
                 case dtVS_FormFields.eCommandType.RELOADPRAM:
                     RegisterVariable();
-                    return ret;
+                    return true;
                 case dtVS_FormFields.eCommandType.GRID_CLEAR_MULTI:
                     myGrid2.ClearMultiselect = true;
                     return true;

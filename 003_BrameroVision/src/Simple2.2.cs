@@ -740,8 +740,8 @@ namespace Bramero.Vision
             
             if (!myObject.myConfigure.Form.F_ShowTLine && myObject.myConfigure.Form.F_Child != null && myObject.myConfigure.Form.F_Child != "")
             {
-                IARTabPage pp = (IARTabPage)Page;
-                Simple2 ss = pp.mySimple2;
+                IARTabPage pp = Page as IARTabPage;
+                Simple2 ss = pp == null ? null : pp.mySimple2;
                 if (ss != null)
                 {
                     ss.myObject.myConfigure.QuickParam.Clear(); //reset parameter

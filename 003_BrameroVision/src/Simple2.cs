@@ -86,7 +86,7 @@ namespace Bramero.Vision
                         }
                         // LANGID is taken from LoginUser only when one is logged in. Otherwise the
                         // parameter is sent empty.
-                        liDebug.Text = liDebug.Text + "<a href=\"javascript:void(0);\" onclick=\"javascript:" + this.ClientID + "popUp('LangMsgsConfig.aspx?FID=" + (FormID) + "&LANGID=" + (this.LoginUser != null ? (this.LoginUser.LangID == null ? DBNull.Value : (object)this.LoginUser.LogIn) : "") + "&OBJTYPE=FORM',900,465);\" ><img src=\"/Images/sys/Language24.png\" style=\"border:none;\" title=\"Tłumaczenie komunikatów obiektu\" /></a>";
+                        liDebug.Text = liDebug.Text + "<a href=\"javascript:void(0);\" onclick=\"javascript:" + this.ClientID + "popUp('LangMsgsConfig.aspx?FID=" + (FormID) + "&LANGID=" + (this.LoginUser != null ? (this.LoginUser.LangID == null ? DBNull.Value : (object)this.LoginUser.LangID) : "") + "&OBJTYPE=FORM',900,465);\" ><img src=\"/Images/sys/Language24.png\" style=\"border:none;\" title=\"Tłumaczenie komunikatów obiektu\" /></a>";
                         liDebug.Text = liDebug.Text + "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:" + this.ClientID + "popUp('Rights.aspx?FID=" + (FormID) + "',1000,630);\" ><img src=\"/Images/sys/Rights24.png\" style=\"border:none;\" title=\"Uprawnienia obiektu\" /></a>";
                         if (mySettings.APP_TYPE != mySettings.eAppType.SLAVE)
                         {
@@ -2358,6 +2358,7 @@ namespace Bramero.Vision
                             {
                                 #region Pnale
                                 case "0":
+                                case "SYS_ToolbarPanel":
                                     RF = myTable0;
                                     // Only visible fields count. A panel holding just hidden
                                     // fields is not rendered.
@@ -2531,7 +2532,7 @@ namespace Bramero.Vision
                             // The fieldset goes around panel 0 alone only when panel 02 also has a
                             // title. When only 0 has a title, li0_1/li0_2 below wrap both panels
                             // in one fieldset. Without a title there is no frame at all.
-                            if (myObject.myConfigure.Sections["0"].ToString().Length > 0 && myObject.myConfigure.Sections["02"].ToString().Length > 0)
+                            if (("" + myObject.myConfigure.Sections["0"]).Length > 0 && ("" + myObject.myConfigure.Sections["02"]).Length > 0)
                             {
                                 MyPanel = new Literal();
                                 MyPanel.Text = "<fieldset style=\"margin-right:14px;\"><legend>" + myObject.myConfigure.Sections["0"].ToString() + "</legend>";
@@ -2551,7 +2552,7 @@ namespace Bramero.Vision
                         if (ctrl02 > 0)
                         {
                             Literal MyPanel = null;
-                            if (myObject.myConfigure.Sections["02"].ToString().Length > 0)
+                            if (("" + myObject.myConfigure.Sections["02"]).Length > 0)
                             {
                                 MyPanel = new Literal();
                                 MyPanel.Text = "<fieldset style=\"margin-right:14px;\"><legend>" + myObject.myConfigure.Sections["02"].ToString() + "</legend>";
@@ -2572,7 +2573,7 @@ namespace Bramero.Vision
                         {
                             // This is the single shared frame used when only the first panel of
                             // the pair has a title.
-                            if (myObject.myConfigure.Sections["0"].ToString().Length > 0 && myObject.myConfigure.Sections["02"].ToString().Length == 0)
+                            if (("" + myObject.myConfigure.Sections["0"]).Length > 0 && ("" + myObject.myConfigure.Sections["02"]).Length == 0)
                             {
                                 li0_1.Text = "<fieldset><legend>" + myObject.myConfigure.Sections["0"].ToString() + "</legend>";
                                 li0_2.Text = "</fieldset>";
@@ -2584,7 +2585,7 @@ namespace Bramero.Vision
                         if (ctrlA > 0)
                         {
                             Literal MyPanel = null;
-                            if (myObject.myConfigure.Sections["A"].ToString().Length > 0 && myObject.myConfigure.Sections["A1"].ToString().Length > 0)
+                            if (("" + myObject.myConfigure.Sections["A"]).Length > 0 && ("" + myObject.myConfigure.Sections["A1"]).Length > 0)
                             {
                                 MyPanel = new Literal();
                                 MyPanel.Text = "<fieldset style=\"margin-right:14px;\"><legend>" + myObject.myConfigure.Sections["A"].ToString() + "</legend>";
@@ -2604,7 +2605,7 @@ namespace Bramero.Vision
                         if (ctrlA1 > 0)
                         {
                             Literal MyPanel = null;
-                            if (myObject.myConfigure.Sections["A1"].ToString().Length > 0)
+                            if (("" + myObject.myConfigure.Sections["A1"]).Length > 0)
                             {
                                 MyPanel = new Literal();
                                 MyPanel.Text = "<fieldset style=\"margin-right:14px;\"><legend>" + myObject.myConfigure.Sections["A1"].ToString() + "</legend>";
@@ -2623,7 +2624,7 @@ namespace Bramero.Vision
                         #region są kontrolki na panelu A + A1
                         if (ctrlA + ctrlA1 > 0)
                         {
-                            if (myObject.myConfigure.Sections["A"].ToString().Length > 0 && myObject.myConfigure.Sections["A1"].ToString().Length == 0)
+                            if (("" + myObject.myConfigure.Sections["A"]).Length > 0 && ("" + myObject.myConfigure.Sections["A1"]).Length == 0)
                             {
                                 liA_1.Text = "<fieldset><legend>" + myObject.myConfigure.Sections["A"].ToString() + "</legend>";
                                 liA_2.Text = "</fieldset>";
@@ -2635,7 +2636,7 @@ namespace Bramero.Vision
                         if (ctrlA2 > 0)
                         {
                             Literal MyPanel = null;
-                            if (myObject.myConfigure.Sections["A2"].ToString().Length > 0 && myObject.myConfigure.Sections["A3"].ToString().Length > 0)
+                            if (("" + myObject.myConfigure.Sections["A2"]).Length > 0 && ("" + myObject.myConfigure.Sections["A3"]).Length > 0)
                             {
                                 MyPanel = new Literal();
                                 MyPanel.Text = "<fieldset><legend>" + myObject.myConfigure.Sections["A2"].ToString() + "</legend>";
@@ -2655,7 +2656,7 @@ namespace Bramero.Vision
                         if (ctrlA3 > 0)
                         {
                             Literal MyPanel = null;
-                            if (myObject.myConfigure.Sections["A3"].ToString().Length > 0)
+                            if (("" + myObject.myConfigure.Sections["A3"]).Length > 0)
                             {
                                 MyPanel = new Literal();
                                 MyPanel.Text = "<fieldset style=\"margin-right:14px;\"><legend>" + myObject.myConfigure.Sections["A3"].ToString() + "</legend>";
@@ -2674,7 +2675,7 @@ namespace Bramero.Vision
                         #region są kontrolki na panelu A2 + A3
                         if (ctrlA2 + ctrlA3 > 0)
                         {
-                            if (myObject.myConfigure.Sections["A2"].ToString().Length > 0 && myObject.myConfigure.Sections["A3"].ToString().Length == 0)
+                            if (("" + myObject.myConfigure.Sections["A2"]).Length > 0 && ("" + myObject.myConfigure.Sections["A3"]).Length == 0)
                             {
                                 liA2_1.Text = "<fieldset><legend>" + myObject.myConfigure.Sections["A2"].ToString() + "</legend>";
                                 liA2_2.Text = "</fieldset>";
@@ -2691,7 +2692,7 @@ namespace Bramero.Vision
                             Literal MyPanel = null;
                             // Panels B, F and Z check for a missing section entry before reading
                             // its title.
-                            if (myObject.myConfigure.Sections["B"] != null && myObject.myConfigure.Sections["B"].ToString().Length > 0)
+                            if (myObject.myConfigure.Sections["B"] != null && ("" + myObject.myConfigure.Sections["B"]).Length > 0)
                             {
                                 MyPanel = new Literal();
                                 MyPanel.Text = "<fieldset style=\"margin-right:14px;\"><legend>" + myObject.myConfigure.Sections["B"].ToString() + "</legend>";
@@ -2711,7 +2712,7 @@ namespace Bramero.Vision
                         if (ctrlC > 0)
                         {
                             Literal MyPanel = null;
-                            if (myObject.myConfigure.Sections["C"].ToString().Length > 0 && myObject.myConfigure.Sections["C2"].ToString().Length > 0)
+                            if (("" + myObject.myConfigure.Sections["C"]).Length > 0 && ("" + myObject.myConfigure.Sections["C2"]).Length > 0)
                             {
                                 MyPanel = new Literal();
                                 MyPanel.Text = "<fieldset><legend>" + myObject.myConfigure.Sections["C"].ToString() + "</legend>";
@@ -2731,7 +2732,7 @@ namespace Bramero.Vision
                         if (ctrlC2 > 0)
                         {
                             Literal MyPanel = null;
-                            if (myObject.myConfigure.Sections["C2"].ToString().Length > 0)
+                            if (("" + myObject.myConfigure.Sections["C2"]).Length > 0)
                             {
                                 MyPanel = new Literal();
                                 MyPanel.Text = "<fieldset><legend>" + myObject.myConfigure.Sections["C2"].ToString() + "</legend>";
@@ -2750,7 +2751,7 @@ namespace Bramero.Vision
                         #region są kontrolki na panelu C + C2
                         if (ctrlC + ctrlC2 > 0)
                         {
-                            if (myObject.myConfigure.Sections["C"].ToString().Length > 0 && myObject.myConfigure.Sections["C2"].ToString().Length == 0)
+                            if (("" + myObject.myConfigure.Sections["C"]).Length > 0 && ("" + myObject.myConfigure.Sections["C2"]).Length == 0)
                             {
                                 liC_1.Text = "<fieldset><legend>" + myObject.myConfigure.Sections["C"].ToString() + "</legend>";
                                 liC_2.Text = "</fieldset>";
@@ -2762,7 +2763,7 @@ namespace Bramero.Vision
                         if (ctrlD > 0)
                         {
                             Literal MyPanel = null;
-                            if (myObject.myConfigure.Sections["D"].ToString().Length > 0 && myObject.myConfigure.Sections["D2"].ToString().Length > 0)
+                            if (("" + myObject.myConfigure.Sections["D"]).Length > 0 && ("" + myObject.myConfigure.Sections["D2"]).Length > 0)
                             {
                                 MyPanel = new Literal();
                                 MyPanel.Text = "<fieldset><legend>" + myObject.myConfigure.Sections["D"].ToString() + "</legend>";
@@ -2782,7 +2783,7 @@ namespace Bramero.Vision
                         if (ctrlD2 > 0)
                         {
                             Literal MyPanel = null;
-                            if (myObject.myConfigure.Sections["D2"].ToString().Length > 0)
+                            if (("" + myObject.myConfigure.Sections["D2"]).Length > 0)
                             {
                                 MyPanel = new Literal();
                                 MyPanel.Text = "<fieldset><legend>" + myObject.myConfigure.Sections["D2"].ToString() + "</legend>";
@@ -2801,7 +2802,7 @@ namespace Bramero.Vision
                         #region są kontrolki na panelu D + D2
                         if (ctrlD + ctrlD2 > 0)
                         {
-                            if (myObject.myConfigure.Sections["D"].ToString().Length > 0 && myObject.myConfigure.Sections["D2"].ToString().Length == 0)
+                            if (("" + myObject.myConfigure.Sections["D"]).Length > 0 && ("" + myObject.myConfigure.Sections["D2"]).Length == 0)
                             {
                                 liD_1.Text = "<fieldset><legend>" + myObject.myConfigure.Sections["D"].ToString() + "</legend>";
                                 liD_2.Text = "</fieldset>";
@@ -2813,7 +2814,7 @@ namespace Bramero.Vision
                         if (ctrlE > 0)
                         {
                             Literal MyPanel = null;
-                            if (myObject.myConfigure.Sections["E"].ToString().Length > 0 && myObject.myConfigure.Sections["E2"].ToString().Length > 0)
+                            if (("" + myObject.myConfigure.Sections["E"]).Length > 0 && ("" + myObject.myConfigure.Sections["E2"]).Length > 0)
                             {
                                 MyPanel = new Literal();
                                 MyPanel.Text = "<fieldset><legend>" + myObject.myConfigure.Sections["E"].ToString() + "</legend>";
@@ -2833,7 +2834,7 @@ namespace Bramero.Vision
                         if (ctrlE2 > 0)
                         {
                             Literal MyPanel = null;
-                            if (myObject.myConfigure.Sections["E2"].ToString().Length > 0)
+                            if (("" + myObject.myConfigure.Sections["E2"]).Length > 0)
                             {
                                 MyPanel = new Literal();
                                 MyPanel.Text = "<fieldset><legend>" + myObject.myConfigure.Sections["E2"].ToString() + "</legend>";
@@ -2852,7 +2853,7 @@ namespace Bramero.Vision
                         #region są kontrolki na panelu E + E2
                         if (ctrlE + ctrlE2 > 0)
                         {
-                            if (myObject.myConfigure.Sections["E"].ToString().Length > 0 && myObject.myConfigure.Sections["E2"].ToString().Length == 0)
+                            if (("" + myObject.myConfigure.Sections["E"]).Length > 0 && ("" + myObject.myConfigure.Sections["E2"]).Length == 0)
                             {
                                 liE_1.Text = "<fieldset><legend>" + myObject.myConfigure.Sections["E"].ToString() + "</legend>";
                                 liE_2.Text = "</fieldset>";
@@ -2864,7 +2865,7 @@ namespace Bramero.Vision
                         if (ctrlF > 0)
                         {
                             Literal MyPanel = null;
-                            if (myObject.myConfigure.Sections["F"] != null && myObject.myConfigure.Sections["F"].ToString().Length > 0)
+                            if (myObject.myConfigure.Sections["F"] != null && ("" + myObject.myConfigure.Sections["F"]).Length > 0)
                             {
                                 MyPanel = new Literal();
                                 MyPanel.Text = "<fieldset><legend>" + myObject.myConfigure.Sections["F"].ToString() + "</legend>";
@@ -2886,7 +2887,7 @@ namespace Bramero.Vision
                             // A non-empty F_ZTitle replaces the Z-panel heading.
                             if (myObject.myConfigure.Form.F_ZTitle != "") lblZTitle.Text = myObject.myConfigure.Form.F_ZTitle;
                             Literal MyLitel = null;
-                            if (myObject.myConfigure.Sections["Z"] != null && myObject.myConfigure.Sections["Z"].ToString().Length > 0)
+                            if (myObject.myConfigure.Sections["Z"] != null && ("" + myObject.myConfigure.Sections["Z"]).Length > 0)
                             {
                                 MyLitel = new Literal();
                                 MyLitel.Text = "<fieldset><legend>" + myObject.myConfigure.Sections["Z"].ToString() + "</legend>";

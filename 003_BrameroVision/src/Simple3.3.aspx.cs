@@ -729,6 +729,7 @@ namespace Bramero.Vision
                             switch (fields.F_PanelGroup)
                             {
                                 case "0":
+                                case "SYS_ToolbarPanel":
                                     table10 = table;
                                     num8 = myObject.myConfigure.ColumnCount0;
                                     if (fields.F_Visible)
@@ -883,11 +884,11 @@ namespace Bramero.Vision
                                     html2.Visible = fields2.F_Visible;
                                     if (fields2.F_ValidateErrMessage != "")
                                     {
-                                        html2.ARxOnClick = "javascript:if(confirm('" + fields2.F_ValidateErrMessage + "')){popUp('SimpleReport.aspx?FID=" + this.FormID + "&ID=" + myObject.CurrentKey + "',650,400);}";
+                                        html2.ARxOnClick = "javascript:if(confirm('" + fields2.F_ValidateErrMessage + "')){popUp('SimpleReport.aspx?FID=" + this.FormID + "&ID=" + myObject.CurrentKey + "&R=" + Bramero.Base.BaseClass.Shareds.Base64Encode(fields2.F_ControlSource) + "',650,400);}";
                                     }
                                     else
                                     {
-                                        html2.ARxOnClick = "javascript:popUp('SimpleReport.aspx?FID=" + this.FormID + "&ID=" + myObject.CurrentKey + "',650,400);";
+                                        html2.ARxOnClick = "javascript:popUp('SimpleReport.aspx?FID=" + this.FormID + "&ID=" + myObject.CurrentKey + "&R=" + Bramero.Base.BaseClass.Shareds.Base64Encode(fields2.F_ControlSource) + "',650,400);";
                                     }
                                     html2.ToolTip = fields2.F_Tooltip;
                                     cell10.Controls.Add(html2);
@@ -1086,11 +1087,11 @@ namespace Bramero.Vision
                                     html7.Visible = fields2.F_Visible;
                                     if (fields2.F_ValidateErrMessage != "")
                                     {
-                                        html7.ARxOnClick = "javascript:if(confirm('" + fields2.F_ValidateErrMessage + "')){popUp('SimpleReport.aspx?FID=" + this.FormID + "&ID=" + myObject.CurrentKey + "',650,400);}";
+                                        html7.ARxOnClick = "javascript:if(confirm('" + fields2.F_ValidateErrMessage + "')){popUp('SimpleReport.aspx?FID=" + this.FormID + "&ID=" + myObject.CurrentKey + "&R=" + Bramero.Base.BaseClass.Shareds.Base64Encode(fields2.F_ControlSource) + "',650,400);}";
                                     }
                                     else
                                     {
-                                        html7.ARxOnClick = "javascript:popUp('SimpleReport.aspx?FID=" + this.FormID + "&ID=" + myObject.CurrentKey + "',650,400);";
+                                        html7.ARxOnClick = "javascript:popUp('SimpleReport.aspx?FID=" + this.FormID + "&ID=" + myObject.CurrentKey + "&R=" + Bramero.Base.BaseClass.Shareds.Base64Encode(fields2.F_ControlSource) + "',650,400);";
                                     }
                                     html7.ToolTip = fields2.F_Tooltip;
                                     cell10.Controls.Add(html7);
@@ -1245,6 +1246,7 @@ namespace Bramero.Vision
                             switch (fields2.F_PanelGroup)
                             {
                                 case "0":
+                                case "SYS_ToolbarPanel":
                                     table11 = table;
                                     if (fields2.F_Visible)
                                     {

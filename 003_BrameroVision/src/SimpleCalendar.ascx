@@ -40,7 +40,7 @@
                                 <arx:ARxButton ID="btnNext" runat="server" Text="&gt;" />
                                 <arx:ARxButtonHTML ID="btnRes" runat="server" />
                                 <arx:ARxCalendar ID="myNavigateCalendar" runat="server" />
-                                <dp:DayPilotNavigator ID="myDayPilotNavigator" runat="server" />
+                                <dp:DayPilotNavigator ID="myDayPilotNavigator" BoundDayPilotID="myDayPilot" runat="server" />
                             </arx:ARxPanel>
                             <arx:ARxPanel ID="pnlSettings" runat="server">
                                 <arx:ARxCheckBox ID="chkAutoRefresh" AutoPostBack="true" runat="server" />
@@ -52,7 +52,7 @@
                             </arx:ARxPanel>
                         </td>
                         <td>
-                            <arx:ARxDayPilotCalendar ID="myDayPilot" runat="server" />
+                            <arx:ARxDayPilotCalendar ID="myDayPilot" ClientObjectName="dpc1" runat="server" />
                             <dp:DayPilotMenu ID="myDayPilotMenu" runat="server" />
                         </td>
                     </tr>

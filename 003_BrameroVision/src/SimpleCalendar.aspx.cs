@@ -672,7 +672,7 @@ namespace Bramero.Vision
                     mi.Text = myObject.myConfigure.Form.F_ButtonTextDelete;
                     mi.Action = DayPilot.Web.Ui.MenuItemAction.JavaScript;
                     mi.Command = "delete";
-                    mi.JavaScript = "if (confirm('"+ mySettings.GetCustomMsg(LoginUser,dtVS_LangMsgs.eMsg._Confirmdelete44)+  " ?')) dpc12.eventDeleteCallBack(e);";
+                    mi.JavaScript = "if (confirm('"+ mySettings.GetCustomMsg(LoginUser,dtVS_LangMsgs.eMsg._Confirmdelete44)+  " ?')) dpc1.eventDeleteCallBack(e);";
                     myDayPilotMenu.MenuItems.Add(mi);
             }
         }
@@ -709,7 +709,6 @@ namespace Bramero.Vision
         #region P_doInitializeDaypilotEvents
         private void doInitializeDaypilotEvents()
         {
-            // Command is subscribed again further down, so each command raises the handler twice.
             myDayPilot.Command += new DayPilot.Web.Ui.Events.CommandEventHandler(myDayPilot_Command);
             if (myObject.myConfigure.Form.F_ShowSaveButton)
             {
@@ -744,7 +743,6 @@ namespace Bramero.Vision
             myDayPilot.EventSelectHandling = DayPilot.Web.Ui.Enums.UserActionHandling.PostBack;
             myDayPilot.EventSelect += new DayPilot.Web.Ui.Events.EventSelectEventHandler(myDayPilot_EventSelect);
             myDayPilot.BeforeCellRender += new DayPilot.Web.Ui.Events.BeforeCellRenderEventHandler(myDayPilot_BeforeCellRender);
-            myDayPilot.Command += new DayPilot.Web.Ui.Events.CommandEventHandler(myDayPilot_Command);
            
 
         }
@@ -1235,9 +1233,7 @@ namespace Bramero.Vision
                 {
                     if ((e.Tag[myObject.myConfigure.TLineFields.ItemText.F_FieldName] != null) & (e.Tag[myObject.myConfigure.TLineFields.ItemText.F_FieldName] != ""))
                     {
-                        // The inner HTML is assigned to itself, so the configured text field
-                        // currently leaves the event's content unchanged.
-                        e.InnerHTML = e.InnerHTML;
+                        e.InnerHTML = e.Tag[myObject.myConfigure.TLineFields.ItemText.F_FieldName];
                     }
 
                 }

@@ -598,7 +598,7 @@ namespace Bramero.Vision
                         {
                             liDebug.Text += "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:" + this.ClientID + "popUp('ErrorMon.aspx?FID=" + lFidJs + "',930,550);\" ><img src=\"/Images/sys/blad24.png\" style=\"border:none;\" title=\"Błędy sysyemu (" + mySettings.Error_Count(Session).ToString() + ")\" /></a>";
                         }
-                        liDebug.Text += "<a href=\"javascript:void(0);\" onclick=\"javascript:" + this.ClientID + "popUp('LangMsgsConfig.aspx?FID=" + lFidJs + "&LANGID=" + (this.LoginUser != null ? (this.LoginUser.LangID == null ? System.DBNull.Value : (object)LoginUser.LogIn) : "") + "&OBJTYPE=FORM',900,465);\" ><img src=\"/Images/sys/Language24.png\" style=\"border:none;\" title=\"Tłumaczenie komunikatów obiektu\" /></a>";
+                        liDebug.Text += "<a href=\"javascript:void(0);\" onclick=\"javascript:" + this.ClientID + "popUp('LangMsgsConfig.aspx?FID=" + lFidJs + "&LANGID=" + (this.LoginUser != null ? (this.LoginUser.LangID == null ? System.DBNull.Value : (object)LoginUser.LangID) : "") + "&OBJTYPE=FORM',900,465);\" ><img src=\"/Images/sys/Language24.png\" style=\"border:none;\" title=\"Tłumaczenie komunikatów obiektu\" /></a>";
                         liDebug.Text += "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:" + this.ClientID + "popUp('Rights.aspx?FID=" + lFidJs + "',1000,630);\" ><img src=\"/Images/sys/Rights24.png\" style=\"border:none;\" title=\"Uprawnienia obiektu\" /></a>";
                         if (mySettings.APP_TYPE != mySettings.eAppType.SLAVE)
                         {

@@ -260,14 +260,14 @@
                             <tr id="trUseSql" runat="server">
                                 <td>
                                     <arx:ARxCheckBox ID="chkUseSql" runat="server" />
-                                    <arx:ARxButton ID="btnAddVisionScriptCmd" runat="server" OnClick="btnAddVisionScriptCmd_Click" />
-                                    <arx:ARxButton ID="btnAddFormCmd" runat="server" OnClick="btnAddFormCmd_Click" Text="AddFormCmd" />
-                                    <arx:ARxButtonHTML ID="btnShowDBCmds" runat="server" Text="ShowDBCmds" />
-                                    <asp:Label ID="lblSaveToDBInfo" runat="server" />
-                                    <arx:ARxButtonPopup ID="btnBTCReturn" runat="server" />
                                 </td>
                             </tr>
                         </table>
+                        <arx:ARxButton ID="btnAddVisionScriptCmd" runat="server" OnClick="btnAddVisionScriptCmd_Click" />
+                        <arx:ARxButton ID="btnAddFormCmd" runat="server" OnClick="btnAddFormCmd_Click" Text="AddFormCmd" />
+                        <arx:ARxButtonHTML ID="btnShowDBCmds" runat="server" Text="ShowDBCmds" />
+                        <asp:Label ID="lblSaveToDBInfo" runat="server" />
+                        <arx:ARxButtonPopup ID="btnBTCReturn" runat="server" ARxOnClick="if(window.opener&amp;&amp;window.opener.ARxReturn)window.opener.ARxReturn(document.getElementById('txtControlSource').value);window.close();return false;" />
                     </ContentTemplate>
                 </asp:UpdatePanel>
             </asp:View>

@@ -140,7 +140,7 @@ namespace Bramero.Vision
             {
                 multiplier = 30;
             }
-            multiplier++;
+            _multiplier = multiplier;
             registerField = _myObject.getOtherField("@RV_" + sSystemRegisterVar.TLineViewType.ToString());
             mqdt = registerField.Value;
             if (mqdt != null && mqdt.ToString() != "")

@@ -25,8 +25,6 @@
                     <arx:ARxButton ID="btnFiltr" runat="server" OnClick="btnFiltr_Click" Text="Filtr" />
                     <arx:ARxTree ID="trvTabs" runat="server" OnSelectedNodeChanged="trvTabs_SelectedNodeChanged" />
                 </asp:Panel>
-            </ContentTemplate>
-        </asp:UpdatePanel>
         <asp:MultiView ID="mvMain" runat="server" ActiveViewIndex="0">
             <asp:View ID="mvTabGroup" runat="server">
                 <arx:ARxTextBox ID="txtTabGroupID" runat="server" />
@@ -61,6 +59,8 @@
                 <asp:Label ID="lblSaveTabInfo" runat="server" />
             </asp:View>
         </asp:MultiView>
+            </ContentTemplate>
+        </asp:UpdatePanel>
     </form>
 </body>
 </html>

@@ -509,7 +509,7 @@ namespace Bramero.Vision
       {
         lblSaveTabGroupInfo.ForeColor = ColorTranslator.FromHtml(mySettings.COLORERROR);
 
-        switch (ex.Message)
+        switch (ex.Message.Split('\n')[0])
         {
           // DB_CopyTabs signals an already existing target group by throwing with the message "1".
           // Any other message is shown as it is.

@@ -15,9 +15,9 @@
             <asp:View ID="mvFields" runat="server">
                 <asp:DropDownList ID="ddlFields" runat="server" />
                 <arx:ARxImageButton ID="ibtRefreshFields" runat="server" OnClick="btnRefreshFields_Click" AlternateText="RefreshFields" />
-                <arx:ARxButton ID="btnReturn" runat="server" />
             </asp:View>
         </asp:MultiView>
+        <arx:ARxButton ID="btnReturn" runat="server" />
     </form>
 </body>
 </html>

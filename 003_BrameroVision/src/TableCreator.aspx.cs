@@ -51,7 +51,7 @@ namespace Bramero.Vision
             pnlTableAdd.ARxHeaderText = mySettings.GetAdminMsg
                     (LoginUser, dtVS_LangMsgsAdmin.eMsg.ADD_NEW_WALUE, pnlTableAdd.ARxHeaderText);
             pnlRecordAdd.ARxHeaderText = mySettings.GetAdminMsg
-                   (LoginUser, dtVS_LangMsgsAdmin.eMsg.ADD_NEW_WALUE, pnlTableAdd.ARxHeaderText);
+                   (LoginUser, dtVS_LangMsgsAdmin.eMsg.ADD_NEW_WALUE, pnlRecordAdd.ARxHeaderText);
 
             if (!IsPostBack)
             {
@@ -70,7 +70,7 @@ namespace Bramero.Vision
             pnlTableAdd.ARxHeaderText = mySettings.GetAdminMsg
                     (LoginUser, dtVS_LangMsgsAdmin.eMsg.ADD_NEW_WALUE, pnlTableAdd.ARxHeaderText);
             pnlRecordAdd.ARxHeaderText = mySettings.GetAdminMsg
-                   (LoginUser, dtVS_LangMsgsAdmin.eMsg.ADD_NEW_WALUE, pnlTableAdd.ARxHeaderText);
+                   (LoginUser, dtVS_LangMsgsAdmin.eMsg.ADD_NEW_WALUE, pnlRecordAdd.ARxHeaderText);
 
             chbRSTATUS.Text = mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.AD_RSTAUTS, chbRSTATUS.Text);
             chbCREDATE.Text = mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.AD_CREDATE, chbCREDATE.Text);
@@ -428,8 +428,6 @@ namespace Bramero.Vision
                 {
                     SqlHelper.ExecuteNonQuery(Configure.ConnectionStringMSSQL, CommandType.Text, spCommand[i].ToString());
                 }
-
-                Response.Write(sqlQuery);
 
                 litResult.Text = String.Format(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.TABLE_ADD,"Tabela [{0}] została utworzona."),this.txtTableName.Text);
 

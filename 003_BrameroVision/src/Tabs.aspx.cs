@@ -37,7 +37,7 @@ namespace Bramero.Vision
 			{
 				doLoadTabs();
 			}
-			if (!this.IsPostBack && !Bramero.Base.Data.dtSYMenus.DB_GetAccess(LoginUser.GroupID, mySettings.APPCODE, this.TabID, this.FormID, "FID=" + this.FormID + "&%"))
+			if (!this.IsPostBack && !Bramero.Base.Data.dtSYMenus.DB_GetAccess(LoginUser.GroupID, mySettings.APPCODE, this.MenuID, this.FormID, "FID=" + this.FormID + "&%"))
 			{
 				Response.Redirect("AccessDenied.aspx");
 			}

@@ -16,7 +16,6 @@ namespace Bramero.Vision
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            Response.Redirect("AccessDenied.aspx");
             repTab.ItemTemplate = new TabHeader(this);
             doLoadTabs();
             
@@ -24,6 +23,7 @@ namespace Bramero.Vision
             if (t != null)
             {
                 if (!IsPostBack && !dtSYMenus.DB_GetAccess(LoginUser.GroupID, mySettings.APPCODE, TabGroup, t.F_FormID, "TAB="+TabID))
+                    Response.Redirect("AccessDenied.aspx");
                 {
                     switch (t.F_TabType)
                     {

@@ -24,12 +24,12 @@
                     <tr id="trForms" runat="server">
                         <td>
                             <arx:ARxDropDownList ID="ddlForms" runat="server" />
-                            <arx:ARxButton ID="btnAdd" runat="server" OnClick="btnAdd_Click" Text="Add" />
-                            <arx:ARxButton ID="btnDelete" runat="server" OnClick="btnDelete_Click" Text="Delete" />
-                            <asp:Label ID="lblInfo" runat="server" />
                         </td>
                     </tr>
                 </table>
+                <arx:ARxButton ID="btnAdd" runat="server" OnClick="btnAdd_Click" Text="Add" />
+                <arx:ARxButton ID="btnDelete" runat="server" OnClick="btnDelete_Click" Text="Delete" />
+                <asp:Label ID="lblInfo" runat="server" />
             </ContentTemplate>
         </asp:UpdatePanel>
     </form>

@@ -10,11 +10,13 @@
         <asp:UpdatePanel ID="UpdatePanel1" runat="server">
             <ContentTemplate>
                 <arx:ARxDropDownList ID="ddlControls" runat="server" OnSelectedIndexChanged="ddlControls_SelectedIndexChanged" AutoPostBack="true" />
-                <arx:ARxTextBox ID="txtCaption" runat="server" />
-                <arx:ARxTextBox ID="txtTooltip" runat="server" />
-                <arx:ARxTextBox ID="txtValidateErrMessage" runat="server" />
-                <arx:ARxTextBox ID="txtGridColCaption" runat="server" />
-                <arx:ARxTextBox ID="txtCallbackMessage" runat="server" />
+                <table>
+                    <tr><td>Nazwa</td><td><arx:ARxTextBox ID="txtCaption" runat="server" /></td></tr>
+                    <tr><td>Tooltip</td><td><arx:ARxTextBox ID="txtTooltip" runat="server" /></td></tr>
+                    <tr><td>Komunikat błędu walidacji danych</td><td><arx:ARxTextBox ID="txtValidateErrMessage" runat="server" /></td></tr>
+                    <tr><td>Tekst nagłówka kolumny grida</td><td><arx:ARxTextBox ID="txtGridColCaption" runat="server" /></td></tr>
+                    <tr><td>Callback Message</td><td><arx:ARxTextBox ID="txtCallbackMessage" runat="server" /></td></tr>
+                </table>
                 <asp:Panel ID="plnSave" runat="server">
                     <arx:ARxButton ID="btnSave" runat="server" OnClick="btnSave_Click" />
                     <arx:ARxButton ID="btnDelete" runat="server" OnClick="btnDelete_Click" />

@@ -148,7 +148,7 @@ namespace Bramero.Vision
 
                 // The query returns one row with a single column: 1 when the form has no field
                 // marked IsPK, 0 otherwise. An empty FormFields set therefore also yields 1.
-                string checkpk = "IF NOT EXISTS (SELECT FieldID FROM VS_FormFields WHERE FormID = @FormID AND IsPK = 1) SELECT 1 ELSE SELECT 0 ";
+                string checkpk = "IF NOT EXISTS (SELECT F_FieldID FROM VS_FormFields WHERE F_FormID = @FormID AND F_IsPK = 1) SELECT 1 ELSE SELECT 0 ";
                 DataSet a = new DataSet();
                 // The check is keyed on CurrentForm, while the node itself is built from the form
                 // chosen in ddlForms. If the two differ, the warning describes another form.

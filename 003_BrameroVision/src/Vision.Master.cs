@@ -45,7 +45,7 @@ namespace Bramero.Vision
             else ARxMenu1.ARxModuleName = mySettings.MENU_VERTICAL_KEY;
 
             System.Web.UI.ClientScriptManager cs = Page.ClientScript;
-            string cbReference = cs.GetCallbackEventReference(this, "arg", "context", "");
+            string cbReference = cs.GetCallbackEventReference(this, "arg", "context", "''");
             string cbScript = String.Concat("function CallServer(arg, context) {", cbReference, "; }");
             cs.RegisterClientScriptBlock(this.GetType(), "CallServer", cbScript, true);
         }

@@ -223,7 +223,7 @@ namespace Bramero.Vision
                                     + lblVersion.Text;
             }
 
-            if (!mySettings.OnlyIE && Request.ServerVariables["HTTP_USER_AGENT"].ToString().IndexOf("MSIE") < 0)
+            if (mySettings.OnlyIE && Request.ServerVariables["HTTP_USER_AGENT"].ToString().IndexOf("MSIE") < 0)
             {			
                 pnlLogin.Visible = false;
                 lblInfo.Visible = true;

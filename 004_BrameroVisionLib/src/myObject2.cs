@@ -678,8 +678,8 @@ namespace Bramero.Vision.Lib
 
             if (myConfigure.Form.F_ShowGrid)
             {
-                DataTable grid = Dataset.Tables["Grid"];
-                if (grid != null) Dataset.Tables.Remove("Grid");
+                DataTable grid = Dataset.Tables["List"];
+                if (grid != null) Dataset.Tables.Remove("List");
                 if (SQLSelectGrid != string.Empty)
                 {
                     SqlParameter[] ppGrid = CreateParameters(eArrSource.GridColumns, false);
@@ -848,7 +848,7 @@ namespace Bramero.Vision.Lib
                     if (myConfigure.InDebug) Tracer.Add(ppGrid, selectgrid, "LoadGrid");
                     try
                     {
-                        SqlHelper.FillDataset(Bramero.Base.Configuration.Configure.ConnectionStringMSSQL, CommandType.Text, selectgrid, Dataset, new string[] { "Grid" }, ppGrid);
+                        SqlHelper.FillDataset(Bramero.Base.Configuration.Configure.ConnectionStringMSSQL, CommandType.Text, selectgrid, Dataset, new string[] { "List" }, ppGrid);
                         if (Bramero.Base.Configuration.Configure.AllowSQLPaging && myConfigure.Form.F_AllowPagging)
                         {
                             if (myConfigure.InDebug) Tracer.Add(ppGrid, selectgridC, "LoadGridCount");

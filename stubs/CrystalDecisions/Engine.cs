@@ -22,7 +22,7 @@ namespace CrystalDecisions.CrystalReports.Engine
         public void Load(string filename)
         {
             FileName = filename;
-            Read(XDocument.Load(filename).Root);
+            using (var s = System.IO.File.OpenRead(filename)) Read(XDocument.Load(s).Root);
         }
 
         private void Read(XElement e)

@@ -110,12 +110,15 @@ namespace DayPilot.Web.Ui
     public class DayPilotNavigator : DataBoundControl, IPostBackEventHandler
     {
         private readonly List<DateTime> busy = new List<DateTime>();
-        public NavigatorSelectMode SelectMode { get; set; }
-        public int Days { get; set; }
+        public NavigatorSelectMode SelectMode { get { return ViewState["SM"] == null ? NavigatorSelectMode.Day : (NavigatorSelectMode)ViewState["SM"]; } set { ViewState["SM"] = value; } }
+        /// <summary>The length of the selection: 1, 7 or the days of StartDate's month.</summary>
+        public int Days { get { return SelectMode == NavigatorSelectMode.Week ? 7 : SelectMode == NavigatorSelectMode.Month ? DateTime.DaysInMonth(StartDate.Year, StartDate.Month) : 1; } }
         public DateTime StartDate { get { return ViewState["SD"] == null ? DateTime.Today : (DateTime)ViewState["SD"]; } set { ViewState["SD"] = value; } }
         public string DataStartField { get; set; }
         public string DataEndField { get; set; }
         public UserActionHandling VisibleRangeChangedHandling { get; set; }
+        /// <summary>The calendar a picked range is sent to, as its "navigate" command.</summary>
+        public string BoundDayPilotID { get; set; }
         public event VisibleRangeChangedEventHandler VisibleRangeChanged;
 
         protected override void PerformDataBinding(IEnumerable data)
@@ -138,6 +141,17 @@ namespace DayPilot.Web.Ui
             if (VisibleRangeChanged != null) VisibleRangeChanged(this, new VisibleRangeChangedEventArgs { Start = d, End = d.AddDays(days) });
         }
 
+        /// <summary>A day's click: the bound calendar's "navigate|start|end" command, else this navigator's postback.</summary>
+        private string Pick(DateTime d)
+        {
+            Control cal = string.IsNullOrEmpty(BoundDayPilotID) ? null : NamingContainer.FindControl(BoundDayPilotID);
+            if (cal == null) return Page.ClientScript.GetPostBackEventReference(this, d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+            if (SelectMode == NavigatorSelectMode.Week) d = Utils.Week.FirstDayOfWeek(d);
+            if (SelectMode == NavigatorSelectMode.Month) d = new DateTime(d.Year, d.Month, 1);
+            int days = SelectMode == NavigatorSelectMode.Week ? 7 : SelectMode == NavigatorSelectMode.Month ? DateTime.DaysInMonth(d.Year, d.Month) : 1;
+            return Page.ClientScript.GetPostBackEventReference(cal, "navigate|" + d.ToString("s", CultureInfo.InvariantCulture) + "|" + d.AddDays(days).ToString("s", CultureInfo.InvariantCulture));
+        }
+
         protected override void Render(HtmlTextWriter w)
         {
             DateTime first = new DateTime(StartDate.Year, StartDate.Month, 1);
@@ -148,7 +162,7 @@ namespace DayPilot.Web.Ui
                 w.Write("<tr>");
                 for (int c = 0; c < 7; c++, d = d.AddDays(1))
                     w.Write("<td style=\"cursor:pointer;" + (busy.Contains(d) ? "font-weight:bold;" : "") + (d.Month != first.Month ? "color:#aaa;" : "") + "\" onclick=\"" +
-                        HttpUtility.HtmlAttributeEncode(Page.ClientScript.GetPostBackEventReference(this, d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture))) + "\">" + d.Day + "</td>");
+                        HttpUtility.HtmlAttributeEncode(Pick(d)) + "\">" + d.Day + "</td>");
                 w.Write("</tr>");
             }
             w.Write("</table>");
@@ -187,7 +201,10 @@ namespace DayPilot.Web.Ui
         public EventClickHandlingEnum EventDoubleClickHandling { get; set; }
         public EventClickHandlingEnum EventClickHandling { get; set; }
         public TimeRangeSelectedHandling TimeRangeSelectedHandling { get; set; }
+        /// <summary>Run by an event's delete link with e (e.value(), e.text()); it calls ClientObjectName.eventDeleteCallBack(e) to delete. Unset: deletes at once.</summary>
         public string EventDeleteJavaScript { get; set; }
+        /// <summary>The name of the control's client object in the page.</summary>
+        public string ClientObjectName { get; set; }
 
         public event BeforeEventRenderEventHandler BeforeEventRender;
         public event BeforeCellRenderEventHandler BeforeCellRender;
@@ -209,6 +226,12 @@ namespace DayPilot.Web.Ui
 
         public DateTime EndDate { get { return StartDate.Date.AddDays(Days); } }
 
+        /// <summary>The field naming an event's resource (the calendar's column field).</summary>
+        protected virtual string ResourceField { get { return DataResourceField; } }
+
+        /// <summary>The length of a cell an event is dropped on.</summary>
+        protected virtual int CellMinutes { get { return 60; } }
+
         protected override void PerformDataBinding(IEnumerable data)
         {
             Items.Clear();
@@ -221,7 +244,7 @@ namespace DayPilot.Web.Ui
                     End = Convert.ToDateTime(DataBinder.Eval(o, DataEndField)),
                     Text = Convert.ToString(DataBinder.Eval(o, DataTextField)),
                     Value = Convert.ToString(DataBinder.Eval(o, DataValueField)),
-                    Resource = string.IsNullOrEmpty(DataResourceField) ? null : Convert.ToString(DataBinder.Eval(o, DataResourceField)),
+                    Resource = string.IsNullOrEmpty(ResourceField) ? null : Convert.ToString(DataBinder.Eval(o, ResourceField)),
                 };
                 BeforeEventRenderEventArgs e = new BeforeEventRenderEventArgs { Value = i.Value, Start = i.Start, End = i.End, Text = i.Text, Resource = i.Resource, InnerHTML = HttpUtility.HtmlEncode(i.Text) };
                 foreach (string f in (DataTagFields ?? "").Split(','))
@@ -251,6 +274,14 @@ namespace DayPilot.Web.Ui
             Update();
         }
 
+        /// <summary>The client object: eventDeleteCallBack(e) posts the deletion of e back.</summary>
+        protected void RenderClientObject(HtmlTextWriter w)
+        {
+            if (!string.IsNullOrEmpty(ClientObjectName))
+                w.Write("<script type=\"text/javascript\">var " + ClientObjectName + "={eventDeleteCallBack:function(e){" +
+                    Page.ClientScript.GetPostBackEventReference(this, "delete|").Replace("'delete|'", "'delete|'+e.value()") + ";}};</script>");
+        }
+
         protected string PostBack(params string[] parts)
         {
             return Page.ClientScript.GetPostBackEventReference(this, string.Join("|", parts));
@@ -264,24 +295,27 @@ namespace DayPilot.Web.Ui
             return c;
         }
 
-        /// <summary>One event box: a click selects it, a double click edits its text, dragging it onto a cell moves it.</summary>
+        /// <summary>One event box: a click selects it, a double click edits its text, dragging it onto a cell moves it, dragging its bottom bar onto a cell ends it there.</summary>
         protected void RenderEvent(HtmlTextWriter w, Item i, string style)
         {
             BeforeEventRenderEventArgs r = i.Render;
             w.Write("<div class=\"dp_event\" draggable=\"" + (r.EventMoveEnabled ? "true" : "false") + "\" data-value=\"" + HttpUtility.HtmlAttributeEncode(i.Value) + "\" title=\"" +
                 HttpUtility.HtmlAttributeEncode(r.ToolTip ?? i.Text ?? "") + "\" style=\"" + style + "background:" + (r.BackgroundColor ?? "#fff") + ";border-left:4px solid " + (r.DurationBarColor ?? "blue") +
-                ";overflow:hidden;cursor:pointer\" ondragstart=\"event.dataTransfer.setData('text',this.getAttribute('data-value'))\" onclick=\"" +
-                HttpUtility.HtmlAttributeEncode(PostBack("click", i.Value)) + "\" ondblclick=\"var t=prompt('',this.innerText);if(t!=null){" +
+                ";overflow:hidden;cursor:pointer\" ondragstart=\"event.dataTransfer.setData('text',this.getAttribute('data-value'))\" onclick=\"event.stopPropagation();" +
+                HttpUtility.HtmlAttributeEncode(PostBack("click", i.Value)) + "\" ondblclick=\"event.stopPropagation();var t=prompt('','" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(i.Text ?? "")) + "');if(t!=null){" +
                 HttpUtility.HtmlAttributeEncode(Page.ClientScript.GetPostBackEventReference(this, "edit|" + i.Value + "|").Replace("'edit|" + i.Value + "|'", "'edit|" + HttpUtility.JavaScriptStringEncode(i.Value) + "|'+t")) + "}return false;\">" +
-                r.InnerHTML + (r.EventDeleteEnabled ? " <a href=\"#\" onclick=\"event.stopPropagation();" + HttpUtility.HtmlAttributeEncode((EventDeleteJavaScript ?? "") + PostBack("delete", i.Value)) + ";return false;\">x</a>" : "") + "</div>");
+                r.InnerHTML + (r.EventResizeEnabled ? "<div draggable=\"true\" title=\"&#8597;\" style=\"height:4px;cursor:s-resize;background:#999\" ondragstart=\"event.stopPropagation();event.dataTransfer.setData('text','resize:" +
+                HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(i.Value)) + "')\"></div>" : "") + (r.EventDeleteEnabled ? " <a href=\"#\" onclick=\"event.stopPropagation();" + HttpUtility.HtmlAttributeEncode("var e={value:function(){return '" + HttpUtility.JavaScriptStringEncode(i.Value) +
+                "'},text:function(){return '" + HttpUtility.JavaScriptStringEncode(i.Text ?? "") + "'}};" + (EventDeleteJavaScript ?? PostBack("delete", i.Value))) + ";return false;\">x</a>" : "") + "</div>");
         }
 
         /// <summary>A cell: clicking it selects its time range; an event dropped on it moves there.</summary>
         protected string CellHandlers(DateTime start, DateTime end, string resource)
         {
             string s = start.ToString("s", CultureInfo.InvariantCulture), e = end.ToString("s", CultureInfo.InvariantCulture);
-            return " onclick=\"" + HttpUtility.HtmlAttributeEncode(PostBack("range", s, e, resource ?? "")) + "\" ondragover=\"event.preventDefault()\" ondrop=\"event.preventDefault();" +
-                HttpUtility.HtmlAttributeEncode(Page.ClientScript.GetPostBackEventReference(this, "move||" + s + "|" + (resource ?? "")).Replace("'move||", "'move|'+event.dataTransfer.getData('text')+'|")) + "\"";
+            return " onclick=\"" + HttpUtility.HtmlAttributeEncode(PostBack("range", s, e, resource ?? "")) + "\" ondragover=\"event.preventDefault()\" ondrop=\"event.preventDefault();var d=event.dataTransfer.getData('text');if(d.indexOf('resize:')==0){" +
+                HttpUtility.HtmlAttributeEncode(Page.ClientScript.GetPostBackEventReference(this, "resize||" + e).Replace("'resize||", "'resize|'+d.substr(7)+'||")) + "}else{" +
+                HttpUtility.HtmlAttributeEncode(Page.ClientScript.GetPostBackEventReference(this, "move||" + s + "|" + (resource ?? "")).Replace("'move||", "'move|'+d+'|")) + "}\"";
         }
 
         public void RaisePostBackEvent(string eventArgument)
@@ -302,22 +336,24 @@ namespace DayPilot.Web.Ui
                     break;
                 case "move":
                     DateTime ns = DateTime.Parse(a[2], CultureInfo.InvariantCulture);
+                    // the event keeps its place within the cell it is dropped on
+                    if (item != null) ns = ns.AddMinutes((item.Start - item.Start.Date).TotalMinutes % CellMinutes);
                     TimeSpan len = item != null ? item.End - item.Start : TimeSpan.FromHours(1);
-                    if (EventMove != null) EventMove(this, new EventMoveEventArgs { Value = a[1], NewStart = ns, NewEnd = ns + len, NewResource = a.Length > 3 ? a[3] : null });
+                    if (EventMove != null) EventMove(this, new EventMoveEventArgs { Value = a[1], NewStart = ns, NewEnd = ns + len, NewResource = a.Length > 3 && a[3] != "" ? a[3] : null });
                     break;
                 case "resize":
-                    if (EventResize != null) EventResize(this, new EventResizeEventArgs { Value = a[1], NewStart = DateTime.Parse(a[2], CultureInfo.InvariantCulture), NewEnd = DateTime.Parse(a[3], CultureInfo.InvariantCulture) });
+                    if (EventResize != null) EventResize(this, new EventResizeEventArgs { Value = a[1], NewStart = a[2] == "" && item != null ? item.Start : DateTime.Parse(a[2], CultureInfo.InvariantCulture), NewEnd = DateTime.Parse(a[3], CultureInfo.InvariantCulture) });
                     break;
                 case "menu":
                     if (EventMenuClick != null) EventMenuClick(this, new EventMenuClickEventArgs { Command = a[2], Value = a[1], Start = item != null ? item.Start : DateTime.MinValue, End = item != null ? item.End : DateTime.MinValue, Resource = item != null ? item.Resource : null });
                     break;
                 case "range":
-                    if (TimeRangeSelected != null) TimeRangeSelected(this, new TimeRangeSelectedEventArgs { Start = DateTime.Parse(a[1], CultureInfo.InvariantCulture), End = DateTime.Parse(a[2], CultureInfo.InvariantCulture), Resource = a.Length > 3 ? a[3] : null });
+                    if (TimeRangeSelected != null) TimeRangeSelected(this, new TimeRangeSelectedEventArgs { Start = DateTime.Parse(a[1], CultureInfo.InvariantCulture), End = DateTime.Parse(a[2], CultureInfo.InvariantCulture), Resource = a.Length > 3 && a[3] != "" ? a[3] : null });
                     break;
                 default:
                     DayPilot.Web.Ui.Events.CommandEventArgs c = new DayPilot.Web.Ui.Events.CommandEventArgs(a[0]);
-                    c.Data["start"] = StartDate;
-                    c.Data["end"] = EndDate;
+                    c.Data["start"] = a.Length > 2 ? DateTime.Parse(a[1], CultureInfo.InvariantCulture) : StartDate;
+                    c.Data["end"] = a.Length > 2 ? DateTime.Parse(a[2], CultureInfo.InvariantCulture) : EndDate;
                     if (Command != null) Command(this, c);
                     break;
             }
@@ -335,6 +371,7 @@ namespace DayPilot.Web.Ui
         public int HeaderLevels { get; set; }
         public string DataColumnField { get; set; }
         public List<Column> Columns { get; private set; }
+        protected override string ResourceField { get { return DataColumnField; } }
         public int CellDuration { get; set; }
         public int AutoRefreshInterval { get; set; }
         public bool AutoRefreshEnabled { get; set; }
@@ -342,12 +379,21 @@ namespace DayPilot.Web.Ui
         public string LoadingLabelText { get; set; }
         public bool LoadingLabelVisible { get; set; }
 
+        /// <summary>The columns holding no sub-columns, each headed by its parents' names too (a day, then its resources).</summary>
+        private static void Leaves(List<Column> columns, string prefix, List<Column> into)
+        {
+            foreach (Column c in columns)
+                if (c.Children.Count == 0) into.Add(new Column { Name = prefix + c.Name, Value = c.Value, Date = c.Date, ToolTip = c.ToolTip });
+                else Leaves(c.Children, prefix + c.Name + " ", into);
+        }
+
         protected override void Render(HtmlTextWriter w)
         {
             List<Column> cols = new List<Column>();
-            if (ViewType == ViewTypeEnum.Resources) cols.AddRange(Columns);
+            if (ViewType == ViewTypeEnum.Resources) Leaves(Columns, "", cols);
             else for (int d = 0; d < Days; d++) cols.Add(new Column { Date = StartDate.Date.AddDays(d), Name = StartDate.Date.AddDays(d).ToString("ddd d.MM") });
             int from = HeightSpec == HeightSpecEnum.BusinessHours ? BusinessBeginsHour : DayBeginsHour, to = HeightSpec == HeightSpecEnum.BusinessHours ? BusinessEndsHour : 24;
+            RenderClientObject(w);
             w.Write("<table id=\"" + ClientID + "\" class=\"dp_calendar\" cellspacing=\"0\" style=\"border-collapse:collapse;" + (Width.IsEmpty ? "" : "width:" + Width) + "\"><tr><th></th>");
             foreach (Column c in cols) w.Write("<th title=\"" + HttpUtility.HtmlAttributeEncode(c.ToolTip ?? "") + "\">" + HttpUtility.HtmlEncode(c.Name) + "</th>");
             w.Write("</tr>");
@@ -356,7 +402,7 @@ namespace DayPilot.Web.Ui
                 w.Write("<tr style=\"height:40px\"><td style=\"vertical-align:top\">" + h + ":00</td>");
                 foreach (Column c in cols)
                 {
-                    DateTime day = ViewType == ViewTypeEnum.Resources ? (c.Date == DateTime.MinValue ? StartDate.Date : c.Date) : c.Date;
+                    DateTime day = ViewType == ViewTypeEnum.Resources && c.Date == DateTime.MinValue ? StartDate.Date : c.Date.Date;
                     DateTime s = day.AddHours(h), e = s.AddHours(1);
                     string res = ViewType == ViewTypeEnum.Resources ? c.Value : null;
                     w.Write("<td style=\"vertical-align:top;border:1px solid #ccc;background:" + Cell(s, e, res).BackgroundColor + "\"" + CellHandlers(s, e, res) + ">");
@@ -383,11 +429,13 @@ namespace DayPilot.Web.Ui
         public int CellDuration { get; set; }
         public int RowHeaderWidth { get; set; }
         public SchedulerHeightSpec HeightSpec { get; set; }
+        protected override int CellMinutes { get { return Math.Max(1, CellDuration); } }
 
         protected override void Render(HtmlTextWriter w)
         {
             List<DateTime> cells = new List<DateTime>();
             for (DateTime t = StartDate.Date; t < EndDate; t = t.AddMinutes(Math.Max(1, CellDuration))) cells.Add(t);
+            RenderClientObject(w);
             w.Write("<div id=\"" + ClientID + "\" style=\"overflow:auto;" + (Width.IsEmpty ? "" : "width:" + Width + ";") + (Height.IsEmpty ? "" : "height:" + Height + ";") + "\"><table class=\"dp_scheduler\" cellspacing=\"0\" style=\"border-collapse:collapse\"><tr><th style=\"width:" + RowHeaderWidth + "px\"></th>");
             foreach (DateTime c in cells)
                 w.Write("<th style=\"font-weight:normal\">" + (CellGroupBy == GroupByEnum.Hour || CellDuration < 60 * 24 ? c.ToString("d.MM HH:mm") : c.ToString("d.MM")) + "</th>");

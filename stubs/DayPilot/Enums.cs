@@ -7,7 +7,7 @@ namespace DayPilot.Web.Ui.Enums
     public enum GroupByEnum { None, Minute, Hour, Day, Week, Month }
     public enum HeightSpecEnum { Full, BusinessHours, BusinessHoursNoScroll, Fixed }
     public enum LayoutEnum { Auto, DivBased, TableBased, Dynamic }
-    public enum NavigatorSelectMode { None, Day, Week, Month }
+    public enum NavigatorSelectMode { Day, Week, Month }
     public enum SchedulerHeightSpec { Auto, Fixed, Max, Parent100Pct }
     public enum TimeRangeSelectedHandling { Disabled, JavaScript, PostBack, CallBack }
     public enum UserActionHandling { Disabled, JavaScript, PostBack, CallBack, Notify }

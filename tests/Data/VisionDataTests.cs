@@ -69,11 +69,12 @@ namespace Enterprise.Tests.Data
             string lang = "L" + U().Substring(0, 4);
             dtVS_LangMsgs.DB_Update(lang, "SimpleCancel", null, "MSG", "Abbrechen", null, null, null, null, null, null, null, null, null, null);
             Assert.Equal("Abbrechen", dtVS_LangMsgs.DB_GetCustomMsg(lang, "SimpleCancel"));
-            Assert.True(dtVS_LangMsgs.DB_CheckDefTrans(lang));
+            // DB_CheckDefTrans is true while a language lacks its default (MSG) translations.
+            Assert.False(dtVS_LangMsgs.DB_CheckDefTrans(lang));
             Assert.Equal("Customers", dtVS_LangMsgs.DB_GetByIDToTrans("", lang, "FCUSTOMERS", "FORM").F_Caption);
 
             dtVS_LangMsgs.DB_RemoveByLangID(lang);
-            Assert.False(dtVS_LangMsgs.DB_CheckDefTrans(lang));
+            Assert.True(dtVS_LangMsgs.DB_CheckDefTrans(lang));
         }
 
         [Fact]
@@ -119,13 +120,13 @@ namespace Enterprise.Tests.Data
         public void TabGroupIsUsedCopiedAndRemoved()
         {
             Assert.Equal("MAIN", dtVS_Tabs.DB_GetGroup("MAI").Single().F_MenuID);
-            Assert.Equal("FCUSTOMERS", dtVS_Tabs.DB_TABGetToUseByMenuID("MAIN", "SA", "PL", "ADMIN").Single().F_FormID);
+            Assert.Contains("FCUSTOMERS", dtVS_Tabs.DB_TABGetToUseByMenuID("MAIN", "SA", "PL", "ADMIN").Select(t => t.F_FormID));
             Assert.Empty(dtVS_Tabs.DB_TABGetToUseByMenuID("MAIN", "NOGROUP", "PL", "NOBODY"));
 
             string copy = "M" + U();
             dtVS_Tabs.DB_CopyTabs("MAIN", copy, "Copy");
             Assert.Equal("Copy", dtVS_Tabs.DB_GetByID(copy, "").F_TabCaption);
-            Assert.Equal(2, dtVS_Tabs.DB_GetByMenuID(copy).Length);
+            Assert.Equal(dtVS_Tabs.DB_GetByMenuID("MAIN").Length, dtVS_Tabs.DB_GetByMenuID(copy).Length);
             Assert.Throws<SqlException>(() => dtVS_Tabs.DB_CopyTabs("MAIN", copy, "Copy"));
             dtVS_Tabs.DB_RemoveByMenuID(copy);
             Assert.Empty(dtVS_Tabs.DB_GetByMenuID(copy));

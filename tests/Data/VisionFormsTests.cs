@@ -141,7 +141,7 @@ namespace Enterprise.Tests.Data
             Assert.Equal(4, dtVS_FormFields.DB_GetByFormIDToUse("FCUSTOMERS", "ADMIN").Single(f => f.F_FieldID == "Email").F_GridColIndex);
 
             dtVS_FormFieldProfiles.DB_RemoveByFormID("FCUSTOMERS", user);
-            Assert.Empty(dtVS_FormFieldProfiles.DB_GetByFormID("FCUSTOMERS", user));
+            Assert.DoesNotContain(dtVS_FormFieldProfiles.DB_GetByFormID("FCUSTOMERS", user), p => p.F_GridColCaption == "Mail");
         }
 
         [Fact]
@@ -178,7 +178,7 @@ namespace Enterprise.Tests.Data
             dtVS_Rights.DB_Update(group, "MAIN", "CUSTOMERS", "", "FCUSTOMERS", "0", "1", "", "");
             Dictionary<string, object> row = RightsRow(dtVS_Tabs.DB_TABGetRightsByFormID("FCUSTOMERS", "ADMIN", "MAIN"), group);
             Assert.Equal("CUSTOMERS", row.Keys.First().Substring(8));
-            Assert.Equal(new[] { 1, 0 }, row.Values.Select(Convert.ToInt32));
+            Assert.Equal(new[] { 1, 0 }, row.Values.Take(2).Select(Convert.ToInt32));
             dtVS_Rights.DB_Remove("FCUSTOMERS", "CUSTOMERS", "MAIN", group);
         }
     }

@@ -1,17 +1,98 @@
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using Xunit;
 
 namespace Enterprise.Tests.Vision
 {
-    // Vision's start: the licence check at login, and the application behind it in SLAVE mode.
-    public class StartTests : IClassFixture<VisionSite>
+    // The shipped web root, web.config as it is (APPTYPE MASTER), served on the port after VisionSite's.
+    public class MasterSite : WebHosts
     {
+        public static readonly string Url = "http://127.0.0.1:" + (VisionSite.Port + 1) + "/";
+
+        public MasterSite()
+        {
+            TestDb.Init();
+            Start("003_BrameroVision/src", VisionSite.Port + 1);
+        }
+    }
+
+    // Vision's start: the licence check at login, and the application behind it in SLAVE mode.
+    [Collection("Vision")]
+    public class StartTests : IClassFixture<MasterSite>
+    {
+        static void Sql(string sql, params SqlParameter[] p)
+        {
+            using (SqlConnection c = new SqlConnection(TestDb.ConnectionString))
+            {
+                c.Open();
+                SqlCommand cmd = new SqlCommand(sql, c);
+                cmd.Parameters.AddRange(p);
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void LoginIsRefusedWithoutALicence()
+        {
+            Browser b = new Browser(MasterSite.Url);
+            string html = b.Get("Default.aspx");
+            Assert.Contains("id=\"txtLogin\"", html);
+            Assert.Contains("Brak lub niepoprawnie zainstalowany moduł licencji!", html);
+
+            html = b.Post("login.aspx?ReturnUrl=%2fDefault.aspx", html, new Dictionary<string, string> { { "txtLogin", "ADMIN" }, { "txtPassword", "admin" }, { "btnLogin", "Zaloguj" } });
+            Assert.Contains("id=\"txtLogin\"", html);
+            Assert.Contains("id=\"txtLogin\"", b.Get("Default.aspx"));
+        }
+
+        [Fact]
+        public void SlaveUserGetsItsGroupAndLanguage()
+        {
+            Sql("INSERT INTO SYUsers (UserID, [Password], UserGroupID, LangID, NoActive, PasswordLastChange) VALUES (@u, 'x', 'SA', 'EN', 0, GETDATE())", new SqlParameter("@u", "T12EN"));
+            try
+            {
+                Assert.Contains("User: <b>T12EN</b>, group: <b>SA</b>", new Browser().Get("TabH.aspx?u=T12EN"));
+            }
+            finally
+            {
+                Sql("DELETE FROM SYUsers WHERE UserID = @u", new SqlParameter("@u", "T12EN"));
+            }
+        }
+
         [Fact]
         public void MasterPageShowsTheMenuOfTheSlaveUsersGroup()
         {
             string html = new Browser().Get("TabH.aspx?u=ADMIN");
+            Assert.Contains("Użytkownik: <b>ADMIN</b>, grupa: <b>SA</b>", html);
             Assert.Contains("Klienci", html);
             Assert.Contains("Uprawnienia do menu", html);
+        }
+
+        [Fact]
+        public void BannerShowsTheTextOfItsQuery()
+        {
+            Browser b = new Browser();
+            b.Get("TabH.aspx?u=ADMIN");
+            string html = b.Get("Baner.aspx");
+            Assert.Contains("Witaj, ADMIN (grupa SA)", b.Post("Baner.aspx", html, new Dictionary<string, string> { { "__EVENTTARGET", "tmBaner" } }));
+        }
+
+        [Fact]
+        public void LogOffEndsTheSession()
+        {
+            Browser b = new Browser();
+            b.Get("TabH.aspx?u=ADMIN");
+            Assert.Contains("<b>ADMIN</b>", b.Get("TabH.aspx"));
+            b.Get("LogOff.aspx");
+            Assert.DoesNotContain("<b>ADMIN</b>", b.Get("TabH.aspx"));
+        }
+
+        [Fact]
+        public void ClosingTheWindowLogsOff()
+        {
+            Browser b = new Browser();
+            string html = b.Get("TabH.aspx?u=ADMIN");
+            Assert.Equal("0|OK", b.Post("TabH.aspx", html, new Dictionary<string, string> { { "__CALLBACKID", "ctl00" }, { "__CALLBACKPARAM", "" } }));
+            Assert.DoesNotContain("<b>ADMIN</b>", b.Get("TabH.aspx"));
         }
     }
 }

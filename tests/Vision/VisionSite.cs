@@ -25,7 +25,7 @@ namespace Enterprise.Tests.Vision
             {
                 string link = Path.Combine(WebRoot, Path.GetFileName(entry));
                 if (Path.GetFileName(entry) != "web.config")
-                    using (System.Diagnostics.Process p = System.Diagnostics.Process.Start("ln", "-s \"" + entry + "\" \"" + link + "\""))
+                    using (System.Diagnostics.Process p = System.Diagnostics.Process.Start("ln", "-sfn \"" + entry + "\" \"" + link + "\""))
                         p.WaitForExit();
             }
             string config = File.ReadAllText(Path.Combine(src, "web.config"))
@@ -37,15 +37,41 @@ namespace Enterprise.Tests.Vision
         }
     }
 
+    // One site for all of Vision's test classes, which run one after another.
+    [Xunit.CollectionDefinition("Vision")]
+    public class VisionCollection : Xunit.ICollectionFixture<VisionSite>
+    {
+    }
+
     // A browser's session on the site: cookies kept, and form posts that carry the page's hidden state.
     public class Browser
     {
         // The first request to a page waits for ASP.NET to compile it.
         readonly HttpClient client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() }) { Timeout = System.TimeSpan.FromMinutes(5) };
 
+        // Pages read the browser's name (Request.UserAgent), as every browser sends it.
+        public Browser()
+        {
+            client.DefaultRequestHeaders.UserAgent.ParseAdd("Mozilla/5.0");
+        }
+
+        // A browser on another site (the address ends with '/').
+        public Browser(string url) : this()
+        {
+            this.url = url;
+        }
+
+        readonly string url = VisionSite.Url;
+
         public string Get(string path)
         {
-            return client.GetStringAsync(VisionSite.Url + path).Result;
+            return client.GetStringAsync(url + path).Result;
+        }
+
+        // A response that is not text (an image), in the same session.
+        public byte[] GetBytes(string path)
+        {
+            return client.GetByteArrayAsync(url + path).Result;
         }
 
         // Posts the page's form back to it with the hidden fields of the given html, plus the given fields.
@@ -56,7 +82,7 @@ namespace Enterprise.Tests.Vision
                 form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
             foreach (KeyValuePair<string, string> f in fields)
                 form[f.Key] = f.Value;
-            return client.PostAsync(VisionSite.Url + path, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
+            return client.PostAsync(url + path, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
         }
     }
 }

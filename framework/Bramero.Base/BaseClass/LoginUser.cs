@@ -58,6 +58,8 @@ namespace Bramero.Base.BaseClass
         {
             this.application = application;
             sTimeout = 20;
+            // No user yet: the callers test for "" (UserID != ""), as myUser sets them.
+            UserID = GroupID = LangID = "";
             OnLoging(user, password, "", "");
             if (LogIn) Save();
         }

@@ -9,7 +9,7 @@ namespace Bramero.Base.BaseClass
     {
         public static string Base64Encode(string s)
         {
-            return Convert.ToBase64String(Encoding.UTF8.GetBytes(s));
+            return Convert.ToBase64String(Encoding.UTF8.GetBytes(s ?? ""));
         }
 
         public static string Base64Decode(string s)

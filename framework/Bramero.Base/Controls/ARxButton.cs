@@ -32,7 +32,7 @@ namespace Bramero.Base.Controls
             if (page != null)
                 page.ClientScript.RegisterClientScriptBlock(typeof(ARxClick), "ARxPopup",
                     "function ARxOpen(u,w,h,r,a){var t=r?document.getElementById(r):null;window.ARxReturnTarget={t:t,a:a};" +
-                    "if(t&&t.value){u+=(u.indexOf('?')<0?'?':'&')+'Data='+encodeURIComponent(btoa(unescape(encodeURIComponent(t.value))));}" +
+                    "if(t&&t.value&&!/[?&]data=/i.test(u)){u+=(u.indexOf('?')<0?'?':'&')+'Data='+encodeURIComponent(btoa(unescape(encodeURIComponent(t.value))));}" +
                     "window.open(u,'_blank','width='+w+',height='+h+',resizable=yes,scrollbars=yes');return false;}" +
                     "function ARxReturn(v){var r=window.ARxReturnTarget;if(r&&r.t){r.t.value=v;}if(r&&r.a){r.a();}}", true);
         }
@@ -153,7 +153,7 @@ namespace Bramero.Base.Controls
     /// <summary>A client-side button opening ARxModalFormLink in a popup window.</summary>
     public class ARxButtonPopup : ARxButtonHTML
     {
-        public string ARxModalFormLink { get; set; }
+        public string ARxModalFormLink { get { return (string)ViewState["ARxModalFormLink"]; } set { ViewState["ARxModalFormLink"] = value; } }
         public int ARxModalWidth { get; set; }
         public int ARxModalHeight { get; set; }
         public string ARxReturnToControl { get; set; }
@@ -175,7 +175,7 @@ namespace Bramero.Base.Controls
     /// the popup's value goes into ARxReturnToControl, then ARxOnAfterClick runs.</summary>
     public class ARxImagePopup : ARxImageButtonHTML
     {
-        public string ARxModalFormLink { get; set; }
+        public string ARxModalFormLink { get { return (string)ViewState["ARxModalFormLink"]; } set { ViewState["ARxModalFormLink"] = value; } }
         public int ARxModalWidth { get; set; }
         public int ARxModalHeight { get; set; }
         public string ARxReturnToControl { get; set; }

@@ -7,17 +7,21 @@ using DayPilot.Web.Ui;
 
 namespace Bramero.Base.Controls
 {
-    public enum ARxCalendarSelectMode { DAY, WEEK }
+    /// <summary>Also under the names of DayPilot's NavigatorSelectMode, which the calendar form parses into it.</summary>
+    public enum ARxCalendarSelectMode { DAY, WEEK, MONTH, Day = DAY, Week = WEEK, Month = MONTH }
 
     /// <summary>A month calendar picking a day or a week; days holding an event of the DataSource (DataStartField..DataEndField) show bold.</summary>
     public class ARxCalendar : Calendar
     {
         private readonly List<DateTime> busy = new List<DateTime>();
 
+        /// <summary>Weeks begin on Monday, as the calendar's weeks do.</summary>
+        public ARxCalendar() { FirstDayOfWeek = System.Web.UI.WebControls.FirstDayOfWeek.Monday; }
+
         public ARxCalendarSelectMode SelectMode
         {
-            get { return SelectionMode == CalendarSelectionMode.DayWeek ? ARxCalendarSelectMode.WEEK : ARxCalendarSelectMode.DAY; }
-            set { SelectionMode = value == ARxCalendarSelectMode.WEEK ? CalendarSelectionMode.DayWeek : CalendarSelectionMode.Day; }
+            get { return SelectionMode == CalendarSelectionMode.DayWeek ? ARxCalendarSelectMode.WEEK : SelectionMode == CalendarSelectionMode.DayWeekMonth ? ARxCalendarSelectMode.MONTH : ARxCalendarSelectMode.DAY; }
+            set { SelectionMode = value == ARxCalendarSelectMode.WEEK ? CalendarSelectionMode.DayWeek : value == ARxCalendarSelectMode.MONTH ? CalendarSelectionMode.DayWeekMonth : CalendarSelectionMode.Day; }
         }
 
         public object DataSource { get; set; }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -51,8 +52,8 @@ namespace Bramero.Base.Controls
     /// multi-selection (the posted field ClientID_m) and editable cells. Each user action posts back and raises its event.</summary>
     public class ARxGridGV : GridView
     {
-        private readonly List<ARxGridColumn> columns = new List<ARxGridColumn>();
         private DataRowView[] rows = new DataRowView[0];
+        private bool bound;
         private readonly Dictionary<string, ARxTextBox> editors = new Dictionary<string, ARxTextBox>();
         private string[] filters;
 
@@ -84,27 +85,27 @@ namespace Bramero.Base.Controls
         /// <summary>The keys of the rows shown, in order.</summary>
         public string[] Keys { get { return VS("K", new string[0]); } private set { ViewState["K"] = value; } }
 
-        public bool ARxAllowEdit { get; set; }
-        public bool ARxAlowQuickFilter { get; set; }
-        public string ARxCustomizePage { get; set; }
-        public string ARxExportPage { get; set; }
-        public int ARxHeaderHeight { get; set; }
+        public bool ARxAllowEdit { get { return VS("AE", false); } set { ViewState["AE"] = value; } }
+        public bool ARxAlowQuickFilter { get { return VS("AQ", false); } set { ViewState["AQ"] = value; } }
+        public string ARxCustomizePage { get { return VS("CP", (string)null); } set { ViewState["CP"] = value; } }
+        public string ARxExportPage { get { return VS("EP", (string)null); } set { ViewState["EP"] = value; } }
+        public int ARxHeaderHeight { get { return VS("HH", 0); } set { ViewState["HH"] = value; } }
         public Unit ARxWidth { get { return Width; } set { Width = value; } }
         public Unit ARxHeight { get { return Height; } set { Height = value; } }
         /// <summary>The record count line; {0} is the count.</summary>
-        public string ARxRecordCountPrompt { get; set; }
-        public bool ARxRemoveHTMLTag { get; set; }
+        public string ARxRecordCountPrompt { get { return VS("RP", (string)null); } set { ViewState["RP"] = value; } }
+        public bool ARxRemoveHTMLTag { get { return VS("RH", false); } set { ViewState["RH"] = value; } }
         /// <summary>All the rows of the query; the data bound may hold one page only.</summary>
-        public int ARxTotalRows { get; set; }
+        public int ARxTotalRows { get { return VS("TR", 0); } set { ViewState["TR"] = value; } }
         public bool AutoSelectFirstRow { get; set; }
         public bool ClearMultiselect { get; set; }
         /// <summary>Header click script; {0} is the column's field.</summary>
-        public string DebugHeaderJS { get; set; }
+        public string DebugHeaderJS { get { return VS("DH", (string)null); } set { ViewState["DH"] = value; } }
         /// <summary>The key fields, each followed by ';'.</summary>
-        public string KeyField { get; set; }
-        public string RowOnDblClick { get; set; }
+        public string KeyField { get { return VS("KF", (string)null); } set { ViewState["KF"] = value; } }
+        public string RowOnDblClick { get { return VS("RD", (string)null); } set { ViewState["RD"] = value; } }
         /// <summary>A page opened when a row is double-clicked.</summary>
-        public string RowOnDblClickCB { get; set; }
+        public string RowOnDblClickCB { get { return VS("RC", (string)null); } set { ViewState["RC"] = value; } }
 
         /// <summary>The quick filter texts, one a column (as posted, else as set).</summary>
         public string[] quickFilters
@@ -129,6 +130,8 @@ namespace Bramero.Base.Controls
             set { ARxSelectedKeyValue = DecodeKey(value); }
         }
 
+        private List<ARxGridColumn> columns { get { if (ViewState["C"] == null) ViewState["C"] = new List<ARxGridColumn>(); return (List<ARxGridColumn>)ViewState["C"]; } }
+
         public ARxGridColumn[] ColumnsGV { get { return columns.ToArray(); } }
 
         public void AddColumn(ARxGridColumn c)
@@ -144,7 +147,7 @@ namespace Bramero.Base.Controls
 
         public string EncodeKey(string key)
         {
-            return string.IsNullOrEmpty(key) ? "" : Shareds.Base64Encode(key);
+            return string.IsNullOrEmpty(key) ? "" : string.Join(";", Array.ConvertAll(key.Split(';'), p => p == "" ? "" : Shareds.Base64Encode(p)));
         }
 
         /// <summary>Decodes one encoded key, or a ';' list of encoded parts.</summary>
@@ -176,6 +179,7 @@ namespace Bramero.Base.Controls
         public new void DataBind()
         {
             OnDataBinding(EventArgs.Empty);
+            bound = true;
             DataView view = DataSource as DataView;
             if (view == null && DataSource is DataTable) view = new DataView((DataTable)DataSource);
             if (view == null && DataSource is DataSet && ((DataSet)DataSource).Tables.Count > 0) view = new DataView(((DataSet)DataSource).Tables[0]);
@@ -184,6 +188,13 @@ namespace Bramero.Base.Controls
             {
                 if (ARxSortExpression != "" && view.Table.Columns.Contains(ARxSortExpression))
                     view.Sort = "[" + ARxSortExpression + "]" + (ARxSortDirection == SortDirection.Descending ? " DESC" : "");
+                // The quick filter row keeps the rows whose column holds the text typed under it.
+                string rf = "";
+                string[] qf = ARxShowQuickFilter ? quickFilters : new string[0];
+                for (int j = 0; j < qf.Length && j < ColumnsGV.Length; j++)
+                    if (qf[j] != "" && view.Table.Columns.Contains(ColumnsGV[j].FieldName ?? ""))
+                        rf += (rf == "" ? "" : " AND ") + "Convert([" + ColumnsGV[j].FieldName + "], 'System.String') LIKE '%" + Regex.Replace(qf[j].Replace("'", "''"), @"[\*%\[\]]", "[$0]") + "%'";
+                view.RowFilter = rf;
                 int first = 0, count = view.Count;
                 if (ARxAllowPaging && view.Count > ARxPageSize && ARxTotalRows <= view.Count)
                 {
@@ -278,6 +289,8 @@ namespace Bramero.Base.Controls
 
         protected override void OnPreRender(EventArgs e)
         {
+            // A postback sets the DataSource again without binding it: the rows shown come from it.
+            if (!bound && DataSource != null) DataBind();
             if (Page != null) Page.ClientScript.GetPostBackEventReference(this, "");
         }
 
@@ -344,7 +357,14 @@ namespace Bramero.Base.Controls
                 string bg = i == ARxSelectedIndex ? style.BackgroundRowSelected : (i % 2 == 0 ? style.BackgroundRow : style.BackgroundRowAlternating);
                 string dbl = RowOnDblClick ?? "";
                 if (!string.IsNullOrEmpty(RowOnDblClickCB)) dbl += ";window.location.href='" + HttpUtility.JavaScriptStringEncode(RowOnDblClickCB) + "';";
-                w.Write("<tr class=\"" + (i == ARxSelectedIndex ? "ARxGridSelected" : "ARxGridRow") + "\" style=\"cursor:pointer;background:" + bg + "\" onclick=\"" +
+                string row = "{";
+                foreach (DataColumn dc in rows[i].Row.Table.Columns)
+                {
+                    string v = Convert.ToString(rows[i][dc.ColumnName], CultureInfo.InvariantCulture);
+                    row += HttpUtility.JavaScriptStringEncode(dc.ColumnName, true) + ":" + HttpUtility.JavaScriptStringEncode(EncodedKeys ? Shareds.Base64Encode(v) : v, true) + ",";
+                }
+                w.Write("<tr class=\"" + (i == ARxSelectedIndex ? "ARxGridSelected" : "ARxGridRow") + "\" style=\"cursor:pointer;background:" + bg + "\" data-key=\"" +
+                    HttpUtility.HtmlAttributeEncode(keys[i]) + "\" data-row=\"" + HttpUtility.HtmlAttributeEncode(row.TrimEnd(',') + "}") + "\" onclick=\"" + ClientID + "Row=this;" +
                     HttpUtility.HtmlAttributeEncode(PostBack("sel$" + i)) + "\"" + (dbl == "" ? "" : " ondblclick=\"" + HttpUtility.HtmlAttributeEncode(dbl) + "\"") + ">");
                 if (ARxMultiSelect)
                 {
@@ -365,6 +385,12 @@ namespace Bramero.Base.Controls
                 w.Write("</tr>");
             }
             w.Write("</table>");
+            // For the lookup pages: <ClientID>parse() sets <ClientID>SelectedValue (the key) and <ClientID>Selecteds (the fields,
+            // base64-encoded as the multi-selection keys are) from the row clicked last, else the selected one.
+            w.Write("<script type=\"text/javascript\">window.Base64=window.Base64||{decode:function(s){return decodeURIComponent(escape(atob(s)));}};var " +
+                ClientID + "SelectedValue=null," + ClientID + "Selecteds=null," + ClientID + "Row=null;function " + ClientID + "parse(){var r=" + ClientID +
+                "Row||document.querySelector('#" + ClientID + " tr.ARxGridSelected');" + ClientID + "Selecteds=r?JSON.parse(r.getAttribute('data-row')):null;" +
+                ClientID + "SelectedValue=r?r.getAttribute('data-key'):null;}</script>");
             int total = ARxTotalRows > 0 ? ARxTotalRows : rows.Length;
             int pages = ARxAllowPaging && ARxPageSize > 0 ? (total + ARxPageSize - 1) / ARxPageSize : 1;
             if (pages > 1)

@@ -356,7 +356,7 @@ namespace Bramero.Base.Controls
     /// <summary>A panel with a header line (ARxHeaderText).</summary>
     public class ARxPanel : Panel
     {
-        public string ARxHeaderText { get; set; }
+        public string ARxHeaderText { get { return (string)ViewState["ARxHeaderText"]; } set { ViewState["ARxHeaderText"] = value; } }
 
         protected override void RenderContents(HtmlTextWriter writer)
         {

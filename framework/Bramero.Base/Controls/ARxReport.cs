@@ -70,10 +70,16 @@ namespace Bramero.Base.Controls
         /// <summary>The report with its parameters, the report file opened through the Crystal stand-in.</summary>
         private Bramero.Crystal.Reports.Report Build(out dtSYReports rec)
         {
-            rec = dtSYReports.DB_GetByID(ARxReportKey);
+            rec = dtSYReports.DB_GetByID(ARxReportKey.Split(';')[0]);
             if (rec == null) throw new InvalidOperationException("No report " + ARxReportKey);
             Bramero.Crystal.Reports.Report r = new Bramero.Crystal.Reports.Report();
             r.FilePath = Path.Combine(ARxReportPath ?? "", rec.F_ReportName + ".rpt");
+            if (rec.F_FileInDB)
+            {
+                // The template kept in the files table goes to a temporary file, removed once read.
+                r.FilePath = Path.GetTempFileName();
+                File.WriteAllBytes(r.FilePath, dtSYFiles.DB_GetByID2(rec.F_RptFileID2).F_img);
+            }
             if (ARxParams != null && ARxParams.Tables.Contains("Params"))
                 foreach (DataRow p in ARxParams.Tables["Params"].Rows)
                     r.ParamValues[Convert.ToString(p["Name"])] = p["Value"];
@@ -96,6 +102,7 @@ namespace Bramero.Base.Controls
             dtSYReports rec;
             Bramero.Crystal.Reports.Report r = Build(out rec);
             byte[] data = Encoding.UTF8.GetBytes(Text(r, rec));
+            if (rec.F_FileInDB) File.Delete(r.FilePath);
             string name = string.IsNullOrEmpty(ARxOutputFileName) ? rec.F_ReportName + ".txt" : ARxOutputFileName;
             if (ARxSaveOnDisk) File.WriteAllBytes(Path.Combine(ARxOutputFolder ?? "", name), data);
             if (ARxSaveToDB)
@@ -108,6 +115,7 @@ namespace Bramero.Base.Controls
             dtSYReports rec;
             Bramero.Crystal.Reports.Report r = Build(out rec);
             writer.Write("<pre id=\"" + ClientID + "\" class=\"ARxReport\">" + HttpUtility.HtmlEncode(Text(r, rec)) + "</pre>");
+            if (rec.F_FileInDB) File.Delete(r.FilePath);
         }
     }
 

@@ -65,6 +65,9 @@ namespace Bramero.Base.Controls
 
         protected override void OnPreRender(EventArgs e)
         {
+            // Mono keeps the ClientID read before the field joined its container; setting the ID again
+            // renders the full one the form's scripts name.
+            ID = ID;
             base.OnPreRender(e);
             callbackScript = ARxCore.CallbackScript(this, this);
         }

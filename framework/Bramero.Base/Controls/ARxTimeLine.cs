@@ -68,9 +68,10 @@ namespace Bramero.Base.Controls
         public bool ShowPrint { get; set; }
         public bool ShowScale { get; set; }
 
-        public override void DataBind()
+        /// <summary>The rows of the DataSource as it stands when drawn (the form sets it, and binds nothing).</summary>
+        protected override void OnPreRender(EventArgs e)
         {
-            base.DataBind();
+            base.OnPreRender(e);
             rows.Clear();
             DataView v = DataSource as DataView ?? (DataSource is DataTable ? ((DataTable)DataSource).DefaultView : null);
             if (v != null) foreach (DataRowView r in v) rows.Add(r);

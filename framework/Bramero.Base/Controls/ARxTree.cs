@@ -81,8 +81,30 @@ namespace Bramero.Base.Controls
             return null;
         }
 
+        /// <summary>Mono's Nodes.Clear() keeps the selected node; as in ASP.NET, a node no longer in the tree is not selected.</summary>
+        public new TreeNode SelectedNode
+        {
+            get
+            {
+                TreeNode n = base.SelectedNode, root = n;
+                while (root != null && root.Parent != null) root = root.Parent;
+                return root != null && Nodes.Contains(root) ? n : null;
+            }
+        }
+
+        // Mono's TreeNode.Select() raises SelectedNodeChanged; as in ASP.NET, only the user's click (the postback) does here.
+        private bool posting;
+
+        protected override void RaisePostBackEvent(string eventArgument)
+        {
+            posting = true;
+            try { base.RaisePostBackEvent(eventArgument); }
+            finally { posting = false; }
+        }
+
         protected override void OnSelectedNodeChanged(EventArgs e)
         {
+            if (!posting) return;
             base.OnSelectedNodeChanged(e);
             if (Click != null) Click(this, new ARxTreeNodeEventArg(SelectedNode as ARxTreeNode));
         }

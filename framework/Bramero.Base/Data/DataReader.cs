@@ -26,6 +26,9 @@ namespace Bramero.Base.Data
             }
             else
             {
+                // "EXEC name" with parameters calls the procedure with them.
+                if (parameters != null && parameters.Length > 0 && System.Text.RegularExpressions.Regex.IsMatch(command, @"^\s*EXEC\s+[\w.\[\]]+\s*$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                    command = command.Trim().Substring(4).Trim();
                 cmd.CommandType = command.Trim().IndexOfAny(new char[] { ' ', '\t', '\r', '\n' }) >= 0 ? CommandType.Text : CommandType.StoredProcedure;
                 cmd.CommandText = command;
             }

@@ -1,0 +1,311 @@
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Enterprise.Tests.Vision
+{
+    // The form engine (Simple2) on the sample form FCUSTOMERS, as SimpleForm.aspx hosts it.
+    [Collection("Vision")]
+    public class FormEngineTests
+    {
+        const string Form = "SimpleForm.aspx?FID=FCUSTOMERS&u=ADMIN";
+
+        static object Scalar(string sql, params SqlParameter[] p)
+        {
+            using (SqlConnection c = new SqlConnection(TestDb.ConnectionString))
+            {
+                c.Open();
+                SqlCommand cmd = new SqlCommand(sql, c);
+                cmd.Parameters.AddRange(p);
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        static string Grid(string html)
+        {
+            Match m = Regex.Match(html, "<div id=\"Simple1_myGrid2\".*?</table>", RegexOptions.Singleline);
+            return m.Value;
+        }
+
+        static string Event(Browser b, string html, string target, string argument)
+        {
+            return b.Post(Form, html, new Dictionary<string, string> { { "__EVENTTARGET", target }, { "__EVENTARGUMENT", argument } });
+        }
+
+        [Fact]
+        public void GridListsTheRowsAndSortsByAClickedColumn()
+        {
+            Browser b = new Browser();
+            string html = b.Get(Form);
+            string grid = Grid(html);
+            Assert.Contains("Kowalski Sp. z o.o.", grid);
+            Assert.Contains("Nowak i Syn", grid);
+            Assert.True(grid.IndexOf("Kowalski") < grid.IndexOf("Nowak"));
+
+            html = Event(b, html, "Simple1$myGrid2", "sort$Name");
+            html = Event(b, html, "Simple1$myGrid2", "sort$Name");
+            grid = Grid(html);
+            Assert.True(grid.IndexOf("Nowak") >= 0 && grid.IndexOf("Nowak") < grid.IndexOf("Kowalski"));
+        }
+
+        [Fact]
+        public void QuickFilterKeepsTheRowsHoldingItsText()
+        {
+            Browser b = new Browser();
+            string html = Event(b, b.Get(Form), "Simple1$myGrid2", "qf");
+            Assert.Contains("Simple1$myGrid2$qf1", html);
+            html = b.Post(Form, html, new Dictionary<string, string> { { "__EVENTTARGET", "Simple1$myGrid2" }, { "__EVENTARGUMENT", "filter" }, { "Simple1$myGrid2$qf0", "" }, { "Simple1$myGrid2$qf1", "nowak" } });
+            string grid = Grid(html);
+            Assert.Contains("Nowak i Syn", grid);
+            Assert.DoesNotContain("Kowalski", grid);
+        }
+
+        [Fact]
+        public void AClickedRowLoadsIntoTheEditPanel()
+        {
+            Browser b = new Browser();
+            string html = b.Get(Form);
+            Assert.Matches("value=\"Kowalski Sp. z o.o.\"[^>]*name=\"Simple1\\$txtName\"", html);
+            html = Event(b, html, "Simple1$myGrid2", "sel$1");
+            Assert.Matches("value=\"Nowak i Syn\"[^>]*name=\"Simple1\\$txtName\"", html);
+        }
+
+        [Fact]
+        public void NewSaveAndDeleteChangeTheTable()
+        {
+            Browser b = new Browser();
+            string html = b.Post(Form, b.Get(Form), new Dictionary<string, string> { { "Simple1$btnAddNew", "" } });
+            html = b.Post(Form, html, new Dictionary<string, string> { { "Simple1$btnSave", "" }, { "Simple1$txtName", "T13 Nowy klient" }, { "Simple1$txtCity", "Opole" } });
+            object id = Scalar("SELECT CustomerID FROM Customers WHERE Name = @n", new SqlParameter("@n", "T13 Nowy klient"));
+            try
+            {
+                Assert.NotNull(id);
+                Assert.Contains("Dane zapisane", html);
+                Assert.Contains("T13 Nowy klient", Grid(html));
+
+                html = b.Post(Form, html, new Dictionary<string, string> { { "Simple1$btnSave", "" }, { "Simple1$txtName", "T13 Nowy klient" }, { "Simple1$txtCity", "Nysa" }, { "Simple1$ntxCustomerID", id.ToString() } });
+                Assert.Equal("Nysa", Scalar("SELECT City FROM Customers WHERE CustomerID = @id", new SqlParameter("@id", id)));
+                Assert.Equal(1, System.Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Customers WHERE Name = @n", new SqlParameter("@n", "T13 Nowy klient"))));
+
+                html = b.Post(Form, html, new Dictionary<string, string> { { "Simple1$btnDelete", "" }, { "Simple1$txtName", "T13 Nowy klient" }, { "Simple1$ntxCustomerID", id.ToString() } });
+                Assert.Null(Scalar("SELECT CustomerID FROM Customers WHERE CustomerID = @id", new SqlParameter("@id", id)));
+            }
+            finally
+            {
+                Scalar("DELETE FROM Customers WHERE Name = @n", new SqlParameter("@n", "T13 Nowy klient"));
+            }
+        }
+
+        [Fact]
+        public void ARequiredFieldLeftEmptyIsRefusedWithItsMessage()
+        {
+            Browser b = new Browser();
+            string html = b.Post(Form, b.Get(Form), new Dictionary<string, string> { { "Simple1$btnAddNew", "" } });
+            html = b.Post(Form, html, new Dictionary<string, string> { { "Simple1$btnSave", "" }, { "Simple1$txtName", "" }, { "Simple1$txtCity", "T13 Bez nazwy" } });
+            Assert.Contains("Pole wymagane", html);
+            Assert.Equal(0, System.Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Customers WHERE City = @c", new SqlParameter("@c", "T13 Bez nazwy"))));
+        }
+        [Fact]
+        public void FilterPanelNarrowsTheGridByFieldOperatorAndValue()
+        {
+            Browser b = new Browser();
+            string html = b.Post(Form, b.Get(Form), new Dictionary<string, string> { { "Simple1$btnSearch.x", "1" }, { "Simple1$btnSearch.y", "1" },
+                { "Simple1$ddlFilterField", "Name" }, { "Simple1$ddlFilterType", "2" }, { "Simple1$txtFilterValue", "owak" } });
+            string grid = Grid(html);
+            Assert.Contains("Nowak i Syn", grid);
+            Assert.DoesNotContain("Kowalski", grid);
+        }
+
+        [Fact]
+        public void GridIsExportedWhole()
+        {
+            Browser b = new Browser();
+            b.Get(Form);
+            string csv = b.Get("ExportEx.aspx?FID=FCUSTOMERS");
+            Assert.StartsWith("Nr;Nazwa;Miasto;E-mail;Aktywny;", csv);
+            Assert.Contains("3;Wiśniewski Transport;", csv);
+            Assert.EndsWith("\r\n", csv);
+        }
+
+        const string Tabs = "Tabs3.aspx?TGR=MAIN&TAB=ORDERS&FID=FCUSTMASTER&u=ADMIN";
+        const string Master = "ctl00$ContentPlaceHolder1$Simple1$";
+        const string Child = "ctl00$ContentPlaceHolder1$Simple2$";
+
+        static string ChildGrid(string html)
+        {
+            Match m = Regex.Match(html, "<div id=\"ctl00_ContentPlaceHolder1_Simple2_myGrid2\".*?</table>", RegexOptions.Singleline);
+            return m.Value;
+        }
+
+        [Fact]
+        public void ChildOnTheTabFollowsTheMastersKeyAndTakesItForANewRow()
+        {
+            Browser b = new Browser();
+            string html = b.Get(Tabs);
+            Assert.Contains("Toner", ChildGrid(html));
+            Assert.DoesNotContain("Segregator", ChildGrid(html));
+
+            html = b.Post(Tabs, html, new Dictionary<string, string> { { "__EVENTTARGET", Master + "myGrid2" }, { "__EVENTARGUMENT", "sel$1" } });
+            Assert.Contains("Segregator", ChildGrid(html));
+            Assert.DoesNotContain("Toner", ChildGrid(html));
+
+            html = b.Post(Tabs, html, new Dictionary<string, string> { { Child + "btnAddNew", "" } });
+            try
+            {
+                b.Post(Tabs, html, new Dictionary<string, string> { { Child + "btnSave", "" }, { Child + "txtItem", "T13 Teczka" }, { Child + "ntxQuantity", "3" }, { Child + "ntxPrice", "4.5" } });
+                Assert.Equal(2, System.Convert.ToInt32(Scalar("SELECT CustomerID FROM Orders WHERE Item = @i", new SqlParameter("@i", "T13 Teczka"))));
+            }
+            finally
+            {
+                Scalar("DELETE FROM Orders WHERE Item = @i", new SqlParameter("@i", "T13 Teczka"));
+            }
+        }
+
+        [Fact]
+        public void ObjectMonAndTracerShowTheSessionsFormsAndTheirSql()
+        {
+            Browser b = new Browser();
+            b.Get(Tabs);
+            string objects = b.Get("ObjectMon.aspx?u=ADMIN");
+            Assert.Contains("FCUSTMASTER - Bramero.Vision.Lib.myObject", objects);
+            Assert.Contains("FORDERS - Bramero.Vision.Lib.myObject", objects);
+
+            string tracer = b.Get("Tracer.aspx?FID=FORDERS&u=ADMIN");
+            tracer = b.Post("Tracer.aspx?FID=FORDERS&u=ADMIN", tracer, new Dictionary<string, string> { { "btnRefresh", "Refresh" } });
+            Assert.Contains("LoadGridTable", tracer);
+            Assert.Contains("CustomerID = @RV_MasterID", tracer);
+        }
+        [Fact]
+        public void DataSpyFilterSavedAndMadeDefaultNarrowsTheForm()
+        {
+            const string Spy = "DataSpy.aspx?FID=FCUSTMASTER&u=ADMIN";
+            Browser b = new Browser();
+            b.Get("SimpleForm.aspx?FID=FCUSTMASTER&u=ADMIN");
+            try
+            {
+                b.Post(Spy, b.Get(Spy), new Dictionary<string, string> { { "txtSpyName", "T13 spy" },
+                    { "rep$ctl00$ddlFilterField", "Name" }, { "rep$ctl00$ddlFilterType", "2" }, { "rep$ctl00$txtFilterValue", "owak" }, { "btnSave", "x" } });
+                object id = Scalar("SELECT DataSpyID FROM VS_DataSpy WHERE SpyName = @n AND FormID = 'FCUSTMASTER'", new SqlParameter("@n", "T13 spy"));
+                Assert.NotNull(id);
+
+                string spy = Spy + "&DataSpyID=" + id;
+                string html = b.Post(spy, b.Get(spy), new Dictionary<string, string> { { "btnSetDefault", "x" } });
+                Assert.Contains("Filtr T13 spy jest domyślny", html);
+
+                string grid = Grid(new Browser().Get("SimpleForm.aspx?FID=FCUSTMASTER&u=ADMIN"));
+                Assert.Contains("Nowak i Syn", grid);
+                Assert.DoesNotContain("Kowalski", grid);
+            }
+            finally
+            {
+                Scalar("DELETE FROM VS_FormProfiles WHERE FormID = 'FCUSTMASTER' AND UserID = 'ADMIN'");
+                Scalar("DELETE FROM VS_DataSpy WHERE ParentID IN (SELECT DataSpyID FROM VS_DataSpy WHERE SpyName = @n)", new SqlParameter("@n", "T13 spy"));
+                Scalar("DELETE FROM VS_DataSpy WHERE SpyName = @n", new SqlParameter("@n", "T13 spy"));
+            }
+        }
+        [Fact]
+        public void GridColumnsAUserHidesStayHiddenForHim()
+        {
+            const string Configure = "CustomGridConfigure.aspx?FID=FCUSTMASTER&u=ADMIN";
+            Browser b = new Browser();
+            string html = b.Get(Configure);
+            Assert.Contains("repFields$ctl04$chkVisible", html);
+            try
+            {
+                // Every column but the fourth (E-mail) stays ticked.
+                html = b.Post(Configure, html, new Dictionary<string, string> { { "btnSave", "Zapisz" }, { "repFields$ctl01$chkVisible", "on" },
+                    { "repFields$ctl02$chkVisible", "on" }, { "repFields$ctl03$chkVisible", "on" }, { "repFields$ctl05$chkVisible", "on" } });
+                Assert.Contains("Zmiany zapisano.", html);
+
+                string grid = Grid(new Browser().Get("SimpleForm.aspx?FID=FCUSTMASTER&u=ADMIN"));
+                Assert.Contains("Miasto", grid);
+                Assert.DoesNotContain("E-mail", grid);
+                Assert.DoesNotContain("biuro@kowalski.example", grid);
+            }
+            finally
+            {
+                Scalar("DELETE FROM VS_FormFieldProfiles WHERE FormID = 'FCUSTMASTER' AND UserID = 'ADMIN'");
+            }
+        }
+        [Fact]
+        public void AutocompleteSuggestsTheItemsOrderedBefore()
+        {
+            Browser b = new Browser();
+            string html = b.Get(Tabs);
+            Assert.Contains("list=\"ctl00_ContentPlaceHolder1_Simple2_txtItem_ac\"", html);
+            // The suggestions read the form kept in the session, so the service is called in the page's session.
+            string xml = b.Post("AutoComplete.asmx/GetCompletionList", "", new Dictionary<string, string> { { "prefixText", "T" }, { "count", "10" }, { "contextKey", "FORDERS;Item" } });
+            Assert.Contains("<string>Toner</string>", xml);
+            Assert.DoesNotContain("Segregator", xml);
+        }
+
+        [Fact]
+        public void TabPagesShowTheTabsFormToAUserWhoseMenuHoldsTheTabGroup()
+        {
+            Assert.Contains("Kowalski Sp. z o.o.", new Browser().Get("Tabs2.aspx?TGR=MAIN&TAB=CUSTOMERS&FID=FCUSTOMERS&u=ADMIN"));
+            Assert.Contains("Kowalski Sp. z o.o.", new Browser().Get("Tabs.aspx?MID=MAIN&TAB=CUSTOMERS&FID=FCUSTOMERS&u=ADMIN"));
+        }
+        [Fact]
+        public void FileAttachedIsDownloadedAndRemoved()
+        {
+            using (System.Net.Http.HttpClient c = new System.Net.Http.HttpClient())
+            {
+                System.Net.Http.MultipartFormDataContent form = new System.Net.Http.MultipartFormDataContent();
+                System.Net.Http.ByteArrayContent file = new System.Net.Http.ByteArrayContent(System.Text.Encoding.UTF8.GetBytes("Zamówienie T13"));
+                file.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("text/plain");
+                form.Add(file, "file", "t13.txt");
+                form.Add(new System.Net.Http.StringContent("d1"), "upload-div");
+                form.Add(new System.Net.Http.StringContent("v1"), "value-field");
+                string answer = c.PostAsync(VisionSite.Url + "FileUpload.ashx", form).Result.Content.ReadAsStringAsync().Result;
+                string id = Regex.Match(answer, "\"id\":\"([^\"]+)\"").Groups[1].Value;
+                Assert.Contains("\"name\":\"t13.txt\"", answer);
+
+                System.Net.Http.HttpResponseMessage got = c.GetAsync(VisionSite.Url + "GetFile.aspx?O=G&u=ADMIN&ID=" + id).Result;
+                Assert.Equal("attachment; filename=t13.txt", got.Content.Headers.ContentDisposition.ToString());
+                Assert.Equal("Zamówienie T13", got.Content.ReadAsStringAsync().Result);
+
+                c.SendAsync(new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Delete, VisionSite.Url + "FileUpload.ashx?file=" + id)).Wait();
+                Assert.Null(c.GetAsync(VisionSite.Url + "GetFile.aspx?O=G&u=ADMIN&ID=" + id).Result.Content.Headers.ContentDisposition);
+            }
+        }
+        [Fact]
+        public void LookupPopupReturnsThePickedRowsKeyToTheFormsField()
+        {
+            const string Field = "ctl00_ContentPlaceHolder1_Simple2_pupCustomerID";
+            Browser b = new Browser();
+            string html = b.Get(Tabs);
+            Assert.Contains("id=\"" + Field + "\"", html);
+            Assert.Contains("Simple2modal2(&#39;FCUSTOMERS&#39;,&#39;CustomerID&lt;CustomerID&#39;, &#39;" + Field + "&#39;", html);
+
+            string popup = "popup2.aspx?FID=FCUSTOMERS&ret=CustomerID%3CCustomerID&co=" + Field + "&KTO=FORDERS&T=ctl00_ContentPlaceHolder1_Simple2&A=&FLD=CustomerID&u=ADMIN";
+            html = b.Get(popup);
+            Assert.Contains("opener.document.getElementById('" + Field + "').value=Base64.decode(Simple_myGrid2Selecteds.CustomerID);", html);
+            html = b.Post(popup, html, new Dictionary<string, string> { { "__EVENTTARGET", "Simple$myGrid2" }, { "__EVENTARGUMENT", "sel$1" } });
+            // The picked row carries its fields for Simple_myGrid2parse(): CustomerID 2 as "Mg==".
+            Assert.Matches("<tr class=\"ARxGridSelected\"[^>]*data-row=\"\\{&quot;CustomerID&quot;:&quot;Mg==&quot;", html);
+        }
+        [Fact]
+        public void OlderEngineOnTabs4ListsTheRowsAndLoadsAClickedOne()
+        {
+            const string Tabs4 = "Tabs4.aspx?TGR=MAIN&TAB=CUSTOMERS&u=ADMIN";
+            Browser b = new Browser();
+            string html = b.Get(Tabs4);
+            Assert.Contains("Wiśniewski Transport", html);
+            html = b.Post(Tabs4, html, new Dictionary<string, string> { { "__EVENTTARGET", Master + "myGrid2" }, { "__EVENTARGUMENT", "sel$1" } });
+            Assert.Matches("value=\"Nowak i Syn\"[^>]*name=\"ctl00\\$ContentPlaceHolder1\\$Simple1\\$txtName\"", html);
+        }
+        [Fact]
+        public void GridPagesByTheFormsPageSize()
+        {
+            const string Paged = "SimpleForm.aspx?FID=FCUSTMASTER&u=ADMIN";
+            Browser b = new Browser();
+            string html = b.Get(Paged);
+            Assert.Contains("Nowak i Syn", Grid(html));
+            Assert.DoesNotContain("Wiśniewski", Grid(html));
+            html = b.Post(Paged, html, new Dictionary<string, string> { { "__EVENTTARGET", "Simple1$myGrid2" }, { "__EVENTARGUMENT", "page$1" } });
+            Assert.Contains("Wiśniewski Transport", Grid(html));
+            Assert.DoesNotContain("Kowalski", Grid(html));
+        }
+    }
+}
