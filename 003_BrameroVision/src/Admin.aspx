@@ -121,7 +121,7 @@
                 <arx:ARxImageButton ID="btnAdminMini" runat="server" AlternateText="AdminMini" />
                 <asp:Panel ID="plnDefaultLoad" runat="server">
                     <arx:ARxDropDownList ID="ddlForms" runat="server" />
-                    <arx:ARxImagePopup ID="ibtnGetForm" runat="server" ARxText="GetForm" />
+                    <arx:ARxImagePopup ID="ibtnGetForm" runat="server" ARxText="GetForm" ARxModalFormLink="GetForm.aspx" ARxReturnToControl="ddlForms" />
                     <arx:ARxImageButton ID="btnLoadTree" runat="server" OnClick="btnLoadTree_Click" AlternateText="LoadTree" />
                 </asp:Panel>
                 <asp:Panel ID="plnDefaultSort" runat="server">

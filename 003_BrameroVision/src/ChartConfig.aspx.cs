@@ -22,7 +22,9 @@ namespace Bramero.Vision
                 doLoadDdlCHATemplate();
                 doLoadCha();
             }
-
+            // Return joins the parts as doLoadCha and the chart split them, into the designer's control source.
+            btnReturn.ARxOnClick = "var g=" + HttpUtility.JavaScriptStringEncode(Bramero.Vision.Lib.AppConstans.COMMANDSEPARATORSTR, true) + ",d=function(i){return document.getElementById(i).value;};"
+                + "var o=window.opener&&window.opener.document.getElementById('txtControlSource');if(o)o.value=d('txtCHADefinition')+g+'E:'+d('txtCHADataElements')+g+'D:'+d('txtCHADataSelect')+g+'S:'+d('txtCHASettingSelect');window.close();";
         }
 
         private void doTranslate()

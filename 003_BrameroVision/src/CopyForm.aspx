@@ -8,7 +8,7 @@
     <form id="form1" runat="server">
         <arx:ARxLabel ID="lblForms" runat="server" />
         <arx:ARxDropDownList ID="ddlForms" runat="server" />
-        <arx:ARxImagePopup ID="ibtnGetForm" runat="server" ARxText="GetForm" />
+        <arx:ARxImagePopup ID="ibtnGetForm" runat="server" ARxText="GetForm" ARxModalFormLink="GetForm.aspx" ARxReturnToControl="ddlForms" />
         <arx:ARxImageButtonHTML ID="ibtTableManagerTableName" runat="server" ARxText="TableManagerTableName" />
         <arx:ARxLabel ID="lblNewFormID" runat="server" />
         <arx:ARxTextBox ID="txtNewFormID" runat="server" />

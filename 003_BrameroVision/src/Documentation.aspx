@@ -11,7 +11,7 @@
             <ContentTemplate>
                 <asp:Panel ID="plnDefaultLoad" runat="server">
                     <arx:ARxDropDownList ID="ddlForms" runat="server" />
-                    <arx:ARxImagePopup ID="ibtnGetForm" runat="server" ARxText="GetForm" />
+                    <arx:ARxImagePopup ID="ibtnGetForm" runat="server" ARxText="GetForm" ARxModalFormLink="GetForm.aspx" ARxReturnToControl="ddlForms" />
                     <arx:ARxButton ID="btnLoadTree" runat="server" OnClick="btnLoadTree_Click" Text="LoadTree" />
                 </asp:Panel>
                 <asp:Panel ID="plnDefaultSort" runat="server">

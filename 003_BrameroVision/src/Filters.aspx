@@ -13,7 +13,7 @@
                 <arx:ARxButton ID="btnAddNewFilter" runat="server" OnClick="btnAddNewFilter_Click" />
                 <arx:ARxLabel ID="lblForms" runat="server" />
                 <arx:ARxDropDownList ID="ddlForms" runat="server" />
-                <arx:ARxImagePopup ID="ibtnGetForm" runat="server" ARxText="GetForm" />
+                <arx:ARxImagePopup ID="ibtnGetForm" runat="server" ARxText="GetForm" ARxModalFormLink="GetForm.aspx" ARxReturnToControl="ddlForms" />
                 <arx:ARxLabel ID="lblUserGroups" runat="server" />
                 <arx:ARxDropDownList ID="ddlUserGroups" runat="server" OnSelectedIndexChanged="ddlUserGroups_SelectedIndexChanged" AutoPostBack="true" />
                 <arx:ARxLabel ID="lblUsers" runat="server" />

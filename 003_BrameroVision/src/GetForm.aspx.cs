@@ -39,6 +39,12 @@ namespace Bramero.Vision
             }
         }
 
+        // Return hands the selected node's key to the opener: a screen's ID (a group folder gives its group ID, a module-view folder "").
+        protected void Page_PreRender(object sender, EventArgs e)
+        {
+            btnDReturn.ARxOnClick = "if(window.opener&&window.opener.ARxReturn)window.opener.ARxReturn(" + HttpUtility.JavaScriptStringEncode(tvForms.ARxSelectedKeyValue, true) + ");window.close();return false;";
+        }
+
         private void doTranslate()
         {
             lblFiltr.Text = "Filtr";

@@ -23,7 +23,7 @@
             <asp:View ID="vSimpleForm" runat="server">
                 <arx:ARxLabel ID="lblForms" runat="server" />
                 <arx:ARxDropDownList ID="ddlForms" runat="server" OnSelectedIndexChanged="ddlForms_SelectedIndexChanged" AutoPostBack="true" />
-                <arx:ARxImagePopup ID="ibtnGetForm" runat="server" ARxText="GetForm" />
+                <arx:ARxImagePopup ID="ibtnGetForm" runat="server" ARxText="GetForm" ARxModalFormLink="GetForm.aspx" ARxReturnToControl="ddlForms" ARxOnAfterClick="__doPostBack('ddlForms','')" />
                 <arx:ARxImageButton ID="ibtFormsRefresh" runat="server" OnClick="btnFormsRefresh_Click" AlternateText="FormsRefresh" />
                 <arx:ARxButton ID="btnAutoCreate" runat="server" />
                 <arx:ARxButton ID="btnAdmin" runat="server" />

@@ -45,7 +45,7 @@
                 <asp:UpdatePanel ID="updPUP" runat="server">
                     <ContentTemplate>
                         <arx:ARxDropDownList ID="ddlForms" runat="server" OnSelectedIndexChanged="ddlForms_OnSelectedIndexChanged" AutoPostBack="true" />
-                        <arx:ARxImagePopup ID="ibtnGetForm" runat="server" ARxText="GetForm" />
+                        <arx:ARxImagePopup ID="ibtnGetForm" runat="server" ARxText="GetForm" ARxModalFormLink="GetForm.aspx" ARxReturnToControl="ddlForms" ARxOnAfterClick="__doPostBack('ddlForms','')" />
                         <arx:ARxButtonHTML ID="btnAdminPup" runat="server" Text="AdminPup" />
                         <arx:ARxDropDownList ID="ddlFormFields" runat="server" />
                         <arx:ARxDropDownList ID="ddlCurrentFields" runat="server" />

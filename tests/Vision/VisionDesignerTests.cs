@@ -341,6 +341,14 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
+        public void ChartConfigReturnsTheChartJoinedAsItsDesignerSplitsIt()
+        {
+            string click = WebUtility.HtmlDecode(Regex.Match(browser.Get("ChartConfig.aspx?u=ADMIN"), "onclick=\"([^\"]*)\" id=\"btnReturn\"").Groups[1].Value);
+            Assert.Contains("var g=\"" + Bramero.Vision.Lib.AppConstans.COMMANDSEPARATORSTR.Replace("\r", "\\r").Replace("\n", "\\n") + "\"", click);
+            Assert.Contains("getElementById('txtControlSource');if(o)o.value=d('txtCHADefinition')+g+'E:'+d('txtCHADataElements')+g+'D:'+d('txtCHADataSelect')+g+'S:'+d('txtCHASettingSelect');", click);
+        }
+
+        [Fact]
         public void DocumentationWritesAFieldsDescriptionAndReadsItBackFromTheColumn()
         {
             string formID = Generate();
@@ -371,6 +379,16 @@ namespace Enterprise.Tests.Vision
             string html = Submit("GetForm.aspx?u=ADMIN", browser.Get("GetForm.aspx?u=ADMIN"), new Dictionary<string, string> { { "txtFiltr", "FCUSTOMERS" }, { "btnFiltr", "x" } });
             Assert.Contains("FCUSTOMERS - Klienci", html);
             Assert.DoesNotContain("FORDERS", html);
+        }
+
+        [Fact]
+        public void GetFormReturnsTheChosenFormToItsOpener()
+        {
+            string path = "GetForm.aspx?u=ADMIN";
+            string html = Submit(path, browser.Get(path), new Dictionary<string, string> { { "txtFiltr", "FCUSTOMERS" }, { "btnFiltr", "x" } });
+            string node = Regex.Match(html, "(sel\\|[0-9_]+)&#39;\\)\">FCUSTOMERS - ").Groups[1].Value;
+            html = Submit(path, html, new Dictionary<string, string> { { "__EVENTTARGET", "tvForms" }, { "__EVENTARGUMENT", node } });
+            Assert.Contains("window.opener.ARxReturn(&quot;FCUSTOMERS&quot;);window.close();", html);
         }
 
         [Fact]
