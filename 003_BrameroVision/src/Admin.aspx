@@ -601,7 +601,7 @@
                             <arx:ARxCheckBox ID="chkRequire" runat="server" />
                             <arx:ARxLabel ID="lblRequire" runat="server" />
                             <arx:ARxLabel ID="lblControlSource" runat="server" />
-                            <arx:ARxTextBox ID="txtControlSource" runat="server" />
+                            <arx:ARxTextBox ID="txtControlSource" runat="server" TextMode="MultiLine" />
                             <arx:ARxImagePopup ID="btnControlSource" runat="server" ARxText="ControlSource" />
                             <arx:ARxImagePopup ID="btnControlSource2" runat="server" ARxText="ControlSource2" />
                             <arx:ARxImageButton ID="btnControlSource3" runat="server" OnClick="btnControlSource3_Click" AlternateText="ControlSource3" />

@@ -322,7 +322,7 @@ namespace Enterprise.Tests.Vision
             string formID = Generate();
             try
             {
-                string go = Bramero.Vision.Lib.AppConstans.COMMANDSEPARATORSTR;
+                string go = "GO\r\n"; // as a browser posts the lines of Admin's text area
                 string path = "Admin.aspx?u=ADMIN&FID=" + formID;
                 string html = Submit(path, browser.Get(path), Click("btnFNewControl"));
                 Dictionary<string, string> save = Click("btnCSaveControl");

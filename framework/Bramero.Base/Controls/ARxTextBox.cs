@@ -72,11 +72,23 @@ namespace Bramero.Base.Controls
             callbackScript = ARxCore.CallbackScript(this, this);
         }
 
+        /// <summary>A browser posts a text area's lines with CR LF; the code splits them on Environment.NewLine (COMMANDSEPARATOR).</summary>
+        protected override bool LoadPostData(string postDataKey, System.Collections.Specialized.NameValueCollection postCollection)
+        {
+            bool changed = base.LoadPostData(postDataKey, postCollection);
+            if (TextMode == TextBoxMode.MultiLine && Environment.NewLine != "\r\n") Text = Text.Replace("\r\n", Environment.NewLine);
+            return changed;
+        }
+
         protected override void Render(HtmlTextWriter writer)
         {
             ARxCore.ApplyStyle(this, this, callbackScript);
             if (ARxACEnable) Attributes["list"] = ClientID + "_ac";
+            // Mono indents a text area's value, and the browser would keep the indent as part of the value.
+            int indent = writer.Indent;
+            if (TextMode == TextBoxMode.MultiLine) writer.Indent = 0;
             base.Render(writer);
+            writer.Indent = indent;
             if (ARxACEnable) RenderAutoComplete(writer);
             ARxCore.RenderMessage(writer, validator);
         }
