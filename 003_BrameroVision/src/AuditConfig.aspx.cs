@@ -239,12 +239,12 @@ namespace Bramero.Vision
 
       // PK
       String FIELDS = "SELECT ";
-      // The key expression glues every key column with a trailing ';'. With key columns A and B
-      // this gives "SELECT [A] + ';' + [B] + ';'", and the caller adds " FROM inserted" or " FROM
+      // The key expression glues every key column, as text, with a trailing ';'. With key columns A and B
+      // this gives "SELECT CAST([A] AS NVARCHAR(MAX)) + ';' + CAST([B] ...) + ';'", and the caller adds " FROM inserted" or " FROM
       // deleted". With no key column it is just "SELECT ", so the generated trigger has no RowID
       // expression and its CREATE fails.
       for (int i = 0; i < vPKFields.Count; i++)
-        FIELDS += (i != 0 ? " + " : "") + quoteName(vPKFields[i].ToString()) + " + ';'";
+        FIELDS += (i != 0 ? " + " : "") + "CAST(" + quoteName(vPKFields[i].ToString()) + " AS NVARCHAR(MAX)) + ';'";
       // Koniec PK
 
       // Drop INSERT
