@@ -169,6 +169,19 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
+        public void SaveReportCommandPutsTheMappedColumnInItsExcelCell()
+        {
+            MapReport("T18S", "Ex");
+            Sql("UPDATE SYReports SET OutputType = 'XLS' WHERE ReportID = 'T18S'; UPDATE SYReportSelects SET SQLStmt = 'SELECT Name FROM Customers WHERE City = @City' WHERE ReportID = 'T18S'; " +
+                "INSERT INTO SYExMaps (MapID, ReportID, TableName, FieldName, Type, ExColumn, ExRow) VALUES ('T18S1', 'T18S', 'Ex', 'Name', 'FIELD', 'B', '2')");
+            string file = Path.Combine(VisionSite.WebRoot, "t18s.xls");
+            File.Delete(file);
+            string qsc = Convert.ToBase64String(Encoding.UTF8.GetBytes("SAVEREPORT T18S¶t18s.xls¶/;"));
+            new Browser().Get("SimpleForm.aspx?FID=FCUSTOMERS&u=ADMIN&City=Krak%C3%B3w&QSC=" + Uri.EscapeDataString(qsc));
+            Assert.Contains("<Row ss:Index=\"2\"><Cell ss:Index=\"2\"><Data ss:Type=\"String\">Nowak i Syn</Data></Cell></Row></Table>", File.ReadAllText(file));
+        }
+
+        [Fact]
         public void XmlMapFixesTheRowOfAReportColumn()
         {
             MapReport("T18X", "Xml");

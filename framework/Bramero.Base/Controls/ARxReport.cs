@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
+using System.Globalization;
 using System.IO;
+using System.Security;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
@@ -101,12 +105,69 @@ namespace Bramero.Base.Controls
         {
             dtSYReports rec;
             Bramero.Crystal.Reports.Report r = Build(out rec);
-            byte[] data = Encoding.UTF8.GetBytes(Text(r, rec));
+            bool xls = rec.F_OutputType == "XLS";
+            byte[] data = xls ? Excel(rec) : Encoding.UTF8.GetBytes(Text(r, rec));
             if (rec.F_FileInDB) File.Delete(r.FilePath);
-            string name = string.IsNullOrEmpty(ARxOutputFileName) ? rec.F_ReportName + ".txt" : ARxOutputFileName;
+            string name = string.IsNullOrEmpty(ARxOutputFileName) ? rec.F_ReportName + (xls ? ".xls" : ".txt") : ARxOutputFileName;
             if (ARxSaveOnDisk) File.WriteAllBytes(Path.Combine(ARxOutputFolder ?? "", name), data);
             if (ARxSaveToDB)
-                dtSYFiles.DB_Update2(ARxFileID, name, data.Length, "text/plain", data, ARxLinkTable, ARxLinkID, name, rec.F_ReportName, "", 0);
+                dtSYFiles.DB_Update2(ARxFileID, name, data.Length, xls ? "application/vnd.ms-excel" : "text/plain", data, ARxLinkTable, ARxLinkID, name, rec.F_ReportName, "", 0);
+        }
+
+        /// <summary>An XLS report as a SpreadsheetML 2003 workbook: each used query runs with the parameters of the same name,
+        /// and each enabled FIELD map puts its column's values in its cell and the rows below (only the first value on a fixed row).</summary>
+        private byte[] Excel(dtSYReports rec)
+        {
+            SortedDictionary<int, SortedDictionary<int, SortedDictionary<int, object>>> sheets = new SortedDictionary<int, SortedDictionary<int, SortedDictionary<int, object>>>();
+            Dictionary<int, string> sheetNames = new Dictionary<int, string>();
+            foreach (dtSYReportSelects s in dtSYReportSelects.DB_GetByReportID(rec.F_ReportID))
+            {
+                if (s.F_NoUsed) continue;
+                List<SqlParameter> ps = new List<SqlParameter>();
+                foreach (Match m in Regex.Matches(s.F_SQLStmt ?? "", @"@[A-Za-z0-9_]+"))
+                {
+                    if (ps.Exists(x => x.ParameterName == m.Value)) continue;
+                    object v = DBNull.Value;
+                    if (ARxParams != null && ARxParams.Tables.Contains("Params"))
+                        foreach (DataRow p in ARxParams.Tables["Params"].Rows)
+                            if (string.Equals(Convert.ToString(p["Name"]), m.Value.Substring(1), StringComparison.OrdinalIgnoreCase)) v = p["Value"];
+                    ps.Add(dtSYHelper.P(m.Value, v));
+                }
+                DataTable t = DataReader.MSSQL_DBDT_Get(s.F_SQLStmt, ps.ToArray());
+                if (!sheets.ContainsKey(s.F_Sheet)) sheets[s.F_Sheet] = new SortedDictionary<int, SortedDictionary<int, object>>();
+                if (!sheetNames.ContainsKey(s.F_Sheet)) sheetNames[s.F_Sheet] = string.IsNullOrEmpty(s.F_SheetName) ? "Sheet" + (s.F_Sheet + 1) : s.F_SheetName;
+                foreach (dtSYExMaps map in dtSYExMaps.DB_GetByType(rec.F_ReportID, s.F_TableName, "FIELD"))
+                {
+                    int row;
+                    if (map.F_IsDisable || !t.Columns.Contains(map.F_FieldName) || !int.TryParse(map.F_ExRow, out row)) continue;
+                    int col = 0;
+                    foreach (char c in (map.F_ExColumn ?? "").ToUpperInvariant()) col = col * 26 + c - 'A' + 1;
+                    for (int i = 0; i < t.Rows.Count && (i == 0 || !map.F_IsFixedRow); i++)
+                    {
+                        if (!sheets[s.F_Sheet].ContainsKey(row + i)) sheets[s.F_Sheet][row + i] = new SortedDictionary<int, object>();
+                        sheets[s.F_Sheet][row + i][col] = t.Rows[i][map.F_FieldName];
+                    }
+                }
+            }
+            StringBuilder x = new StringBuilder("<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<?mso-application progid=\"Excel.Sheet\"?>\r\n<Workbook xmlns=\"urn:schemas-microsoft-com:office:spreadsheet\" xmlns:ss=\"urn:schemas-microsoft-com:office:spreadsheet\">");
+            if (sheets.Count == 0) sheets[0] = new SortedDictionary<int, SortedDictionary<int, object>>();
+            foreach (KeyValuePair<int, SortedDictionary<int, SortedDictionary<int, object>>> sh in sheets)
+            {
+                x.Append("<Worksheet ss:Name=\"" + SecurityElement.Escape(sheetNames.ContainsKey(sh.Key) ? sheetNames[sh.Key] : "Sheet1") + "\"><Table>");
+                foreach (KeyValuePair<int, SortedDictionary<int, object>> row in sh.Value)
+                {
+                    x.Append("<Row ss:Index=\"" + row.Key + "\">");
+                    foreach (KeyValuePair<int, object> cell in row.Value)
+                    {
+                        bool num = cell.Value is decimal || cell.Value is double || cell.Value is float || cell.Value is int || cell.Value is long || cell.Value is short;
+                        x.Append("<Cell ss:Index=\"" + cell.Key + "\"><Data ss:Type=\"" + (num ? "Number" : "String") + "\">"
+                            + SecurityElement.Escape(num ? Convert.ToString(cell.Value, CultureInfo.InvariantCulture) : Convert.ToString(cell.Value)) + "</Data></Cell>");
+                    }
+                    x.Append("</Row>");
+                }
+                x.Append("</Table></Worksheet>");
+            }
+            return Encoding.UTF8.GetBytes(x.Append("</Workbook>").ToString());
         }
 
         protected override void Render(HtmlTextWriter writer)
