@@ -18,10 +18,13 @@ namespace Bramero.Tools.DataAccess
             return cmd;
         }
 
-        /// <summary>Detaches the parameters so that the caller may pass them to another command.</summary>
-        private static void Release(SqlCommand cmd)
+        /// <summary>Runs the command, then detaches the parameters so that the caller may pass them to another command.</summary>
+        private static T Run<T>(SqlConnection connection, SqlTransaction transaction, CommandType commandType, string commandText, SqlParameter[] commandParameters, Func<SqlCommand, T> execute)
         {
+            SqlCommand cmd = PrepareCommand(connection, transaction, commandType, commandText, commandParameters);
+            T result = execute(cmd);
             cmd.Parameters.Clear();
+            return result;
         }
 
         public static int ExecuteNonQuery(string connectionString, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
@@ -32,18 +35,12 @@ namespace Bramero.Tools.DataAccess
 
         public static int ExecuteNonQuery(SqlConnection connection, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
         {
-            SqlCommand cmd = PrepareCommand(connection, null, commandType, commandText, commandParameters);
-            int n = cmd.ExecuteNonQuery();
-            Release(cmd);
-            return n;
+            return Run(connection, null, commandType, commandText, commandParameters, cmd => cmd.ExecuteNonQuery());
         }
 
         public static int ExecuteNonQuery(SqlTransaction transaction, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
         {
-            SqlCommand cmd = PrepareCommand(transaction.Connection, transaction, commandType, commandText, commandParameters);
-            int n = cmd.ExecuteNonQuery();
-            Release(cmd);
-            return n;
+            return Run(transaction.Connection, transaction, commandType, commandText, commandParameters, cmd => cmd.ExecuteNonQuery());
         }
 
         /// <summary>The reader closes its own connection when it is closed.</summary>
@@ -80,18 +77,12 @@ namespace Bramero.Tools.DataAccess
 
         public static object ExecuteScalar(SqlConnection connection, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
         {
-            SqlCommand cmd = PrepareCommand(connection, null, commandType, commandText, commandParameters);
-            object o = cmd.ExecuteScalar();
-            Release(cmd);
-            return o;
+            return Run(connection, null, commandType, commandText, commandParameters, cmd => cmd.ExecuteScalar());
         }
 
         public static object ExecuteScalar(SqlTransaction transaction, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
         {
-            SqlCommand cmd = PrepareCommand(transaction.Connection, transaction, commandType, commandText, commandParameters);
-            object o = cmd.ExecuteScalar();
-            Release(cmd);
-            return o;
+            return Run(transaction.Connection, transaction, commandType, commandText, commandParameters, cmd => cmd.ExecuteScalar());
         }
 
         /// <summary>Fills the DataSet; the result sets take the given table names in order.</summary>
@@ -101,41 +92,24 @@ namespace Bramero.Tools.DataAccess
                 FillDataset(cn, commandType, commandText, dataSet, tableNames, commandParameters);
         }
 
-        /// <summary>Runs the stored procedure spName with the values in its parameters' order; a SqlParameter given goes as it is.</summary>
+        /// <summary>Runs the stored procedure spName with the given parameters (TableManager's form of the call).</summary>
         public static void FillDataset(string connectionString, string spName, DataSet dataSet, string[] tableNames, params object[] parameterValues)
         {
-            object[] values = parameterValues ?? new object[0];
-            SqlParameter[] ps = new SqlParameter[values.Length];
-            using (SqlConnection cn = new SqlConnection(connectionString))
-            {
-                SqlCommand derived = null;
-                for (int i = 0; i < values.Length; i++)
-                {
-                    ps[i] = values[i] as SqlParameter;
-                    if (ps[i] != null) continue;
-                    if (derived == null)
-                    {
-                        derived = PrepareCommand(cn, null, CommandType.StoredProcedure, spName, null);
-                        SqlCommandBuilder.DeriveParameters(derived);
-                    }
-                    // the derived set begins with @RETURN_VALUE
-                    ps[i] = new SqlParameter(derived.Parameters[i + 1].ParameterName, values[i] ?? DBNull.Value);
-                }
-                FillDataset(cn, CommandType.StoredProcedure, spName, dataSet, tableNames, ps);
-            }
+            FillDataset(connectionString, CommandType.StoredProcedure, spName, dataSet, tableNames, Array.ConvertAll(parameterValues ?? new object[0], v => (SqlParameter)v));
         }
 
         public static void FillDataset(SqlConnection connection, CommandType commandType, string commandText, DataSet dataSet, string[] tableNames, params SqlParameter[] commandParameters)
         {
-            SqlCommand cmd = PrepareCommand(connection, null, commandType, commandText, commandParameters);
-            using (SqlDataAdapter da = new SqlDataAdapter(cmd))
+            Run(connection, null, commandType, commandText, commandParameters, cmd =>
             {
-                if (tableNames != null)
-                    for (int i = 0; i < tableNames.Length; i++)
-                        da.TableMappings.Add(i == 0 ? "Table" : "Table" + i, tableNames[i]);
-                da.Fill(dataSet);
-            }
-            Release(cmd);
+                using (SqlDataAdapter da = new SqlDataAdapter(cmd))
+                {
+                    if (tableNames != null)
+                        for (int i = 0; i < tableNames.Length; i++)
+                            da.TableMappings.Add(i == 0 ? "Table" : "Table" + i, tableNames[i]);
+                    return da.Fill(dataSet);
+                }
+            });
         }
     }
 }
