@@ -1,8 +1,11 @@
 using System;
 using System.IO;
+using System.Data;
+using System.Data.SqlClient;
 using System.Net.Sockets;
 using Bramero.Base.Configuration;
 using Bramero.Base.Data;
+using Bramero.Tools.DataAccess;
 
 // The tests share one database and one set of web hosts: they run one class after another.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -27,6 +30,14 @@ namespace Enterprise.Tests
         {
             try { using (TcpClient c = new TcpClient("127.0.0.1", port)) return true; }
             catch (SocketException) { return false; }
+        }
+
+        /// <summary>Runs SQL on the test database, the values as its parameters @p0, @p1…; gives the first cell.</summary>
+        public static object Sql(string sql, params object[] values)
+        {
+            SqlParameter[] p = new SqlParameter[values.Length];
+            for (int i = 0; i < values.Length; i++) p[i] = new SqlParameter("@p" + i, values[i]);
+            return SqlHelper.ExecuteScalar(ConnectionString, CommandType.Text, sql, p);
         }
 
         public static void Init()

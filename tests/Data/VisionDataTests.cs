@@ -1,3 +1,4 @@
+using Bramero.Tools.DataAccess;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -16,13 +17,7 @@ namespace Enterprise.Tests.Data
 
         static object Scalar(string sql, params SqlParameter[] ps)
         {
-            using (SqlConnection c = new SqlConnection(TestDb.ConnectionString))
-            using (SqlCommand cmd = new SqlCommand(sql, c))
-            {
-                cmd.Parameters.AddRange(ps);
-                c.Open();
-                return cmd.ExecuteScalar();
-            }
+            return SqlHelper.ExecuteScalar(TestDb.ConnectionString, CommandType.Text, sql, ps);
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using Bramero.Tools.DataAccess;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -18,13 +19,7 @@ namespace Enterprise.Tests.Data
 
         static object Exec(string sql, params SqlParameter[] ps)
         {
-            using (SqlConnection c = new SqlConnection(TestDb.ConnectionString))
-            using (SqlCommand cmd = new SqlCommand(sql, c))
-            {
-                cmd.Parameters.AddRange(ps);
-                c.Open();
-                return cmd.ExecuteScalar();
-            }
+            return SqlHelper.ExecuteScalar(TestDb.ConnectionString, CommandType.Text, sql, ps);
         }
 
         /// <summary>The first row of a rights text, run as myObject runs it, for a user of group @_GroupID.</summary>

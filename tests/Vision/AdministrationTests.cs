@@ -1,3 +1,5 @@
+using System.Data;
+using Bramero.Tools.DataAccess;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -32,13 +34,7 @@ namespace Enterprise.Tests.Vision
 
         static object Exec(string sql, params SqlParameter[] p)
         {
-            using (SqlConnection c = new SqlConnection(TestDb.ConnectionString))
-            {
-                c.Open();
-                SqlCommand cmd = new SqlCommand(sql, c);
-                cmd.Parameters.AddRange(p);
-                return cmd.ExecuteScalar();
-            }
+            return SqlHelper.ExecuteScalar(TestDb.ConnectionString, CommandType.Text, sql, p);
         }
 
         static Dictionary<string, string> F(params string[] kv)

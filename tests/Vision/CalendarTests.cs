@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Globalization;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Enterprise.Tests.TestDb;
 
 namespace Enterprise.Tests.Vision
 {
@@ -23,17 +24,6 @@ namespace Enterprise.Tests.Vision
         public void Dispose()
         {
             Sql("DELETE FROM CalEvents WHERE Subject LIKE 'T19%' OR StartDate >= '2030-03-01T00:00:00' AND StartDate < '2030-04-01T00:00:00'; DELETE FROM VS_TLines WHERE TLineID = 'T19TL'");
-        }
-
-        static object Sql(string sql, params object[] values)
-        {
-            using (SqlConnection c = new SqlConnection(TestDb.ConnectionString))
-            using (SqlCommand cmd = new SqlCommand(sql, c))
-            {
-                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                c.Open();
-                return cmd.ExecuteScalar();
-            }
         }
 
         static int AddEvent(string subject, DateTime start, DateTime end, string resource)

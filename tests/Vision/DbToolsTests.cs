@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Enterprise.Tests.TestDb;
 
 namespace Enterprise.Tests.Vision
 {
@@ -12,17 +13,6 @@ namespace Enterprise.Tests.Vision
     [Collection("Vision")]
     public class DbToolsTests
     {
-        static object Sql(string sql, params object[] values)
-        {
-            using (SqlConnection c = new SqlConnection(TestDb.ConnectionString))
-            using (SqlCommand cmd = new SqlCommand(sql, c))
-            {
-                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                c.Open();
-                return cmd.ExecuteScalar();
-            }
-        }
-
         // A table Code (key) / Name with one row 'K1', dropped with its audit rows after the test.
         static void WithTable(string table, Action test)
         {

@@ -1,3 +1,5 @@
+using System.Data;
+using Bramero.Tools.DataAccess;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Text.RegularExpressions;
@@ -13,13 +15,7 @@ namespace Enterprise.Tests.Vision
 
         static object Scalar(string sql, params SqlParameter[] p)
         {
-            using (SqlConnection c = new SqlConnection(TestDb.ConnectionString))
-            {
-                c.Open();
-                SqlCommand cmd = new SqlCommand(sql, c);
-                cmd.Parameters.AddRange(p);
-                return cmd.ExecuteScalar();
-            }
+            return SqlHelper.ExecuteScalar(TestDb.ConnectionString, CommandType.Text, sql, p);
         }
 
         static string Grid(string html)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using Xunit;
+using static Enterprise.Tests.TestDb;
 
 namespace Enterprise.Tests.Vision
 {
@@ -10,17 +11,6 @@ namespace Enterprise.Tests.Vision
     [Collection("Vision")]
     public class LanguagesTests
     {
-        static object Sql(string sql, params object[] values)
-        {
-            using (SqlConnection c = new SqlConnection(TestDb.ConnectionString))
-            using (SqlCommand cmd = new SqlCommand(sql, c))
-            {
-                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                c.Open();
-                return cmd.ExecuteScalar();
-            }
-        }
-
         static void RemoveGerman()
         {
             Sql("DELETE FROM VS_LangMsgs WHERE LangID = 'DE'; DELETE FROM VS_Langs WHERE LangID = 'DE'");

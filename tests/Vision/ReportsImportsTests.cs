@@ -7,6 +7,7 @@ using System.Net.Http;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Enterprise.Tests.TestDb;
 
 namespace Enterprise.Tests.Vision
 {
@@ -14,17 +15,6 @@ namespace Enterprise.Tests.Vision
     [Collection("Vision")]
     public class ReportsImportsTests
     {
-        static object Sql(string sql, params object[] values)
-        {
-            using (SqlConnection c = new SqlConnection(TestDb.ConnectionString))
-            using (SqlCommand cmd = new SqlCommand(sql, c))
-            {
-                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                c.Open();
-                return cmd.ExecuteScalar();
-            }
-        }
-
         // The text boxes of a page with their values, to post a whole form back.
         static Dictionary<string, string> Inputs(string html)
         {

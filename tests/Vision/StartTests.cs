@@ -1,3 +1,5 @@
+using System.Data;
+using Bramero.Tools.DataAccess;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using Xunit;
@@ -22,13 +24,7 @@ namespace Enterprise.Tests.Vision
     {
         static void Sql(string sql, params SqlParameter[] p)
         {
-            using (SqlConnection c = new SqlConnection(TestDb.ConnectionString))
-            {
-                c.Open();
-                SqlCommand cmd = new SqlCommand(sql, c);
-                cmd.Parameters.AddRange(p);
-                cmd.ExecuteNonQuery();
-            }
+            SqlHelper.ExecuteNonQuery(TestDb.ConnectionString, CommandType.Text, sql, p);
         }
 
         [Fact]

@@ -1,3 +1,5 @@
+using System.Data;
+using Bramero.Tools.DataAccess;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -44,13 +46,7 @@ namespace Enterprise.Tests.Vision
 
         static object Scalar(string sql, params SqlParameter[] ps)
         {
-            using (SqlConnection c = new SqlConnection(TestDb.ConnectionString))
-            using (SqlCommand cmd = new SqlCommand(sql, c))
-            {
-                c.Open();
-                cmd.Parameters.AddRange(ps);
-                return cmd.ExecuteScalar();
-            }
+            return SqlHelper.ExecuteScalar(TestDb.ConnectionString, CommandType.Text, sql, ps);
         }
 
         static void RemoveForm(string formID)
