@@ -16,7 +16,8 @@ namespace Enterprise.Tests
     public static class TestDb
     {
         public static readonly string Root = FindRoot();
-        public const int Port = 1433;
+        // TEST_SQL_PORT lets two test runs on one machine keep apart (1433 unless set).
+        public static readonly int Port = int.Parse(Environment.GetEnvironmentVariable("TEST_SQL_PORT") ?? "1433");
         public static readonly string ConnectionString = "Data Source=127.0.0.1," + Port + ";Initial Catalog=Vision;User ID=sa;Password=vision;Pooling=false";
 
         private static string FindRoot()

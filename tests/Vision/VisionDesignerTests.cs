@@ -436,7 +436,7 @@ namespace Enterprise.Tests.Vision
         public void ManagerShowsTheSettingsAndTestsTheConnection()
         {
             string html = browser.Get("Manager.aspx?u=ADMIN");
-            Assert.StartsWith("Data Source=127.0.0.1,1433;Initial Catalog=Vision", Fields(html)["txtConnectionString"]);
+            Assert.StartsWith("Data Source=127.0.0.1," + TestDb.Port + ";Initial Catalog=Vision", Fields(html)["txtConnectionString"]);
             Assert.Equal("PL", Fields(html)["ddlAdminLang"]);
             Assert.Contains("Połacznie z bazą OK", Submit("Manager.aspx?u=ADMIN", html, new Dictionary<string, string> { { "btnTestConnection", "x" } }));
         }

@@ -30,7 +30,8 @@ namespace Enterprise.Tests.Vision
             }
             string config = File.ReadAllText(Path.Combine(src, "web.config"))
                 .Replace("<add key=\"APPTYPE\" value=\"MASTER\" />", "<add key=\"APPTYPE\" value=\"SLAVE\" />")
-                .Replace("value=\"../../db\"", "value=\"" + Path.Combine(root, "db") + "\"");
+                .Replace("value=\"../../db\"", "value=\"" + Path.Combine(root, "db") + "\"")
+                .Replace("127.0.0.1,1433;", "127.0.0.1," + TestDb.Port + ";");
             config = Regex.Replace(config, @"\s*<authentication.*?</authentication>\s*<authorization>.*?</authorization>", "", RegexOptions.Singleline);
             File.WriteAllText(Path.Combine(WebRoot, "web.config"), config);
             Start(WebRoot, Port);
