@@ -120,8 +120,8 @@ BEGIN
     ORDER BY m.Orders, m.MenuKey
 END
 GO
--- How many entries the user group may see whose address's query string (with or without a closing
--- '&') matches @Pattern, or that open the tab group @TabGroup.
+-- How many entries the user group may see whose address's query string has a parameter (with or without
+-- a closing '&') matching @Pattern at its start or after an '&', or that open the tab group @TabGroup.
 CREATE PROCEDURE [SYMenus_GetAccess]
     @GroupID nvarchar(50),
     @TabGroup nvarchar(100),
@@ -131,8 +131,8 @@ BEGIN
     SELECT COUNT(*) FROM [SYMenus] m
     INNER JOIN [SYUserMenu] u ON u.MenuKey = m.MenuKey AND u.GroupID = @GroupID
     WHERE CHARINDEX('?', m.MenuToolTip) > 0
-        AND (SUBSTRING(m.MenuToolTip, CHARINDEX('?', m.MenuToolTip) + 1, 1000) LIKE @Pattern
-            OR SUBSTRING(m.MenuToolTip, CHARINDEX('?', m.MenuToolTip) + 1, 1000) + '&' LIKE @Pattern
+        AND ('&' + SUBSTRING(m.MenuToolTip, CHARINDEX('?', m.MenuToolTip) + 1, 1000) LIKE '%&' + @Pattern
+            OR '&' + SUBSTRING(m.MenuToolTip, CHARINDEX('?', m.MenuToolTip) + 1, 1000) + '&' LIKE '%&' + @Pattern
             OR (ISNULL(@TabGroup, '') <> '' AND SUBSTRING(m.MenuToolTip, CHARINDEX('?', m.MenuToolTip) + 1, 1000) + '&' LIKE 'TGR=' + @TabGroup + '&%'))
 END
 GO
