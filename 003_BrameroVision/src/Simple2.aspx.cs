@@ -205,7 +205,7 @@ namespace Bramero.Vision
                 if (Session[wName + FormID] == null)
                 {
                     o = new myObject(new Configure(FormID, LoginUser == null ? "" : LoginUser.UserID));
-                    if (mySettings.APP_TYPE == mySettings.eAppType.TABPAGE)
+                    if (TabGroup != "")
                     {
                         o.TabGroup = TabGroup;
                     }
@@ -263,7 +263,7 @@ namespace Bramero.Vision
             if (Session[wName + ObjectID] == null)
             {
                 o = new myObject(new Configure(ObjectID, (LoginUser == null ? "" : LoginUser.UserID)));
-                if (mySettings.APP_TYPE == mySettings.eAppType.TABPAGE)
+                if (TabGroup != "")
                 {
                     o.TabGroup = TabGroup;
                 }
