@@ -106,14 +106,19 @@ BEGIN
         INSERT INTO [SYSettings] (SettingKey, ModuleName, SettingValue) VALUES (@SettingKey, ISNULL(@ModuleName, ''), @SettingValue)
 END
 GO
--- The visible groups (@GroupKey NULL) or the visible entries under @GroupKey that the user group may see.
+-- The visible groups (@GroupKey NULL) or the visible entries under @GroupKey that the user group may see,
+-- captioned as LangMsgsConfig translated them (MENU) for @LangID where it did.
 CREATE PROCEDURE [SYMenus_GetVisibleForUser]
     @ModuleName nvarchar(50),
     @GroupKey nvarchar(100),
-    @GroupID nvarchar(50)
+    @GroupID nvarchar(50),
+    @LangID nvarchar(50)
 AS
 BEGIN
-    SELECT m.* FROM [SYMenus] m
+    SELECT m.ModuleName, m.MenuKey, ISNULL(NULLIF(l.Caption, ''), m.MenuCaption) AS MenuCaption, m.MenuToolTip, m.IsGroup, m.IsVisible, m.GroupKey,
+        m.Param1, m.Flag1, m.Flag2, m.Flag3, m.Param2, m.Param3, m.Orders, m.ToolTip
+    FROM [SYMenus] m
+    LEFT JOIN [VS_LangMsgs] l ON l.LangID = @LangID AND l.ObjectID = m.ModuleName AND l.ControlID = m.MenuKey AND l.ObjectType = 'MENU'
     WHERE m.ModuleName = @ModuleName AND m.IsVisible = 1
         AND ((@GroupKey IS NULL AND m.IsGroup = 1) OR m.GroupKey = @GroupKey)
         AND EXISTS (SELECT 1 FROM [SYUserMenu] u WHERE u.GroupID = @GroupID AND u.MenuKey = m.MenuKey)

@@ -63,18 +63,18 @@ namespace Bramero.Base.Data
                 dtSYHelper.P("@ModuleName", _ModuleName), dtSYHelper.P("@GroupKey", _GroupKey));
         }
 
-        /// <summary>The visible groups of the module that the user group may see (language, application and department do not narrow it).</summary>
+        /// <summary>The visible groups of the module that the user group may see, with their captions in the language where translated (application and department do not narrow it).</summary>
         public static dtSYMenus[] DB_GetVisibleGroupByModuleForUser(string _ModuleName, string _GroupID, string _LangID, string _AppCode, string _DepID)
         {
             return (dtSYMenus[])DataReader.MSSQL_DB_Get(typeof(dtSYMenus), "SYMenus_GetVisibleForUser",
-                dtSYHelper.P("@ModuleName", _ModuleName), dtSYHelper.P("@GroupKey", null), dtSYHelper.P("@GroupID", _GroupID));
+                dtSYHelper.P("@ModuleName", _ModuleName), dtSYHelper.P("@GroupKey", null), dtSYHelper.P("@GroupID", _GroupID), dtSYHelper.P("@LangID", _LangID));
         }
 
         /// <summary>The visible entries under the key that the user group may see (as above).</summary>
         public static dtSYMenus[] DB_GetVisibleItemsByGroupForUser(string _ModuleName, string _GroupKey, string _GroupID, string _LangID, string _AppCode, string _DepID)
         {
             return (dtSYMenus[])DataReader.MSSQL_DB_Get(typeof(dtSYMenus), "SYMenus_GetVisibleForUser",
-                dtSYHelper.P("@ModuleName", _ModuleName), dtSYHelper.P("@GroupKey", _GroupKey), dtSYHelper.P("@GroupID", _GroupID));
+                dtSYHelper.P("@ModuleName", _ModuleName), dtSYHelper.P("@GroupKey", _GroupKey), dtSYHelper.P("@GroupID", _GroupID), dtSYHelper.P("@LangID", _LangID));
         }
 
         /// <summary>
