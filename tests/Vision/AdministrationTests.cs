@@ -121,6 +121,21 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
+        public void MenuLinkCreatorsItemWithoutTabsOpensItsFormForTheGroupGrantedIt()
+        {
+            Browser b = new Browser();
+            const string page = "MenuLinkCreator.aspx?u=ADMIN&MID=MAIN_T15_CUST";
+            string html = b.Post(page, b.Get(page), F("__EVENTTARGET", "ddlFormType", "ddlFormType", "Tabs.aspx?MID=&TAB="));
+            string link = Value(b.Post(page, html, F("__EVENTTARGET", "ddlForms", "ddlFormType", "Tabs.aspx?MID=&TAB=", "ddlForms", "FCUSTOMERS")), "txtFormTypeCust");
+            Exec("INSERT INTO SYMenus (ModuleName, MenuKey, MenuCaption, MenuToolTip, IsGroup, IsVisible, GroupKey, Orders) VALUES ('MAIN', 'MAIN_T15_CUST', N'Klienci', @l, 0, 1, 'MAIN_ADM', 9)",
+                new SqlParameter("@l", link));
+            GrantMenu("MAIN_ADM", "MAIN_T15_CUST");
+            string form = new Browser().Get(link.Substring(1) + "u=T15USER");
+            Assert.DoesNotContain("Brak dostępu", form);
+            Assert.Contains("Simple1$", form);
+        }
+
+        [Fact]
         public void MenuRightsHideAnItemFromTheUsersOfAGroup()
         {
             GrantMenu("MAIN_ADM", "MAIN_ADM_RIGHTS", "MAIN_ADM_REPORTS");
@@ -155,7 +170,7 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
-        public void TabRightsGiveAGroupATabGroupAndStoreATabHiddenAsFalse()
+        public void TabRightsGiveAGroupATabGroupAndHideATabStoredAsFalse()
         {
             GrantMenu("MAIN_ADM", "MAIN_ADM_TABS");
             GrantTabGroup("MAIN");
@@ -169,6 +184,9 @@ namespace Enterprise.Tests.Vision
             Assert.Equal("0", Exec("SELECT rVisible FROM VS_Rights WHERE UserID = 'T15' AND FormID = 'MAIN' AND FieldID = 'CUSTOMERS' AND Cond = 'FCUSTOMERS'"));
             string shown = Regex.Match(html, "name=\"repTabRightsSimple\\$ctl01\\$ddlSimpleVisible\".*?</select>", RegexOptions.Singleline).Value;
             Assert.Matches("<option selected=\"selected\" value=\"0\">(False|Fałsz)</option>", shown);
+            string tabs = new Browser().Get("Tabs3.aspx?TGR=MAIN&TAB=CUSTOMERS&FID=FCUSTOMERS&u=T15USER");
+            Assert.DoesNotContain("href='Tabs3.aspx?TGR=MAIN&TAB=CUSTOMERS", tabs);
+            Assert.Contains("href='Tabs3.aspx?TGR=MAIN&TAB=ORDERS", tabs);
         }
 
         [Fact]

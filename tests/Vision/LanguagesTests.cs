@@ -125,6 +125,22 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
+        public void MenuTranslatedForALanguageShowsToAUserOfThatLanguage()
+        {
+            WithGerman(() =>
+            {
+                Browser b = new Browser();
+                string page = "LangMsgsConfig.aspx?u=ADMIN&FID=FCUSTOMERS&LANGID=DE";
+                string html = b.Post(page, b.Get(page), F("__EVENTTARGET", "btnLangMenu"));
+                html = b.Post(page, html, F("__EVENTTARGET", "lstMenus", "lstMenus", "MAIN;MAIN_ADM_MENU"));
+                html = b.Post(page, html, F("lstMenus", "MAIN;MAIN_ADM_MENU", "txtMCaption", "Menu-Verwaltung", "btnMSave", "x"));
+                Assert.Contains("Zapisano dane.", html);
+                Assert.Contains(">Menu-Verwaltung<", new Browser().Get("TabH.aspx?u=USERDE"));
+                Assert.DoesNotContain("Menu-Verwaltung", new Browser().Get("TabH.aspx?u=ADMIN"));
+            });
+        }
+
+        [Fact]
         public void TabAndMenuListsOpenWhileNoTranslationOfTheirTypeExists()
         {
             Browser b = new Browser();

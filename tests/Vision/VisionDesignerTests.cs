@@ -210,7 +210,8 @@ namespace Enterprise.Tests.Vision
             try
             {
                 string path = "CopyForm.aspx?u=ADMIN&FID=" + formID;
-                Submit(path, browser.Get(path), new Dictionary<string, string> { { "txtNewFormID", copy }, { "btnCopy", "x" } });
+                string html = Submit(path, browser.Get(path), new Dictionary<string, string> { { "txtNewFormID", copy }, { "btnCopy", "x" } });
+                Assert.Contains("Created copy '" + copy + "' based on '" + formID + "'", html);
                 Assert.Equal(3, Scalar("SELECT COUNT(*) FROM VS_FormFields WHERE F_FormID = @f", new SqlParameter("@f", copy)));
                 Assert.Contains("Nakrętka M8", browser.Get("SimpleForm.aspx?u=ADMIN&FID=" + copy));
             }
