@@ -935,58 +935,72 @@ namespace Bramero.Vision.Lib
             ColumnsInt = fff.F_NoColumn + (fff.F_NoColspan > 1 ? fff.F_NoColspan - 1 : 0);
             switch (fff.F_PanelGroup)
             {
+                case "0":
                 case "SYS_ToolbarPanel":
                     if (ColumnsInt > ColumnCount0) ColumnCount0 = ColumnsInt;
                     if (fff.F_NoRow > RowsCount0) RowsCount0 = fff.F_NoRow;
                     break;
+                case "02":
                 case "SYS_InfoPanel":
                     if (ColumnsInt > ColumnCount02) ColumnCount02 = ColumnsInt;
                     if (fff.F_NoRow > RowsCount02) RowsCount02 = fff.F_NoRow;
                     break;
+                case "A":
                 case "SYS_TreePanel":
                     if (ColumnsInt > ColumnCountA) ColumnCountA = ColumnsInt;
                     if (fff.F_NoRow > RowsCountA) RowsCountA = fff.F_NoRow;
                     break;
+                case "A1":
                 case "SYS_GridHeaderPanel":
                     if (ColumnsInt > ColumnCountA1) ColumnCountA1 = ColumnsInt;
                     if (fff.F_NoRow > RowsCountA1) RowsCountA1 = fff.F_NoRow;
                     break;
+                case "A2":
                 case "SYS_GridNodataPanel":
                     if (ColumnsInt > ColumnCountA2) ColumnCountA2 = ColumnsInt;
                     if (fff.F_NoRow > RowsCountA2) RowsCountA2 = fff.F_NoRow;
                     break;
+                case "A3":
                 case "SYS_GridFailedPanel":
                     if (ColumnsInt > ColumnCountA3) ColumnCountA3 = ColumnsInt;
                     if (fff.F_NoRow > RowsCountA3) RowsCountA3 = fff.F_NoRow;
                     break;
+                case "B":
                 case "SYS_GridBodyPanel":
                     if (ColumnsInt > ColumnCountB) ColumnCountB = ColumnsInt;
                     if (fff.F_NoRow > RowsCountB) RowsCountB = fff.F_NoRow;
                     break;
+                case "D":
                 case "SYS_GridPagerPanel":
                     if (ColumnsInt > ColumnCountD) ColumnCountD = ColumnsInt;
                     if (fff.F_NoRow > RowsCountD) RowsCountD = fff.F_NoRow;
                     break;
+                case "D2":
                 case "SYS_TLineHeaderPanel":
                     if (ColumnsInt > ColumnCountD2) ColumnCountD2 = ColumnsInt;
                     if (fff.F_NoRow > RowsCountD2) RowsCountD2 = fff.F_NoRow;
                     break;
+                case "E":
                 case "SYS_TLineNodataPanel":
                     if (ColumnsInt > ColumnCountE) ColumnCountE = ColumnsInt;
                     if (fff.F_NoRow > RowsCountE) RowsCountE = fff.F_NoRow;
                     break;
+                case "E2":
                 case "SYS_TLineFailedPanel":
                     if (ColumnsInt > ColumnCountE2) ColumnCountE2 = ColumnsInt;
                     if (fff.F_NoRow > RowsCountE2) RowsCountE2 = fff.F_NoRow;
                     break;
+                case "F":
                 case "SYS_TLineBodyPanel":
                     if (ColumnsInt > ColumnCountF) ColumnCountF = ColumnsInt;
                     if (fff.F_NoRow > RowsCountF) RowsCountF = fff.F_NoRow;
                     break;
+                case "Z":
                 case "SYS_PagerPanel":
                     if (ColumnsInt > ColumnCountZ) ColumnCountZ = ColumnsInt;
                     if (fff.F_NoRow > RowsCountZ) RowsCountZ = fff.F_NoRow;
                     break;
+                case "C2":
                 case "SYS_SearchPanelToggle":
                     if (ColumnsInt > ColumnCountC2) ColumnCountC2 = ColumnsInt;
                     if (fff.F_NoRow > RowsCountC2) RowsCountC2 = fff.F_NoRow;
