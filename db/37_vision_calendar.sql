@@ -33,25 +33,25 @@ INSERT INTO [VS_Forms] ([FormID], [Title], [TableName], [TablePrefix], [ObjType]
     [SQLUpdate], [SQLDelete], [ShowSaveButton], [ShowDeleteButton], [ShowNewButton], [ShowGrid], [ShowTree], [ShowFilter],
     [AllowSorting], [AllowPagging], [AllowExcelExport], [PageSize], [CustOrder], [CondFormatGrid], [InDebug], [IsVirtualTable],
     [Readonly], [ShowDayPilot], [ShowTLine], [Customize], [AllowEditGrid], [DayPilotWidth], [DayPilotHeight],
-    [ButtonTextNew], [ButtonTextSave], [ButtonTextDelete], [RegisterVariable], [FormDescription])
+    [ButtonTextNew], [ButtonTextSave], [ButtonTextDelete], [RegisterVariable], [FormDescription], [SectionName])
 VALUES ('FCALENDAR', N'Kalendarz', 'CalEvents', '', 'CAL', 'SAMPLES', '', '',
     '', '', 1, 1, 1, 0, 0, 0,
     1, 0, 0, 20, '', '', 0, 0,
     0, 1, 1, 1, 1, -1, -1,
     N'Nowy', N'Zapisz', N'Usuń', 'TLINE_DATE_START=2026-12-01;TLINE_DATE_END=2026-12-31;TLineDateStart=2026-12-01;TLineDateEnd=2026-12-31;TLineMultiplier=20;TLineViewType=Year',
-    N'Przykładowa formatka z datami: kalendarz wydarzeń')
+    N'Przykładowa formatka z datami: kalendarz wydarzeń', '0=;02=;A=;A1=;F=;A2=;A3=;B=;C=;C2=;D=;D2=;E=;E2=;Z=;')
 INSERT INTO [VS_Forms] ([FormID], [Title], [TableName], [TablePrefix], [ObjType], [GroupID], [SQLSelect], [SQLGridSelect],
     [SQLUpdate], [SQLDelete], [ShowSaveButton], [ShowDeleteButton], [ShowNewButton], [ShowGrid], [ShowTree], [ShowFilter],
     [AllowSorting], [AllowPagging], [AllowExcelExport], [PageSize], [CustOrder], [CondFormatGrid], [InDebug], [IsVirtualTable],
     [Readonly], [ShowDayPilot], [ShowTLine], [Customize], [AllowEditGrid], [DayPilotWidth], [DayPilotHeight],
     [ButtonTextNew], [ButtonTextSave], [ButtonTextDelete], [SQLTreeSelect], [FieldTreeID], [FieldTreeDescription],
-    [FieldTreeParentID], [RegisterVariable], [FormDescription])
+    [FieldTreeParentID], [RegisterVariable], [FormDescription], [SectionName])
 VALUES ('FSCHEDULER', N'Rezerwacje sal', 'CalEvents', '', 'SCH', 'SAMPLES', '', '',
     '', '', 1, 1, 1, 0, 0, 0,
     1, 0, 0, 20, '', '', 0, 0,
     0, 1, 0, 1, 1, -1, 0,
     N'Nowy', N'Zapisz', N'Usuń', 'SELECT ResourceID, ResourceName, ParentID FROM CalResources', 'ResourceID', 'ResourceName',
-    'ParentID', 'DP_days=31', N'Przykładowa formatka z datami: wydarzenia w wierszach zasobów')
+    'ParentID', 'DP_days=31', N'Przykładowa formatka z datami: wydarzenia w wierszach zasobów', '0=;02=;A=;A1=;F=;A2=;A3=;B=;C=;C2=;D=;D2=;E=;E2=;Z=;')
 GO
 -- Fields: the identity key, then the subject (F_TLType 3 Description), start (1 ItemDateFrom), end (2 ItemDateTo),
 -- resource (9 ItemResourceID; in FCALENDAR 4 TLineColumns, the timeline's rows) and colour (6 ItemBGColor); each is also

@@ -23,11 +23,11 @@ GO
 INSERT INTO [VS_Forms] ([FormID], [Title], [TableName], [TablePrefix], [ObjType], [GroupID], [SQLSelect], [SQLGridSelect],
     [SQLUpdate], [SQLDelete], [ShowSaveButton], [ShowDeleteButton], [ShowNewButton], [ShowGrid], [ShowTree], [ShowFilter],
     [AllowSorting], [AllowPagging], [AllowExcelExport], [PageSize], [CustOrder], [CondFormatGrid], [InDebug], [IsVirtualTable],
-    [Readonly], [FormDescription])
+    [Readonly], [FormDescription], [SectionName])
 VALUES ('FCUSTOMERS', N'Klienci', 'Customers', '', 'LST', 'SAMPLES', '', '',
     '', '', 1, 1, 1, 1, 0, 1,
     1, 1, 1, 20, '', '', 0, 0,
-    0, N'Przykładowa formatka: lista klientów z rekordem')
+    0, N'Przykładowa formatka: lista klientów z rekordem', '0=;02=;A=;A1=;F=;A2=;A3=;B=;C=;C2=;D=;D2=;E=;E2=;Z=;')
 GO
 -- Fields: the identity key (F_IsPK, F_b1 identity read back through F_Is2Dir), four bound controls,
 -- each also a list column (F_GridColIndex > 0), and three toolbar buttons (BTN, no field name).

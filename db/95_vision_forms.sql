@@ -18,19 +18,19 @@ GO
 INSERT INTO [VS_Forms] ([FormID], [Title], [TableName], [TablePrefix], [ObjType], [GroupID], [SQLSelect], [SQLGridSelect],
     [SQLUpdate], [SQLDelete], [ShowSaveButton], [ShowDeleteButton], [ShowNewButton], [ShowGrid], [ShowTree], [ShowFilter],
     [AllowSorting], [AllowPagging], [AllowExcelExport], [PageSize], [CustOrder], [CondFormatGrid], [InDebug], [IsVirtualTable],
-    [Readonly], [Child], [ShowDataSpy], [Customize], [FormDescription])
+    [Readonly], [Child], [ShowDataSpy], [Customize], [FormDescription], [SectionName])
 VALUES ('FCUSTMASTER', N'Klienci i zamówienia', 'Customers', '', 'LST', 'SAMPLES', '', '',
     '', '', 1, 1, 1, 1, 0, 1,
     1, 1, 1, 2, '', '', 1, 0,
-    0, 'FORDERS', 1, 1, N'Klienci z zamówieniami na zakładce')
+    0, 'FORDERS', 1, 1, N'Klienci z zamówieniami na zakładce', '0=;02=;A=;A1=;F=;A2=;A3=;B=;C=;C2=;D=;D2=;E=;E2=;Z=;')
 INSERT INTO [VS_Forms] ([FormID], [Title], [TableName], [TablePrefix], [ObjType], [GroupID], [SQLSelect], [SQLGridSelect],
     [SQLUpdate], [SQLDelete], [ShowSaveButton], [ShowDeleteButton], [ShowNewButton], [ShowGrid], [ShowTree], [ShowFilter],
     [AllowSorting], [AllowPagging], [AllowExcelExport], [PageSize], [CustOrder], [CondFormatGrid], [InDebug], [IsVirtualTable],
-    [Readonly], [RegisterVariable], [FormDescription])
+    [Readonly], [RegisterVariable], [FormDescription], [SectionName])
 VALUES ('FORDERS', N'Zamówienia', 'Orders', '', 'LST', 'SAMPLES', '', '| AND CustomerID = @RV_MasterID',
     '', '', 1, 1, 1, 1, 0, 1,
     1, 1, 1, 20, '', '', 1, 0,
-    0, 'MasterID=@[FCUSTMASTER.CustomerID]', N'Zamówienia klienta wybranego na formatce nadrzędnej')
+    0, 'MasterID=@[FCUSTMASTER.CustomerID]', N'Zamówienia klienta wybranego na formatce nadrzędnej', '0=;02=;A=;A1=;F=;A2=;A3=;B=;C=;C2=;D=;D2=;E=;E2=;Z=;')
 GO
 INSERT INTO [VS_FormFields] ([F_FieldID], [F_FormID], [F_Caption], [F_FieldName], [F_TableName], [F_IsPK], [F_ControlType],
     [F_CaptionWidth], [F_ControlWidth], [F_NoColumn], [F_NoRow], [F_NoColspan], [F_Require], [F_ControlSource], [F_Visible],
