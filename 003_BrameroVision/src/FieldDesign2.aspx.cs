@@ -836,7 +836,7 @@ namespace Bramero.Vision
                         break;
                     default:
                         lTab = (Table)phC.FindControl("tabC");
-                        lBtnExpand = (ARxButtonHTML)phC.FindControl("btnHide" + (lFld.F_PanelGroup != null && lFld.F_PanelGroup != "" ? lFld.F_PanelGroup : "C"));
+                        lBtnExpand = (ARxButtonHTML)phC.FindControl("btnHideC");
                         break;
                 }
 
