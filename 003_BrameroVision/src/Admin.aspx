@@ -3,6 +3,7 @@
 <html>
 <head runat="server">
     <title></title>
+    <script type="text/javascript">function modal2(u, w, h) { window.open(u, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes,scrollbars=yes'); }</script>
 </head>
 <body>
     <form id="form1" runat="server">
@@ -14,29 +15,29 @@
                 <asp:Panel ID="pln1" runat="server">
                     <asp:Panel ID="plnMoreOptions" runat="server">
                         <arx:ARxButton ID="btnClose" runat="server" Text="Close" />
-                        <arx:ARxImageButtonHTML ID="btnAutoCreate" runat="server" />
-                        <arx:ARxImageButtonHTML ID="btnCopyForm" runat="server" />
-                        <arx:ARxImageButtonHTML ID="btnTableCreator" runat="server" />
-                        <arx:ARxImageButtonHTML ID="btnTableMenager" runat="server" />
-                        <arx:ARxImageButtonHTML ID="btnDBMenager" runat="server" ARxText="DBMenager" />
+                        <arx:ARxImageButtonHTML ID="btnAutoCreate" runat="server" ARxOnClick="modal2('AutoCreate.aspx', 950, 600);" />
+                        <arx:ARxImageButtonHTML ID="btnCopyForm" runat="server" ARxOnClick="modal2('CopyForm.aspx?FID=' + document.getElementById('txtFFormName').value, 950, 600);" />
+                        <arx:ARxImageButtonHTML ID="btnTableCreator" runat="server" ARxOnClick="modal2('TableCreator.aspx', 950, 600);" />
+                        <arx:ARxImageButtonHTML ID="btnTableMenager" runat="server" ARxOnClick="modal2('TableManager.aspx', 950, 600);" />
+                        <arx:ARxImageButtonHTML ID="btnDBMenager" runat="server" ARxText="DBMenager" ARxOnClick="modal2('DBEditor.aspx?Show=0', 950, 600);" />
                         <arx:ARxImageButtonHTML ID="btnCommands" runat="server" ARxText="Commands" />
                         <arx:ARxImageButtonHTML ID="btnFormLinkObjs" runat="server" ARxText="FormLinkObjs" />
-                        <arx:ARxImageButtonHTML ID="btnAdminmenu" runat="server" />
-                        <arx:ARxImageButtonHTML ID="btnTabConfigure" runat="server" />
-                        <arx:ARxImageButtonHTML ID="btnUserReports" runat="server" />
-                        <arx:ARxImageButtonHTML ID="btnUserReporttables" runat="server" />
-                        <arx:ARxImageButtonHTML ID="btnReportConfigure" runat="server" />
+                        <arx:ARxImageButtonHTML ID="btnAdminmenu" runat="server" ARxOnClick="modal2('AdminMenu.aspx', 950, 600);" />
+                        <arx:ARxImageButtonHTML ID="btnTabConfigure" runat="server" ARxOnClick="modal2('TabConfigure.aspx', 950, 600);" />
+                        <arx:ARxImageButtonHTML ID="btnUserReports" runat="server" ARxOnClick="modal2('UserReports.aspx', 950, 600);" />
+                        <arx:ARxImageButtonHTML ID="btnUserReporttables" runat="server" ARxOnClick="modal2('UserReporttables.aspx', 950, 600);" />
+                        <arx:ARxImageButtonHTML ID="btnReportConfigure" runat="server" ARxOnClick="modal2('ReportConfigure.aspx', 950, 600);" />
                         <arx:ARxImageButton ID="btnRightsTab" runat="server" OnClick="btnRightsTab_Click" AlternateText="RightsTab" />
                         <arx:ARxImageButton ID="btnRights" runat="server" OnClick="btnRights_Click" AlternateText="Rights" />
                         <arx:ARxImageButtonHTML ID="btnUserRights" runat="server" ARxText="UserRights" />
-                        <arx:ARxImageButtonHTML ID="btnLangsConfigure" runat="server" />
+                        <arx:ARxImageButtonHTML ID="btnLangsConfigure" runat="server" ARxOnClick="modal2('LangsConfigure.aspx', 950, 600);" />
                         <arx:ARxImageButton ID="btnLangMsgsConfig" runat="server" OnClick="btnLangMsgsConfig_Click" AlternateText="LangMsgsConfig" />
                         <arx:ARxImageButton ID="btnFilters" runat="server" OnClick="btnFilters_Click" AlternateText="Filters" />
-                        <arx:ARxImageButtonHTML ID="btnImages" runat="server" />
-                        <arx:ARxImageButtonHTML ID="btnLinks" runat="server" />
-                        <arx:ARxImageButtonHTML ID="btnChangeLog" runat="server" />
-                        <arx:ARxImageButtonHTML ID="btnImports" runat="server" ARxText="Imports" />
-                        <arx:ARxImageButtonHTML ID="btnImportCreator" runat="server" ARxText="ImportCreator" />
+                        <arx:ARxImageButtonHTML ID="btnImages" runat="server" ARxOnClick="modal2('Images.aspx', 950, 600);" />
+                        <arx:ARxImageButtonHTML ID="btnLinks" runat="server" ARxOnClick="modal2('LinkManager.aspx', 950, 600);" />
+                        <arx:ARxImageButtonHTML ID="btnChangeLog" runat="server" ARxOnClick="modal2('ChangeLog.aspx', 950, 600);" />
+                        <arx:ARxImageButtonHTML ID="btnImports" runat="server" ARxText="Imports" ARxOnClick="modal2('ImportConfigure.aspx', 950, 600);" />
+                        <arx:ARxImageButtonHTML ID="btnImportCreator" runat="server" ARxText="ImportCreator" ARxOnClick="modal2('ImportCreator.aspx', 950, 600);" />
                         <arx:ARxImageButtonHTML ID="btnDocumentation" runat="server" ARxText="Documentation" />
                         <ajaxToolkit:ModalPopupExtender ID="ModalPopupExtender1" runat="server" TargetControlID="btnMoreOptions" PopupControlID="pln1" CancelControlID="btnClose" />
                     </asp:Panel>
@@ -152,7 +153,7 @@
                 <arx:ARxCheckBox ID="chkHideTitle" runat="server" />
                 <arx:ARxCheckBox ID="chkDynamicTitle" runat="server" />
                 <arx:ARxImageButton ID="ibtFTitle" runat="server" AlternateText="FTitle" />
-                <arx:ARxImagePopup ID="ibtFTitleDes" runat="server" ARxText="FTitleDes" />
+                <arx:ARxImagePopup ID="ibtFTitleDes" runat="server" ARxReturnToControl="txtFTitle" ARxText="FTitleDes" />
                 <arx:ARxImagePopup ID="ibtFTitleSQL" runat="server" ARxText="FTitleSQL" />
                 <span class="ARxTab<%= isActive(mvFTab, vFTabForm) %>">
                 <asp:LinkButton ID="btnFTabForm" runat="server" OnClick="btnFTabForm_Click" />
@@ -496,11 +497,11 @@
                             <arx:ARxLabel ID="lblAltSavePrompt" runat="server" />
                             <arx:ARxTextBox ID="txtAltSavePrompt" runat="server" />
                             <arx:ARxImageButton ID="ibtAltSavePrompt" runat="server" AlternateText="AltSavePrompt" />
-                            <arx:ARxImagePopup ID="ibtAltSavePromptDes" runat="server" ARxText="AltSavePromptDes" />
+                            <arx:ARxImagePopup ID="ibtAltSavePromptDes" runat="server" ARxReturnToControl="txtAltSavePrompt" ARxText="AltSavePromptDes" />
                             <arx:ARxLabel ID="lblAltRequirePrompt" runat="server" />
                             <arx:ARxTextBox ID="txtAltRequirePrompt" runat="server" />
                             <arx:ARxImageButton ID="ibtAltRequirePrompt" runat="server" AlternateText="AltRequirePrompt" />
-                            <arx:ARxImagePopup ID="ibtAltRequirePromptDes" runat="server" ARxText="AltRequirePromptDes" />
+                            <arx:ARxImagePopup ID="ibtAltRequirePromptDes" runat="server" ARxReturnToControl="txtAltRequirePrompt" ARxText="AltRequirePromptDes" />
                             <arx:ARxLabel ID="lblFFormDescription" runat="server" />
                             <arx:ARxTextBox ID="txtFFormDescription" runat="server" />
                             <arx:ARxLabel ID="lblFFilterOnChange" runat="server" />
@@ -571,7 +572,7 @@
                             <arx:ARxLabel ID="lblCaption" runat="server" />
                             <arx:ARxTextBox ID="txtCaption" runat="server" />
                             <arx:ARxImageButton ID="ibtCaption" runat="server" AlternateText="Caption" />
-                            <arx:ARxImagePopup ID="ibtCaptionDes" runat="server" ARxText="CaptionDes" />
+                            <arx:ARxImagePopup ID="ibtCaptionDes" runat="server" ARxReturnToControl="txtCaption" ARxText="CaptionDes" />
                             <arx:ARxImagePopup ID="ibtCaptionIcon" runat="server" ARxText="CaptionIcon" />
                             <arx:ARxLabel ID="lblDynCaption" runat="server" />
                             <arx:ARxDropDownList ID="ddlDynCaption" runat="server">
@@ -697,7 +698,7 @@
                             <arx:ARxLabel ID="lblCGridHeaderText" runat="server" />
                             <arx:ARxTextBox ID="txtCGridHeaderText" runat="server" />
                             <arx:ARxImageButton ID="ibtCGridHeaderText" runat="server" AlternateText="CGridHeaderText" />
-                            <arx:ARxImagePopup ID="ibtCGridHeaderTextDes" runat="server" ARxText="CGridHeaderTextDes" />
+                            <arx:ARxImagePopup ID="ibtCGridHeaderTextDes" runat="server" ARxReturnToControl="txtCGridHeaderText" ARxText="CGridHeaderTextDes" />
                             <arx:ARxLabel ID="lblGridAllign" runat="server" />
                             <arx:ARxDropDownList ID="ddlGridAllign" runat="server" />
                             <arx:ARxLabel ID="lblTLType" runat="server" />
@@ -766,13 +767,13 @@
                             <arx:ARxLabel ID="lblValidateQueryMessage" runat="server" />
                             <arx:ARxTextBox ID="txtValidateQueryMessage" runat="server" />
                             <arx:ARxImageButton ID="ibtValidateQueryMessage" runat="server" AlternateText="ValidateQueryMessage" />
-                            <arx:ARxImagePopup ID="ibtValidateQueryMessageDes" runat="server" ARxText="ValidateQueryMessageDes" />
+                            <arx:ARxImagePopup ID="ibtValidateQueryMessageDes" runat="server" ARxReturnToControl="txtValidateQueryMessage" ARxText="ValidateQueryMessageDes" />
                             <arx:ARxLabel ID="lblInputMask" runat="server" />
                             <arx:ARxTextBox ID="txtInputMask" runat="server" />
                             <arx:ARxLabel ID="lblCallbackMessage" runat="server" />
                             <arx:ARxTextBox ID="txtCallbackMessage" runat="server" />
                             <arx:ARxImageButton ID="ibtCallbackMessage" runat="server" AlternateText="CallbackMessage" />
-                            <arx:ARxImagePopup ID="ibtCallbackMessageDes" runat="server" ARxText="CallbackMessageDes" />
+                            <arx:ARxImagePopup ID="ibtCallbackMessageDes" runat="server" ARxReturnToControl="txtCallbackMessage" ARxText="CallbackMessageDes" />
                             <arx:ARxLabel ID="lblCallbackQuery" runat="server" />
                             <arx:ARxTextBox ID="txtCallbackQuery" runat="server" />
                             <arx:ARxImagePopup ID="btnCallbackQuery" runat="server" ARxText="CallbackQuery" />

@@ -3,6 +3,7 @@
 <html>
 <head runat="server">
     <title></title>
+    <script type="text/javascript">function popUp(u, w, h) { window.open(u, '_blank', 'width=' + w + ',height=' + h + ',resizable=yes,scrollbars=yes'); }</script>
 </head>
 <body>
     <form id="form1" runat="server">
