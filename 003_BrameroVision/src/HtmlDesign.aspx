@@ -49,7 +49,7 @@
                             <arx:ARxButtonHTML ID="btnInsertTable" runat="server" Text="InsertTable" />
                             <arx:ARxTextBox ID="txtValue" runat="server" />
                             <arx:ARxButton ID="btnPreview" runat="server" OnClick="btnPreview_Click" />
-                            <arx:ARxButtonPopup ID="btnReturn" runat="server" />
+                            <arx:ARxButtonPopup ID="btnReturn" runat="server" ARxOnClick="if(window.opener&amp;&amp;window.opener.ARxReturn)window.opener.ARxReturn(document.getElementById('txtValue').value);window.close();return false;" />
                             <arx:ARxButton ID="btnReset" runat="server" OnClick="btnReset_Click" />
                             <asp:Literal ID="litPreview" runat="server" />
                         </td>
