@@ -176,6 +176,63 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
+        public void AFieldMovedToSectionBRowTwoShowsAtRunTime()
+        {
+            string formID = Generate();
+            try
+            {
+                string path = "FieldDesign.aspx?u=ADMIN&FID=" + formID;
+                string html = browser.Post(path, browser.Get(path), new Dictionary<string, string> { { "__EVENTTARGET", "kB_1_0" }, { "__EVENTARGUMENT", "Qty" } });
+                browser.Post(path, html, new Dictionary<string, string> { { "ARxButton1", "x" } });
+                Assert.Equal("B_2_1", Place(formID, "Qty"));
+                Assert.Contains("name=\"Simple1$ntxQty\"", browser.Get("SimpleForm.aspx?u=ADMIN&FID=" + formID));
+            }
+            finally { RemoveForm(formID); }
+        }
+
+        [Fact]
+        public void FieldDesignShowsTheSeededFormsFields()
+        {
+            Assert.Contains("name=\"C_1_0\" value=\"Name\"", browser.Get("FieldDesign.aspx?u=ADMIN&FID=FCUSTOMERS"));
+        }
+
+        [Fact]
+        public void FieldDesign2ShowsAFormWithAToolbar()
+        {
+            Assert.Contains("<div id=\"TB_NEW\"", browser.Get("FieldDesign2.aspx?u=ADMIN&FID=FCUSTOMERS"));
+        }
+
+        [Fact]
+        public void AdminExportsAFormAsAScriptWithItsFields()
+        {
+            string formID = Generate();
+            try
+            {
+                string path = "Admin.aspx?u=ADMIN&FID=" + formID;
+                string script = browser.Post(path, browser.Get(path), new Dictionary<string, string> { { "btnExportObj", "x" } });
+                Assert.Contains("INSERT INTO #tmpFORM SELECT [NOM_FORM] = N'" + formID + "'", script);
+                Assert.Contains("INSERT INTO #tmpFIELD SELECT [NOM_FORM] = N'" + formID + "', [F_FieldID] = N'PartName'", script);
+            }
+            finally { RemoveForm(formID); }
+        }
+
+        [Fact]
+        public void AdminsPopupButtonsAndGridConfiguresLinksOpenTheirPages()
+        {
+            string admin = browser.Get("Admin.aspx?u=ADMIN&FID=FCUSTOMERS");
+            Assert.Contains("function modal2(u, w, h) { window.open(u,", admin);
+            Assert.Contains("onclick=\"modal2(&#39;AutoCreate.aspx&#39;, 950, 600);\" id=\"btnAutoCreate\"", admin);
+            Assert.Contains("function popUp(u, w, h) { window.open(u,", browser.Get("GridConfigure.aspx?u=ADMIN&FID=FCUSTOMERS"));
+        }
+
+        [Fact]
+        public void HtmlDesignReturnsItsHtmlToTheFieldItWasOpenedFor()
+        {
+            Assert.Contains("ARxOpen(&quot;HtmlDesign.aspx?FID=FCUSTOMERS&quot;,600,400,&quot;txtFTitle&quot;", browser.Get("Admin.aspx?u=ADMIN&FID=FCUSTOMERS"));
+            Assert.Contains("window.opener.ARxReturn(document.getElementById(&#39;txtValue&#39;).value);window.close();", browser.Get("HtmlDesign.aspx?u=ADMIN"));
+        }
+
+        [Fact]
         public void GridColumnsRenamesAColumnSeenAtRunTime()
         {
             string formID = Generate();
