@@ -6,7 +6,7 @@ export MONO_IOMAP=all
 dotnet build Enterprise.sln -nologo -v q || exit 1
 if [ -f stubs/SqlServer/start.sh ]; then bash stubs/SqlServer/start.sh ${TEST_SQL_PORT:-1433} || exit 1; fi
 RUNNER="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
-XML=/tmp/enterprise-tests.xml
+XML=/tmp/enterprise-tests-${TEST_SQL_PORT:-1433}.xml
 rm -f $XML
 xvfb-run -a mono "$RUNNER" tests/bin/Debug/net48/Enterprise.Tests.dll -noappdomain -xml $XML "$@"
 python3 - $XML <<'PY'
