@@ -431,7 +431,7 @@ namespace Bramero.Vision
                     return true;
                 case dtVS_FormFields.eCommandType.DRAW_BARCODE128:
                     String f = "";
-                    f = mySettings.RPTPath + "\\" + System.Guid.NewGuid().ToString().Replace("-", "") + ".png";
+                    f = System.IO.Path.Combine(mySettings.RPTPath, System.Guid.NewGuid().ToString().Replace("-", "") + ".png");
                     Bramero.BarCode.Code128 BC = new Bramero.BarCode.Code128();
                     System.IO.Stream S1 = null;
                     S1 = BC.GetStream(myObject.getField(command.param2[0]).Value.ToString(),Int32.Parse(command.param2[2]),Int32.Parse(command.param2[3]));

@@ -472,7 +472,7 @@ namespace Bramero.Vision
 
                           if (f.F_ControlType_ == dtVS_FormFields.eControlType.DropDown)
                           {
-                              ctrl2 = (ARxDropDown)c;
+                              ctrl2 = c as ARxDropDown;
                           }
 
                           DataSet ds = new DataSet();
