@@ -39,7 +39,7 @@ namespace Bramero.Base.Controls
         public Color ARxBGColorReadonly { get { return ARxCore.Get(ViewState, "ARxBGColorReadonly", Color.Empty); } set { ViewState["ARxBGColorReadonly"] = value; } }
         public Unit ARxWidth { get { return Width; } set { Width = value; } }
         public Unit ARxHeight { get { return Height; } set { Height = value; } }
-        public int ARxMaxLength { get { return MaxLength; } set { MaxLength = value; } }
+        public int ARxMaxLength { get { return MaxLength; } set { MaxLength = Math.Max(0, value); } }
         public string ARxTooltip { get { return ToolTip; } set { ToolTip = value; } }
         public string ARxToolTip { get { return ToolTip; } set { ToolTip = value; } }
         public string ARxWaterText { get { return Attributes["placeholder"]; } set { Attributes["placeholder"] = value; } }
@@ -161,6 +161,13 @@ namespace Bramero.Base.Controls
         public string ARxOnClick { get; set; }
         /// <summary>The value comes only from the popup: the field takes no typing, yet posts what the popup set.</summary>
         public bool ARxLocked { get { return ARxCore.Get(ViewState, "ARxLocked", false); } set { ViewState["ARxLocked"] = value; } }
+
+        /// <summary>The text, or null when empty.</summary>
+        public override object ARxValue
+        {
+            get { return Text == "" ? null : Text; }
+            set { base.ARxValue = value; }
+        }
 
         protected override void Render(HtmlTextWriter writer)
         {
