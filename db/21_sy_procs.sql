@@ -168,7 +168,7 @@ BEGIN
         AND NOT EXISTS (SELECT 1 FROM [SYUserMenu] x WHERE x.GroupID = @GroupIDNew AND x.MenuKey = u.MenuKey)
 END
 GO
--- Inserts the file under @FileID2 (a new id when empty) or replaces the record that has it; returns the record.
+-- Inserts the file under @FileID2 (a new id when empty or 0, the pages' empty file) or replaces the record that has it; returns the record.
 CREATE PROCEDURE [SYFiles_Update2]
     @FileID2 nvarchar(50),
     @FileName nvarchar(255),
@@ -183,7 +183,7 @@ CREATE PROCEDURE [SYFiles_Update2]
     @Param1 int
 AS
 BEGIN
-    IF ISNULL(@FileID2, '') = ''
+    IF ISNULL(@FileID2, '') IN ('', '0')
         SET @FileID2 = CONVERT(nvarchar(50), NEWID())
     IF EXISTS (SELECT 1 FROM [SYFiles] WHERE FileID2 = @FileID2)
         UPDATE [SYFiles] SET FileName = @FileName, FileSize = @FileSize, FileContentType = @FileContentType, img = @img, TableName = @TableName,
