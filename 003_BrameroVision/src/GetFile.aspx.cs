@@ -167,6 +167,7 @@ namespace Bramero.Vision
                 }
                 Response.ContentType = dtFile.F_FileContentType;
                 Response.BinaryWrite(c);
+                Response.End();
 
             }
         }

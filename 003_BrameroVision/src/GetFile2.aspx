@@ -12,7 +12,7 @@
         <asp:UpdatePanel ID="up" runat="server">
             <ContentTemplate>
                 <asp:FileUpload ID="fi" runat="server" />
-                <arx:ARxButton ID="btnSaveFile" runat="server" />
+                <arx:ARxButton ID="btnSaveFile" runat="server" OnClientClick="save(document.getElementById('fi').value);return false;" />
             </ContentTemplate>
         </asp:UpdatePanel>
     </form>
