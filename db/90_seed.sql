@@ -30,7 +30,8 @@ VALUES ('FCUSTOMERS', N'Klienci', 'Customers', '', 'LST', 'SAMPLES', '', '',
     0, N'Przykładowa formatka: lista klientów z rekordem')
 GO
 -- Fields: the identity key (F_IsPK, F_b1 identity read back through F_Is2Dir), four bound controls,
--- each also a list column (F_GridColIndex > 0), and three toolbar buttons (BTN, no field name).
+-- each also a list column (F_GridColIndex > 0), and three toolbar buttons (BTN, no field name) whose commands
+-- the engine runs from F_OnChange, each ended by a GO line.
 INSERT INTO [VS_FormFields] ([F_FieldID], [F_FormID], [F_Caption], [F_FieldName], [F_TableName], [F_IsPK], [F_ControlType],
     [F_CaptionWidth], [F_ControlWidth], [F_NoColumn], [F_NoRow], [F_NoColspan], [F_Require], [F_ControlSource], [F_Visible],
     [F_ReadOnly], [F_DefaultValue], [F_DataType], [F_DataTypeSQL], [F_Length], [F_GridPk], [F_GridColIndex], [F_GridColWidth],
@@ -83,17 +84,17 @@ VALUES ('IsActive', 'FCUSTOMERS', N'Aktywny', 'IsActive', 'Customers', 0, 'CHK',
     0, 0, 0)
 GO
 INSERT INTO [VS_FormFields] ([F_FieldID], [F_FormID], [F_Caption], [F_FieldName], [F_TableName], [F_ControlType], [F_CaptionWidth],
-    [F_ControlWidth], [F_ControlHeight], [F_NoColumn], [F_NoRow], [F_NoColspan], [F_ControlSource], [F_Visible], [F_DefaultValue],
+    [F_ControlWidth], [F_ControlHeight], [F_NoColumn], [F_NoRow], [F_NoColspan], [F_ControlSource], [F_OnChange], [F_Visible], [F_DefaultValue],
     [F_DataType], [F_GridColIndex], [F_PanelGroup], [F_TLType])
-VALUES ('TB_NEW', 'FCUSTOMERS', N'Nowy', '', 'Customers', 'BTN', 0, 80, 24, 1, 1, 1, 'ADDNEW;', 1, '', 'null', 0, 'SYS_ToolbarPanel', 0)
+VALUES ('TB_NEW', 'FCUSTOMERS', N'Nowy', '', 'Customers', 'BTN', 0, 80, 24, 1, 1, 1, '', 'ADDNEW' + CHAR(10) + 'GO' + CHAR(10), 1, '', 'null', 0, 'SYS_ToolbarPanel', 0)
 INSERT INTO [VS_FormFields] ([F_FieldID], [F_FormID], [F_Caption], [F_FieldName], [F_TableName], [F_ControlType], [F_CaptionWidth],
-    [F_ControlWidth], [F_ControlHeight], [F_NoColumn], [F_NoRow], [F_NoColspan], [F_ControlSource], [F_Visible], [F_DefaultValue],
+    [F_ControlWidth], [F_ControlHeight], [F_NoColumn], [F_NoRow], [F_NoColspan], [F_ControlSource], [F_OnChange], [F_Visible], [F_DefaultValue],
     [F_DataType], [F_GridColIndex], [F_PanelGroup], [F_TLType])
-VALUES ('TB_SAVE', 'FCUSTOMERS', N'Zapisz', '', 'Customers', 'BTN', 0, 80, 24, 2, 1, 1, 'SAVE;', 1, '', 'null', 0, 'SYS_ToolbarPanel', 0)
+VALUES ('TB_SAVE', 'FCUSTOMERS', N'Zapisz', '', 'Customers', 'BTN', 0, 80, 24, 2, 1, 1, '', 'SAVE' + CHAR(10) + 'GO' + CHAR(10), 1, '', 'null', 0, 'SYS_ToolbarPanel', 0)
 INSERT INTO [VS_FormFields] ([F_FieldID], [F_FormID], [F_Caption], [F_FieldName], [F_TableName], [F_ControlType], [F_CaptionWidth],
-    [F_ControlWidth], [F_ControlHeight], [F_NoColumn], [F_NoRow], [F_NoColspan], [F_ControlSource], [F_Visible], [F_DefaultValue],
+    [F_ControlWidth], [F_ControlHeight], [F_NoColumn], [F_NoRow], [F_NoColspan], [F_ControlSource], [F_OnChange], [F_Visible], [F_DefaultValue],
     [F_DataType], [F_GridColIndex], [F_PanelGroup], [F_TLType])
-VALUES ('TB_DELETE', 'FCUSTOMERS', N'Usuń', '', 'Customers', 'BTN', 0, 80, 24, 3, 1, 1, 'DELETE;', 1, '', 'null', 0, 'SYS_ToolbarPanel', 0)
+VALUES ('TB_DELETE', 'FCUSTOMERS', N'Usuń', '', 'Customers', 'BTN', 0, 80, 24, 3, 1, 1, '', 'DELETE' + CHAR(10) + 'GO' + CHAR(10), 1, '', 'null', 0, 'SYS_ToolbarPanel', 0)
 GO
 -- The English texts of the form.
 INSERT INTO [VS_LangMsgs] ([LangID], [ObjectID], [ControlID], [ObjectType], [Caption]) VALUES ('EN', 'FCUSTOMERS', '', 'FORM', 'Customers')
