@@ -127,8 +127,8 @@
 <asp:UpdatePanel ID="upNav" runat="server">
     <ContentTemplate>
         <arx:ARxTree ID="myTree" OnSelectedNodeChanged="myTree_SelectedNodeChanged" runat="server" />
-        <arx:ARxTimeLine ID="myTLine" runat="server" />
-        <arx:ARxDayPilotScheduler ID="myDayPilot" runat="server" />
+        <arx:ARxTimeLine ID="myTLine" runat="server" Visible="false" />
+        <arx:ARxDayPilotScheduler ID="myDayPilot" runat="server" Visible="false" />
         <dp:DayPilotMenu ID="myDPMenu" runat="server" />
         <arx:ARxGridGV ID="myGrid2" runat="server" />
         <arx:ARxButtonHTML ID="Simple_btnPopUpSelect" runat="server" />
