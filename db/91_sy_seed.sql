@@ -21,3 +21,6 @@ GO
 INSERT INTO [SYSettings] (SettingKey, ModuleName, SettingValue, Description) VALUES ('VISION_HMENU', 'VISION', 'MAIN', N'Moduł menu poziomego')
 INSERT INTO [SYSettings] (SettingKey, ModuleName, SettingValue, Description) VALUES ('VISION_VMENU', 'VISION', 'MAIN', N'Moduł menu pionowego')
 GO
+-- Each form save records its user for the connection (SPID_CheckUpdate), which the audit triggers read.
+INSERT INTO [SYSettings] (SettingKey, ModuleName, SettingValue, Description) VALUES ('VISION_ADVUSERMANAGE', 'VISION', '1', N'Zaawansowane zarządzanie uprawnieniami')
+GO
