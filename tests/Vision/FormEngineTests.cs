@@ -303,5 +303,136 @@ namespace Enterprise.Tests.Vision
             Assert.Contains("Wiśniewski Transport", Grid(html));
             Assert.DoesNotContain("Kowalski", Grid(html));
         }
+
+        // The sample form copied as a user's own form (its key and Name only) over the table T27Items, whose Name has the
+        // given SQL type, Name set up as the given control; the form and the table go afterwards.
+        static void WithOwnForm(string form, string sqlType, string type, string dataType, int length, string source, System.Action test)
+        {
+            Scalar("CREATE TABLE T27Items (CustomerID int IDENTITY(1,1) NOT NULL, Name " + sqlType + " NULL, CONSTRAINT PK_T27Items PRIMARY KEY (CustomerID))");
+            try
+            {
+                Scalar("EXEC Bramero_Vision_Forms_CopyForm 'FCUSTOMERS', @f, 'SAMPLES'; UPDATE VS_Forms SET TableName = 'T27Items' WHERE FormID = @f; " +
+                    "DELETE FROM VS_FormFields WHERE F_FormID = @f AND F_FieldID NOT IN ('CustomerID', 'Name'); UPDATE VS_FormFields SET F_TableName = 'T27Items' WHERE F_FormID = @f; " +
+                    "UPDATE VS_FormFields SET F_ControlType = @t, F_DataType = @d, F_Length = @l, F_ControlSource = @s, F_Require = 0 WHERE F_FormID = @f AND F_FieldID = 'Name'",
+                    new SqlParameter("@f", form), new SqlParameter("@t", type), new SqlParameter("@d", dataType), new SqlParameter("@l", length), new SqlParameter("@s", source));
+                test();
+            }
+            finally
+            {
+                Scalar("DROP TABLE T27Items; DELETE FROM VS_FormFields WHERE F_FormID = @f; DELETE FROM VS_Forms WHERE FormID = @f; DELETE FROM VS_FormRights WHERE FormID = @f; " +
+                    "DELETE FROM VS_LangMsgs WHERE ObjectID = @f", new SqlParameter("@f", form));
+            }
+        }
+
+        [Fact]
+        public void DropDownListFieldListsItsQuerysRows()
+        {
+            WithOwnForm("T27DDL", "int", "DDL", "System.Int32", 0, "SELECT CustomerID, Name FROM Customers", () =>
+            {
+                Scalar("INSERT INTO T27Items (Name) VALUES (2)");
+                Assert.Matches("(?s)<select name=\"Simple1\\$ddlName\".*<option selected=\"selected\" value=\"2\">Nowak i Syn</option>",
+                    new Browser().Get("SimpleForm.aspx?FID=T27DDL&u=ADMIN"));
+            });
+        }
+
+        [Fact]
+        public void FormOverAnNvarcharMaxColumnShowsItsField()
+        {
+            WithOwnForm("T27MAX", "nvarchar(max)", "TXT", "System.String", -1, "", () =>
+            {
+                Scalar("INSERT INTO T27Items (Name) VALUES (N'Długa notatka')");
+                Assert.Matches("value=\"Długa notatka\"[^>]*name=\"Simple1\\$txtName\"", new Browser().Get("SimpleForm.aspx?FID=T27MAX&u=ADMIN"));
+            });
+        }
+
+        [Fact]
+        public void EmptyPopupFieldOfAnIntColumnIsSavedAsNull()
+        {
+            WithOwnForm("T27PU2", "int", "PU2", "System.Int32", 0, "FCUSTOMERS;CustomerID<CustomerID", () =>
+            {
+                const string Own = "SimpleForm.aspx?FID=T27PU2&u=ADMIN";
+                Browser b = new Browser();
+                string html = b.Post(Own, b.Get(Own), new Dictionary<string, string> { { "Simple1$btnAddNew", "" } });
+                b.Post(Own, html, new Dictionary<string, string> { { "Simple1$btnSave", "" }, { "Simple1$pu2Name", "" } });
+                Assert.Equal(1, System.Convert.ToInt32(Scalar("SELECT COUNT(*) FROM T27Items WHERE Name IS NULL")));
+            });
+        }
+
+        [Fact]
+        public void FileUploadedFromTheFieldsPopupIsSavedWithTheForm()
+        {
+            WithOwnForm("T27FIB", "nvarchar(50)", "FIB", "System.String", 50, "", () =>
+            {
+                const string Own = "SimpleForm.aspx?FID=T27FIB&u=ADMIN";
+                Browser b = new Browser();
+                string html = b.Post(Own, b.Get(Own), new Dictionary<string, string> { { "Simple1$btnAddNew", "" } });
+                string popup = System.Net.WebUtility.HtmlDecode(Regex.Match(html, "ARxOpen\\(&quot;(GetFile\\.aspx\\?O=E&amp;H=Simple1_fibName&amp;L=Simple1_fibName_l&amp;ID=)&quot;").Groups[1].Value);
+                Assert.NotEqual("", popup);
+                using (System.Net.Http.HttpClient c = new System.Net.Http.HttpClient())
+                try
+                {
+                    string page = c.GetStringAsync(VisionSite.Url + popup + "&u=ADMIN").Result;
+                    System.Net.Http.MultipartFormDataContent form = new System.Net.Http.MultipartFormDataContent();
+                    foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]*)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                        form.Add(new System.Net.Http.StringContent(System.Net.WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
+                    form.Add(new System.Net.Http.StringContent("x"), "btnSave");
+                    System.Net.Http.ByteArrayContent file = new System.Net.Http.ByteArrayContent(System.Text.Encoding.UTF8.GetBytes("T27"));
+                    file.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("text/plain");
+                    form.Add(file, "myFile", "t27.txt");
+                    page = c.PostAsync(VisionSite.Url + popup + "&u=ADMIN", form).Result.Content.ReadAsStringAsync().Result;
+                    string id = Regex.Match(page, "opener.document.getElementById\\('Simple1_fibName'\\).value = '([^']+)'").Groups[1].Value;
+                    Assert.Contains("opener.document.getElementById('Simple1_fibName_l').innerHTML = 't27.txt'", page);
+
+                    b.Post(Own, html, new Dictionary<string, string> { { "Simple1$btnSave", "" }, { "Simple1$fibName", id } });
+                    Assert.Equal("t27.txt", Scalar("SELECT f.FileName FROM T27Items t JOIN SYFiles f ON f.FileID2 = t.Name"));
+                }
+                finally { Scalar("DELETE FROM SYFiles WHERE FileName = 't27.txt'"); }
+            });
+        }
+
+        [Fact]
+        public void ToolbarButtonsAddSaveAndDeleteARow()
+        {
+            Browser b = new Browser();
+            string html = b.Post(Form, b.Get(Form), new Dictionary<string, string> { { "Simple1$btnTB_NEW", "Nowy" } });
+            try
+            {
+                html = b.Post(Form, html, new Dictionary<string, string> { { "Simple1$btnTB_SAVE", "Zapisz" }, { "Simple1$txtName", "T27 Pasek" }, { "Simple1$txtCity", "Opole" } });
+                object id = Scalar("SELECT CustomerID FROM Customers WHERE Name = 'T27 Pasek'");
+                Assert.NotNull(id);
+                b.Post(Form, html, new Dictionary<string, string> { { "Simple1$btnTB_DELETE", "Usuń" }, { "Simple1$txtName", "T27 Pasek" }, { "Simple1$ntxCustomerID", id.ToString() } });
+                Assert.Null(Scalar("SELECT CustomerID FROM Customers WHERE Name = 'T27 Pasek'"));
+            }
+            finally { Scalar("DELETE FROM Customers WHERE Name = 'T27 Pasek'"); }
+        }
+
+        [Fact]
+        public void FileShownInTheBrowserEndsWithItsBytes()
+        {
+            byte[] png = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A };
+            Scalar("INSERT INTO SYFiles (FileID2, FileName, FileSize, FileContentType, img) VALUES ('t27-png', 't27.png', 8, 'image/png', @img)", new SqlParameter("@img", png));
+            try { Assert.Equal(png, new Browser().GetBytes("GetFile.aspx?O=S&u=ADMIN&ID=t27-png")); }
+            finally { Scalar("DELETE FROM SYFiles WHERE FileID2 = 't27-png'"); }
+        }
+
+        [Fact]
+        public void TimelineAndSchedulerShowOnlyOnTheFormConfiguredForThem()
+        {
+            Browser b = new Browser();
+            string plain = b.Get(Form), calendar = b.Get("SimpleForm.aspx?FID=FCALENDAR&u=ADMIN");
+            Assert.DoesNotContain("class=\"ARxTimeLine\"", plain);
+            Assert.DoesNotContain("<div id=\"Simple1_myDayPilot\"", plain);
+            Assert.Contains("class=\"ARxTimeLine\"", calendar);
+            Assert.Contains("<div id=\"Simple1_myDayPilot\"", calendar);
+        }
+
+        [Fact]
+        public void RedNamesTheWindowAndGoesBackToTheAddress()
+        {
+            string html = new Browser().Get("red.aspx?u=ADMIN&q=" + System.Uri.EscapeDataString("/SimpleForm.aspx?FID=FCUSTOMERS") + "&c=&wnq=V1_");
+            Assert.Matches("window.name = 'V1_[0-9a-f]{8}';", html);
+            Assert.Contains("var q = '/SimpleForm.aspx?FID=FCUSTOMERS';", html);
+            Assert.Contains("window.location.replace(q + ", html);
+        }
     }
 }

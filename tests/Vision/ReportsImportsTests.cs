@@ -31,7 +31,9 @@ namespace Enterprise.Tests.Vision
             foreach (Match m in Regex.Matches(html, "<input type=\"hidden\" name=\"([^\"]*)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
                 form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
             form.Add(new StringContent("x"), button);
-            form.Add(new ByteArrayContent(data), field, fileName);
+            ByteArrayContent file = new ByteArrayContent(data);
+            file.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/octet-stream");
+            form.Add(file, field, fileName);
             using (HttpClient c = new HttpClient())
                 return c.PostAsync(VisionSite.Url + path, form).Result.Content.ReadAsStringAsync().Result;
         }
@@ -212,6 +214,26 @@ namespace Enterprise.Tests.Vision
             string html = PostFile(page, new Browser().Get(page), "btnImport", "fi", "cities.csv", Encoding.UTF8.GetBytes("a;b\r\nT18 Alpha;Gdansk"));
             Assert.Contains("Powinno być .xls lub .xlsx", html);
             Assert.Equal(0, Sql("SELECT COUNT(*) FROM TMPt18import"));
+        }
+
+        [Fact]
+        public void FileControlsOfReportsAndImportsUploadThroughTheFilePopup()
+        {
+            Browser b = new Browser();
+            Assert.Contains("GetFile.aspx?O=E&amp;H=fileExample&amp;L=fileExample_l&amp;ID=", b.Get("ImportConfigure.aspx?u=ADMIN"));
+            Assert.Contains("GetFile.aspx?O=E&amp;H=file&amp;L=file_l&amp;ID=", b.Get("ImportCreator.aspx?u=ADMIN"));
+            string page = "ReportConfigure.aspx?u=ADMIN";
+            string html = b.Post(page, b.Get(page), new Dictionary<string, string> { { "btnReports", "x" } });
+            string popup = WebUtility.HtmlDecode(Regex.Match(html, "ARxOpen\\(&quot;(GetFile\\.aspx\\?O=E&amp;H=file&amp;L=file_l&amp;ID=0)&quot;").Groups[1].Value) + "&u=ADMIN";
+            try
+            {
+                // The report's empty template (0) gets a file of its own.
+                html = PostFile(popup, b.Get(popup), "btnSave", "myFile", "t27.xls", Encoding.UTF8.GetBytes("T27"));
+                string id = Regex.Match(html, "getElementById\\('file'\\).value = '([^']+)'").Groups[1].Value;
+                Assert.NotEqual("0", id);
+                Assert.Equal("t27.xls", Sql("SELECT FileName FROM SYFiles WHERE FileID2 = @p0", id));
+            }
+            finally { Sql("DELETE FROM SYFiles WHERE FileName = 't27.xls'"); }
         }
     }
 }
