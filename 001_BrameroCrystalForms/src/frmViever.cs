@@ -195,10 +195,11 @@ namespace Bramero.Crystal.Forms
             // Pasamos los parámetros que al report
             if (parametersInScreen.ShowDialog() == DialogResult.OK)
             {
-                // Every field is filled from the dialog, including those already set from the
-                // configuration. Those have no row, so GetValue yields null for them.
                 foreach (ParameterField ParamF in CrystalReportViewer1.ParameterFieldInfo)
                 {
+                    // Set from the configuration above; the dialog has no row for it.
+                    if (!Information.IsNothing(myReport.GetParamValue(ParamF.ParameterFieldName)))
+                        continue;
                     switch (ParamF.DiscreteOrRangeKind)
                     {
                         case DiscreteOrRangeKind.DiscreteValue:
@@ -219,11 +220,14 @@ namespace Bramero.Crystal.Forms
                     }
                 } // End Foreach
             }
+            else if (IsHandleCreated)
+            {
+                Close();
+            }
             else
             {
-                // Cancelling closes the viewer form. This method also runs from the constructor,
-                // where the form is not shown yet.
-                Close();
+                // Called from the constructor: the form closes once it is shown.
+                Load += frmViever_Load;
             }
         }
 
@@ -312,6 +316,11 @@ namespace Bramero.Crystal.Forms
                     }
                 }
             }
+        }
+
+        private void frmViever_Load(object sender, EventArgs e)
+        {
+            Close();
         }
 
         private void CrystalReportViewer1_ReportRefresh(object source, ViewerEventArgs e)

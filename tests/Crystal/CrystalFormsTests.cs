@@ -67,26 +67,48 @@ namespace Enterprise.Tests.Crystal
                 Assert.Equal(Enumerable.Repeat("/data/sales.xml", 3), AllTables(f.ReportObject).Select(t => t.Location));
         }
 
-        [Fact]
-        public void ParameterWithoutValue_IsAskedForAndApplied()
+        // Answers frmViever's parameter dialog once it is up.
+        private static Timer WhenAsked(Action<frmParameters> answer)
         {
-            // When frmViever's parameter dialog is up, pick the second default of Region and press OK.
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                frmParameters dialog = Application.OpenForms.OfType<frmParameters>().FirstOrDefault();
+                frmParameters dialog = Application.OpenForms.OfType<frmParameters>().FirstOrDefault(d => d.Visible);
                 if (dialog == null) return;
                 timer.Stop();
-                ((ComboBox)dialog.Controls.Find("Region", true)[0]).SelectedIndex = 1;
-                ((Button)dialog.Controls.Find("btnOK", true)[0]).PerformClick();
+                answer(dialog);
             };
             timer.Start();
+            return timer;
+        }
+
+        private static void PressOk(frmParameters dialog) { ((Button)dialog.Controls.Find("btnOK", true)[0]).PerformClick(); }
+
+        private static ParameterField Param(frmViever f, string name) { return f.ReportObject.ParameterFields.Single(p => p.ParameterFieldName == name); }
+
+        [Fact]
+        public void ParameterWithoutValue_IsAskedForAndApplied()
+        {
+            // Pick the second default of Region and press OK.
+            using (WhenAsked(d => { ((ComboBox)d.Controls.Find("Region", true)[0]).SelectedIndex = 1; PressOk(d); }))
             using (var f = new frmViever(NewReport(null)))
-            {
-                ParameterField region = f.ReportObject.ParameterFields.Single(p => p.ParameterFieldName == "Region");
-                Assert.Equal("South", ((ParameterDiscreteValue)region.CurrentValues.Single()).Value);
-            }
-            timer.Dispose();
+                Assert.Equal("South", ((ParameterDiscreteValue)Param(f, "Region").CurrentValues.Single()).Value);
+        }
+
+        [Fact]
+        public void ParameterWithValue_KeepsOnlyThatValueAfterTheDialog()
+        {
+            using (WhenAsked(PressOk))
+            using (var f = new frmViever(NewReport(null)))
+                Assert.Equal(2024, ((ParameterDiscreteValue)Param(f, "Year").CurrentValues.Single()).Value);
+        }
+
+        [Fact]
+        public void ClosingTheParameterDialog_CancelsTheViewer()
+        {
+            using (WhenAsked(d => d.Close()))
+            using (var f = new frmViever(NewReport(null)))
+                Assert.Equal(DialogResult.Cancel, f.ShowDialog());
         }
     }
 }
