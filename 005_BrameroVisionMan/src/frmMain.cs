@@ -137,16 +137,26 @@ namespace Bramero.VisionMan
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
+            takeShownValues();
+            Program.myWebConfig.Save();
+
+            Program.myWebConfig = new WebConfig();
+            loadWebConfig();
+        }
+        #endregion
+
+        #region private void takeShownValues()
+        /// <summary>
+        ///     Przenosi wartości pól do Program.myWebConfig przed zapisem pliku
+        /// </summary>
+        private void takeShownValues()
+        {
             WebConfig wc = Program.myWebConfig;
             wc.APPCODE = txtAppCode.Text;
             wc.APPTYPE = cmbAppType.Text;
             wc.ErrorMode = cmbErrorMode.Text;
             wc.ErrorPage = txtErrorPage.Text;
             wc.ConnectionString = txtConnectionString.Text;
-            wc.Save();
-
-            Program.myWebConfig = new WebConfig();
-            loadWebConfig();
         }
         #endregion
 
@@ -161,6 +171,7 @@ namespace Bramero.VisionMan
                 MessageBox.Show("Podaj nazwę połączenia.", "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
+            takeShownValues();
             Program.myWebConfig.AddConnString(txtConnString.Text, txtConnName.Text);
             Program.myWebConfig = new WebConfig();
             showConnStrings();
@@ -182,6 +193,7 @@ namespace Bramero.VisionMan
             {
                 if (cs.ConnectionName != selected.ConnectionName) { length++; }
             }
+            takeShownValues();
             Program.myWebConfig.DeleteConnString(selected.ConnectionName, length);
             Program.myWebConfig = new WebConfig();
             showConnStrings();

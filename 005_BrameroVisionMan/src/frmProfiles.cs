@@ -97,8 +97,6 @@ namespace Bramero.VisionMan
         {
             if (!validateData())
             {
-                // btnOk carries DialogResult OK. Without resetting it to None, the dialog would
-                // close even when validation fails.
                 DialogResult = DialogResult.None;
                 return;
             }
@@ -318,7 +316,6 @@ namespace Bramero.VisionMan
             // 
             // btnOk
             // 
-            this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOk.Location = new System.Drawing.Point(157, 105);
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new System.Drawing.Size(75, 23);

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using System.Xml;
 using Bramero.VisionMan;
 using Xunit;
@@ -78,6 +80,51 @@ namespace Enterprise.Tests.VisionMan
             Assert.Equal(new[] { "ConnectionString", "Shop" }, Array.ConvertAll(new WebConfig().ConnStrings, c => c.ConnectionName));
             Assert.Equal("Data Source=127.0.0.1;Initial Catalog=Shop",
                 Saved().SelectSingleNode("configuration/connectionStrings/add[@name='Shop']/@connectionString").Value);
+        }
+
+        [Fact]
+        public void AddAndDeleteConnStringSaveTheShownValues()
+        {
+            File.WriteAllText(path, @"<configuration><appSettings><add key=""APPCODE"" value=""VISION"" /></appSettings></configuration>");
+            Program.myWebConfig = new WebConfig();
+            using (frmMain f = new frmMain())
+            {
+                f.Show();
+                ((TextBox)f.Controls.Find("txtConnName", true)[0]).Text = "Shop";
+                ((Button)f.Controls.Find("btnAddConn", true)[0]).PerformClick();
+                Assert.Equal("Off", Saved().SelectSingleNode("configuration/system.web/customErrors/@mode").Value);
+
+                f.Controls.Find("cmbErrorMode", true)[0].Text = "On";
+                ((ListBox)f.Controls.Find("lstConnStrings", true)[0]).SelectedIndex = 0;
+                ((Button)f.Controls.Find("btnDeleteConn", true)[0]).PerformClick();
+            }
+            Assert.Equal("On", Saved().SelectSingleNode("configuration/system.web/customErrors/@mode").Value);
+        }
+
+        [Fact]
+        public void ProfileWithoutName_KeepsTheDialogOpenAfterTheMessage()
+        {
+            // OK with no profile name, the message's OK, then a later tick sees whether the dialog is still up.
+            bool clicked = false, openAfterMessage = false;
+            using (frmProfiles dialog = new frmProfiles())
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !(f is frmProfiles));
+                    if (message != null) message.Close();
+                    else if (!clicked)
+                    {
+                        clicked = true;
+                        dialog.Controls.Find("cmbProfile", true)[0].Text = "";
+                        dialog.BeginInvoke((MethodInvoker)((Button)dialog.Controls.Find("btnOk", true)[0]).PerformClick);
+                    }
+                    else { openAfterMessage = dialog.Visible; dialog.Close(); }
+                };
+                timer.Start();
+                dialog.ShowDialog();
+            }
+            Assert.True(openAfterMessage);
         }
     }
 }
