@@ -11,7 +11,7 @@
         <arx:ARxLookAndFeel ID="ARxLookAndFeel1" runat="server" />
         <uc:Simple2 ID="Simple1" runat="server" />
         <asp:Literal ID="liOrientation" runat="server" />
-        <uc:Simple2 ID="Simple2" runat="server" />
+        <uc:Simple2 ID="Simple2" IsChild="true" runat="server" />
     </form>
 </body>
 </html>

@@ -11,7 +11,7 @@
     <asp:Panel ID="pnlTabPanel" runat="server">
         <uc:Simple3 ID="Simple1" runat="server" />
         <asp:Literal ID="liOrientation" runat="server" />
-        <uc:Simple3 ID="Simple2" runat="server" />
+        <uc:Simple3 ID="Simple2" IsChild="true" runat="server" />
     </asp:Panel>
     <iframe id="ramePage" runat="server"></iframe>
 </asp:Content>
