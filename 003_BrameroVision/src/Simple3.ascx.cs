@@ -212,6 +212,11 @@ namespace Bramero.Vision
 
         void myGrid2_SortChange(object sender, EventArgs e)
         {
+            myObject.CurrentPage = 0;
+            myObject.OrderBy = myGrid2.ARxSortExpression;
+            myObject.OrderByDirection = myGrid2.ARxSortDirection;
+            myObject.LoadGridTable();
+            doInitializeGrid();
             doLoadTabRights();
         }
 

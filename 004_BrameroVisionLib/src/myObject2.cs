@@ -830,7 +830,7 @@ namespace Bramero.Vision.Lib
                         startrow = CurrentPage * (myConfigure.Form.F_PageSize == 0 ? 50 : myConfigure.Form.F_PageSize);
                         endrow = (CurrentPage + 1) * (myConfigure.Form.F_PageSize == 0 ? 50 : myConfigure.Form.F_PageSize);
                         string sortBy = CheckedOrderBy(this.OrderBy);
-                        OrderBy = sortBy == string.Empty ? (myConfigure.Form.F_CustOrder.Length > 0 ? myConfigure.Form.F_CustOrder : (PKLists.Length > 0 ? PKLists.Substring(0, PKLists.Length - 1).Replace(';', ',') : myConfigure.Fields[0].F_FieldName)) : sortBy;
+                        OrderBy = sortBy == string.Empty ? (myConfigure.Form.F_CustOrder.Length > 0 ? myConfigure.Form.F_CustOrder : (PKLists.Length > 0 ? PKLists.Substring(0, PKLists.Length - 1).Replace(';', ',') : myConfigure.Fields[0].F_FieldName)) : sortBy + (OrderByDirection == SortDirection.Descending ? " DESC" : string.Empty);
                         if (selectgrid.IndexOf("{0}") > 0)
                             selectgrid = string.Format(selectgrid, OrderBy, startrow, endrow);
                         else
