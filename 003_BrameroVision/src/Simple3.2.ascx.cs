@@ -51,7 +51,8 @@ namespace Bramero.Vision
 
                         if (myGrid2.Visible == true)
                         {
-                            ddlDataSpy.ARxValue = myObject.DataspyKey;                            
+                            if (!IsPostBack)
+                                ddlDataSpy.ARxValue = myObject.DataspyKey;                            
                             myGrid2.ARxAlowQuickFilter = myObject.myConfigure.Form.F_AllowQuickFilter;
 
                             if (myGrid2.ARxAlowQuickFilter)

@@ -171,7 +171,8 @@ namespace Bramero.Vision
             if (IsPostBack)
                 doBindGrid();
 
-            doLoadFilterDropDown();
+            if (!IsPostBack)
+                doLoadFilterDropDown();
             RegistrQSVariable();
             RegisterVariable();
             CreateForm();

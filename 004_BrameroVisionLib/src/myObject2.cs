@@ -191,7 +191,7 @@ namespace Bramero.Vision.Lib
                         SQLSelectGrid += (myConfigure.Form.F_CustOrder != string.Empty ? " ORDER BY " : string.Empty) + myConfigure.Form.F_CustOrder;
                         if (myConfigure.Form.F_AddWhere != null && myConfigure.Form.F_AddWhere != string.Empty)
                         {
-                            Regex stripHTML = new Regex(@"[:][^ \,\;]*[ \,\;]*");
+                            Regex stripHTML = new Regex(@"[:][^ \,\;]*[ \,\;]*|(?<=WHERE 1=1)");
                             SQLSelectGrid = stripHTML.Replace(SQLSelectGrid, " AND " + myConfigure.Form.F_AddWhere);
                             SQLSelectGridCount = stripHTML.Replace(SQLSelectGridCount, " AND " + myConfigure.Form.F_AddWhere);
                         }
@@ -690,7 +690,7 @@ namespace Bramero.Vision.Lib
                         dtVS_DataSpy ds = dtVS_DataSpy.DB_GetByID(DataspyKey);
                         if (ds != null && ds.F_OutputWhere != string.Empty)
                         {
-                            Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*");
+                            Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*|(?<=WHERE 1=1)");
                             selectgrid = reg.Replace(selectgrid, " AND " + ds.F_OutputWhere);
                             selectgridC = reg.Replace(selectgridC, " AND " + ds.F_OutputWhere);
                         }
@@ -796,7 +796,7 @@ namespace Bramero.Vision.Lib
                         t.Value = v;
                         if (f != string.Empty)
                         {
-                            Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*");
+                            Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*|(?<=WHERE 1=1)");
                             selectgrid = reg.Replace(selectgrid, " AND " + f);
                             selectgridC = reg.Replace(selectgridC, " AND " + f);
                         }
@@ -805,7 +805,7 @@ namespace Bramero.Vision.Lib
                     }
                     if (LinkWhere != string.Empty)
                     {
-                        Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*");
+                        Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*|(?<=WHERE 1=1)");
                         selectgrid = reg.Replace(selectgrid, " AND " + LinkWhere);
                         selectgridC = reg.Replace(selectgridC, " AND " + LinkWhere);
                     }
@@ -907,7 +907,7 @@ namespace Bramero.Vision.Lib
                         dtVS_DataSpy ds = dtVS_DataSpy.DB_GetByID(DataspyKey);
                         if (ds != null && ds.F_OutputWhere != string.Empty)
                         {
-                            Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*");
+                            Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*|(?<=WHERE 1=1)");
                             selectgrid = reg.Replace(selectgrid, " AND " + ds.F_OutputWhere);
                         }
                     }
@@ -1012,14 +1012,14 @@ namespace Bramero.Vision.Lib
                         t.Value = v;
                         if (f != string.Empty)
                         {
-                            Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*");
+                            Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*|(?<=WHERE 1=1)");
                             selectgrid = reg.Replace(selectgrid, " AND " + f);
                         }
                         AddToParameter(ref ppGrid, t);
                     }
                     if (LinkWhere != string.Empty)
                     {
-                        Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*");
+                        Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*|(?<=WHERE 1=1)");
                         selectgrid = reg.Replace(selectgrid, " AND " + LinkWhere);
                     }
 
@@ -1085,7 +1085,7 @@ namespace Bramero.Vision.Lib
                         dtVS_DataSpy ds = dtVS_DataSpy.DB_GetByID(DataspyKey);
                         if (ds != null && ds.F_OutputWhere != string.Empty)
                         {
-                            Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*");
+                            Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*|(?<=WHERE 1=1)");
                             selectgrid = reg.Replace(selectgrid, " AND " + ds.F_OutputWhere);
                         }
                     }
@@ -1190,14 +1190,14 @@ namespace Bramero.Vision.Lib
                         t.Value = v;
                         if (f != string.Empty)
                         {
-                            Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*");
+                            Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*|(?<=WHERE 1=1)");
                             selectgrid = reg.Replace(selectgrid, " AND " + f);
                         }
                         AddToParameter(ref ppGrid, t);
                     }
                     if (LinkWhere != string.Empty)
                     {
-                        Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*");
+                        Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*|(?<=WHERE 1=1)");
                         selectgrid = reg.Replace(selectgrid, " AND " + LinkWhere);
                     }
 
