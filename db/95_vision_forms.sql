@@ -87,3 +87,12 @@ VALUES ('MAIN', 'ORDERS', N'Zamówienia', 'FCUSTMASTER', N'Klienci i ich zamówi
 INSERT INTO [VS_FormRights] ([UserID], [FormID]) VALUES ('SA', 'FCUSTMASTER')
 INSERT INTO [VS_FormRights] ([UserID], [FormID]) VALUES ('SA', 'FORDERS')
 GO
+-- The older engine (Simple3, issue 27): its required-field prompt and the filter operators' captions.
+INSERT INTO [VS_LangMsgs] ([LangID], [ObjectID], [ControlID], [ObjectType], [Caption]) VALUES ('PL', 'constRequirePrompt', '', 'MSG', N'Pole wymagane')
+INSERT INTO [VS_LangMsgs] ([LangID], [ObjectID], [ControlID], [ObjectType], [Caption]) VALUES ('PL', 'constFilterContain', '', 'MSG', N'zawiera')
+INSERT INTO [VS_LangMsgs] ([LangID], [ObjectID], [ControlID], [ObjectType], [Caption]) VALUES ('PL', 'constFilterNoContain', '', 'MSG', N'nie zawiera')
+INSERT INTO [VS_LangMsgs] ([LangID], [ObjectID], [ControlID], [ObjectType], [Caption]) VALUES ('PL', 'constFilterBegin', '', 'MSG', N'zaczyna się od')
+INSERT INTO [VS_LangMsgs] ([LangID], [ObjectID], [ControlID], [ObjectType], [Caption]) VALUES ('PL', 'constFilterEnd', '', 'MSG', N'kończy się na')
+INSERT INTO [VS_LangMsgs] ([LangID], [ObjectID], [ControlID], [ObjectType], [Caption]) VALUES ('PL', 'constFilterRegExp', '', 'MSG', N'wyrażenie regularne')
+INSERT INTO [VS_LangMsgs] ([LangID], [ObjectID], [ControlID], [ObjectType], [Caption]) VALUES ('PL', 'constFilterSQLExp', '', 'MSG', N'wyrażenie SQL')
+GO
