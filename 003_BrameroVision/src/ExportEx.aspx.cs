@@ -28,8 +28,9 @@ namespace Bramero.Vision
 			catch { }
 			Context.Response.Clear();
 			StringBuilder sb = new StringBuilder();
-			DataTable dt = this.myObject.Dataset.Tables[0];
-			foreach (dtVS_FormFields item in myObject.myConfigure.GridColumns)
+			DataTable dt = (Session[FormID] is myObject2 ? ((myObject2)Session[FormID]).Dataset : this.myObject.Dataset).Tables[0];
+			Configure configure = Session[FormID] is myObject2 ? ((myObject2)Session[FormID]).myConfigure : myObject.myConfigure;
+			foreach (dtVS_FormFields item in configure.GridColumns)
 			{
 				sb.Append(item.F_GridColCaption != "" ? item.F_GridColCaption : item.F_Caption);
 				sb.Append(separator);
@@ -37,7 +38,7 @@ namespace Bramero.Vision
 			sb.Append("\r\n");
 			foreach (DataRow dr in dt.Rows)
 			{
-				foreach (dtVS_FormFields item in myObject.myConfigure.GridColumns)
+				foreach (dtVS_FormFields item in configure.GridColumns)
 				{
 					try
 					{
