@@ -718,7 +718,7 @@ namespace Bramero.Vision
 
         /// <summary>
         /// Per-form state lives in Session keyed by FormID, so two controls showing the same form
-        /// code in one session share one myObject2. When the key is empty, a new object is built
+        /// code in one session share one myObject2. When the key holds none (or Simple2's myObject), a new object is built
         /// from the current form code and user and stored through the setter before the getter
         /// reads it back.
         /// </summary>
@@ -727,7 +727,7 @@ namespace Bramero.Vision
 
             get
             {
-                if (Session[this.FormID] == null)
+                if (!(Session[this.FormID] is myObject2))
                 {
 
                     // A null LoginUser gives an empty user for Configure, but the UserID and
