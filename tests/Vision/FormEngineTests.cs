@@ -303,5 +303,86 @@ namespace Enterprise.Tests.Vision
             Assert.Contains("Wiśniewski Transport", Grid(html));
             Assert.DoesNotContain("Kowalski", Grid(html));
         }
+
+        // The older engine (Simple3) on Tabs4: the master form with its detail, and the sample form.
+        const string Tabs4Orders = "Tabs4.aspx?TGR=MAIN&TAB=ORDERS&FID=FCUSTMASTER&u=ADMIN";
+        const string Tabs4Customers = "Tabs4.aspx?TGR=MAIN&TAB=CUSTOMERS&FID=FCUSTOMERS&u=ADMIN";
+
+        static string MasterGrid(string html)
+        {
+            return Regex.Match(html, "<div id=\"ctl00_ContentPlaceHolder1_Simple1_myGrid2\".*?</table>", RegexOptions.Singleline).Value;
+        }
+
+        static string Tabs4Grid(Browser b, string html, string argument)
+        {
+            return b.Post(Tabs4Orders, html, new Dictionary<string, string> { { "__EVENTTARGET", Master + "myGrid2" }, { "__EVENTARGUMENT", argument } });
+        }
+
+        [Fact]
+        public void MasterFormWithItsDetailAnswersOnTabs4AndInThePopup()
+        {
+            Browser b = new Browser();
+            string html = b.Get(Tabs4Orders);
+            Assert.Contains("Kowalski Sp. z o.o.", MasterGrid(html));
+            Assert.Contains("name=\"" + Child + "txtItem\"", html);
+            html = Tabs4Grid(b, html, "sel$1");
+            Assert.Matches("value=\"Nowak i Syn\"[^>]*name=\"ctl00\\$ContentPlaceHolder1\\$Simple1\\$txtName\"", html);
+
+            html = new Browser().Get("SimplePopup.aspx?FID=FCUSTMASTER&u=ADMIN");
+            Assert.Contains("Toner", Regex.Match(html, "<div id=\"Simple2_myGrid2\".*?</table>", RegexOptions.Singleline).Value);
+        }
+
+        [Fact]
+        public void OlderEngineSortsByAClickedColumnAcrossItsPages()
+        {
+            Browser b = new Browser();
+            string html = Tabs4Grid(b, Tabs4Grid(b, b.Get(Tabs4Orders), "sort$Name"), "sort$Name");
+            string grid = MasterGrid(html);
+            Assert.True(grid.IndexOf("Wiśniewski") >= 0 && grid.IndexOf("Wiśniewski") < grid.IndexOf("Nowak"));
+            Assert.DoesNotContain("Kowalski", grid);
+        }
+
+        [Fact]
+        public void OlderEngineFilterRowAndSavedSearchNarrowTheGrid()
+        {
+            Browser b = new Browser();
+            string html = b.Post(Tabs4Orders, b.Get(Tabs4Orders), new Dictionary<string, string> { { Master + "btnSearch.x", "1" }, { Master + "btnSearch.y", "1" },
+                { Master + "ddlFilterField", "Name" }, { Master + "ddlFilterType", "0" }, { Master + "txtFilterValue", "Wiśniewski Transport" } });
+            Assert.Contains("Wiśniewski Transport", MasterGrid(html));
+            Assert.DoesNotContain("Kowalski", MasterGrid(html));
+
+            Scalar("INSERT INTO VS_DataSpy (DataSpyID, FormID, UserID, SpyName, OutputWhere) VALUES ('T27SPY', 'FCUSTMASTER', 'ADMIN', 'T27 spy', @w)", new SqlParameter("@w", "Name LIKE '%owak%'"));
+            try
+            {
+                b = new Browser();
+                html = b.Post(Tabs4Orders, b.Get(Tabs4Orders), new Dictionary<string, string> { { "__EVENTTARGET", Master + "ddlDataSpy" }, { Master + "ddlDataSpy", "T27SPY" } });
+                Assert.Contains("Nowak i Syn", MasterGrid(html));
+                Assert.DoesNotContain("Kowalski", MasterGrid(html));
+            }
+            finally
+            {
+                Scalar("DELETE FROM VS_DataSpy WHERE DataSpyID = 'T27SPY'");
+            }
+        }
+
+        [Fact]
+        public void OlderEngineNamesItsFilterOperatorsAndRefusesAnEmptyRequiredField()
+        {
+            Browser b = new Browser();
+            string html = b.Get(Tabs4Customers);
+            Assert.Contains("<option value=\"1\">zawiera</option>", html);
+            html = b.Post(Tabs4Customers, b.Post(Tabs4Customers, html, new Dictionary<string, string> { { Master + "btnAddNew", "" } }),
+                new Dictionary<string, string> { { Master + "btnSave", "" }, { Master + "txtName", "" } });
+            Assert.Contains("<span class=\"ARxValidator\" style=\"color:red;\">Pole wymagane</span>", html);
+        }
+
+        [Fact]
+        public void OlderEngineOpensAFormSimple2HadAndExportsIt()
+        {
+            Browser b = new Browser();
+            b.Get(Form);
+            Assert.Contains("Wiśniewski Transport", b.Get(Tabs4Customers));
+            Assert.Contains("3;Wiśniewski Transport;", b.Get("ExportEx.aspx?FID=FCUSTOMERS"));
+        }
     }
 }
