@@ -183,9 +183,11 @@
                     <asp:ListItem Text="XML" Value="XML" />
                 </arx:ARxDropDownList>
                 <arx:ARxDropDownList ID="ddlOutputType" runat="server">
+                    <asp:ListItem Text="" Value="" />
                     <asp:ListItem Text="PDF" Value="PDF" />
                     <asp:ListItem Text="XLS" Value="XLS" />
                     <asp:ListItem Text="TXT" Value="TXT" />
+                    <asp:ListItem Text="XML" Value="XML" />
                 </arx:ARxDropDownList>
                 <arx:ARxCheckBox ID="chkRVisible" runat="server" />
                 <arx:ARxCheckBox ID="chkFileInDB" runat="server" OnCheckedChanged="chkFileInDB_CheckedChanged" AutoPostBack="true" />
@@ -243,19 +245,19 @@
                     <tr id="trHostFieldName" runat="server">
                         <td>
                             <arx:ARxTextBox ID="txtHostFieldName" runat="server" />
-                            <arx:ARxTextBox ID="txtSQLStmt" runat="server" />
-                            <arx:ARxImagePopup ID="btnSQLConfig" runat="server" ARxText="SQLConfig" />
-                            <arx:ARxTextBox ID="txtConditionWhere" runat="server" />
-                            <arx:ARxImagePopup ID="ibtnConditionWhere" runat="server" ARxText="ConditionWhere" />
-                            <arx:ARxTextBox ID="txtConditionReplace" runat="server" />
-                            <arx:ARxImagePopup ID="ibtnConditionReplace" runat="server" ARxText="ConditionReplace" />
-                            <arx:ARxButton ID="btnSaveReportSelect" runat="server" OnClick="btnSaveReportSelect_Click" />
-                            <arx:ARxButton ID="btnDeleteReportSelect" runat="server" OnClick="btnDeleteReportSelect_Click" />
-                            <arx:ARxButtonHTML ID="btnCopySelect" runat="server" Text="CopySelect" />
-                            <asp:Label ID="lblRSelectInfo" runat="server" />
                         </td>
                     </tr>
                 </table>
+                <arx:ARxTextBox ID="txtSQLStmt" runat="server" />
+                <arx:ARxImagePopup ID="btnSQLConfig" runat="server" ARxText="SQLConfig" />
+                <arx:ARxTextBox ID="txtConditionWhere" runat="server" />
+                <arx:ARxImagePopup ID="ibtnConditionWhere" runat="server" ARxText="ConditionWhere" />
+                <arx:ARxTextBox ID="txtConditionReplace" runat="server" />
+                <arx:ARxImagePopup ID="ibtnConditionReplace" runat="server" ARxText="ConditionReplace" />
+                <arx:ARxButton ID="btnSaveReportSelect" runat="server" OnClick="btnSaveReportSelect_Click" />
+                <arx:ARxButton ID="btnDeleteReportSelect" runat="server" OnClick="btnDeleteReportSelect_Click" />
+                <arx:ARxButtonHTML ID="btnCopySelect" runat="server" Text="CopySelect" />
+                <asp:Label ID="lblRSelectInfo" runat="server" />
                 <table>
                     <tr id="trExMapsConfigure" runat="server">
                         <td>

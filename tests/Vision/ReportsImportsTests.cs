@@ -54,6 +54,7 @@ namespace Enterprise.Tests.Vision
             html = b.Post(page, html, new Dictionary<string, string> { { "btnCreateDefaultFields", "x" } });
             Assert.Equal("Sales year", Sql("SELECT Caption FROM SYReportFields WHERE ReportID = 'T18R' AND FieldID = 'Year'"));
             html = b.Post(page, html, new Dictionary<string, string> { { "btnReportSelects", "x" } });
+            Assert.Contains("name=\"txtSQLStmt\"", html);
             html = b.Post(page, html, new Dictionary<string, string> { { "ddlReports", "T18R" }, { "txtTableName", "Sales" }, { "txtSQLStmt", "SELECT Name FROM Customers WHERE @Year > 0" }, { "btnSaveReportSelect", "x" } });
             Assert.Equal("SELECT Name FROM Customers WHERE @Year > 0", Sql("SELECT SQLStmt FROM SYReportSelects WHERE ReportID = 'T18R' AND TableName = 'Sales'"));
 
