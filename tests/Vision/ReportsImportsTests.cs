@@ -61,6 +61,9 @@ namespace Enterprise.Tests.Vision
             string shown = b.Get("SimpleReport.aspx?u=ADMIN&R=" + Convert.ToBase64String(Encoding.UTF8.GetBytes("R;T18R")) + "&Year=2026");
             Assert.Contains("Sales 18", shown);
             Assert.Contains("Sales year: 2026", shown);
+            Assert.Contains("<td>Nowak i Syn</td>", shown);
+            Assert.Contains("href=\"SimpleReport.aspx?u=ADMIN&amp;R=" + Convert.ToBase64String(Encoding.UTF8.GetBytes("R;T18R")) + "\"",
+                b.Get("SimpleReport.aspx?u=ADMIN&R=" + Convert.ToBase64String(Encoding.UTF8.GetBytes("G;T18G"))));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Data;
 using System.Data.SqlClient;
 using System.Globalization;
@@ -10,6 +11,7 @@ using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using Bramero.Base.BaseClass;
 using Bramero.Base.Data;
 
 namespace Bramero.Base.Controls
@@ -170,13 +172,56 @@ namespace Bramero.Base.Controls
             return Encoding.UTF8.GetBytes(x.Append("</Workbook>").ToString());
         }
 
+        /// <summary>A query of the report, run with the parameters of the same name.</summary>
+        private DataTable Query(string sql)
+        {
+            List<SqlParameter> ps = new List<SqlParameter>();
+            foreach (Match m in Regex.Matches(sql ?? "", @"@[A-Za-z0-9_]+"))
+            {
+                if (ps.Exists(x => x.ParameterName == m.Value)) continue;
+                object v = DBNull.Value;
+                if (ARxParams != null && ARxParams.Tables.Contains("Params"))
+                    foreach (DataRow p in ARxParams.Tables["Params"].Rows)
+                        if (string.Equals(Convert.ToString(p["Name"]), m.Value.Substring(1), StringComparison.OrdinalIgnoreCase)) v = p["Value"];
+                ps.Add(dtSYHelper.P(m.Value, v));
+            }
+            return DataReader.MSSQL_DBDT_Get(sql, ps.ToArray());
+        }
+
+        /// <summary>A group: links to its visible reports. A report: its caption and parameters (Crystal .rpt templates only), then each used query's rows as a table under its name.</summary>
         protected override void Render(HtmlTextWriter writer)
         {
-            if (ARxNoShow || string.IsNullOrEmpty(ARxReportKey)) return;
-            dtSYReports rec;
-            Bramero.Crystal.Reports.Report r = Build(out rec);
-            writer.Write("<pre id=\"" + ClientID + "\" class=\"ARxReport\">" + HttpUtility.HtmlEncode(Text(r, rec)) + "</pre>");
-            if (rec.F_FileInDB) File.Delete(r.FilePath);
+            if (ARxNoShow) return;
+            if (string.IsNullOrEmpty(ARxReportKey) && !string.IsNullOrEmpty(ARxGroupKey))
+                foreach (dtSYReports g in dtSYReports.DB_GetByReportGroupID(ARxGroupKey, ""))
+                {
+                    if (!g.F_IsVisible) continue;
+                    NameValueCollection q = HttpUtility.ParseQueryString(Page.Request.QueryString.ToString());
+                    q["R"] = Shareds.Base64Encode("R;" + g.F_ReportID);
+                    writer.Write("<a href=\"SimpleReport.aspx?" + HttpUtility.HtmlAttributeEncode(q.ToString()) + "\">" + HttpUtility.HtmlEncode(g.F_ReportCaption ?? g.F_ReportName) + "</a><br />");
+                }
+            if (string.IsNullOrEmpty(ARxReportKey)) return;
+            dtSYReports rec = dtSYReports.DB_GetByID(ARxReportKey.Split(';')[0]);
+            if (rec == null)
+            {
+                writer.Write("<p>No report " + HttpUtility.HtmlEncode(ARxReportKey) + "</p>");
+                return;
+            }
+            dtSYFiles f = rec.F_FileInDB ? dtSYFiles.DB_GetByID2(rec.F_RptFileID2) : null;
+            if (rec.F_FileInDB ? f != null && (f.F_FileName ?? "").EndsWith(".rpt", StringComparison.OrdinalIgnoreCase) : File.Exists(Path.Combine(ARxReportPath ?? "", rec.F_ReportName + ".rpt")))
+            {
+                Bramero.Crystal.Reports.Report r = Build(out rec);
+                writer.Write("<pre id=\"" + ClientID + "\" class=\"ARxReport\">" + HttpUtility.HtmlEncode(Text(r, rec)) + "</pre>");
+                if (rec.F_FileInDB) File.Delete(r.FilePath);
+            }
+            else writer.Write("<p>" + HttpUtility.HtmlEncode(rec.F_ReportCaption ?? rec.F_ReportName) + ": no Crystal report (.rpt) template</p>");
+            foreach (dtSYReportSelects s in dtSYReportSelects.DB_GetByReportID(rec.F_ReportID))
+            {
+                if (s.F_NoUsed) continue;
+                GridView t = new GridView { Caption = HttpUtility.HtmlEncode(s.F_TableName), DataSource = Query(s.F_SQLStmt), ShowHeaderWhenEmpty = true };
+                t.DataBind();
+                t.RenderControl(writer);
+            }
         }
     }
 
