@@ -8,6 +8,36 @@
     <form id="form1" runat="server">
         <ajaxToolkit:ToolkitScriptManager ID="ScriptManager1" runat="server" />
         <asp:Literal ID="litCallbackSave" runat="server" />
+        <script type="text/javascript">
+            var x;
+            function resultCallback(r) {
+                var v = r.substring(r.indexOf('$') + 1);
+                if (r.indexOf('save$') == 0) {
+                    eval(v);
+                    document.getElementById('btnCancelModal').click();
+                    return;
+                }
+                var d = v.charAt(0) == '<' ? new DOMParser().parseFromString(v, 'text/xml').documentElement : null;
+                document.getElementById('hfMapID').value = d ? d.getAttribute('MapID') : '';
+                document.getElementById('hfMapClientID').value = d ? '' : v;
+                for (var n = d ? d.firstChild : null; n; n = n.nextSibling) {
+                    var c = document.getElementById('chk' + n.nodeName) || document.getElementById('ddl' + n.nodeName) || document.getElementById('txt' + n.nodeName);
+                    if (c.type == 'checkbox') c.checked = n.textContent.toLowerCase() == 'true'; else c.value = n.textContent;
+                }
+                document.getElementById('btnFakeShow').click();
+            }
+            function setAll(id) {
+                var s = document.getElementById(id), a = ['Left', 'Right', 'Top', 'Bottom'];
+                for (var i = 0; i < a.length; i++) {
+                    var c = document.getElementById(id.replace('B', 'B' + a[i]));
+                    if (c.type == 'checkbox') c.checked = s.checked; else c.value = s.value;
+                }
+            }
+            function setBorder(c) { setAll(c.id); }
+            function setBWeight() { setAll('ddlBWeight'); }
+            function setBLineStyle() { setAll('ddlBLineStyle'); }
+            function setBColor() { setAll('txtBColor'); }
+        </script>
         <arx:ARxLookAndFeel ID="ARxLookAndFeel1" runat="server" />
         <asp:UpdatePanel ID="UpdatePanel1" runat="server">
             <ContentTemplate>
@@ -218,10 +248,10 @@
                         <arx:ARxCheckBox ID="chkUnderline" runat="server" />
                         <arx:ARxCheckBox ID="chkWrapText" runat="server" />
                         <arx:ARxCheckBox ID="chkAutofit" runat="server" />
-                        <arx:ARxButtonHTML ID="btnSaveMoreOptions" runat="server" />
+                        <arx:ARxButtonHTML ID="btnSaveMoreOptions" runat="server" ARxOnClick="getData();" />
                         <arx:ARxButton ID="btnSaveAll" runat="server" OnClick="btnSaveAll_Click" />
                         <arx:ARxButton ID="btnSaveAllFooter" runat="server" OnClick="btnSaveAllFooter_Click" />
-                        <ajaxToolkit:ModalPopupExtender ID="mpeMoreOptions" runat="server" PopupControlID="pln1" CancelControlID="btnCancelModal" />
+                        <ajaxToolkit:ModalPopupExtender ID="mpeMoreOptions" runat="server" TargetControlID="btnFakeShow" PopupControlID="pln1" CancelControlID="btnCancelModal" />
                     </asp:Panel>
                 </asp:Panel>
                 <arx:ARxButton ID="btnLegendFakeShow" runat="server" Text="LegendFakeShow" />
