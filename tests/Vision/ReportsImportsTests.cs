@@ -56,12 +56,16 @@ namespace Enterprise.Tests.Vision
             html = b.Post(page, html, new Dictionary<string, string> { { "btnCreateDefaultFields", "x" } });
             Assert.Equal("Sales year", Sql("SELECT Caption FROM SYReportFields WHERE ReportID = 'T18R' AND FieldID = 'Year'"));
             html = b.Post(page, html, new Dictionary<string, string> { { "btnReportSelects", "x" } });
+            Assert.Contains("name=\"txtSQLStmt\"", html);
             html = b.Post(page, html, new Dictionary<string, string> { { "ddlReports", "T18R" }, { "txtTableName", "Sales" }, { "txtSQLStmt", "SELECT Name FROM Customers WHERE @Year > 0" }, { "btnSaveReportSelect", "x" } });
             Assert.Equal("SELECT Name FROM Customers WHERE @Year > 0", Sql("SELECT SQLStmt FROM SYReportSelects WHERE ReportID = 'T18R' AND TableName = 'Sales'"));
 
             string shown = b.Get("SimpleReport.aspx?u=ADMIN&R=" + Convert.ToBase64String(Encoding.UTF8.GetBytes("R;T18R")) + "&Year=2026");
             Assert.Contains("Sales 18", shown);
             Assert.Contains("Sales year: 2026", shown);
+            Assert.Contains("<td>Nowak i Syn</td>", shown);
+            Assert.Contains("href=\"SimpleReport.aspx?u=ADMIN&amp;R=" + Convert.ToBase64String(Encoding.UTF8.GetBytes("R;T18R")) + "\"",
+                b.Get("SimpleReport.aspx?u=ADMIN&R=" + Convert.ToBase64String(Encoding.UTF8.GetBytes("G;T18G"))));
         }
 
         [Fact]
