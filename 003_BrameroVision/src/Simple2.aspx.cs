@@ -202,7 +202,7 @@ namespace Bramero.Vision
                 myObject o = null;
                 // The session key wName + FormID is shared by the getter, the setter and FormID2,
                 // so every form id gets its own object.
-                if (Session[wName + FormID] == null)
+                if (!(Session[wName + FormID] is myObject))
                 {
                     o = new myObject(new Configure(FormID, LoginUser == null ? "" : LoginUser.UserID));
                     if (TabGroup != "")
@@ -260,7 +260,7 @@ namespace Bramero.Vision
                 return null;
             }
             myObject o;
-            if (Session[wName + ObjectID] == null)
+            if (!(Session[wName + ObjectID] is myObject))
             {
                 o = new myObject(new Configure(ObjectID, (LoginUser == null ? "" : LoginUser.UserID)));
                 if (TabGroup != "")

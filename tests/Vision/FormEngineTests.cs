@@ -508,12 +508,13 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
-        public void OlderEngineOpensAFormSimple2HadAndExportsIt()
+        public void EachEngineOpensAFormTheOtherHadAndSimple3ExportsIt()
         {
             Browser b = new Browser();
             b.Get(Form);
             Assert.Contains("Wiśniewski Transport", b.Get(Tabs4Customers));
             Assert.Contains("3;Wiśniewski Transport;", b.Get("ExportEx.aspx?FID=FCUSTOMERS"));
+            Assert.Contains("Wiśniewski Transport", Grid(b.Get(Form)));
         }
     }
 }
