@@ -8,7 +8,7 @@ namespace Excel
     public interface IExcelDataReader : IDisposable
     {
         bool IsFirstRowAsColumnNames { get; set; }
-        /// <summary>Each sheet as a table (named after the sheet); the first row gives the column names when IsFirstRowAsColumnNames.</summary>
+        /// <summary>Each sheet as a table (named after the sheet); the first row gives the column names when IsFirstRowAsColumnNames. Closes the file.</summary>
         DataSet AsDataSet();
     }
 
@@ -61,6 +61,7 @@ namespace Excel
                     }
                     ds.Tables.Add(t);
                 } while (inner.NextResult());
+                inner.Close();
                 return ds;
             }
 

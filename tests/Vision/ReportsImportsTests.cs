@@ -205,6 +205,18 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
+        public void ImportOfTwoItemsReadsTheWorkbookForEach()
+        {
+            SheetImport("T25TWO", "INSERT INTO TMPt18import (Param1, Param2) VALUES (@Param1, @Param2)", 1);
+            Sql("INSERT INTO VS_ImportItems (ImportItemID, ImportID, Name, Query, FileType, CommitQuery, Separator, StartRow, [Order], SheetName, PreQuery, ErrEvent, NoUsed) " +
+                "VALUES ('CITIES2', 'T25TWO', 'Cities 2', 'INSERT INTO TMPt18import (Param1, Param2) VALUES (@Param1, @Param2)', 'XLS', '', ';', 2, 20, 'Cities', '', 1, 0)");
+            string page = "SimpleImport.aspx?u=ADMIN&IMP=T25TWO";
+            string html = PostFile(page, new Browser().Get(page), "btnImport", "fi", "t18import.xlsx", Xlsx);
+            Assert.Contains("Zaimportowano 4 rekordów", html);
+            Assert.Equal(4, Sql("SELECT COUNT(*) FROM TMPt18import"));
+        }
+
+        [Fact]
         public void ImportOfAnExcelSheetRefusesAnotherKindOfFile()
         {
             SheetImport("T18EXT", "INSERT INTO TMPt18import (Param1, Param2) VALUES (@Param1, @Param2)", 1);
