@@ -74,6 +74,8 @@ partial class Session
         if (raw.sqlite3_prepare_v2(db, sql, out var st) != raw.SQLITE_OK) throw Fail(sql);
         try
         {
+            // an open transaction takes the write lock at its first write, as SQL Server locks what it writes, not at BEGIN TRANSACTION
+            if (TranCount > 0 && raw.sqlite3_get_autocommit(db) != 0 && raw.sqlite3_stmt_readonly(st) == 0 && raw.sqlite3_exec(db, "BEGIN IMMEDIATE") != raw.SQLITE_OK) throw Fail(sql);
             int np = raw.sqlite3_bind_parameter_count(st);
             for (int i = 1; i <= np; i++)
             {
@@ -274,14 +276,14 @@ partial class Session
 
     public void BeginTran()
     {
-        if (TranCount == 0) { Exec("BEGIN IMMEDIATE"); TranEnv(8, true); }
+        if (TranCount == 0) TranEnv(8, true);
         TranCount++;
     }
 
     public void CommitTran()
     {
         if (TranCount == 0) throw new SqlError(3902, 16, "The COMMIT TRANSACTION request has no corresponding BEGIN TRANSACTION.");
-        if (--TranCount == 0) { Exec("COMMIT"); TranEnv(9, false); }
+        if (--TranCount == 0) { if (raw.sqlite3_get_autocommit(db) == 0) Exec("COMMIT"); TranEnv(9, false); }
     }
 
     public void RollbackTran(string savepoint = null)
@@ -289,7 +291,7 @@ partial class Session
         if (TranCount == 0) throw new SqlError(3903, 16, "The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.");
         if (savepoint != null) { Exec("ROLLBACK TO " + Names.Q(savepoint)); return; }
         TranCount = 0;
-        Exec("ROLLBACK");
+        if (raw.sqlite3_get_autocommit(db) == 0) Exec("ROLLBACK");
         TranEnv(10, false);
         // objects created in the transaction are gone
         SysVersions.Clear();
