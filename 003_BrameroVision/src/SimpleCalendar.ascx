@@ -52,7 +52,7 @@
                             </arx:ARxPanel>
                         </td>
                         <td>
-                            <arx:ARxDayPilotCalendar ID="myDayPilot" ClientObjectName="dpc1" runat="server" />
+                            <arx:ARxDayPilotCalendar ID="myDayPilot" ClientObjectName="dpc1" ContextMenuID="myDayPilotMenu" runat="server" />
                             <dp:DayPilotMenu ID="myDayPilotMenu" runat="server" />
                         </td>
                     </tr>

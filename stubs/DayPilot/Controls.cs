@@ -81,19 +81,26 @@ namespace DayPilot.Web.Ui
         public string JavaScript { get; set; }
     }
 
-    /// <summary>A context menu of commands; the calendar shows it for an event.</summary>
+    /// <summary>A context menu of commands; the calendar shows it for an event. An item runs its JavaScript with the event as e, or posts its command back to the calendar.</summary>
     public class DayPilotMenu : Control
     {
         public DayPilotMenu() { MenuItems = new List<MenuItem>(); }
         public List<MenuItem> MenuItems { get; private set; }
 
+        /// <summary>Script opening the menu at the mouse for the target e; post(c) is the target's postback of command c.</summary>
+        internal string Open(string e, string post)
+        {
+            return "event.preventDefault();event.stopPropagation();var m=document.getElementById('" + ClientID + "');m.e=" + e + ";m.post=function(c){" + post +
+                "};m.style.left=event.clientX+'px';m.style.top=event.clientY+'px';m.style.display='';return false;";
+        }
+
         protected override void Render(HtmlTextWriter w)
         {
-            w.Write("<div id=\"" + ClientID + "\" class=\"dp_menu\" style=\"display:none;position:absolute;background:#fff;border:1px solid #999;z-index:9100\">");
+            w.Write("<div id=\"" + ClientID + "\" class=\"dp_menu\" style=\"display:none;position:fixed;background:#fff;border:1px solid #999;z-index:9100\">");
             foreach (MenuItem m in MenuItems)
-                w.Write("<div style=\"padding:2px 8px;cursor:pointer\" data-action=\"" + m.Action + "\" data-command=\"" + HttpUtility.HtmlAttributeEncode(m.Command ?? "") +
-                    "\" data-js=\"" + HttpUtility.HtmlAttributeEncode(m.JavaScript ?? "") + "\">" + HttpUtility.HtmlEncode(m.Text ?? "") + "</div>");
-            w.Write("</div>");
+                w.Write("<div style=\"padding:2px 8px;cursor:pointer\" onclick=\"" + HttpUtility.HtmlAttributeEncode("var m=document.getElementById('" + ClientID + "');m.style.display='none';var e=m.e;" +
+                    (m.Action == MenuItemAction.JavaScript ? m.JavaScript : "m.post('" + HttpUtility.JavaScriptStringEncode(m.Command ?? "") + "');")) + "\">" + HttpUtility.HtmlEncode(m.Text ?? "") + "</div>");
+            w.Write("</div><script type=\"text/javascript\">document.addEventListener('click',function(){document.getElementById('" + ClientID + "').style.display='none';});</script>");
         }
     }
 
@@ -200,6 +207,10 @@ namespace DayPilot.Web.Ui
         public UserActionHandling EventSelectHandling { get; set; }
         public EventClickHandlingEnum EventDoubleClickHandling { get; set; }
         public EventClickHandlingEnum EventClickHandling { get; set; }
+        /// <summary>ContextMenu (the default) opens the ContextMenuID menu on an event's right click.</summary>
+        public EventClickHandlingEnum EventRightClickHandling { get; set; }
+        /// <summary>The ID of the DayPilotMenu an event opens (with EventClickHandling or EventRightClickHandling ContextMenu).</summary>
+        public string ContextMenuID { get; set; }
         public TimeRangeSelectedHandling TimeRangeSelectedHandling { get; set; }
         /// <summary>Run by an event's delete link with e (e.value(), e.text()); it calls ClientObjectName.eventDeleteCallBack(e) to delete. Unset: deletes at once.</summary>
         public string EventDeleteJavaScript { get; set; }
@@ -222,6 +233,7 @@ namespace DayPilot.Web.Ui
         {
             BusinessBeginsHour = 9;
             BusinessEndsHour = 18;
+            EventRightClickHandling = EventClickHandlingEnum.ContextMenu;
         }
 
         public DateTime EndDate { get { return StartDate.Date.AddDays(Days); } }
@@ -295,18 +307,21 @@ namespace DayPilot.Web.Ui
             return c;
         }
 
-        /// <summary>One event box: a click selects it, a double click edits its text, dragging it onto a cell moves it, dragging its bottom bar onto a cell ends it there.</summary>
+        /// <summary>One event box: a click selects it (or opens the menu), a right click opens the menu, a double click edits its text, dragging it onto a cell moves it, dragging its bottom bar onto a cell ends it there.</summary>
         protected void RenderEvent(HtmlTextWriter w, Item i, string style)
         {
             BeforeEventRenderEventArgs r = i.Render;
+            string e = "{value:function(){return '" + HttpUtility.JavaScriptStringEncode(i.Value) + "'},text:function(){return '" + HttpUtility.JavaScriptStringEncode(i.Text ?? "") + "'}}";
+            DayPilotMenu menu = string.IsNullOrEmpty(ContextMenuID) ? null : NamingContainer.FindControl(ContextMenuID) as DayPilotMenu;
+            string post = PostBack("menu", i.Value, ""), open = menu != null && menu.Visible ? menu.Open(e, post.Remove(post.Length - 1) + "+c)") : null;
             w.Write("<div class=\"dp_event\" draggable=\"" + (r.EventMoveEnabled ? "true" : "false") + "\" data-value=\"" + HttpUtility.HtmlAttributeEncode(i.Value) + "\" title=\"" +
                 HttpUtility.HtmlAttributeEncode(r.ToolTip ?? i.Text ?? "") + "\" style=\"" + style + "background:" + (r.BackgroundColor ?? "#fff") + ";border-left:4px solid " + (r.DurationBarColor ?? "blue") +
                 ";overflow:hidden;cursor:pointer\" ondragstart=\"event.dataTransfer.setData('text',this.getAttribute('data-value'))\" onclick=\"event.stopPropagation();" +
-                HttpUtility.HtmlAttributeEncode(PostBack("click", i.Value)) + "\" ondblclick=\"event.stopPropagation();var t=prompt('','" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(i.Text ?? "")) + "');if(t!=null){" +
+                HttpUtility.HtmlAttributeEncode(open != null && EventClickHandling == EventClickHandlingEnum.ContextMenu ? open : PostBack("click", i.Value)) + "\"" +
+                (open != null && EventRightClickHandling == EventClickHandlingEnum.ContextMenu ? " oncontextmenu=\"" + HttpUtility.HtmlAttributeEncode(open) + "\"" : "") + " ondblclick=\"event.stopPropagation();var t=prompt('','" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(i.Text ?? "")) + "');if(t!=null){" +
                 HttpUtility.HtmlAttributeEncode(Page.ClientScript.GetPostBackEventReference(this, "edit|" + i.Value + "|").Replace("'edit|" + i.Value + "|'", "'edit|" + HttpUtility.JavaScriptStringEncode(i.Value) + "|'+t")) + "}return false;\">" +
                 r.InnerHTML + (r.EventResizeEnabled ? "<div draggable=\"true\" title=\"&#8597;\" style=\"height:4px;cursor:s-resize;background:#999\" ondragstart=\"event.stopPropagation();event.dataTransfer.setData('text','resize:" +
-                HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(i.Value)) + "')\"></div>" : "") + (r.EventDeleteEnabled ? " <a href=\"#\" onclick=\"event.stopPropagation();" + HttpUtility.HtmlAttributeEncode("var e={value:function(){return '" + HttpUtility.JavaScriptStringEncode(i.Value) +
-                "'},text:function(){return '" + HttpUtility.JavaScriptStringEncode(i.Text ?? "") + "'}};" + (EventDeleteJavaScript ?? PostBack("delete", i.Value))) + ";return false;\">x</a>" : "") + "</div>");
+                HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(i.Value)) + "')\"></div>" : "") + (r.EventDeleteEnabled ? " <a href=\"#\" onclick=\"event.stopPropagation();" + HttpUtility.HtmlAttributeEncode("var e=" + e + ";" + (EventDeleteJavaScript ?? PostBack("delete", i.Value))) + ";return false;\">x</a>" : "") + "</div>");
         }
 
         /// <summary>A cell: clicking it selects its time range; an event dropped on it moves there.</summary>

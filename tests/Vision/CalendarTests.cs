@@ -134,6 +134,20 @@ namespace Enterprise.Tests.Vision
             Assert.DoesNotContain(id.ToString(), Events(html));
         }
 
+        [Fact]
+        public void EventMenuOpensOnRightClickAndPostsItsCommand()
+        {
+            int id = AddEvent("T19 Menu", new DateTime(2030, 3, 12, 10, 0, 0), new DateTime(2030, 3, 12, 11, 0, 0), null);
+            Browser b = new Browser();
+            string html = Open(b, "Week", new DateTime(2030, 3, 11));
+            string box = Regex.Match(html, "<div class=\"dp_event\"[^>]*data-value=\"" + id + "\"[^>]*>").Value;
+            Assert.Contains("oncontextmenu=\"event.preventDefault();event.stopPropagation();var m=document.getElementById(&#39;SimpleCalendar1_myDayPilotMenu&#39;)", box);
+            Assert.Contains("menu|" + id + "|&#39;+c)", box);
+            Assert.Contains("m.post(&#39;new&#39;);\">Nowy</div>", html);
+            Act(b, html, "menu|" + id + "|new");
+            Assert.Equal(2, Sql("SELECT COUNT(*) FROM CalEvents WHERE StartDate = '2030-03-12T10:00:00' AND EndDate = '2030-03-12T11:00:00'"));
+        }
+
         // The calendar's commands run once each: "next" moves a week on, not two.
         [Fact]
         public void NextMovesTheCalendarOneWeek()
