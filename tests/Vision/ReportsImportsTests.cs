@@ -6,6 +6,8 @@ using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Text.RegularExpressions;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
 using Xunit;
 using static Enterprise.Tests.TestDb;
 
@@ -159,16 +161,30 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
-        public void SaveReportCommandPutsTheMappedColumnInItsExcelCell()
+        public void SaveReportCommandFillsTheReportsExcelTemplateWithItsMapsInTheirFormat()
         {
             MapReport("T18S", "Ex");
-            Sql("UPDATE SYReports SET OutputType = 'XLS' WHERE ReportID = 'T18S'; UPDATE SYReportSelects SET SQLStmt = 'SELECT Name FROM Customers WHERE City = @City' WHERE ReportID = 'T18S'; " +
-                "INSERT INTO SYExMaps (MapID, ReportID, TableName, FieldName, Type, ExColumn, ExRow) VALUES ('T18S1', 'T18S', 'Ex', 'Name', 'FIELD', 'B', '2')");
-            string file = Path.Combine(VisionSite.WebRoot, "t18s.xls");
+            XSSFWorkbook tpl = new XSSFWorkbook();
+            tpl.CreateSheet("Ex").CreateRow(0).CreateCell(0).SetCellValue("Klienci");
+            MemoryStream ms = new MemoryStream();
+            tpl.Write(ms);
+            Sql("DELETE FROM SYFiles WHERE FileID2 = 't25-tpl'; INSERT INTO SYFiles (FileID2, FileName, FileSize, img) VALUES ('t25-tpl', 't25.xlsx', 0, @p0)", ms.ToArray());
+            Sql("UPDATE SYReports SET OutputType = 'XLS', FileInDB = 1, RptFileID2 = 't25-tpl' WHERE ReportID = 'T18S'; UPDATE SYReportSelects SET SQLStmt = 'SELECT Name FROM Customers WHERE City = @City' WHERE ReportID = 'T18S'; " +
+                "INSERT INTO SYExMaps (MapID, ReportID, TableName, FieldName, Type, ExColumn, ExRow, Bold) VALUES ('T18S1', 'T18S', 'Ex', 'Name', 'FIELD', 'B', '2', 1); " +
+                "INSERT INTO SYExMaps (MapID, ReportID, TableName, FieldName, Type, ExColumn, ExRow, Formula) VALUES ('T18S2', 'T18S', 'Ex', 'Count', 'FOOTER', 'B', '', '=COUNTA(B2:B2)')");
+            string file = Path.Combine(VisionSite.WebRoot, "t18s.xlsx");
             File.Delete(file);
-            string qsc = Convert.ToBase64String(Encoding.UTF8.GetBytes("SAVEREPORT T18S¶t18s.xls¶/;"));
+            string qsc = Convert.ToBase64String(Encoding.UTF8.GetBytes("SAVEREPORT T18S¶t18s.xlsx¶/;"));
             new Browser().Get("SimpleForm.aspx?FID=FCUSTOMERS&u=ADMIN&City=Krak%C3%B3w&QSC=" + Uri.EscapeDataString(qsc));
-            Assert.Contains("<Row ss:Index=\"2\"><Cell ss:Index=\"2\"><Data ss:Type=\"String\">Nowak i Syn</Data></Cell></Row></Table>", File.ReadAllText(file));
+            using (FileStream fs = File.OpenRead(file))
+            {
+                ISheet sheet = new XSSFWorkbook(fs).GetSheetAt(0);
+                Assert.Equal("Klienci", sheet.GetRow(0).GetCell(0).StringCellValue);
+                ICell cell = sheet.GetRow(1).GetCell(1);
+                Assert.Equal("Nowak i Syn", cell.StringCellValue);
+                Assert.True(sheet.Workbook.GetFontAt(cell.CellStyle.FontIndex).IsBold);
+                Assert.Equal("COUNTA(B2:B2)", sheet.GetRow(2).GetCell(1).CellFormula);
+            }
         }
 
         [Fact]

@@ -11,6 +11,9 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Bramero.Base.Data;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
 
 namespace Bramero.Base.Controls
 {
@@ -105,21 +108,24 @@ namespace Bramero.Base.Controls
         {
             dtSYReports rec;
             Bramero.Crystal.Reports.Report r = Build(out rec);
-            bool xls = rec.F_OutputType == "XLS";
-            byte[] data = xls ? Excel(rec) : Encoding.UTF8.GetBytes(Text(r, rec));
+            bool xls = rec.F_OutputType == "XLS", xlsx = false;
+            byte[] data = xls ? Excel(rec, out xlsx) : Encoding.UTF8.GetBytes(Text(r, rec));
             if (rec.F_FileInDB) File.Delete(r.FilePath);
-            string name = string.IsNullOrEmpty(ARxOutputFileName) ? rec.F_ReportName + (xls ? ".xls" : ".txt") : ARxOutputFileName;
+            string name = string.IsNullOrEmpty(ARxOutputFileName) ? rec.F_ReportName + (xlsx ? ".xlsx" : xls ? ".xls" : ".txt") : ARxOutputFileName;
             if (ARxSaveOnDisk) File.WriteAllBytes(Path.Combine(ARxOutputFolder ?? "", name), data);
             if (ARxSaveToDB)
-                dtSYFiles.DB_Update2(ARxFileID, name, data.Length, xls ? "application/vnd.ms-excel" : "text/plain", data, ARxLinkTable, ARxLinkID, name, rec.F_ReportName, "", 0);
+                dtSYFiles.DB_Update2(ARxFileID, name, data.Length, xlsx ? "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet" : xls ? "application/vnd.ms-excel" : "text/plain", data, ARxLinkTable, ARxLinkID, name, rec.F_ReportName, "", 0);
         }
 
-        /// <summary>An XLS report as a SpreadsheetML 2003 workbook: each used query runs with the parameters of the same name,
-        /// and each enabled FIELD map puts its column's values in its cell and the rows below (only the first value on a fixed row).</summary>
-        private byte[] Excel(dtSYReports rec)
+        /// <summary>An XLS report as a workbook: its Excel template from the files table (else a new .xls workbook) in the template's format (xlsx tells).
+        /// Each used query runs with the parameters of the same name; each enabled FIELD map puts its column's values in its cell and the rows below
+        /// (only the first value on a fixed row), each FOOTER map its formula (computed on opening) at its row, or below the last data row when not fixed there; each cell in its map's format.</summary>
+        private byte[] Excel(dtSYReports rec, out bool xlsx)
         {
-            SortedDictionary<int, SortedDictionary<int, SortedDictionary<int, object>>> sheets = new SortedDictionary<int, SortedDictionary<int, SortedDictionary<int, object>>>();
-            Dictionary<int, string> sheetNames = new Dictionary<int, string>();
+            dtSYFiles tpl = rec.F_FileInDB ? dtSYFiles.DB_GetByID2(rec.F_RptFileID2) : null;
+            bool fromTpl = tpl != null && Regex.IsMatch(tpl.F_FileName ?? "", @"\.xlsx?$", RegexOptions.IgnoreCase);
+            IWorkbook wb = fromTpl ? WorkbookFactory.Create(new MemoryStream(tpl.F_img)) : new HSSFWorkbook();
+            Dictionary<string, ICellStyle> styles = new Dictionary<string, ICellStyle>();
             foreach (dtSYReportSelects s in dtSYReportSelects.DB_GetByReportID(rec.F_ReportID))
             {
                 if (s.F_NoUsed) continue;
@@ -134,40 +140,104 @@ namespace Bramero.Base.Controls
                     ps.Add(dtSYHelper.P(m.Value, v));
                 }
                 DataTable t = DataReader.MSSQL_DBDT_Get(s.F_SQLStmt, ps.ToArray());
-                if (!sheets.ContainsKey(s.F_Sheet)) sheets[s.F_Sheet] = new SortedDictionary<int, SortedDictionary<int, object>>();
-                if (!sheetNames.ContainsKey(s.F_Sheet)) sheetNames[s.F_Sheet] = string.IsNullOrEmpty(s.F_SheetName) ? "Sheet" + (s.F_Sheet + 1) : s.F_SheetName;
+                string sheetName = string.IsNullOrEmpty(s.F_SheetName) ? "Sheet" + (s.F_Sheet + 1) : s.F_SheetName;
+                ISheet sheet = wb.GetSheet(sheetName) ?? (fromTpl && s.F_Sheet < wb.NumberOfSheets ? wb.GetSheetAt(s.F_Sheet) : wb.CreateSheet(sheetName));
+                int last = 0;
                 foreach (dtSYExMaps map in dtSYExMaps.DB_GetByType(rec.F_ReportID, s.F_TableName, "FIELD"))
                 {
                     int row;
-                    if (map.F_IsDisable || !t.Columns.Contains(map.F_FieldName) || !int.TryParse(map.F_ExRow, out row)) continue;
-                    int col = 0;
-                    foreach (char c in (map.F_ExColumn ?? "").ToUpperInvariant()) col = col * 26 + c - 'A' + 1;
+                    if (map.F_IsDisable || string.IsNullOrEmpty(map.F_ExColumn) || !t.Columns.Contains(map.F_FieldName) || !int.TryParse(map.F_ExRow, out row)) continue;
                     for (int i = 0; i < t.Rows.Count && (i == 0 || !map.F_IsFixedRow); i++)
                     {
-                        if (!sheets[s.F_Sheet].ContainsKey(row + i)) sheets[s.F_Sheet][row + i] = new SortedDictionary<int, object>();
-                        sheets[s.F_Sheet][row + i][col] = t.Rows[i][map.F_FieldName];
+                        object v = t.Rows[i][map.F_FieldName];
+                        ICell cell = Cell(wb, sheet, map, row + i, i % 2 == 1, styles);
+                        if (v is decimal || v is double || v is float || v is int || v is long || v is short) cell.SetCellValue(Convert.ToDouble(v));
+                        else cell.SetCellValue(Convert.ToString(v));
                     }
+                    last = Math.Max(last, row + (map.F_IsFixedRow ? 1 : t.Rows.Count) - 1);
                 }
-            }
-            StringBuilder x = new StringBuilder("<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<?mso-application progid=\"Excel.Sheet\"?>\r\n<Workbook xmlns=\"urn:schemas-microsoft-com:office:spreadsheet\" xmlns:ss=\"urn:schemas-microsoft-com:office:spreadsheet\">");
-            if (sheets.Count == 0) sheets[0] = new SortedDictionary<int, SortedDictionary<int, object>>();
-            foreach (KeyValuePair<int, SortedDictionary<int, SortedDictionary<int, object>>> sh in sheets)
-            {
-                x.Append("<Worksheet ss:Name=\"" + SecurityElement.Escape(sheetNames.ContainsKey(sh.Key) ? sheetNames[sh.Key] : "Sheet1") + "\"><Table>");
-                foreach (KeyValuePair<int, SortedDictionary<int, object>> row in sh.Value)
+                foreach (dtSYExMaps map in dtSYExMaps.DB_GetByType(rec.F_ReportID, s.F_TableName, "FOOTER"))
                 {
-                    x.Append("<Row ss:Index=\"" + row.Key + "\">");
-                    foreach (KeyValuePair<int, object> cell in row.Value)
-                    {
-                        bool num = cell.Value is decimal || cell.Value is double || cell.Value is float || cell.Value is int || cell.Value is long || cell.Value is short;
-                        x.Append("<Cell ss:Index=\"" + cell.Key + "\"><Data ss:Type=\"" + (num ? "Number" : "String") + "\">"
-                            + SecurityElement.Escape(num ? Convert.ToString(cell.Value, CultureInfo.InvariantCulture) : Convert.ToString(cell.Value)) + "</Data></Cell>");
-                    }
-                    x.Append("</Row>");
+                    int row;
+                    if (map.F_IsDisable || string.IsNullOrEmpty(map.F_ExColumn)) continue;
+                    if (!int.TryParse(map.F_ExRow, out row) || !map.F_IsFixedRow && row <= last) row = last + 1;
+                    ICell cell = Cell(wb, sheet, map, row, false, styles);
+                    if (string.IsNullOrEmpty(map.F_Formula)) cell.SetCellValue(map.F_FieldName);
+                    else { cell.SetCellFormula(map.F_Formula.TrimStart('=')); sheet.ForceFormulaRecalculation = true; }
                 }
-                x.Append("</Table></Worksheet>");
             }
-            return Encoding.UTF8.GetBytes(x.Append("</Workbook>").ToString());
+            if (wb.NumberOfSheets == 0) wb.CreateSheet("Sheet1");
+            xlsx = wb is XSSFWorkbook;
+            MemoryStream ms = new MemoryStream();
+            wb.Write(ms);
+            return ms.ToArray();
+        }
+
+        /// <summary>The map's cell at the 1-based row in its column, in the map's format over the cell's own (alternate colours on alt rows); the column takes the map's width.</summary>
+        private static ICell Cell(IWorkbook wb, ISheet sheet, dtSYExMaps map, int row, bool alt, Dictionary<string, ICellStyle> styles)
+        {
+            int col = 0;
+            foreach (char c in (map.F_ExColumn ?? "").ToUpperInvariant()) col = col * 26 + c - 'A' + 1;
+            IRow r = sheet.GetRow(row - 1) ?? sheet.CreateRow(row - 1);
+            ICell cell = r.GetCell(col - 1) ?? r.CreateCell(col - 1);
+            if (map.F_ColumnWidth > 0) sheet.SetColumnWidth(col - 1, (int)(map.F_ColumnWidth * 256));
+            string key = map.F_MapID + alt + cell.CellStyle.Index, fore = alt && !string.IsNullOrEmpty(map.F_ForeColorAlt) ? map.F_ForeColorAlt : map.F_ForeColor,
+                back = alt && !string.IsNullOrEmpty(map.F_BGColorAlt) ? map.F_BGColorAlt : map.F_BGColor;
+            if (!styles.ContainsKey(key))
+            {
+                ICellStyle st = wb.CreateCellStyle();
+                st.CloneStyleFrom(cell.CellStyle);
+                if (!string.IsNullOrEmpty(map.F_Font) || map.F_FontSize > 0 || map.F_Bold || map.F_Italic || map.F_Underline || !string.IsNullOrEmpty(fore))
+                {
+                    IFont b = wb.GetFontAt(st.FontIndex), f = wb.CreateFont();
+                    f.FontName = string.IsNullOrEmpty(map.F_Font) ? b.FontName : map.F_Font;
+                    f.FontHeightInPoints = map.F_FontSize > 0 ? (short)map.F_FontSize : b.FontHeightInPoints;
+                    f.IsBold = map.F_Bold;
+                    f.IsItalic = map.F_Italic;
+                    if (map.F_Underline) f.Underline = FontUnderlineType.Single;
+                    Colour(wb, fore, x => f.Color = x, x => ((XSSFFont)f).SetColor(x));
+                    st.SetFont(f);
+                }
+                if (!string.IsNullOrEmpty(back)) st.FillPattern = FillPattern.SolidForeground;
+                Colour(wb, back, x => st.FillForegroundColor = x, x => ((XSSFCellStyle)st).SetFillForegroundColor(x));
+                if (map.F_BLeft) { st.BorderLeft = Border(map.F_BLeftWeight, map.F_BLeftLineStyle); Colour(wb, map.F_BLeftColor, x => st.LeftBorderColor = x, x => ((XSSFCellStyle)st).SetLeftBorderColor(x)); }
+                if (map.F_BRight) { st.BorderRight = Border(map.F_BRightWeight, map.F_BRightLineStyle); Colour(wb, map.F_BRightColor, x => st.RightBorderColor = x, x => ((XSSFCellStyle)st).SetRightBorderColor(x)); }
+                if (map.F_BTop) { st.BorderTop = Border(map.F_BTopWeight, map.F_BTopLineStyle); Colour(wb, map.F_BTopColor, x => st.TopBorderColor = x, x => ((XSSFCellStyle)st).SetTopBorderColor(x)); }
+                if (map.F_BBottom) { st.BorderBottom = Border(map.F_BBottomWeight, map.F_BBottomLineStyle); Colour(wb, map.F_BBottomColor, x => st.BottomBorderColor = x, x => ((XSSFCellStyle)st).SetBottomBorderColor(x)); }
+                if (!string.IsNullOrEmpty(map.F_HorizontalAlignment)) st.Alignment = (HorizontalAlignment)Enum.Parse(typeof(HorizontalAlignment), map.F_HorizontalAlignment.Substring(2));
+                if (!string.IsNullOrEmpty(map.F_VerticalAlignment)) st.VerticalAlignment = (VerticalAlignment)Enum.Parse(typeof(VerticalAlignment), map.F_VerticalAlignment.Substring(2));
+                if (!string.IsNullOrEmpty(map.F_NumberFormat)) st.DataFormat = wb.CreateDataFormat().GetFormat(map.F_NumberFormat);
+                if (map.F_WrapText) st.WrapText = true;
+                styles[key] = st;
+            }
+            cell.CellStyle = styles[key];
+            return cell;
+        }
+
+        /// <summary>An HTML colour (#RRGGBB or a name) as the workbook takes it: the nearest palette index in .xls, the colour itself in .xlsx.</summary>
+        private static void Colour(IWorkbook wb, string html, Action<short> index, Action<XSSFColor> rgb)
+        {
+            if (string.IsNullOrEmpty(html)) return;
+            System.Drawing.Color c = System.Drawing.ColorTranslator.FromHtml(html);
+            if (wb is HSSFWorkbook) index(((HSSFWorkbook)wb).GetCustomPalette().FindSimilarColor(c.R, c.G, c.B).Indexed);
+            else rgb(new XSSFColor(new byte[] { c.R, c.G, c.B }));
+        }
+
+        /// <summary>A border of Excel's weight (xlHairline, xlThin, xlMedium, xlThick) and line style (xlContinuous, xlDash, …).</summary>
+        private static NPOI.SS.UserModel.BorderStyle Border(string weight, string line)
+        {
+            bool medium = weight == "xlMedium" || weight == "xlThick";
+            switch (line)
+            {
+                case "xlLineStyleNone": return NPOI.SS.UserModel.BorderStyle.None;
+                case "xlDouble": return NPOI.SS.UserModel.BorderStyle.Double;
+                case "xlDot": return NPOI.SS.UserModel.BorderStyle.Dotted;
+                case "xlDash": return medium ? NPOI.SS.UserModel.BorderStyle.MediumDashed : NPOI.SS.UserModel.BorderStyle.Dashed;
+                case "xlDashDot": return medium ? NPOI.SS.UserModel.BorderStyle.MediumDashDot : NPOI.SS.UserModel.BorderStyle.DashDot;
+                case "xlDashDotDot": return medium ? NPOI.SS.UserModel.BorderStyle.MediumDashDotDot : NPOI.SS.UserModel.BorderStyle.DashDotDot;
+                case "xlSlantDashDot": return NPOI.SS.UserModel.BorderStyle.SlantedDashDot;
+            }
+            return weight == "xlHairline" ? NPOI.SS.UserModel.BorderStyle.Hair : weight == "xlMedium" ? NPOI.SS.UserModel.BorderStyle.Medium : weight == "xlThick" ? NPOI.SS.UserModel.BorderStyle.Thick : NPOI.SS.UserModel.BorderStyle.Thin;
         }
 
         protected override void Render(HtmlTextWriter writer)
