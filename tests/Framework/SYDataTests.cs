@@ -1,5 +1,9 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Web;
+using Bramero.Base.BaseClass;
 using Bramero.Base.Data;
 using Xunit;
 
@@ -25,6 +29,21 @@ namespace Enterprise.Tests.Framework
         public void Login_WrongPassword_IsRefused()
         {
             Assert.Null(dtSYUsers.DB_Login("ADMIN", "wrong", " (127.0.0.1)", "xunit", "VISION"));
+        }
+
+        [Fact]
+        public void LoginUser_ChecksThePasswordOutsideSlaveMode()
+        {
+            // The application login.aspx hands on, at the virtual root "/" (Mono's HttpApplication keeps its request in "context").
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            AppDomain.CurrentDomain.SetData(".appPath", TestDb.Root);
+            HttpApplication app = new HttpApplication();
+            typeof(HttpApplication).GetField("context", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(app, new HttpContext(new HttpRequest("login.aspx", "http://127.0.0.1/login.aspx", ""), new HttpResponse(TextWriter.Null)));
+            LoginUser wrong = new Bramero.Vision.myUser("ADMIN", "wrong", app);
+            Assert.False(wrong.LogIn);
+            Assert.Equal("Błędny użytkownik lub hasło!", wrong.loginInfo);
+            Assert.True(new LoginUser("ADMIN", "admin", app).LogIn);
         }
 
         [Fact]

@@ -53,13 +53,23 @@ namespace Bramero.Base.BaseClass
             sTimeout = 20;
         }
 
-        /// <summary>Logs the user in (OnLoging); when he is in, keeps him in the session and issues the forms ticket.</summary>
+        /// <summary>Checks the user and password (dtSYUsers.DB_Login; not in SLAVE mode, where the master application logged
+        /// him in), logs him in (OnLoging); when he is in, keeps him in the session and issues the forms ticket.</summary>
         public LoginUser(string user, string password, HttpApplication application)
         {
             this.application = application;
             sTimeout = 20;
             // No user yet: the callers test for "" (UserID != ""), as myUser sets them.
             UserID = GroupID = LangID = "";
+            if (!"SLAVE".Equals(ConfigurationManager.AppSettings["APPTYPE"], StringComparison.OrdinalIgnoreCase))
+            {
+                WebTool web = new WebTool(application ?? Context.ApplicationInstance);
+                if (dtSYUsers.DB_Login(user, password, " (" + web.IPFrom + ")", web.UserAgent, ConfigurationManager.AppSettings["APPCODE"]) == null)
+                {
+                    loginInfo = "Błędny użytkownik lub hasło!";
+                    return;
+                }
+            }
             OnLoging(user, password, "", "");
             if (LogIn) Save();
         }
@@ -74,19 +84,17 @@ namespace Bramero.Base.BaseClass
             get { return application != null ? application.Context : HttpContext.Current; }
         }
 
-        /// <summary>Checks the user and password (dtSYUsers.DB_Login) and reads the user's row.</summary>
+        /// <summary>Reads the user's row (the constructor has checked the password).</summary>
         public virtual void OnLoging(string username, string pass, string _OptionalInfo, string _OptionalInfo2)
         {
-            WebTool web = new WebTool(application ?? Context.ApplicationInstance);
-            object row = dtSYUsers.DB_Login(username, pass, " (" + web.IPFrom + ")", web.UserAgent, ConfigurationManager.AppSettings["APPCODE"]);
-            LogIn = row != null;
+            dtSYUsers u = dtSYUsers.DB_GetByID(username);
+            LogIn = u != null;
             if (!LogIn)
             {
                 loginInfo = "Błędny użytkownik lub hasło!";
                 return;
             }
-            dtSYUsers u = row as dtSYUsers;
-            UserID = u != null && !string.IsNullOrEmpty(u.F_UserID) ? u.F_UserID : username;
+            UserID = !string.IsNullOrEmpty(u.F_UserID) ? u.F_UserID : username;
         }
 
         /// <summary>Logs the user off: he is out, and the log tells where from (info).</summary>
