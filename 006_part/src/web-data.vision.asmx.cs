@@ -41,7 +41,7 @@ public class VisionData : System.Web.Services.WebService
             
                 try
                 {
-                    script = Bramero.Tools.DataAccess.SqlHelper.ExecuteScalar(Configure.ConnectionStringMSSQL,CommandType.Text,"Select ScriptBody FROM VS_RemoteScript(nolock) WHERE Code=@CODE AND IsActive=1",new SqlParameter("@CODE",CODE)).ToString();
+                    script = Convert.ToString(Bramero.Tools.DataAccess.SqlHelper.ExecuteScalar(Configure.ConnectionStringMSSQL,CommandType.Text,"Select ScriptBody FROM VS_RemoteScript(nolock) WHERE Code=@CODE AND IsActive=1",new SqlParameter("@CODE",CODE)));
             
                 }
                 catch(Exception ex)

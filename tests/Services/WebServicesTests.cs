@@ -75,5 +75,13 @@ namespace Enterprise.Tests.Services
             Assert.Equal(new[] { "Sopot" }, Values(result, "City"));
             Assert.Equal(new[] { "CUSTOMER_CITY" }, Values(result, "Code"));
         }
+
+        [Fact]
+        public void ExecOfAnUnknownCodeAnswersNull()
+        {
+            string result = Call("web-data.vision.asmx", "exec", "<CODE>NO_SUCH_SCRIPT</CODE>");
+            Assert.Contains("<execResponse", result);
+            Assert.DoesNotContain("execResult", result);
+        }
     }
 }
