@@ -2,6 +2,9 @@ using System.Data;
 using Bramero.Tools.DataAccess;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Enterprise.Tests.Vision
@@ -38,6 +41,16 @@ namespace Enterprise.Tests.Vision
             html = b.Post("login.aspx?ReturnUrl=%2fDefault.aspx", html, new Dictionary<string, string> { { "txtLogin", "ADMIN" }, { "txtPassword", "admin" }, { "btnLogin", "Zaloguj" } });
             Assert.Contains("id=\"txtLogin\"", html);
             Assert.Contains("id=\"txtLogin\"", b.Get("Default.aspx"));
+        }
+
+        [Fact]
+        public void LoginPageLoadsItsStylesheetAndImagesBeforeLogin()
+        {
+            string html = new Browser(MasterSite.Url).Get("login.aspx");
+            Assert.Contains("href=\"Images/Schema/DEFAULT/style.css\"", html);
+            using (HttpClient c = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }))
+                foreach (Match m in Regex.Matches(html, "(?:src=\"|href=\"|url\\()/?(Images/[^\")]+)"))
+                    Assert.Equal(HttpStatusCode.OK, c.GetAsync(MasterSite.Url + m.Groups[1].Value).Result.StatusCode);
         }
 
         [Fact]
