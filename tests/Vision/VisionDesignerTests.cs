@@ -390,14 +390,7 @@ namespace Enterprise.Tests.Vision
         [Fact]
         public void GetIconShowsTheIconsOfTheChosenFolderToPick()
         {
-            string folder = System.IO.Path.Combine(VisionSite.WebRoot, "Images", "16x16");
-            System.IO.Directory.CreateDirectory(folder);
-            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "vdpart.gif"), "GIF89a");
-            try
-            {
-                Assert.Contains("onclick=\"save('/Images/16x16/vdpart.gif', this);\" src=\"/Images/16x16/vdpart.gif\"", browser.Get("GetIcon.aspx?u=ADMIN"));
-            }
-            finally { System.IO.Directory.Delete(System.IO.Path.Combine(VisionSite.WebRoot, "Images"), true); }
+            Assert.Contains("onclick=\"save('/Images/16x16/Folder.png', this);\" src=\"/Images/16x16/Folder.png\"", browser.Get("GetIcon.aspx?u=ADMIN"));
         }
 
         [Fact]
