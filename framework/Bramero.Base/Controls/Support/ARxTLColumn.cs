@@ -12,7 +12,8 @@ namespace Bramero.Base.Controls.Support
             None = 0, ItemDateFrom, ItemDateTo, Description, TLineColumns, TLineGroupColumns, ItemBGColor, ItemBGColorStart, ItemBGColorStop,
             ItemResourceID, ItemDeleteAllow, ItemMoveAllow, ItemResizeAllow, ItemDurationBGColor, ItemTooltip, ItemText,
             // the names the older forms and the preview give the group columns, the description and the labels
-            ChangeableGroup, Group, TreeViewHeader, TreeViewItem, GROUP_DESC, DESCRIPTION, HoursLabel, PricesLabel
+            // (the preview's label columns are the timeline's columns and group columns)
+            ChangeableGroup, Group, TreeViewHeader, TreeViewItem, GROUP_DESC, DESCRIPTION, HoursLabel = TLineColumns, PricesLabel = TLineGroupColumns
         }
 
         public string DataField { get; set; }
