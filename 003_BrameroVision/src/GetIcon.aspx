@@ -34,7 +34,7 @@
                     <asp:Literal ID="litIcons" runat="server" />
                 </asp:Panel>
                 <table><tr>
-                <td id="trPager" runat="server">
+                <td id="trPager" runat="server" EnableViewState="false">
                 </td>
                 </tr></table>
                 <table><tr>
