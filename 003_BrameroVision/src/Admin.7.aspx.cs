@@ -322,7 +322,7 @@ namespace Bramero.Vision
             catch (Exception ex)
             {
                 lblControlInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLORERROR);
-                switch (ex.Message)
+                switch (ex.Message.Split('\n')[0])
                 {
                     case "1":
                         lblControlInfo.Text = string.Format(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.MSG_INFOCONTROLCOPYEXISTS, "Kontrolka {0} już istnieje."), txtNewControlID.Text);

@@ -97,7 +97,7 @@ namespace Bramero.Vision
             }
             catch (Exception exc) {
                 lblinfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLORERROR);
-                switch (exc.Message)
+                switch (exc.Message.Split('\n')[0])
                 {
                     case "1": lblinfo.Text = String.Format(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.VS_FO_EXIST, "Formatka o kodzie {0} już istnieje."), txtFormID.Text); break;
                     default: lblinfo.Text = exc.Message; break;

@@ -714,7 +714,7 @@ namespace Bramero.Vision
             catch (Exception ex)
             {
                 lblReportInfo.ForeColor = ColorTranslator.FromHtml(mySettings.COLORERROR);
-                switch (ex.Message)
+                switch (ex.Message.Split('\n')[0])
                 {
                     case "1":
                         lblReportInfo.Text = "Istnieje już raport o ID " + txtCNewReportID.Text;
@@ -743,7 +743,7 @@ namespace Bramero.Vision
             catch (Exception ex)
             {
                 lblRSelectInfo.ForeColor = ColorTranslator.FromHtml(mySettings.COLORERROR);
-                switch (ex.Message)
+                switch (ex.Message.Split('\n')[0])
                 {
                     case "1":
                         lblRSelectInfo.Text = "Istnieje już zapytanie o nazwie " + txtCSNewTableName.Text + " dla raportu " + (ddlCSNewReports.ARxValue == null ? "" : ddlCSNewReports.ARxValue.ToString());
@@ -771,7 +771,7 @@ namespace Bramero.Vision
             catch (Exception ex)
             {
                 lblRFieldInfo.ForeColor = ColorTranslator.FromHtml(mySettings.COLORERROR);
-                switch (ex.Message)
+                switch (ex.Message.Split('\n')[0])
                 {
                     case "1":
                         lblRFieldInfo.Text = "Istnieje już pole o ID " + txtCFNewFieldID.Text + " dla raportu " + (ddlCFNewReports.ARxValue == null ? "" : ddlCFNewReports.ARxValue.ToString());

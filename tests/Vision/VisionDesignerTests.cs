@@ -91,6 +91,13 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
+        public void AutoCreateSaysTheFormIdIsTaken()
+        {
+            string html = Submit("AutoCreate.aspx?u=ADMIN", browser.Get("AutoCreate.aspx?u=ADMIN"), new Dictionary<string, string> { { "txtFormID", "FCUSTOMERS" }, { "btnGenerate", "Generate" } });
+            Assert.Matches("id=\"lblinfo\" style=\"color:Red;\">[^1<][^<]*<", html);
+        }
+
+        [Fact]
         public void AdminSavesTitleAndGridSqlThatShowAtRunTime()
         {
             string formID = Generate();
