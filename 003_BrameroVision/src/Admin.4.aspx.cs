@@ -269,7 +269,7 @@ namespace Bramero.Vision
                     liDebug.Text += @"&nbsp<a href=""javascript:void(0);"" onclick=""javascript:modal2('Rights.aspx?FID=" + aFID + "',1000,630);\" >Uprawnienia</a>";
                     // The full current request URL is passed through UrlParam, so its own query
                     // string does not break the outer link.
-                    liDebug.Text += @"&nbsp<a href=""javascript:void(0);"" onclick=""javascript:modal2('Link.aspx?Link=" + UrlParam(Request.Url.ToString()) + "',920,700);\" >Zarządzanie linkami</a>";
+                    liDebug.Text += @"&nbsp<a href=""javascript:void(0);"" onclick=""javascript:modal2('LinkManager.aspx?Link=" + UrlParam(Request.Url.ToString()) + "&FID=" + aFID + "',920,700);\" >Zarządzanie linkami</a>";
 
 
 

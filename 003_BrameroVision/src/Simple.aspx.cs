@@ -963,7 +963,7 @@ namespace Bramero.Vision
                         liDebug.Text += "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:popUp('FieldDesign.aspx?FID=" + fid + "',930,550);\" >Kontrolki</a>";
                         liDebug.Text += "<br /><a href=\"javascript:void(0);\" onclick=\"javascript:popUp('LangMsgsConfig.aspx?FID=" + fid + "&LANGID=" + (this.LoginUser == null ? "" : Uri.EscapeDataString(this.LoginUser.LangID ?? "")) + "&OBJTYPE=FORM',900,465);\" >Tłumaczenie</a>";
                         liDebug.Text += "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:popUp('Rights.aspx?FID=" + fid + "',1000,630);\" >Uprawnienia</a>";
-                        liDebug.Text += "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:popUp('Link.aspx?Link=" + Uri.EscapeDataString(Request.Url.ToString()) + "',920,700);\" >Zarządzanie linkami</a>";
+                        liDebug.Text += "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:popUp('LinkManager.aspx?Link=" + Uri.EscapeDataString(Request.Url.ToString()) + "&FID=" + fid + "',920,700);\" >Zarządzanie linkami</a>";
                         if (mySettings.APP_TYPE != mySettings.eAppType.SLAVE && Request.ServerVariables["SCRIPT_NAME"].ToLower() == "/tabs2.aspx")
                         {
                             liDebug.Text += "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:popUp('RightsTab.aspx?FID=" + fid + "&TGR=" + Uri.EscapeDataString(TabGroup) + "',1000,630);\" >Uprawnienia zakładek</a>";

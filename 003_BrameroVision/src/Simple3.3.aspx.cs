@@ -51,7 +51,7 @@ namespace Bramero.Vision
                         this.liDebug.Text = this.liDebug.Text + "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:popUp('FieldDesign.aspx?FID=" + this.FormID + "',930,550);\" >Kontrolki</a>";
                         this.liDebug.Text = this.liDebug.Text + "<br /><a href=\"javascript:void(0);\" onclick=\"javascript:popUp('LangMsgsConfig.aspx?FID=" + this.FormID + "&LANGID=" + ((base.LoginUser == null) ? "" : base.LoginUser.LangID) + "&OBJTYPE=FORM',900,465);\" >Tłumaczenie</a>";
                         this.liDebug.Text = this.liDebug.Text + "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:popUp('Rights.aspx?FID=" + this.FormID + "',1000,630);\" >Uprawnienia</a>";
-                        this.liDebug.Text = this.liDebug.Text + "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:popUp('Link.aspx?Link=" + HttpUtility.UrlEncode(base.Request.Url.ToString()).Replace("'", "%27") + "',920,700);\" >Zarządzanie linkami</a>";
+                        this.liDebug.Text = this.liDebug.Text + "&nbsp<a href=\"javascript:void(0);\" onclick=\"javascript:popUp('LinkManager.aspx?Link=" + HttpUtility.UrlEncode(base.Request.Url.ToString()).Replace("'", "%27") + "&FID=" + this.FormID + "',920,700);\" >Zarządzanie linkami</a>";
                         if (mySettings.APP_TYPE != mySettings.eAppType.SLAVE)
                         {
                             if ((base.Request.ServerVariables["SCRIPT_NAME"].ToLower() == "/tabs2.aspx") || (base.Request.ServerVariables["SCRIPT_NAME"].ToLower() == "/tabs3.aspx"))
