@@ -126,6 +126,7 @@ namespace Bramero.Vision
                             lblHeaderText.Text = mySettings.HeaderText;
                             Bramero.Base.Controls.Support.ARxStyle s = new Bramero.Base.Controls.Support.ARxStyle();
                             VisionHeaderMenu2.Attributes.Add("style", "background-image: url(/Images/Schema/" + s.StyleSchema.ToString() + @"/18t.png) repeat-x;");
+                            if (mySettings.HeaderMenuBackground != "") VisionHeaderMenu2.Attributes["style"] = mySettings.HeaderMenuBackground;
                             litHeaderBg.Text = IsHorizontalMenu() ? mySettings.HeaderBackground : mySettings.HeaderBackground.Replace("height:93px;", "height:70px;").Replace("height:95px;", "height:70px;");
                             break;
                     }

@@ -45,8 +45,8 @@ namespace Bramero.Vision
         private void headerGet()
         {
             txtHtmlTitle.Text = dtSYSettings.GetValue("HEADER_TEXT" + mySettings.MENU_HORIZONTAL_KEY + mySettings.MENU_VERTICAL_KEY, "VISION");
-            txtMenuBg.Text = dtSYSettings.GetValue("HEADER_MENU_BG" + mySettings.MENU_HORIZONTAL_KEY + mySettings.MENU_VERTICAL_KEY, "VISION");
-            txtHtmlHeaderBg.Text = dtSYSettings.GetValue("HEADER_BG" + mySettings.MENU_HORIZONTAL_KEY + mySettings.MENU_VERTICAL_KEY, "VISION");
+            txtMenuBg.Text = dtSYSettings.GetValue("HEADER_MENU_BG" + mySettings.MENU_HORIZONTAL_KEY + mySettings.MENU_VERTICAL_KEY, "");
+            txtHtmlHeaderBg.Text = dtSYSettings.GetValue("HEADER_BG" + mySettings.MENU_HORIZONTAL_KEY + mySettings.MENU_VERTICAL_KEY, "");
         }
 
         protected void btnSave_Click(object sender, EventArgs e)

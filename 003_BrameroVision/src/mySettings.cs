@@ -533,7 +533,7 @@ namespace Bramero.Vision
                 if (RequestRead)
                 { Read(); }
 
-                return pHeaderText;
+                return dtSYSettings.GetValue("HEADER_TEXT" + MENU_HORIZONTAL_KEY + MENU_VERTICAL_KEY, pHeaderText);
             }
         }
 
@@ -547,7 +547,7 @@ namespace Bramero.Vision
                 if (RequestRead)
                 { Read(); }
 
-                return pHeaderMenuBackground;
+                return dtSYSettings.GetValue("HEADER_MENU_BG" + MENU_HORIZONTAL_KEY + MENU_VERTICAL_KEY, pHeaderMenuBackground);
             }
         }
 
@@ -561,7 +561,7 @@ namespace Bramero.Vision
                 if (RequestRead)
                 { Read(); }
 
-                return pHeaderBackground;
+                return dtSYSettings.GetValue("HEADER_BG" + MENU_HORIZONTAL_KEY + MENU_VERTICAL_KEY, pHeaderBackground);
             }
         }
 

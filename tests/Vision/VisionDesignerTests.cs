@@ -440,6 +440,18 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
+        public void HeaderConfiguresTitleShowsInTheHeader()
+        {
+            browser.Get("TabH.aspx?u=ADMIN");
+            try
+            {
+                Submit("HeaderConfigure.aspx", browser.Get("HeaderConfigure.aspx"), new Dictionary<string, string> { { "ctl00$ContentPlaceHolder1$txtHtmlTitle", "<h1>Magazyn VD</h1>" }, { "ctl00$ContentPlaceHolder1$btnSave", "x" } });
+                Assert.Matches("<h1>Magazyn VD</h1>\\s*<span id=\"ctl00_ARxHeader_lblUserInfo\"", browser.Get("TabH.aspx?u=ADMIN"));
+            }
+            finally { Scalar("DELETE FROM SYSettings WHERE SettingKey IN ('HEADER_TEXTMAINMAIN', 'HEADER_MENU_BGMAINMAIN', 'HEADER_BGMAINMAIN')"); }
+        }
+
+        [Fact]
         public void ManagerShowsTheSettingsAndTestsTheConnection()
         {
             string html = browser.Get("Manager.aspx?u=ADMIN");
