@@ -110,9 +110,17 @@ namespace Bramero.Vision
                 throw;
             }
         }
+        // Mono's OpenWebConfiguration hands out one cached Configuration, whose Save leaves out each section read on it
+        // and not changed since (web.config lost appSettings and connectionStrings): web.config is opened afresh each time.
+        private Configuration openWebConfiguration()
+        {
+            WebConfigurationFileMap map = new WebConfigurationFileMap();
+            map.VirtualDirectories.Add("/", new VirtualDirectoryMapping(Server.MapPath("~"), true));
+            return WebConfigurationManager.OpenMappedWebConfiguration(map, "/");
+        }
         private void doLoadFromFile()
         {
-            Configuration configuration = WebConfigurationManager.OpenWebConfiguration("~");
+            Configuration configuration = openWebConfiguration();
             CustomErrorsSection appSection = configuration.GetSection("system.web/customErrors") as CustomErrorsSection;
             if (appSection != null)
             {
@@ -122,7 +130,7 @@ namespace Bramero.Vision
         }
         private void doSaveToFile()
         {
-            Configuration configuration = WebConfigurationManager.OpenWebConfiguration("~");
+            Configuration configuration = openWebConfiguration();
             CustomErrorsSection appSection = configuration.GetSection("system.web/customErrors") as CustomErrorsSection;
             if (appSection != null)
             {
@@ -134,7 +142,7 @@ namespace Bramero.Vision
         }
         public void doLoadDropDownConnectionStrings()
         {
-            System.Configuration.Configuration configuration = WebConfigurationManager.OpenWebConfiguration("~");
+            System.Configuration.Configuration configuration = openWebConfiguration();
 
             ConnectionStringsSection appSection = (ConnectionStringsSection)configuration.GetSection("connectionStrings");
             if (appSection != null)
@@ -153,7 +161,7 @@ namespace Bramero.Vision
         protected void btnChangeConnection_Click(object sender, EventArgs e)
         {
             if (!TestConnection()) return;
-            System.Configuration.Configuration configuration = WebConfigurationManager.OpenWebConfiguration("~");
+            System.Configuration.Configuration configuration = openWebConfiguration();
 
             ConnectionStringsSection appSection = (ConnectionStringsSection)configuration.GetSection("connectionStrings");
             if (appSection != null)
@@ -179,7 +187,7 @@ namespace Bramero.Vision
         protected void btnSave_Click(object sender, EventArgs e)
         {
             if (!TestConnection()) return;
-            System.Configuration.Configuration configuration = WebConfigurationManager.OpenWebConfiguration("~");
+            System.Configuration.Configuration configuration = openWebConfiguration();
             AppSettingsSection appSection = (AppSettingsSection)configuration.GetSection("appSettings");
             if (appSection != null)
             {
@@ -285,7 +293,7 @@ namespace Bramero.Vision
         {
             pnlSettings.Enabled = false;
             mySettings.SCHEMA = ARxStyleSchema.Green;
-            System.Configuration.Configuration configuration = WebConfigurationManager.OpenWebConfiguration("~");
+            System.Configuration.Configuration configuration = openWebConfiguration();
 
             ConnectionStringsSection appSection = (ConnectionStringsSection)configuration.GetSection("connectionStrings");
             if (appSection != null && appSection.ConnectionStrings[ddlConnnectionStrings.SelectedValue.ToString()] != null)
@@ -296,7 +304,7 @@ namespace Bramero.Vision
         }
         protected void btnAdd_Click(object sender, EventArgs e)
         {
-            System.Configuration.Configuration configuration = WebConfigurationManager.OpenWebConfiguration("~");
+            System.Configuration.Configuration configuration = openWebConfiguration();
             ConnectionStringsSection appSection = (ConnectionStringsSection)configuration.GetSection("connectionStrings");
             if (appSection != null)
             {
@@ -311,7 +319,7 @@ namespace Bramero.Vision
         }
         protected void btnRemove_Click(object sender, EventArgs e)
         {
-            System.Configuration.Configuration configuration = WebConfigurationManager.OpenWebConfiguration("~");
+            System.Configuration.Configuration configuration = openWebConfiguration();
             ConnectionStringsSection appSection = (ConnectionStringsSection)configuration.GetSection("connectionStrings");
             if (appSection != null)
             {
@@ -352,7 +360,7 @@ namespace Bramero.Vision
         {
             if (ddlConnnectionStrings.SelectedValue.ToString() != "")
             {
-                System.Configuration.Configuration configuration = WebConfigurationManager.OpenWebConfiguration("~");
+                System.Configuration.Configuration configuration = openWebConfiguration();
                 ConnectionStringsSection appSection = (ConnectionStringsSection)configuration.GetSection("connectionStrings");
                 if (appSection != null)
                 {

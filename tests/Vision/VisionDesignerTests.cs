@@ -461,6 +461,17 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
+        public void ManagerSaveKeepsTheConnectionStringAndTheSiteRuns()
+        {
+            // The test site's own web.config: the saved keys stay (a changed web.config would restart the site).
+            Submit("Manager.aspx?u=ADMIN", browser.Get("Manager.aspx?u=ADMIN"), new Dictionary<string, string> { { "txtRPTPath", "/raporty" }, { "btnSave", "x" } });
+            string config = System.IO.File.ReadAllText(System.IO.Path.Combine(VisionSite.WebRoot, "web.config"));
+            Assert.Contains("<add key=\"VISION_RPTPath\" value=\"/raporty\" />", config);
+            Assert.Contains("<add name=\"ConnectionString\" connectionString=\"Data Source=127.0.0.1," + TestDb.Port + ";", config);
+            Assert.StartsWith("Data Source=127.0.0.1," + TestDb.Port + ";Initial Catalog=Vision", Fields(new Browser().Get("Manager.aspx?u=ADMIN"))["txtConnectionString"]);
+        }
+
+        [Fact]
         public void ImagesUploadsAnImageToPick()
         {
             using (System.Net.Http.HttpClient client = new System.Net.Http.HttpClient(new System.Net.Http.HttpClientHandler { CookieContainer = new CookieContainer() }))
