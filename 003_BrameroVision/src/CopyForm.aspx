@@ -6,6 +6,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
+        <ajaxToolkit:ToolkitScriptManager ID="ScriptManager1" runat="server" />
         <arx:ARxLabel ID="lblForms" runat="server" />
         <arx:ARxDropDownList ID="ddlForms" runat="server" />
         <arx:ARxImagePopup ID="ibtnGetForm" runat="server" ARxText="GetForm" ARxModalFormLink="GetForm.aspx" ARxReturnToControl="ddlForms" />

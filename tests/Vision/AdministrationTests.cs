@@ -204,6 +204,18 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
+        public void ChangePassSavesTheNewPasswordOfTheLoggedInUserOnly()
+        {
+            Browser b = new Browser();
+            const string page = "SimpleForm.aspx?FID=SYS_CHANGEPASS&u=T15USER";
+            string html = b.Get(page);
+            Assert.Equal("T15USER", Value(html, "Simple1$txtUserID"));
+            Assert.Contains("Dane zapisane", b.Post(page, html, F("Simple1$txtUserID", "ADMIN", "Simple1$txtPassword", "t15nowe", "Simple1$btnSave", "x")));
+            Assert.Equal("t15nowe", Exec("SELECT [Password] FROM SYUsers WHERE UserID = 'T15USER'"));
+            Assert.Equal("admin", Exec("SELECT [Password] FROM SYUsers WHERE UserID = 'ADMIN'"));
+        }
+
+        [Fact]
         public void FiltersKeepTheGridOfAFormToTheGroupsRows()
         {
             Browser b = new Browser();
