@@ -91,6 +91,13 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
+        public void AutoCreateSaysTheFormIdIsTaken()
+        {
+            string html = Submit("AutoCreate.aspx?u=ADMIN", browser.Get("AutoCreate.aspx?u=ADMIN"), new Dictionary<string, string> { { "txtFormID", "FCUSTOMERS" }, { "btnGenerate", "Generate" } });
+            Assert.Matches("id=\"lblinfo\" style=\"color:Red;\">[^1<][^<]*<", html);
+        }
+
+        [Fact]
         public void AdminSavesTitleAndGridSqlThatShowAtRunTime()
         {
             string formID = Generate();
@@ -484,12 +491,35 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
+        public void HeaderConfiguresTitleShowsInTheHeader()
+        {
+            browser.Get("TabH.aspx?u=ADMIN");
+            try
+            {
+                Submit("HeaderConfigure.aspx", browser.Get("HeaderConfigure.aspx"), new Dictionary<string, string> { { "ctl00$ContentPlaceHolder1$txtHtmlTitle", "<h1>Magazyn VD</h1>" }, { "ctl00$ContentPlaceHolder1$btnSave", "x" } });
+                Assert.Matches("<h1>Magazyn VD</h1>\\s*<span id=\"ctl00_ARxHeader_lblUserInfo\"", browser.Get("TabH.aspx?u=ADMIN"));
+            }
+            finally { Scalar("DELETE FROM SYSettings WHERE SettingKey IN ('HEADER_TEXTMAINMAIN', 'HEADER_MENU_BGMAINMAIN', 'HEADER_BGMAINMAIN')"); }
+        }
+
+        [Fact]
         public void ManagerShowsTheSettingsAndTestsTheConnection()
         {
             string html = browser.Get("Manager.aspx?u=ADMIN");
             Assert.StartsWith("Data Source=127.0.0.1," + TestDb.Port + ";Initial Catalog=Vision", Fields(html)["txtConnectionString"]);
             Assert.Equal("PL", Fields(html)["ddlAdminLang"]);
             Assert.Contains("Połacznie z bazą OK", Submit("Manager.aspx?u=ADMIN", html, new Dictionary<string, string> { { "btnTestConnection", "x" } }));
+        }
+
+        [Fact]
+        public void ManagerSaveKeepsTheConnectionStringAndTheSiteRuns()
+        {
+            // The test site's own web.config: the saved keys stay (a changed web.config would restart the site).
+            Submit("Manager.aspx?u=ADMIN", browser.Get("Manager.aspx?u=ADMIN"), new Dictionary<string, string> { { "txtRPTPath", "/raporty" }, { "btnSave", "x" } });
+            string config = System.IO.File.ReadAllText(System.IO.Path.Combine(VisionSite.WebRoot, "web.config"));
+            Assert.Contains("<add key=\"VISION_RPTPath\" value=\"/raporty\" />", config);
+            Assert.Contains("<add name=\"ConnectionString\" connectionString=\"Data Source=127.0.0.1," + TestDb.Port + ";", config);
+            Assert.StartsWith("Data Source=127.0.0.1," + TestDb.Port + ";Initial Catalog=Vision", Fields(new Browser().Get("Manager.aspx?u=ADMIN"))["txtConnectionString"]);
         }
 
         [Fact]
