@@ -66,3 +66,7 @@ FROM (SELECT 'GroupID' AS [FieldID], 'SYS_FORMGROUPS' AS [FormID], N'Grupa' AS [
     UNION ALL SELECT 'UserID', 'SYS_CHANGEPASS', N'Użytkownik', 'SYUsers', 1, 'TXT', 200, 1, 0, 1, 'System.String', 'nvarchar(50)', 50, 0
     UNION ALL SELECT 'Password', 'SYS_CHANGEPASS', N'Nowe hasło', 'SYUsers', 0, 'TXT', 200, 2, 1, 0, 'System.String', 'nvarchar(100)', 100, 0) f
 GO
+-- The page a user whose password has expired is sent to (mySettings.PASSREDIRECTURL) opens for the administrators' group.
+INSERT INTO [SYMenus] (ModuleName, MenuKey, MenuCaption, MenuToolTip, IsGroup, IsVisible, GroupKey, Orders) VALUES ('MAIN', 'MAIN_ADM_CHANGEPASS', N'Zmiana hasła', '/Tabs.aspx?MID=&TAB=&FID=SYS_CHANGEPASS&', 0, 1, 'MAIN_ADM', 4)
+INSERT INTO [SYUserMenu] (GroupID, MenuKey, ModuleName) VALUES ('SA', 'MAIN_ADM_CHANGEPASS', 'MAIN')
+GO

@@ -29,7 +29,7 @@
                         <arx:ARxImageButtonHTML ID="btnReportConfigure" runat="server" ARxOnClick="modal2('ReportConfigure.aspx', 950, 600);" />
                         <arx:ARxImageButton ID="btnRightsTab" runat="server" OnClick="btnRightsTab_Click" AlternateText="RightsTab" />
                         <arx:ARxImageButton ID="btnRights" runat="server" OnClick="btnRights_Click" AlternateText="Rights" />
-                        <arx:ARxImageButtonHTML ID="btnUserRights" runat="server" ARxText="UserRights" />
+                        <arx:ARxImageButtonHTML ID="btnUserRights" runat="server" ARxText="UserRights" ARxOnClick="modal2('Tabs_RightsConfig.aspx', 950, 600);" />
                         <arx:ARxImageButtonHTML ID="btnLangsConfigure" runat="server" ARxOnClick="modal2('LangsConfigure.aspx', 950, 600);" />
                         <arx:ARxImageButton ID="btnLangMsgsConfig" runat="server" OnClick="btnLangMsgsConfig_Click" AlternateText="LangMsgsConfig" />
                         <arx:ARxImageButton ID="btnFilters" runat="server" OnClick="btnFilters_Click" AlternateText="Filters" />
