@@ -131,17 +131,7 @@ namespace Bramero.Base.Controls
             foreach (dtSYReportSelects s in dtSYReportSelects.DB_GetByReportID(rec.F_ReportID))
             {
                 if (s.F_NoUsed) continue;
-                List<SqlParameter> ps = new List<SqlParameter>();
-                foreach (Match m in Regex.Matches(s.F_SQLStmt ?? "", @"@[A-Za-z0-9_]+"))
-                {
-                    if (ps.Exists(x => x.ParameterName == m.Value)) continue;
-                    object v = DBNull.Value;
-                    if (ARxParams != null && ARxParams.Tables.Contains("Params"))
-                        foreach (DataRow p in ARxParams.Tables["Params"].Rows)
-                            if (string.Equals(Convert.ToString(p["Name"]), m.Value.Substring(1), StringComparison.OrdinalIgnoreCase)) v = p["Value"];
-                    ps.Add(dtSYHelper.P(m.Value, v));
-                }
-                DataTable t = DataReader.MSSQL_DBDT_Get(s.F_SQLStmt, ps.ToArray());
+                DataTable t = Query(s.F_SQLStmt);
                 string sheetName = string.IsNullOrEmpty(s.F_SheetName) ? "Sheet" + (s.F_Sheet + 1) : s.F_SheetName;
                 ISheet sheet = wb.GetSheet(sheetName) ?? (fromTpl && s.F_Sheet < wb.NumberOfSheets ? wb.GetSheetAt(s.F_Sheet) : wb.CreateSheet(sheetName));
                 int last = 0;
