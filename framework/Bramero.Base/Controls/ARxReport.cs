@@ -76,18 +76,16 @@ namespace Bramero.Base.Controls
         public string ARxLinkTable { get; set; }
         public string ARxFileID { get; set; }
 
-        /// <summary>The report with its parameters, the report file opened through the Crystal stand-in.</summary>
-        private Bramero.Crystal.Reports.Report Build(out dtSYReports rec)
+        /// <summary>The report with its parameters, the report file (file, when the report keeps it in the files table) opened through the Crystal stand-in.</summary>
+        private Bramero.Crystal.Reports.Report Build(dtSYReports rec, dtSYFiles file)
         {
-            rec = dtSYReports.DB_GetByID(ARxReportKey.Split(';')[0]);
-            if (rec == null) throw new InvalidOperationException("No report " + ARxReportKey);
             Bramero.Crystal.Reports.Report r = new Bramero.Crystal.Reports.Report();
             r.FilePath = Path.Combine(ARxReportPath ?? "", rec.F_ReportName + ".rpt");
             if (rec.F_FileInDB)
             {
                 // The template kept in the files table goes to a temporary file, removed once read.
                 r.FilePath = Path.GetTempFileName();
-                File.WriteAllBytes(r.FilePath, dtSYFiles.DB_GetByID2(rec.F_RptFileID2).F_img);
+                File.WriteAllBytes(r.FilePath, file.F_img);
             }
             if (ARxParams != null && ARxParams.Tables.Contains("Params"))
                 foreach (DataRow p in ARxParams.Tables["Params"].Rows)
@@ -108,10 +106,12 @@ namespace Bramero.Base.Controls
         /// <summary>Writes the report to ARxOutputFolder\ARxOutputFileName and/or to the files table under ARxFileID (linked to ARxLinkTable/ARxLinkID).</summary>
         public void SaveReport()
         {
-            dtSYReports rec;
-            Bramero.Crystal.Reports.Report r = Build(out rec);
+            dtSYReports rec = dtSYReports.DB_GetByID(ARxReportKey.Split(';')[0]);
+            if (rec == null) throw new InvalidOperationException("No report " + ARxReportKey);
+            dtSYFiles file = rec.F_FileInDB ? dtSYFiles.DB_GetByID2(rec.F_RptFileID2) : null;
+            Bramero.Crystal.Reports.Report r = Build(rec, file);
             bool xls = rec.F_OutputType == "XLS", xlsx = false;
-            byte[] data = xls ? Excel(rec, out xlsx) : Encoding.UTF8.GetBytes(Text(r, rec));
+            byte[] data = xls ? Excel(rec, file, out xlsx) : Encoding.UTF8.GetBytes(Text(r, rec));
             if (rec.F_FileInDB) File.Delete(r.FilePath);
             string name = string.IsNullOrEmpty(ARxOutputFileName) ? rec.F_ReportName + (xlsx ? ".xlsx" : xls ? ".xls" : ".txt") : ARxOutputFileName;
             if (ARxSaveOnDisk) File.WriteAllBytes(Path.Combine(ARxOutputFolder ?? "", name), data);
@@ -122,9 +122,8 @@ namespace Bramero.Base.Controls
         /// <summary>An XLS report as a workbook: its Excel template from the files table (else a new .xls workbook) in the template's format (xlsx tells).
         /// Each used query runs with the parameters of the same name; each enabled FIELD map puts its column's values in its cell and the rows below
         /// (only the first value on a fixed row), each FOOTER map its formula (computed on opening) at its row, or below the last data row when not fixed there; each cell in its map's format.</summary>
-        private byte[] Excel(dtSYReports rec, out bool xlsx)
+        private byte[] Excel(dtSYReports rec, dtSYFiles tpl, out bool xlsx)
         {
-            dtSYFiles tpl = rec.F_FileInDB ? dtSYFiles.DB_GetByID2(rec.F_RptFileID2) : null;
             bool fromTpl = tpl != null && Regex.IsMatch(tpl.F_FileName ?? "", @"\.xlsx?$", RegexOptions.IgnoreCase);
             IWorkbook wb = fromTpl ? WorkbookFactory.Create(new MemoryStream(tpl.F_img)) : new HSSFWorkbook();
             Dictionary<string, ICellStyle> styles = new Dictionary<string, ICellStyle>();
@@ -270,7 +269,7 @@ namespace Bramero.Base.Controls
             dtSYFiles f = rec.F_FileInDB ? dtSYFiles.DB_GetByID2(rec.F_RptFileID2) : null;
             if (rec.F_FileInDB ? f != null && (f.F_FileName ?? "").EndsWith(".rpt", StringComparison.OrdinalIgnoreCase) : File.Exists(Path.Combine(ARxReportPath ?? "", rec.F_ReportName + ".rpt")))
             {
-                Bramero.Crystal.Reports.Report r = Build(out rec);
+                Bramero.Crystal.Reports.Report r = Build(rec, f);
                 writer.Write("<pre id=\"" + ClientID + "\" class=\"ARxReport\">" + HttpUtility.HtmlEncode(Text(r, rec)) + "</pre>");
                 if (rec.F_FileInDB) File.Delete(r.FilePath);
             }
