@@ -54,6 +54,7 @@ namespace Bramero.Vision
             dtSYSettings.DB_Update("HEADER_TEXT" + mySettings.MENU_HORIZONTAL_KEY + mySettings.MENU_VERTICAL_KEY, "VISION", txtHtmlTitle.Text, "Tytuł w nagłówku vision", 0, "", "", 0, true);
             dtSYSettings.DB_Update("HEADER_MENU_BG" + mySettings.MENU_HORIZONTAL_KEY + mySettings.MENU_VERTICAL_KEY, "VISION", txtMenuBg.Text, "Tło pod menu w nagłówku", 0, "", "", 0, true);
             dtSYSettings.DB_Update("HEADER_BG" + mySettings.MENU_HORIZONTAL_KEY + mySettings.MENU_VERTICAL_KEY, "VISION", txtHtmlHeaderBg.Text, "Tło pod nagłowkiem", 0, "", "", 0, true);
+            mySettings.RequestRead = true;
             Response.Redirect(Request.ServerVariables["SCRIPT_NAME"]);
         }
 

@@ -533,7 +533,7 @@ namespace Bramero.Vision
                 if (RequestRead)
                 { Read(); }
 
-                return dtSYSettings.GetValue("HEADER_TEXT" + MENU_HORIZONTAL_KEY + MENU_VERTICAL_KEY, pHeaderText);
+                return pHeaderText;
             }
         }
 
@@ -547,7 +547,7 @@ namespace Bramero.Vision
                 if (RequestRead)
                 { Read(); }
 
-                return dtSYSettings.GetValue("HEADER_MENU_BG" + MENU_HORIZONTAL_KEY + MENU_VERTICAL_KEY, pHeaderMenuBackground);
+                return pHeaderMenuBackground;
             }
         }
 
@@ -561,7 +561,7 @@ namespace Bramero.Vision
                 if (RequestRead)
                 { Read(); }
 
-                return dtSYSettings.GetValue("HEADER_BG" + MENU_HORIZONTAL_KEY + MENU_VERTICAL_KEY, pHeaderBackground);
+                return pHeaderBackground;
             }
         }
 
@@ -938,9 +938,10 @@ namespace Bramero.Vision
             pDebugAutoPass = dtSYSettings.GetValue(WC_AUTOPASS, "");
             pRPTPath = dtSYSettings.GetValue(WC_RPTPath, "");
             pAdminLang = dtSYSettings.GetValue(WC_ADMINLANG, "PL");
-            pHeaderText = dtSYSettings.GetValue(WC_HEADER_TEXT, "VISION");
-            pHeaderMenuBackground = dtSYSettings.GetValue(WC_HEADER_MENU_BG, "");
-            pHeaderBackground = dtSYSettings.GetValue(WC_HEADER_BG, "");
+            // HeaderConfigure's values for the menu layout, where it saved them
+            pHeaderText = dtSYSettings.GetValue("HEADER_TEXT" + pHMenu + pVMenu, dtSYSettings.GetValue(WC_HEADER_TEXT, "VISION"));
+            pHeaderMenuBackground = dtSYSettings.GetValue("HEADER_MENU_BG" + pHMenu + pVMenu, dtSYSettings.GetValue(WC_HEADER_MENU_BG, ""));
+            pHeaderBackground = dtSYSettings.GetValue("HEADER_BG" + pHMenu + pVMenu, dtSYSettings.GetValue(WC_HEADER_BG, ""));
             pSERVER_INFO = dtSYSettings.GetValue(WC_SERVER_INFO, "1") == "1" ? true : false;
             pSESSION_INFO = dtSYSettings.GetValue(WC_SESSION_INFO, "1") == "1" ? true : false;
             pDEFAULTINFO = dtSYSettings.GetValue(WC_DEFAULTINFO, "");
