@@ -28,8 +28,9 @@ namespace Bramero.Vision
 			catch { }
 			Context.Response.Clear();
 			StringBuilder sb = new StringBuilder();
-			DataTable dt = (Session[FormID] is myObject2 ? ((myObject2)Session[FormID]).Dataset : this.myObject.Dataset).Tables[0];
-			Configure configure = Session[FormID] is myObject2 ? ((myObject2)Session[FormID]).myConfigure : myObject.myConfigure;
+			myObject2 older = Session[FormID] as myObject2;
+			DataTable dt = (older != null ? older.Dataset : this.myObject.Dataset).Tables[0];
+			Configure configure = older != null ? older.myConfigure : myObject.myConfigure;
 			foreach (dtVS_FormFields item in configure.GridColumns)
 			{
 				sb.Append(item.F_GridColCaption != "" ? item.F_GridColCaption : item.F_Caption);

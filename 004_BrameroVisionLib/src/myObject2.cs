@@ -19,6 +19,8 @@ namespace Bramero.Vision.Lib
     [Serializable]
     public class myObject2
     {
+        // Where a condition goes: a ':' marker, or after the generated SQL's WHERE 1=1 (as myObject does for Simple2).
+        static readonly Regex ConditionPlace = new Regex(@"[:][^ \,\;]*[ \,\;]*|(?<=WHERE 1=1)");
         public Configure myConfigure;
         public myError Error;
         public bool IsRow;
@@ -191,7 +193,7 @@ namespace Bramero.Vision.Lib
                         SQLSelectGrid += (myConfigure.Form.F_CustOrder != string.Empty ? " ORDER BY " : string.Empty) + myConfigure.Form.F_CustOrder;
                         if (myConfigure.Form.F_AddWhere != null && myConfigure.Form.F_AddWhere != string.Empty)
                         {
-                            Regex stripHTML = new Regex(@"[:][^ \,\;]*[ \,\;]*|(?<=WHERE 1=1)");
+                            Regex stripHTML = ConditionPlace;
                             SQLSelectGrid = stripHTML.Replace(SQLSelectGrid, " AND " + myConfigure.Form.F_AddWhere);
                             SQLSelectGridCount = stripHTML.Replace(SQLSelectGridCount, " AND " + myConfigure.Form.F_AddWhere);
                         }
@@ -690,7 +692,7 @@ namespace Bramero.Vision.Lib
                         dtVS_DataSpy ds = dtVS_DataSpy.DB_GetByID(DataspyKey);
                         if (ds != null && ds.F_OutputWhere != string.Empty)
                         {
-                            Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*|(?<=WHERE 1=1)");
+                            Regex reg = ConditionPlace;
                             selectgrid = reg.Replace(selectgrid, " AND " + ds.F_OutputWhere);
                             selectgridC = reg.Replace(selectgridC, " AND " + ds.F_OutputWhere);
                         }
@@ -796,7 +798,7 @@ namespace Bramero.Vision.Lib
                         t.Value = v;
                         if (f != string.Empty)
                         {
-                            Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*|(?<=WHERE 1=1)");
+                            Regex reg = ConditionPlace;
                             selectgrid = reg.Replace(selectgrid, " AND " + f);
                             selectgridC = reg.Replace(selectgridC, " AND " + f);
                         }
@@ -805,7 +807,7 @@ namespace Bramero.Vision.Lib
                     }
                     if (LinkWhere != string.Empty)
                     {
-                        Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*|(?<=WHERE 1=1)");
+                        Regex reg = ConditionPlace;
                         selectgrid = reg.Replace(selectgrid, " AND " + LinkWhere);
                         selectgridC = reg.Replace(selectgridC, " AND " + LinkWhere);
                     }
@@ -907,7 +909,7 @@ namespace Bramero.Vision.Lib
                         dtVS_DataSpy ds = dtVS_DataSpy.DB_GetByID(DataspyKey);
                         if (ds != null && ds.F_OutputWhere != string.Empty)
                         {
-                            Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*|(?<=WHERE 1=1)");
+                            Regex reg = ConditionPlace;
                             selectgrid = reg.Replace(selectgrid, " AND " + ds.F_OutputWhere);
                         }
                     }
@@ -1012,14 +1014,14 @@ namespace Bramero.Vision.Lib
                         t.Value = v;
                         if (f != string.Empty)
                         {
-                            Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*|(?<=WHERE 1=1)");
+                            Regex reg = ConditionPlace;
                             selectgrid = reg.Replace(selectgrid, " AND " + f);
                         }
                         AddToParameter(ref ppGrid, t);
                     }
                     if (LinkWhere != string.Empty)
                     {
-                        Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*|(?<=WHERE 1=1)");
+                        Regex reg = ConditionPlace;
                         selectgrid = reg.Replace(selectgrid, " AND " + LinkWhere);
                     }
 
@@ -1085,7 +1087,7 @@ namespace Bramero.Vision.Lib
                         dtVS_DataSpy ds = dtVS_DataSpy.DB_GetByID(DataspyKey);
                         if (ds != null && ds.F_OutputWhere != string.Empty)
                         {
-                            Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*|(?<=WHERE 1=1)");
+                            Regex reg = ConditionPlace;
                             selectgrid = reg.Replace(selectgrid, " AND " + ds.F_OutputWhere);
                         }
                     }
@@ -1190,14 +1192,14 @@ namespace Bramero.Vision.Lib
                         t.Value = v;
                         if (f != string.Empty)
                         {
-                            Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*|(?<=WHERE 1=1)");
+                            Regex reg = ConditionPlace;
                             selectgrid = reg.Replace(selectgrid, " AND " + f);
                         }
                         AddToParameter(ref ppGrid, t);
                     }
                     if (LinkWhere != string.Empty)
                     {
-                        Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*|(?<=WHERE 1=1)");
+                        Regex reg = ConditionPlace;
                         selectgrid = reg.Replace(selectgrid, " AND " + LinkWhere);
                     }
 
