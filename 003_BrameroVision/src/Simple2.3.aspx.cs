@@ -683,7 +683,7 @@ namespace Bramero.Vision
                             continue;
                         case Lib.Data.dtVS_FormFields.eControlType.COMBO:
                             ARxDropDownList dlst = (ARxDropDownList)this.FindControl("ddl" + fld.F_FieldID.Trim());
-                            fld.Value = dlst.ARxValue;
+                            fld.Value = "".Equals(dlst.ARxValue) ? null : dlst.ARxValue;
 
                             continue;
                         case Lib.Data.dtVS_FormFields.eControlType.COMBOAJAX:
@@ -694,15 +694,15 @@ namespace Bramero.Vision
                             {
                                 continue;
                             }
-                            fld.Value = dlx.ARxValue;
+                            fld.Value = "".Equals(dlx.ARxValue) ? null : dlx.ARxValue;
                             continue;
                         case Lib.Data.dtVS_FormFields.eControlType.COMBODYNAMIC:
                             ARxDropDownList ddd = (ARxDropDownList)this.FindControl("ddd" + fld.F_FieldID.Trim());
-                            fld.Value = ddd.ARxValue;
+                            fld.Value = "".Equals(ddd.ARxValue) ? null : ddd.ARxValue;
                             continue;
                         case Lib.Data.dtVS_FormFields.eControlType.COMBODYNAMICAJAX:
                             ARxDropDown d2d = (ARxDropDown)this.FindControl("d2d" + fld.F_FieldID.Trim());
-                            fld.Value = d2d.ARxValue;
+                            fld.Value = "".Equals(d2d.ARxValue) ? null : d2d.ARxValue;
                             continue;
 
                         case Lib.Data.dtVS_FormFields.eControlType.LISTBOX:

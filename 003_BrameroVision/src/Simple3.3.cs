@@ -418,11 +418,11 @@ namespace Bramero.Vision {
                             break;
                         case dtVS_FormFields.eControlType.ComboList:
                             ARxDropDownList ddl = (ARxDropDownList)FindControl("ddl" + field.F_FieldID.Trim());
-                            field.Value = ddl.ARxValue;
+                            field.Value = "".Equals(ddl.ARxValue) ? null : ddl.ARxValue;
                             break;
                         case dtVS_FormFields.eControlType.ComboListDepended:
                             ARxDropDownList ddd = (ARxDropDownList)FindControl("ddd" + field.F_FieldID.Trim());
-                            field.Value = ddd.ARxValue;
+                            field.Value = "".Equals(ddd.ARxValue) ? null : ddd.ARxValue;
                             break;
                         case dtVS_FormFields.eControlType.CheckBoxList:
                             ARxCheckBoxList chl = (ARxCheckBoxList)FindControl("chl" + field.F_FieldID.Trim());

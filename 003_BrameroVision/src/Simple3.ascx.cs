@@ -243,7 +243,7 @@ namespace Bramero.Vision
         {
             this.myObject.CurrentPage = e.NewPage;
             myObject.LoadGridTable();
-            doBindGrid();
+            doInitializeGrid();
             doLoadTabRights();
         }
 

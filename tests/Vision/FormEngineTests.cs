@@ -345,15 +345,18 @@ namespace Enterprise.Tests.Vision
             });
         }
 
-        [Fact]
-        public void EmptyPopupFieldOfAnIntColumnIsSavedAsNull()
+        [Theory]
+        [InlineData("PU2", "FCUSTOMERS;CustomerID<CustomerID")]
+        [InlineData("DDL", "SELECT CustomerID, Name FROM Customers")]
+        [InlineData("D2L", "SELECT CustomerID, Name FROM Customers")]
+        public void EmptyPopupOrListFieldOfAnIntColumnIsSavedAsNull(string type, string source)
         {
-            WithOwnForm("T27PU2", "int", "PU2", "System.Int32", 0, "FCUSTOMERS;CustomerID<CustomerID", () =>
+            WithOwnForm("T27" + type, "int", type, "System.Int32", 0, source, () =>
             {
-                const string Own = "SimpleForm.aspx?FID=T27PU2&u=ADMIN";
+                string Own = "SimpleForm.aspx?FID=T27" + type + "&u=ADMIN";
                 Browser b = new Browser();
                 string html = b.Post(Own, b.Get(Own), new Dictionary<string, string> { { "Simple1$btnAddNew", "" } });
-                b.Post(Own, html, new Dictionary<string, string> { { "Simple1$btnSave", "" }, { "Simple1$pu2Name", "" } });
+                b.Post(Own, html, new Dictionary<string, string> { { "Simple1$btnSave", "" }, { "Simple1$" + type.ToLower() + "Name", "" } });
                 Assert.Equal(1, System.Convert.ToInt32(Scalar("SELECT COUNT(*) FROM T27Items WHERE Name IS NULL")));
             });
         }
@@ -464,13 +467,16 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
-        public void OlderEngineSortsByAClickedColumnAcrossItsPages()
+        public void OlderEngineSortsByAClickedColumnAndPagesInThatOrder()
         {
             Browser b = new Browser();
             string html = Tabs4Grid(b, Tabs4Grid(b, b.Get(Tabs4Orders), "sort$Name"), "sort$Name");
             string grid = MasterGrid(html);
             Assert.True(grid.IndexOf("Wiśniewski") >= 0 && grid.IndexOf("Wiśniewski") < grid.IndexOf("Nowak"));
             Assert.DoesNotContain("Kowalski", grid);
+            grid = MasterGrid(Tabs4Grid(b, html, "page$1"));
+            Assert.Contains("Kowalski", grid);
+            Assert.DoesNotContain("Nowak", grid);
         }
 
         [Fact]

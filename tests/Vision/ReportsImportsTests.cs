@@ -175,7 +175,7 @@ namespace Enterprise.Tests.Vision
             MemoryStream ms = new MemoryStream();
             tpl.Write(ms);
             Sql("DELETE FROM SYFiles WHERE FileID2 = 't25-tpl'; INSERT INTO SYFiles (FileID2, FileName, FileSize, img) VALUES ('t25-tpl', 't25.xlsx', 0, @p0)", ms.ToArray());
-            Sql("UPDATE SYReports SET OutputType = 'XLS', FileInDB = 1, RptFileID2 = 't25-tpl' WHERE ReportID = 'T18S'; UPDATE SYReportSelects SET SQLStmt = 'SELECT Name FROM Customers WHERE City = @City' WHERE ReportID = 'T18S'; " +
+            Sql("UPDATE SYReports SET OutputType = 'XLS', FileInDB = 1, RptFileID2 = 't25-tpl' WHERE ReportID = 'T18S'; UPDATE SYReportSelects SET SQLStmt = 'SELECT Name FROM Customers WHERE City = @City', Sheet = 1 WHERE ReportID = 'T18S'; " +
                 "INSERT INTO SYExMaps (MapID, ReportID, TableName, FieldName, Type, ExColumn, ExRow, Bold) VALUES ('T18S1', 'T18S', 'Ex', 'Name', 'FIELD', 'B', '2', 1); " +
                 "INSERT INTO SYExMaps (MapID, ReportID, TableName, FieldName, Type, ExColumn, ExRow, Formula) VALUES ('T18S2', 'T18S', 'Ex', 'Count', 'FOOTER', 'B', '', '=COUNTA(B2:B2)')");
             string file = Path.Combine(VisionSite.WebRoot, "t18s.xlsx");
@@ -185,6 +185,7 @@ namespace Enterprise.Tests.Vision
             using (FileStream fs = File.OpenRead(file))
             {
                 ISheet sheet = new XSSFWorkbook(fs).GetSheetAt(0);
+                Assert.Equal(1, sheet.Workbook.NumberOfSheets);
                 Assert.Equal("Klienci", sheet.GetRow(0).GetCell(0).StringCellValue);
                 ICell cell = sheet.GetRow(1).GetCell(1);
                 Assert.Equal("Nowak i Syn", cell.StringCellValue);

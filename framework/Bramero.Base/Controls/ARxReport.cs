@@ -131,8 +131,8 @@ namespace Bramero.Base.Controls
             {
                 if (s.F_NoUsed) continue;
                 DataTable t = Query(s.F_SQLStmt);
-                string sheetName = string.IsNullOrEmpty(s.F_SheetName) ? "Sheet" + (s.F_Sheet + 1) : s.F_SheetName;
-                ISheet sheet = wb.GetSheet(sheetName) ?? (fromTpl && s.F_Sheet < wb.NumberOfSheets ? wb.GetSheetAt(s.F_Sheet) : wb.CreateSheet(sheetName));
+                string sheetName = string.IsNullOrEmpty(s.F_SheetName) ? "Sheet" + s.F_Sheet : s.F_SheetName;
+                ISheet sheet = wb.GetSheet(sheetName) ?? (fromTpl && s.F_Sheet > 0 && s.F_Sheet <= wb.NumberOfSheets ? wb.GetSheetAt(s.F_Sheet - 1) : wb.CreateSheet(sheetName));
                 int last = 0;
                 foreach (dtSYExMaps map in dtSYExMaps.DB_GetByType(rec.F_ReportID, s.F_TableName, "FIELD"))
                 {
