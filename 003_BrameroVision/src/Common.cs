@@ -26,6 +26,12 @@ namespace Bramero.Vision
     /// </summary>
 	public class Common
 	{
+		/// <summary>A list field's value to save: its empty first choice ("< . . . >") is no value, null.</summary>
+		public static object ListValue(ARxDropDownList list)
+		{
+			return "".Equals(list.ARxValue) ? null : list.ARxValue;
+		}
+
 		 public static void doPopulateVariable(myObject o
 				, ref Bramero.Base.Controls.ARxDropDownList ddl
 				, bool fields)

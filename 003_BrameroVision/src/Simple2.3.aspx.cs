@@ -683,7 +683,7 @@ namespace Bramero.Vision
                             continue;
                         case Lib.Data.dtVS_FormFields.eControlType.COMBO:
                             ARxDropDownList dlst = (ARxDropDownList)this.FindControl("ddl" + fld.F_FieldID.Trim());
-                            fld.Value = "".Equals(dlst.ARxValue) ? null : dlst.ARxValue;
+                            fld.Value = Common.ListValue(dlst);
 
                             continue;
                         case Lib.Data.dtVS_FormFields.eControlType.COMBOAJAX:
@@ -694,15 +694,15 @@ namespace Bramero.Vision
                             {
                                 continue;
                             }
-                            fld.Value = "".Equals(dlx.ARxValue) ? null : dlx.ARxValue;
+                            fld.Value = Common.ListValue(dlx);
                             continue;
                         case Lib.Data.dtVS_FormFields.eControlType.COMBODYNAMIC:
                             ARxDropDownList ddd = (ARxDropDownList)this.FindControl("ddd" + fld.F_FieldID.Trim());
-                            fld.Value = "".Equals(ddd.ARxValue) ? null : ddd.ARxValue;
+                            fld.Value = Common.ListValue(ddd);
                             continue;
                         case Lib.Data.dtVS_FormFields.eControlType.COMBODYNAMICAJAX:
                             ARxDropDown d2d = (ARxDropDown)this.FindControl("d2d" + fld.F_FieldID.Trim());
-                            fld.Value = "".Equals(d2d.ARxValue) ? null : d2d.ARxValue;
+                            fld.Value = Common.ListValue(d2d);
                             continue;
 
                         case Lib.Data.dtVS_FormFields.eControlType.LISTBOX:

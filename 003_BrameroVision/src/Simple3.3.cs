@@ -418,11 +418,11 @@ namespace Bramero.Vision {
                             break;
                         case dtVS_FormFields.eControlType.ComboList:
                             ARxDropDownList ddl = (ARxDropDownList)FindControl("ddl" + field.F_FieldID.Trim());
-                            field.Value = "".Equals(ddl.ARxValue) ? null : ddl.ARxValue;
+                            field.Value = Common.ListValue(ddl);
                             break;
                         case dtVS_FormFields.eControlType.ComboListDepended:
                             ARxDropDownList ddd = (ARxDropDownList)FindControl("ddd" + field.F_FieldID.Trim());
-                            field.Value = "".Equals(ddd.ARxValue) ? null : ddd.ARxValue;
+                            field.Value = Common.ListValue(ddd);
                             break;
                         case dtVS_FormFields.eControlType.CheckBoxList:
                             ARxCheckBoxList chl = (ARxCheckBoxList)FindControl("chl" + field.F_FieldID.Trim());
