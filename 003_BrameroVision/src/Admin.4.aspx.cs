@@ -239,7 +239,7 @@ namespace Bramero.Vision
 
                     // Only table names containing "vv" (any case) add the view type and object to
                     // the editor link. Any other name opens the editor with no object.
-                    ibtDBEditorUpdateTableName.ARxModalFormLink = "DBEditor.aspx?Show=0" + (aForm.F_TableName.ToLower().Contains("vv") ? "&type=V&obj=" + aForm.F_TableName : "");
+                    ibtDBEditorUpdateTableName.ARxModalFormLink = "DBEditor.aspx?Show=0" + (aForm.F_TableName != null && aForm.F_TableName.ToLower().Contains("vv") ? "&type=V&obj=" + aForm.F_TableName : "");
                     // This also relies on txtFFilterOnChange being filled before it; the text
                     // travels Base64-encoded in the Data parameter.
                     ibtnFFilterOnChange.ARxModalFormLink = "SourceConfig.aspx?FID=" + CurrentForm + "&Type=BTC&Data=" + Shareds.Base64Encode(txtFFilterOnChange.Text);
