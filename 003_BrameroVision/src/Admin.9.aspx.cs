@@ -60,7 +60,7 @@ namespace Bramero.Vision
                     if (mySQLComande.ToLower().Contains("order by"))
                     {
                         //bez order by
-                        mySQLComande = "Select top 0 * FROM (" + mySQLComande.ToLower().Replace("order by", "/*") + "*/) a";
+                        mySQLComande = "Select top 0 * FROM (" + System.Text.RegularExpressions.Regex.Replace(mySQLComande, "order by", "/*", System.Text.RegularExpressions.RegexOptions.IgnoreCase) + "*/) a";
                     }
                     else
                     {
