@@ -259,6 +259,10 @@ namespace Bramero.Vision
                 }
             }
             this.doSaveControl();
+            if (this.lblControlInfo.ForeColor == System.Drawing.ColorTranslator.FromHtml(mySettings.COLORERROR))
+            {
+                return;
+            }
             base.Response.Redirect("JsWindowClose.aspx?O=x");
         }
 

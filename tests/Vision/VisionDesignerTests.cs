@@ -147,6 +147,20 @@ namespace Enterprise.Tests.Vision
             finally { RemoveForm(formID); }
         }
 
+        [Fact]
+        public void AdminsCloseButtonKeepsTheWindowOpenWhenTheFieldIsNotSaved()
+        {
+            string formID = Generate();
+            try
+            {
+                string path = "Admin.aspx?u=ADMIN&FID=" + formID + "&FD=PartName";
+                Dictionary<string, string> close = Click("btnCClose");
+                close["txtLength"] = "1,5";
+                Assert.Contains("id=\"lblControlInfo\" style=\"color:Red;\"", Submit(path, browser.Get(path), close));
+            }
+            finally { RemoveForm(formID); }
+        }
+
         static string Place(string formID, string fieldID)
         {
             return Scalar("SELECT F_PanelGroup + '_' + CAST(F_NoRow AS nvarchar(10)) + '_' + CAST(F_NoColumn AS nvarchar(10)) FROM VS_FormFields WHERE F_FormID = @f AND F_FieldID = @d",
