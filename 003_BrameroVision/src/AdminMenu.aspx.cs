@@ -101,6 +101,9 @@ namespace Bramero.Vision
                         // branch. It also sets trGroup.Visible to false, and later code reads that
                         // as "editing an element".
                         this.btnElementAdd_Click(sender, e);
+                        this.ddlModuleName.ARxValue = s.F_ModuleName;
+                        this.ddlCEModuleName.ARxValue = s.F_ModuleName;
+                        this.ddlCGModuleName.ARxValue = s.F_ModuleName;
                         this.txtElement.Text = s.F_MenuCaption;
                         this.txtCEElementNew.Text = s.F_MenuCaption + "_";
                         // The parent list must be rebuilt for this module before F_GroupKey is
