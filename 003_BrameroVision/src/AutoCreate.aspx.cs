@@ -71,8 +71,13 @@ namespace Bramero.Vision
             ddlTables.Items.Clear();
             SqlDataReader sqlR = SqlHelper.ExecuteReader(Configure.ConnectionStringMSSQL, CommandType.Text, "SELECT name FROM sysobjects WHERE (xtype='U' OR xtype='V') AND name LIKE @filter ORDER BY name", new SqlParameter("@filter", "%" + txtFiltr.Text + "%"));
             if (sqlR != null){
-                while (sqlR.Read()){
-                    ddlTables.Items.Add(new ListItem(sqlR[0].ToString(), sqlR[0].ToString()));
+                try {
+                    while (sqlR.Read()){
+                        ddlTables.Items.Add(new ListItem(sqlR[0].ToString(), sqlR[0].ToString()));
+                    }
+                }
+                finally {
+                    sqlR.Close();
                 }
             }
         }
