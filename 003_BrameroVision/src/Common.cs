@@ -215,6 +215,7 @@ namespace Bramero.Vision
                     {                        
                         ddl.Items.Add(new ListItem(o[0].ToString(), o[0].ToString()));
                     }
+                    o.Close();
                 }
 
             }
@@ -267,6 +268,7 @@ namespace Bramero.Vision
                     {
                         ReturnValue.Append(o[0]);
                     }
+                    o.Close();
                 }
             }
 
@@ -414,7 +416,7 @@ namespace Bramero.Vision
             d.Items.Add(new ListItem("DDD - " + mySettings.GetAdminMsg(lu, dtVS_LangMsgsAdmin.eMsg.ControlDropDownList_Dynamic, "Lista rozwijana (Dropdownlist - dynamiczna lista)"), "DDD"));
             d.Items.Add(new ListItem("DDL - " + mySettings.GetAdminMsg(lu, dtVS_LangMsgsAdmin.eMsg.ControlDropDownList, "Lista rozwijana (Dropdownlist)"), "DDL"));
             d.Items.Add(new ListItem("DTJ - " + mySettings.GetAdminMsg(lu, dtVS_LangMsgsAdmin.eMsg.ControlDateJS, "Pole daty i czasu (jQuery)"), "DTJ"));
-            d.Items.Add(new ListItem("DTS - " + mySettings.GetAdminMsg(lu, dtVS_LangMsgsAdmin.eMsg.ControlDateJS, "Pole daty (JavaScript)"), "DT<"));
+            d.Items.Add(new ListItem("DTS - " + mySettings.GetAdminMsg(lu, dtVS_LangMsgsAdmin.eMsg.ControlDateJS, "Pole daty (JavaScript)"), "DTS"));
             d.Items.Add(new ListItem("DTX - " + mySettings.GetAdminMsg(lu, dtVS_LangMsgsAdmin.eMsg.ControlDate, "Pole daty (AJAX)"), "DTX"));
             d.Items.Add(new ListItem("FI2 - " + mySettings.GetAdminMsg(lu, dtVS_LangMsgsAdmin.eMsg.ControlFileInDB, "Plik binarny2"), "FI2"));
             d.Items.Add(new ListItem("FI3 - " + mySettings.GetAdminMsg(lu, dtVS_LangMsgsAdmin.eMsg.ControlFileInDB, "Plik binarny3"), "FI3"));
