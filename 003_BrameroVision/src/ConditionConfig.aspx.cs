@@ -108,9 +108,9 @@ namespace Bramero.Vision
                 string cond = Bramero.Base.BaseClass.Shareds.Base64Decode(Request.QueryString["DATA"].ToString().Replace(" ","+"));
                 if (cond != "")
                 {
-                    // Items are split on ";" with empty entries removed, so an empty condition or
-                    // clause shifts every later item into the wrong column.
-                    string[] cnd = cond.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
+                    // Items are split on ";" keeping empty entries, so an empty condition or
+                    // clause keeps every later item in its own column.
+                    string[] cnd = cond.Split(new string[] { ";" }, StringSplitOptions.None);
                     int step = 1;
                     // A CR list stores three items per row (condition, clause, replacement),
                     // others two; e.g. "a;b;c;d;" gives two rows of two.
@@ -118,12 +118,12 @@ namespace Bramero.Vision
                         step = 3;
                     else
                         step =2;
-                    for (int i = 0; i < cnd.Length; i = i + step)
+                    for (int i = 0; i + step <= cnd.Length; i = i + step)
                     {
                         DataRow dr = DT.NewRow();
                         dr["Cond"] = cnd[i];
-                        // A trailing incomplete group throws here; the empty catch then keeps only
-                        // the rows added so far, and a missing DATA parameter gives an empty list.
+                        // A trailing incomplete group is skipped by the loop, and a missing DATA
+                        // parameter gives an empty list through the empty catch.
                         dr["Clause"] = cnd[i + 1];
                         if (IsCR)
                         {

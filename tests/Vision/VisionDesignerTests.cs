@@ -369,6 +369,14 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
+        public void ConditionConfigKeepsAnEmptyClauseInItsColumn()
+        {
+            string saved = "@_UserID = 'X';;@_UserID = 'Y';City = 'Sopot';";
+            string html = browser.Get("ConditionConfig.aspx?u=ADMIN&FID=FCUSTOMERS&TYPE=CW&DATA=" + WebUtility.UrlEncode(Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(saved))));
+            Assert.Equal(saved, WebUtility.HtmlDecode(Regex.Match(html, "id=\"hdfRet\" name=\"hdfRet\" value=\"([^\"]*)\"").Groups[1].Value));
+        }
+
+        [Fact]
         public void QueryStringConfigureReturnsTheMapsToAdmin()
         {
             string path = "Admin.aspx?u=ADMIN&FID=FCUSTOMERS";
