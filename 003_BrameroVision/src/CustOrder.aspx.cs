@@ -52,11 +52,10 @@ namespace Bramero.Vision
                     {
                         rbtnAsc.Checked = true;
                     }
-                    else
+                    else if (mything == "DESC")
                     {
                         rbtnDesc.Checked = true;
                     }
-                    S = S.Substring(0, S.LastIndexOf(" "));
 
 
                 }

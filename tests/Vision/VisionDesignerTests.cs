@@ -377,6 +377,17 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
+        public void CustOrderReturnsEachFieldWithItsDirection()
+        {
+            string path = "Admin.aspx?u=ADMIN&FID=FCUSTOMERS";
+            string html = Submit(path, browser.Get(path), new Dictionary<string, string> { { "__EVENTTARGET", "btnFTabGetData" } });
+            Submit(path, html, new Dictionary<string, string> { { "txtCustOrder", "[Name] ASC, [City] DESC" }, { "btnCustOrder", "x" } });
+            path = "CustOrder.aspx?u=ADMIN&FID=FCUSTOMERS";
+            html = Submit(path, browser.Get(path), new Dictionary<string, string> { { "btnReturn", "x" } });
+            Assert.Contains("opener.document.forms[0].txtCustOrder.value = '[Name] ASC, [City] DESC';", html);
+        }
+
+        [Fact]
         public void QueryStringConfigureReturnsTheMapsToAdmin()
         {
             string path = "Admin.aspx?u=ADMIN&FID=FCUSTOMERS";
