@@ -398,6 +398,12 @@ namespace Bramero.Vision
         protected void btnSave_Click(object sender, EventArgs e)
         {
             string _ERR = "";
+            if (!CanModify())
+            {
+                lblError.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLORERROR);
+                lblError.Text = "<h4>Danych nie zapisano!</h4>";
+                return;
+            }
             doSave();
             int _BL = 0;
             int _BR = 0;
@@ -429,7 +435,7 @@ namespace Bramero.Vision
                             {
                                 case dtVS_FormFields.eControlType.Numeric:
                                 case dtVS_FormFields.eControlType.CheckBox:
-                                    _Builder.Append(x["FilterField"].ToString()).Append(" = ").Append(x["FilterValue"].ToString()).Append(" ");
+                                    _Builder.Append(x["FilterField"].ToString()).Append(" = '").Append(x["FilterValue"].ToString().Replace("'", "''")).Append("' ");
                                 break;
                                 case dtVS_FormFields.eControlType.DateTime:
                                     _Builder.Append("CONVERT(NVARCHAR(10),").Append(x["FilterField"].ToString()).Append(",121) = '").Append(x["FilterValue"].ToString().Replace("'", "''")).Append("' ");
@@ -512,7 +518,7 @@ namespace Bramero.Vision
                             {
                                 case dtVS_FormFields.eControlType.Numeric:
                                 case dtVS_FormFields.eControlType.CheckBox:
-                                    _Builder.Append(x["FilterField"].ToString()).Append(" > ").Append(x["FilterValue"].ToString()).Append(" ");
+                                    _Builder.Append(x["FilterField"].ToString()).Append(" > '").Append(x["FilterValue"].ToString().Replace("'", "''")).Append("' ");
                                     break;
                                 case dtVS_FormFields.eControlType.DateTime:
                                     _Builder.Append("CONVERT(NVARCHAR(10),").Append(x["FilterField"].ToString()).Append(",121) > '").Append(x["FilterValue"].ToString().Replace("'", "''")).Append("' ");
@@ -527,7 +533,7 @@ namespace Bramero.Vision
                             {
                                 case dtVS_FormFields.eControlType.Numeric:
                                 case dtVS_FormFields.eControlType.CheckBox:
-                                     _Builder.Append(x["FilterField"].ToString()).Append(" < ").Append(x["FilterValue"].ToString()).Append(" ");
+                                     _Builder.Append(x["FilterField"].ToString()).Append(" < '").Append(x["FilterValue"].ToString().Replace("'", "''")).Append("' ");
                                     break;
                                 case dtVS_FormFields.eControlType.DateTime:
                                     _Builder.Append("CONVERT(NVARCHAR(10),").Append(x["FilterField"].ToString()).Append(",121) < '").Append(x["FilterValue"].ToString().Replace("'", "''")).Append("' ");
@@ -560,11 +566,6 @@ namespace Bramero.Vision
 
             if (txtOutput.Text != _Builder.ToString())
             {
-                if (_DataSpyID != "")
-                {
-                    dtVS_DataSpy.DB_Remove(_DataSpyID);
-                    dtVS_DataSpy.DB_RemoveByParentID(_DataSpyID);
-                }
 
 
                 System.Text.RegularExpressions.Regex rx = new System.Text.RegularExpressions.Regex(@"[wW][hH][eE][rR][eE]\s{1,}[1]\s{0,}[=]\s{0,}[1]");
@@ -584,6 +585,11 @@ namespace Bramero.Vision
                     SqlHelper.ExecuteNonQuery(Bramero.Base.Configuration.Configure.ConnectionStringMSSQL, CommandType.Text, _Select);
 
                     // Jeżeli ok, to zapisujemy
+                    if (_DataSpyID != "")
+                    {
+                        dtVS_DataSpy.DB_Remove(_DataSpyID);
+                        dtVS_DataSpy.DB_RemoveByParentID(_DataSpyID);
+                    }
                     _p = dtVS_DataSpy.DB_Update(_DataSpyID, FormID, LoginUser.UserID, "", txtSpyName.Text, txtOutput.Text, false, false, "", 0, "", "", 0, chkIsPublic.Checked);
                 }
 
@@ -624,6 +630,33 @@ namespace Bramero.Vision
 
             if (_ERR == "")
             {
+                System.Text.RegularExpressions.Regex rx = new System.Text.RegularExpressions.Regex(@"[wW][hH][eE][rR][eE]\s{1,}[1]\s{0,}[=]\s{0,}[1]");
+                string _Select = rx.Replace(myObject.SQLSelectGrid, "WHERE 1 = 1 AND " + _Builder.ToString());
+                rx = new System.Text.RegularExpressions.Regex(@"[@]{1}[A-Za-z0-9_]{1,}");
+                _Select = rx.Replace(_Select, "NULL");
+
+                _Select = string.Format(_Select,
+                    ((myObject.OrderBy == "") ?
+                        myObject.PKLists.Substring(0, myObject.PKLists.Length - 1).Replace(';', ',')
+                        : myObject.OrderBy),
+                    "1", "1");
+
+                try
+                {
+                    SqlHelper.ExecuteNonQuery(Bramero.Base.Configuration.Configure.ConnectionStringMSSQL, CommandType.Text, _Select);
+                }
+
+                catch (Exception ex)
+                {
+                    lblError.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLORERROR);
+                    lblError.Text = "<h4>Błędnie zbudowany DataSpy!</h4>" + ex.Message;
+                    if (mySettings.IsDebugMode > 0)
+                    {
+                        lblError.Text += "<br /><br /><b>Twój DataSpy : </b><br />" + _Select;
+                    }
+                    return;
+                }
+
                 if (_DataSpyID != "")
                 {
                     dtVS_DataSpy.DB_Remove(_DataSpyID);
@@ -653,33 +686,6 @@ namespace Bramero.Vision
                     }
                 }
 
-                System.Text.RegularExpressions.Regex rx = new System.Text.RegularExpressions.Regex(@"[wW][hH][eE][rR][eE]\s{1,}[1]\s{0,}[=]\s{0,}[1]");
-                string _Select = rx.Replace(myObject.SQLSelectGrid, "WHERE 1 = 1 AND " + _Builder.ToString());
-                rx = new System.Text.RegularExpressions.Regex(@"[@]{1}[A-Za-z0-9_]{1,}");
-                _Select = rx.Replace(_Select, "NULL");
-
-                _Select = string.Format(_Select,
-                    ((myObject.OrderBy == "") ?
-                        myObject.PKLists.Substring(0, myObject.PKLists.Length - 1).Replace(';', ',')
-                        : myObject.OrderBy),
-                    "1", "1");
-
-                try
-                {
-                    SqlHelper.ExecuteNonQuery(Bramero.Base.Configuration.Configure.ConnectionStringMSSQL, CommandType.Text, _Select);
-                }
-
-                catch (Exception ex)
-                {
-                    lblError.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLORERROR);
-                    lblError.Text = "<h4>Błędnie zbudowany DataSpy!</h4>" + ex.Message;
-                    if (mySettings.IsDebugMode > 0)
-                    {
-                        lblError.Text += "<br /><br /><b>Twój DataSpy : </b><br />" + _Select;
-                    }
-                    return;
-                }
-
                 Response.Redirect(Request.ServerVariables["SCRIPT_NAME"].ToString()
                     + "?FID=" + FormID
                     + "&DataSpyID=" + _p.F_DataSpyID + "&Saved=1");
@@ -698,7 +704,7 @@ namespace Bramero.Vision
         /// </summary>
         protected void btnRemove_Click(object sender, EventArgs e)
         {
-            if (_DataSpyID != "")
+            if ((_DataSpyID != "") && CanModify())
             {
                 dtVS_DataSpy.DB_Remove(_DataSpyID);
                 dtVS_DataSpy.DB_RemoveByParentID(_DataSpyID);
@@ -765,6 +771,18 @@ namespace Bramero.Vision
             rep.DataBind();
         }
         /// <summary>
+        /// Czy bieżący użytkownik może zmieniać DataSpy
+        /// </summary>
+        private bool CanModify()
+        {
+            if ((_DataSpyID == "") || (LoginUser.GroupID == mySettings.AdminGroupID))
+            {
+                return true;
+            }
+            dtVS_DataSpy d = dtVS_DataSpy.DB_GetByID(_DataSpyID);
+            return (d == null) || (d.F_UserID == LoginUser.UserID);
+        }
+        /// <summary>
         /// Zapisuje dane z kontrolek do tabeli DT
         /// </summary>
         private void doSave()
@@ -828,7 +846,7 @@ namespace Bramero.Vision
                             {
                                 case dtVS_FormFields.eControlType.Numeric:
                                 case dtVS_FormFields.eControlType.CheckBox:
-                                    _Builder.Append(x["FilterField"].ToString()).Append(" = ").Append(x["FilterValue"].ToString()).Append(" ");
+                                    _Builder.Append(x["FilterField"].ToString()).Append(" = '").Append(x["FilterValue"].ToString().Replace("'", "''")).Append("' ");
                                     break;
                                 case dtVS_FormFields.eControlType.DateTime:
                                     _Builder.Append("CONVERT(NVARCHAR(10),").Append(x["FilterField"].ToString()).Append(",121) = '").Append(x["FilterValue"].ToString().Replace("'", "''")).Append("' ");
@@ -911,7 +929,7 @@ namespace Bramero.Vision
                             {
                                 case dtVS_FormFields.eControlType.Numeric:
                                 case dtVS_FormFields.eControlType.CheckBox:
-                                    _Builder.Append(x["FilterField"].ToString()).Append(" > ").Append(x["FilterValue"].ToString()).Append(" ");
+                                    _Builder.Append(x["FilterField"].ToString()).Append(" > '").Append(x["FilterValue"].ToString().Replace("'", "''")).Append("' ");
                                     break;
                                 case dtVS_FormFields.eControlType.DateTime:
                                     _Builder.Append("CONVERT(NVARCHAR(10),").Append(x["FilterField"].ToString()).Append(",121) > '").Append(x["FilterValue"].ToString().Replace("'", "''")).Append("' ");
@@ -926,7 +944,7 @@ namespace Bramero.Vision
                             {
                                 case dtVS_FormFields.eControlType.Numeric:
                                 case dtVS_FormFields.eControlType.CheckBox:
-                                    _Builder.Append(x["FilterField"].ToString()).Append(" < ").Append(x["FilterValue"].ToString()).Append(" ");
+                                    _Builder.Append(x["FilterField"].ToString()).Append(" < '").Append(x["FilterValue"].ToString().Replace("'", "''")).Append("' ");
                                     break;
                                 case dtVS_FormFields.eControlType.DateTime:
                                     _Builder.Append("CONVERT(NVARCHAR(10),").Append(x["FilterField"].ToString()).Append(",121) < '").Append(x["FilterValue"].ToString().Replace("'", "''")).Append("' ");

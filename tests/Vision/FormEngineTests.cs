@@ -188,6 +188,8 @@ namespace Enterprise.Tests.Vision
                 string spy = Spy + "&DataSpyID=" + id;
                 string html = b.Post(spy, b.Get(spy), new Dictionary<string, string> { { "btnSetDefault", "x" } });
                 Assert.Contains("Filtr T13 spy jest domyślny", html);
+                b.Post(spy, b.Get(spy), new Dictionary<string, string> { { "txtOutput", "Name LIKE" }, { "btnSave", "x" } });
+                Assert.NotNull(Scalar("SELECT DataSpyID FROM VS_DataSpy WHERE DataSpyID = @id", new SqlParameter("@id", id)));
 
                 string grid = Grid(new Browser().Get("SimpleForm.aspx?FID=FCUSTMASTER&u=ADMIN"));
                 Assert.Contains("Nowak i Syn", grid);
