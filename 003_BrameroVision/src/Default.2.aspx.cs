@@ -193,7 +193,7 @@ namespace Bramero.Vision
                                         _value=_value.Replace(',', '.');
                                     }
                                     strElem = valsElem[j] == null ? "" : valsElem[j];
-                                    strElem = strElem + (strElem == "" ? "" : ",") + _value;
+                                    strElem = strElem + (valsElem[j] == null ? "" : ",") + _value;
 
                                     valsElem[j] = strElem;
                                 }
@@ -266,7 +266,7 @@ namespace Bramero.Vision
 
                                     }
                                     strData = valsData[i] == null ? "" : valsData[i];
-                                    strData = strData + (strData == "" ? "" : ",") + _value;
+                                    strData = strData + (valsData[i] == null ? "" : ",") + _value;
 
                                     valsData[i] = strData;
                                 }

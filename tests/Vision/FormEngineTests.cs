@@ -347,6 +347,18 @@ namespace Enterprise.Tests.Vision
             });
         }
 
+        [Fact]
+        public void ChartDataListsKeepAnEmptyFirstValue()
+        {
+            string go = "GO" + System.Environment.NewLine;
+            WithOwnForm("T27CHA", "nvarchar(50)", "CHA", "System.String", 50, "#E.a#|#M.b#" + go + "E:SELECT '' AS a UNION ALL SELECT 'x'" + go + "D:SELECT '' AS b UNION ALL SELECT 'y'", () =>
+            {
+                Browser b = new Browser();
+                b.Get("SimpleForm.aspx?FID=T27CHA&u=ADMIN");
+                Assert.Equal(",x|,y", b.Get("chd.aspx?FID=T27CHA&FLD=Name&u=ADMIN"));
+            });
+        }
+
         [Theory]
         [InlineData("PU2", "FCUSTOMERS;CustomerID<CustomerID")]
         [InlineData("DDL", "SELECT CustomerID, Name FROM Customers")]
