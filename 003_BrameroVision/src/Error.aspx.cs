@@ -22,7 +22,7 @@ namespace Bramero.Vision
 
             lblErrorInfo.Visible = true;
             if (Err != null)
-                lblErrorInfo.Text = Err.Message;
+                lblErrorInfo.Text = Server.HtmlEncode(Err.Message);
             else
                 lblErrorInfo.Text = "Błąd / Error";
             // Any positive debug level shows the manager link; zero or a negative value hides it.
