@@ -30,12 +30,12 @@ namespace Bramero.Vision
                         this.liMain.Text +=
                         "<br /><b style=\"color:red;text-decoration:underline;\">"
                         + (i + 1).ToString() + ". OBIEKT : <a href=\"javascript:void(0);\" onclick=\"javascript:popUp('Admin.aspx?FID="
-                        + err.Parent._FormID + "',1070,630);\" >"
-                        + err.Parent._FormID + "</a></b><br />"
+                        + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(Convert.ToString(err.Parent._FormID)))) + "',1070,630);\" >"
+                        + HttpUtility.HtmlEncode(Convert.ToString(err.Parent._FormID)) + "</a></b><br />"
                         + err.Message + "<br />"
-                        + err.myException.Source + "<br />"
-                        + err.myException.Message + "<br />"
-                        + err.myException.StackTrace + "<br />";
+                        + HttpUtility.HtmlEncode(err.myException.Source) + "<br />"
+                        + HttpUtility.HtmlEncode(err.myException.Message) + "<br />"
+                        + HttpUtility.HtmlEncode(err.myException.StackTrace) + "<br />";
                     }
                     catch (Exception)
                     { 
