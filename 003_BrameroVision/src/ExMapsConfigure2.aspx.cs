@@ -957,10 +957,9 @@ namespace Bramero.Vision
                     break;
                 case "save":
                     XmlDocument lDoc;
-                    // Only the second '$'-separated segment is taken as XML. A literal '$'
-                    // anywhere in the posted control values would cut the document short, and
-                    // LoadXml would then throw into the catch below.
-                    lMapID = lOkres.Split('$')[1];
+                    // Everything after the first '$' is taken as XML, so a '$' in the posted
+                    // control values stays part of the document.
+                    lMapID = lOkres.Substring(lOkres.IndexOf('$') + 1);
                     try
                     {
                         lCallbackResult = "save$";
@@ -979,6 +978,14 @@ namespace Bramero.Vision
                             lMap = new dtSYExMaps();
                             lMap.F_MapID = Guid.NewGuid().ToString();
                             lMap.F_Type = "FIELD";
+                            lMap.F_ReportID = Request.QueryString["rep"];
+                            lMap.F_TableName = Request.QueryString["tab"];
+                            foreach (RepeaterItem lItem in repExMaps.Items)
+                            {
+                                HiddenField lHf = (HiddenField)lItem.FindControl("hfMapID");
+                                if (lHf != null && lHf.ClientID == lNode.Attributes["ClientMapID"].Value)
+                                    lMap.F_FieldName = ((Label)lItem.FindControl("lblFieldName")).Text;
+                            }
                             // Both values are JavaScript-string-encoded because they are spliced
                             // into script text that the client evaluates.
                             lCallbackResult += "document.getElementById('" + HttpUtility.JavaScriptStringEncode(lNode.Attributes["ClientMapID"].Value) + "').value = '" + HttpUtility.JavaScriptStringEncode(lMap.F_MapID) + "';";

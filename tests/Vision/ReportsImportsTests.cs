@@ -167,6 +167,25 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
+        public void ExcelMapOptionsSavedForANewRowBelongToItsReportColumn()
+        {
+            MapReport("T33E", "Ex");
+            Browser b = new Browser();
+            string page = "ExMapsConfigure2.aspx?u=ADMIN&rep=T33E&tab=Ex";
+            string html = b.Get(page);
+            string client = Regex.Match(html, "id=\"(repExMaps_ctl02_hfMapID[^\"]*)\"").Groups[1].Value;
+            StringBuilder data = new StringBuilder("<xml><Controls MapID=\"\" ClientMapID=\"" + client + "\">");
+            foreach (string n in "BLeft BRight BTop BBottom Bold Italic Underline WrapText Autofit".Split(' '))
+                data.Append("<" + n + ">false</" + n + ">");
+            foreach (string n in ("BLeftWeight BLeftLineStyle BRightWeight BRightLineStyle BTopWeight BTopLineStyle BBottomWeight BBottomLineStyle ForeColor ForeColorAlt Font FontSize " +
+                "BGColor BGColorAlt HorizontalAlignment VerticalAlignment Option ColumnWidth Orientation RowHeight BTopColor BRightColor BBottomColor BLeftColor").Split(' '))
+                data.Append("<" + n + "></" + n + ">");
+            data.Append("<NumberFormat>0.00 $</NumberFormat></Controls></xml>");
+            b.Post(page, html, new Dictionary<string, string> { { "__CALLBACKID", "__Page" }, { "__CALLBACKPARAM", "save$" + data } });
+            Assert.Equal("0.00 $", Sql("SELECT NumberFormat FROM SYExMaps WHERE ReportID = 'T33E' AND TableName = 'Ex' AND FieldName = 'City' AND Type = 'FIELD'"));
+        }
+
+        [Fact]
         public void SaveReportCommandFillsTheReportsExcelTemplateWithItsMapsInTheirFormat()
         {
             MapReport("T18S", "Ex");
