@@ -499,24 +499,24 @@ namespace Bramero.Vision {
                 if (ViewType == 0) {
                     Bramero.Base.Controls.ARxTextBox tx = (Bramero.Base.Controls.ARxTextBox)table.Rows[_row].Cells[_col].Controls[1];
                     tx.ARxValue = _fld.F_NoColspan;
-                    // Cells covered by a span are disabled. Because F_NoColumn is one-based,
-                    // F_NoColumn + j is the zero-based index of the cells right of the field:
+                    // Cells covered by a span are disabled. Because _col is zero-based,
+                    // _col + 1 + j is the zero-based index of the cells right of the field:
                     // column 2 with span 3 disables cells 2 and 3.
                     if (_fld.F_NoColspan > 1) {
                         tx.BackColor = System.Drawing.Color.Yellow;
                         for (int j = 0; j < _fld.F_NoColspan - 1; j++) {
-                            if (table.Rows[_row].Cells.Count > (_fld.F_NoColumn + j)) {
-                                b = (Button)table.Rows[_fld.F_NoRow - 1].Cells[_fld.F_NoColumn + j].Controls[0];
+                            if (table.Rows[_row].Cells.Count - 1 > (_col + 1 + j)) {
+                                b = (Button)table.Rows[_row].Cells[_col + 1 + j].Controls[0];
                                 b.Enabled = false;
-                                b = (Button)table.Rows[_fld.F_NoRow - 1].Cells[_fld.F_NoColumn + j].Controls[2];
+                                b = (Button)table.Rows[_row].Cells[_col + 1 + j].Controls[2];
                                 b.Enabled = false;
 
                                 if (ViewType == 2) {
-                                    Bramero.Base.Controls.ARxDropDownList lst = (Bramero.Base.Controls.ARxDropDownList)table.Rows[_fld.F_NoRow - 1].Cells[_fld.F_NoColumn + j].Controls[1];
+                                    Bramero.Base.Controls.ARxDropDownList lst = (Bramero.Base.Controls.ARxDropDownList)table.Rows[_row].Cells[_col + 1 + j].Controls[1];
                                     lst.Enabled = false;
                                 }
                                 else {
-                                    Bramero.Base.Controls.ARxTextBox ltx = (Bramero.Base.Controls.ARxTextBox)table.Rows[_fld.F_NoRow - 1].Cells[_fld.F_NoColumn + j].Controls[1];
+                                    Bramero.Base.Controls.ARxTextBox ltx = (Bramero.Base.Controls.ARxTextBox)table.Rows[_row].Cells[_col + 1 + j].Controls[1];
                                     ltx.Enabled = false;
                                 }
                             }
@@ -603,9 +603,11 @@ namespace Bramero.Vision {
                                 Button BtnField = (Button)CurrNextTableCell.Controls[0];
                                 if (BtnField.Text == "") {
                                     BtnField.Enabled = true;
-                                    Button btnDelete = (Button)CurrNextTableCell.Controls[2];
-                                    btnDelete.Enabled = true;
-                                    if (ViewType == 2) {
+                                    if (ViewType < 3) {
+                                        Button btnDelete = (Button)CurrNextTableCell.Controls[2];
+                                        btnDelete.Enabled = true;
+                                    }
+                                    if (ViewType >= 2) {
                                         Bramero.Base.Controls.ARxDropDownList lst = (Bramero.Base.Controls.ARxDropDownList)CurrNextTableCell.Controls[1];
                                         lst.Enabled = true;
                                     }
@@ -718,7 +720,8 @@ namespace Bramero.Vision {
                 return;
             if (ViewType == 0) {
                 Bramero.Base.Controls.ARxTextBox tx = (Bramero.Base.Controls.ARxTextBox)CurrTableCell.Controls[1];
-                fld.F_NoColspan = tx.ARxValue == null ? 0 : int.Parse(tx.ARxValue.ToString());
+                int _span;
+                fld.F_NoColspan = tx.ARxValue != null && int.TryParse(tx.ARxValue.ToString(), out _span) ? _span : 0;
             }
             else if (ViewType == 1) {
                 Bramero.Base.Controls.ARxTextBox tx = (Bramero.Base.Controls.ARxTextBox)CurrTableCell.Controls[1];
@@ -733,14 +736,14 @@ namespace Bramero.Vision {
         private void badd_Click(object sender, EventArgs e) {
             Button CtrBtn = (Button)sender;
             // Rows after the clicked one shift down by one in that panel; the ID's row is
-            // zero-based, so clicking row 2 moves fields from stored row 3 on. A null group counts
-            // as C.
+            // zero-based, so clicking row 2 moves fields from stored row 3 on. A null or empty
+            // group counts as C.
             int _row = int.Parse(CtrBtn.ID.Substring(CtrBtn.ID.LastIndexOf("_") + 1)) + 1;
             string _panel = CtrBtn.ID.Substring(CtrBtn.ID.IndexOf("_") + 1, CtrBtn.ID.LastIndexOf("_") - CtrBtn.ID.IndexOf("_") - 1);
 
             foreach (dtVS_FormFields fld in myObject.myConfigure.Fields) {
                 if (fld.F_NoRow >= _row) {
-                    if ((fld.F_PanelGroup == null ? "C" : fld.F_PanelGroup) == _panel) {
+                    if ((string.IsNullOrEmpty(fld.F_PanelGroup) ? "C" : fld.F_PanelGroup) == _panel) {
                         fld.F_NoRow = fld.F_NoRow + 1;
                     }
                 }
@@ -757,7 +760,7 @@ namespace Bramero.Vision {
             if (myObject.getFieldByNoRow(_row, _panel) == null) {
                 foreach (dtVS_FormFields fld in myObject.myConfigure.Fields) {
                     if (fld.F_NoRow >= _row) {
-                        if ((fld.F_PanelGroup == null ? "C" : fld.F_PanelGroup) == _panel) {
+                        if ((string.IsNullOrEmpty(fld.F_PanelGroup) ? "C" : fld.F_PanelGroup) == _panel) {
                             fld.F_NoRow = fld.F_NoRow - 1;
                         }
                     }

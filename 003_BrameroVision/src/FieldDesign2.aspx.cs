@@ -1095,7 +1095,7 @@ namespace Bramero.Vision
 
         /// <summary>
         /// The row number arrives zero-based and becomes 1-based. Fields in that section at or
-        /// below the new row move down one. A null group counts as C.
+        /// below the new row move down one. A null or empty group counts as C.
         /// </summary>
         private void addRow(string eventArgument)
         {
@@ -1106,7 +1106,7 @@ namespace Bramero.Vision
             {
                 if (lFld.F_NoRow >= lRow)
                 {
-                    if ((lFld.F_PanelGroup == null ? "C" : lFld.F_PanelGroup) == lPg)
+                    if ((string.IsNullOrEmpty(lFld.F_PanelGroup) ? "C" : lFld.F_PanelGroup) == lPg)
                     {
                         lFld.F_NoRow = lFld.F_NoRow + 1;
                     }
@@ -1127,7 +1127,7 @@ namespace Bramero.Vision
             {
                 if (lFld.F_NoRow >= lRow)
                 {
-                    if ((lFld.F_PanelGroup == null ? "C" : lFld.F_PanelGroup) == lPg)
+                    if ((string.IsNullOrEmpty(lFld.F_PanelGroup) ? "C" : lFld.F_PanelGroup) == lPg)
                     {
                         lFld.F_NoRow = lFld.F_NoRow - 1;
                     }

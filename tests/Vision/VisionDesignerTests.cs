@@ -218,6 +218,13 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
+        public void FieldDesignResetsAClearedSpan()
+        {
+            string path = "FieldDesign.aspx?u=ADMIN&FID=FCUSTOMERS";
+            Assert.Contains("name=\"C_1_0\" value=\"Name\"", browser.Post(path, browser.Get(path), new Dictionary<string, string> { { "nC_1_0", "" }, { "bC_1_0", "..." } }));
+        }
+
+        [Fact]
         public void FieldDesign2ShowsAFormWithAToolbar()
         {
             Assert.Contains("<div id=\"TB_NEW\"", browser.Get("FieldDesign2.aspx?u=ADMIN&FID=FCUSTOMERS"));
