@@ -106,7 +106,7 @@ namespace Bramero.Vision
             sb.AppendLine("            if (val.indexOf('<marquee') != -1)");
             // If the field holds a marquee, the image is inserted just after the '>' of the first
             // opening marquee tag, so it lands inside the scrolling content rather than before it.
-            sb.AppendLine("                val = val.substring(0, val.indexOf('<marquee')) + val.substr(val.indexOf('<marquee'), val.substring(val.indexOf('<marquee')).indexOf('>') + 1) + '<img src=\"' + document.getElementById('hdfRet').value + '\" />' + val.substring(val.substring(val.indexOf('<marquee')).indexOf('>') + 1);");
+            sb.AppendLine("                val = val.substring(0, val.indexOf('<marquee')) + val.substr(val.indexOf('<marquee'), val.substring(val.indexOf('<marquee')).indexOf('>') + 1) + '<img src=\"' + document.getElementById('hdfRet').value + '\" />' + val.substring(val.indexOf('<marquee') + val.substring(val.indexOf('<marquee')).indexOf('>') + 1);");
             sb.AppendLine("            else");
             sb.AppendLine("                val = '<img src=\"' + document.getElementById('hdfRet').value + '\" />' + val;");
             sb.AppendLine("            opener.document.forms[0]." + Request.QueryString["co"] + ".value = val;");
