@@ -97,7 +97,7 @@ namespace Bramero.Vision
                 sb.AppendLine("                val = opener.document.forms[0][" + co + "].value;");
 
                 sb.AppendLine("                if (val.indexOf('<marquee') != -1)");
-                sb.AppendLine("                    val = val.substring(0, val.indexOf('<marquee')) + val.substr(val.indexOf('<marquee'), val.substring(val.indexOf('<marquee')).indexOf('>') + 1) + '<img src=\"/GetFile.aspx?O=G&ID=' + vID + '\" alt=\"' + vAlt + '\"/>' + val.substring(val.substring(val.indexOf('<marquee')).indexOf('>') + 1);");
+                sb.AppendLine("                    val = val.substring(0, val.indexOf('<marquee')) + val.substr(val.indexOf('<marquee'), val.substring(val.indexOf('<marquee')).indexOf('>') + 1) + '<img src=\"/GetFile.aspx?O=G&ID=' + vID + '\" alt=\"' + vAlt + '\"/>' + val.substring(val.indexOf('<marquee') + val.substring(val.indexOf('<marquee')).indexOf('>') + 1);");
                 sb.AppendLine("                else");
                 sb.AppendLine("                    val = '<img src=\"/GetFile.aspx?O=G&ID=' + vID + '\" alt=\"' + vAlt + '\"/>' + val;");
 
