@@ -530,6 +530,9 @@ namespace Bramero.Vision
             txtCommitQuery.Text = "";
             txtDescription.Text = "";
             txtSheetName.Text = "";
+            txtPreQuery.Text = "";
+            ddlFileType.ClearSelection();
+            ddlErrEvent.ClearSelection();
             chkNoUsed.Checked = false;
         }
 
