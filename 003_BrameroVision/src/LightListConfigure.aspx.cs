@@ -73,12 +73,14 @@ namespace Bramero.Vision
         private void doLoadDdlTables()
         {
             ddlTables.Items.Clear();
-            SqlDataReader tbl = SqlHelper.ExecuteReader(Configure.ConnectionStringMSSQL, CommandType.Text, "SELECT name FROM sysobjects WHERE xtype='U' ORDER BY name");
-            if (tbl != null)
-                while (tbl.Read())
-                {
-                    ddlTables.Items.Add(new ListItem(tbl[0].ToString(), tbl[0].ToString()));
-                }
+            using (SqlDataReader tbl = SqlHelper.ExecuteReader(Configure.ConnectionStringMSSQL, CommandType.Text, "SELECT name FROM sysobjects WHERE xtype='U' ORDER BY name"))
+            {
+                if (tbl != null)
+                    while (tbl.Read())
+                    {
+                        ddlTables.Items.Add(new ListItem(tbl[0].ToString(), tbl[0].ToString()));
+                    }
+            }
         }
         private void doLoadDdlFields()
         {
@@ -93,12 +95,14 @@ namespace Bramero.Vision
         private void doLoadDdlTablesToDS()
         {
             ddlTablesToDS.Items.Clear();
-            SqlDataReader tbl = SqlHelper.ExecuteReader(Configure.ConnectionStringMSSQL, CommandType.Text, "SELECT name FROM sysobjects WHERE xtype='U' ORDER BY name");
-            if (tbl != null)
-                while (tbl.Read())
-                {
-                    ddlTablesToDS.Items.Add(new ListItem(tbl[0].ToString(), tbl[0].ToString()));
-                }
+            using (SqlDataReader tbl = SqlHelper.ExecuteReader(Configure.ConnectionStringMSSQL, CommandType.Text, "SELECT name FROM sysobjects WHERE xtype='U' ORDER BY name"))
+            {
+                if (tbl != null)
+                    while (tbl.Read())
+                    {
+                        ddlTablesToDS.Items.Add(new ListItem(tbl[0].ToString(), tbl[0].ToString()));
+                    }
+            }
         }
         private void doLoadDdlFieldsToDS()
         {
@@ -135,6 +139,7 @@ namespace Bramero.Vision
         }
         private void doLoadDdlFieldID()
         {
+            string selField = ddlFieldID.SelectedValue;
             ddlFieldID.Items.Clear();
             DataSet ds = new DataSet();
             try
@@ -157,13 +162,15 @@ namespace Bramero.Vision
                 {
                     ddlFieldID.Items.Add(new ListItem(ds.Tables[0].Columns[j].ColumnName.ToString(), ds.Tables[0].Columns[j].ColumnName.ToString()));
                 }
-                if (!ddlFieldID.Enabled)
-                    ddlFieldID.SelectedValue = trvLists.SelectedNode.Value;
+                if (!ddlFieldID.Enabled && trvLists.SelectedNode != null && trvLists.SelectedNode.Parent != null && trvLists.SelectedNode.Parent.Text == "Pola")
+                    selField = trvLists.SelectedNode.Value;
+                if (ddlFieldID.Items.FindByValue(selField) != null)
+                    ddlFieldID.SelectedValue = selField;
             }
         }
         private void doLoadListSQLFD()
         {
-            dtSYDocListSQLFD sql = dtSYDocListSQLFD.DB_GetByID(trvLists.Nodes[0].Value, trvLists.SelectedNode.Value);
+            dtSYDocListSQLFD sql = dtSYDocListSQLFD.DB_GetByID(trvLists.Nodes[0].Value, ddlFieldID.SelectedValue);
             if (sql != null)
             {
                 txtFieldCaption.Text = sql.F_Caption;
@@ -477,7 +484,8 @@ namespace Bramero.Vision
                      ex.Message;
             }
             doLoadDDL();
-            ddlLists.SelectedValue = txtDocType.Text;
+            if (ddlLists.Items.FindByValue(txtDocType.Text) != null)
+                ddlLists.SelectedValue = txtDocType.Text;
             txtDocType.Enabled = false;
             doLoadTreeView();
         }
@@ -524,7 +532,7 @@ namespace Bramero.Vision
                 sb.AppendLine("<tr>");
                 for (int j = 0; j < ds.Tables[0].Columns.Count; j++)
                 {
-                    sb.AppendLine("<th>" + ds.Tables[0].Columns[j].ColumnName.ToString() + "</th>");
+                    sb.AppendLine("<th>" + HttpUtility.HtmlEncode(ds.Tables[0].Columns[j].ColumnName.ToString()) + "</th>");
                 }
                 sb.AppendLine("</tr>");
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
@@ -532,7 +540,7 @@ namespace Bramero.Vision
                     sb.AppendLine("<tr>");
                     for (int j = 0; j < ds.Tables[0].Columns.Count; j++)
                     {
-                        sb.AppendLine("<td>" + ds.Tables[0].DefaultView[i][j].ToString() + "</td>");
+                        sb.AppendLine("<td>" + HttpUtility.HtmlEncode(ds.Tables[0].DefaultView[i][j].ToString()) + "</td>");
                     }
                     sb.AppendLine("</tr>");
                 }
