@@ -707,11 +707,11 @@ namespace Bramero.Vision {
             } else {
                 if(chkResetSession.Checked) {
                     if(ddlFormType.SelectedValue == "MainList.aspx") {
-                        // Appends "R=1" with no separator of its own; it relies on the link ending
-                        // in "&" or "%26", as the builders above produce.
-                        txtFormTypeCust.Text += (chkResetSession.Checked ? "R=1" : "");
+                        // Appends "R=1", adding a separator only when the link does not already
+                        // end in one.
+                        txtFormTypeCust.Text += (chkResetSession.Checked ? (txtFormTypeCust.Text.EndsWith("%26") ? "" : "%26") + "R=1" : "");
                     } else {
-                        txtFormTypeCust.Text += (chkResetSession.Checked ? "R=1" : "");
+                        txtFormTypeCust.Text += (chkResetSession.Checked ? (txtFormTypeCust.Text.EndsWith("&") || txtFormTypeCust.Text.EndsWith("?") ? "" : "&") + "R=1" : "");
                     }
                 }
             }
