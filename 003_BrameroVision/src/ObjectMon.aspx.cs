@@ -139,6 +139,7 @@ namespace Bramero.Vision
         /// </summary>
         protected void btnRefreshList_Click(object sender, EventArgs e)
         {
+            ARxDropDownList1.Items.Clear();
             doLoadCombo();
         }
 
@@ -838,6 +839,10 @@ namespace Bramero.Vision
         /// </summary>
         protected void btnDataset_Click(object sender, EventArgs e)
         {
+            if (myObject == null)
+            {
+                return;
+            }
             grdDataset.DataSource = myObject.Dataset;
             grdDataset.DataBind();
         }

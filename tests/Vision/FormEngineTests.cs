@@ -166,6 +166,10 @@ namespace Enterprise.Tests.Vision
             string objects = b.Get("ObjectMon.aspx?u=ADMIN");
             Assert.Contains("FCUSTMASTER - Bramero.Vision.Lib.myObject", objects);
             Assert.Contains("FORDERS - Bramero.Vision.Lib.myObject", objects);
+            objects = b.Post("ObjectMon.aspx?u=ADMIN", objects, new Dictionary<string, string> { { "btnRefreshList", "RefreshList" } });
+            Assert.Single(Regex.Matches(objects, "<option[^>]*>[^<]*FORDERS - "));
+            Browser none = new Browser();
+            Assert.Contains("name=\"btnRefreshList\"", none.Post("ObjectMon.aspx?u=ADMIN", none.Get("ObjectMon.aspx?u=ADMIN"), new Dictionary<string, string> { { "btnDataset", "Dataset" } }));
 
             string tracer = b.Get("Tracer.aspx?FID=FORDERS&u=ADMIN");
             tracer = b.Post("Tracer.aspx?FID=FORDERS&u=ADMIN", tracer, new Dictionary<string, string> { { "btnRefresh", "Refresh" } });
