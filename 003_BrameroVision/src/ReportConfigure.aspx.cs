@@ -1006,7 +1006,7 @@ namespace Bramero.Vision
                             }
                         }
                     }
-                    vReportType = txtReportType.Text;
+                    if (vReportType == "") vReportType = txtReportType.Text;
                     dtSYReports.DB_Update(txtRReportID.Text, ddlChooseRGroups.SelectedValue, txtRReportName.Text, txtVisibilityFlags.Text, txtROrderByClause.Text.Trim() == "" ? 0 : double.Parse(txtROrderByClause.Text), txtRReportCaption.Text, chkRVisible.Checked, vReportType, txtDescAdmin.Text, txtDescUser.Text, ddlRConnType.SelectedValue, f.F_FileID, chkFileInDB.Checked, vOutputType, f.F_FileID2);
                     lblReportInfo.ForeColor = ColorTranslator.FromHtml(mySettings.COLOROK);
                     lblReportInfo.Text = mySettings.GetAdminMsg(base.LoginUser, dtVS_LangMsgsAdmin.eMsg.platnosci_reportGroups_msgSaveReportOk, "Zapisano dane.");
@@ -1567,7 +1567,7 @@ namespace Bramero.Vision
                     if (!(p.DefaultValue == null))
                     {
                         rescol = p.DefaultValue.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
-                        Er = rescol[0];
+                        Er = rescol.Length > 0 ? rescol[0] : "";
                         if (rescol.Length > 1)
                         {
 

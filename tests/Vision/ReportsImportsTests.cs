@@ -47,7 +47,7 @@ namespace Enterprise.Tests.Vision
         {
             Sql("DELETE FROM SYReportFields WHERE ReportID = 'T18R'; DELETE FROM SYReportSelects WHERE ReportID = 'T18R'; DELETE FROM SYFiles WHERE FileID2 = 't18-rpt'");
             Sql("INSERT INTO SYFiles (FileID2, FileName, FileSize, img) VALUES ('t18-rpt', 'T18Sales.rpt', 0, @p0)",
-                Encoding.UTF8.GetBytes("<report name=\"T18Sales\"><parameter name=\"Year\" prompt=\"Sales year\" /></report>"));
+                Encoding.UTF8.GetBytes("<report name=\"T18Sales\"><parameter name=\"Year\" prompt=\"Sales year\" /><parameter name=\"Month\" prompt=\"Sales month\"><default /></parameter></report>"));
             Browser b = new Browser();
             string page = "ReportConfigure.aspx?u=ADMIN";
             string html = b.Get(page);
@@ -57,6 +57,7 @@ namespace Enterprise.Tests.Vision
                 { "ddlChooseRGroups", "T18G" }, { "chkFileInDB", "on" }, { "file", "t18-rpt" }, { "chkRVisible", "on" }, { "btnSaveReport", "x" } });
             html = b.Post(page, html, new Dictionary<string, string> { { "btnCreateDefaultFields", "x" } });
             Assert.Equal("Sales year", Sql("SELECT Caption FROM SYReportFields WHERE ReportID = 'T18R' AND FieldID = 'Year'"));
+            Assert.Equal("Sales month", Sql("SELECT Caption FROM SYReportFields WHERE ReportID = 'T18R' AND FieldID = 'Month'"));
             html = b.Post(page, html, new Dictionary<string, string> { { "btnReportSelects", "x" } });
             Assert.Contains("name=\"txtSQLStmt\"", html);
             html = b.Post(page, html, new Dictionary<string, string> { { "ddlReports", "T18R" }, { "txtTableName", "Sales" }, { "txtSQLStmt", "SELECT Name FROM Customers WHERE @Year > 0" }, { "btnSaveReportSelect", "x" } });
