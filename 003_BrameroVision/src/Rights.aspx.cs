@@ -1003,7 +1003,7 @@ namespace Bramero.Vision
         /// </summary>
         public string CreateLink(string ControlID)
         {
-            return "javascript:popUp('Admin.aspx?FID=" + this.FormID + "&FD=" + ControlID + "',1070,630);void(0)";
+            return "javascript:popUp('Admin.aspx?FID=" + HttpUtility.UrlEncode(HttpUtility.UrlEncode(this.FormID)) + "&FD=" + ControlID + "',1070,630);void(0)";
         }
         /// <summary>
         /// Writes one rights row per button or panel and one per form field. When vIsAll is true,
