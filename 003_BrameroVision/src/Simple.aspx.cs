@@ -1436,7 +1436,7 @@ namespace Bramero.Vision
                                     tcIS2.Controls.Add(rt);
                                     myObject.myConfigure.Controls[addcounter].ClientID = rt.ClientID;
 
-                                    Page.ClientScript.RegisterOnSubmitStatement(rt.GetType(), "editor", "FCKeditorAPI.GetInstance('" + ClientID + "_" + rt.ClientID + "').UpdateLinkedField();");
+                                    Page.ClientScript.RegisterOnSubmitStatement(rt.GetType(), "editor" + rt.ClientID, "FCKeditorAPI.GetInstance('" + ClientID + "_" + rt.ClientID + "').UpdateLinkedField();");
                                     break;
                                 case dtVS_FormFields.eControlType.InsertFile:
                                     ARxFile fi = new ARxFile();
@@ -2213,7 +2213,7 @@ namespace Bramero.Vision
                                 bbc.ARxOnClick = "javascript:window.open('" + f.F_ControlSource + "');";
                             else
                                 if (f.Value != null && f.Value.ToString() != "")
-                                    bbc.ARxOnClick = "javascript:window.open('" + f.Value.ToString() + "');";
+                                    bbc.ARxOnClick = "javascript:window.open('" + HttpUtility.JavaScriptStringEncode(f.Value.ToString()) + "');";
                             break;
                         default:
                             break;
