@@ -88,7 +88,10 @@ namespace Bramero.Vision
                         }
                         sc.param = fld.F_Caption;
                         doPrepareCommand(ref sc, false);
-                        lblLabel.Text = sc.param2[0].ToString();
+                        if (lblLabel != null)
+                        {
+                            lblLabel.Text = sc.param2[0].ToString();
+                        }
                     }
                     // Same rule for the tooltip: 1 is SQL, 2 is script. The computed text replaces
                     // the configured tooltip for every control below.
@@ -604,13 +607,19 @@ namespace Bramero.Vision
                                 (fld.F_FieldName.IndexOf("{1}") > -1 && myObject.myError.Message == "")
                                 )
                             {
-                                lblLabel.Visible = false;
+                                if (lblLabel != null)
+                                {
+                                    lblLabel.Visible = false;
+                                }
                                 lblMsg.Visible = false;
                                 continue;
                             }
                             else if (fld.F_FieldName.IndexOf("{0}") > -1 && myObject.myError.Message != "")
                             {
-                                lblLabel.Visible = false;
+                                if (lblLabel != null)
+                                {
+                                    lblLabel.Visible = false;
+                                }
                                 lblMsg.Visible = false;
                                 continue;
                             }
@@ -618,7 +627,10 @@ namespace Bramero.Vision
                             {
                                 // Only messages that pass both checks are shown, together with
                                 // their caption label.
-                                lblLabel.Visible = true;
+                                if (lblLabel != null)
+                                {
+                                    lblLabel.Visible = true;
+                                }
                                 lblMsg.Visible = true;
                             }
                         }
