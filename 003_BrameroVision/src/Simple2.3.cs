@@ -670,9 +670,12 @@ namespace Bramero.Vision
                     // with ":=", so doPrepareCommand gets both parts in one string.
                     tsCom.param = dt.F_Caption + ":=" + TTd;
                     doPrepareCommand(ref tsCom, false);
-                    // Unlike the field loop, this does not check the label for null, so a dynamic
-                    // caption needs a label named "lbl_" + field id in the markup.
-                    hblab.Text = tsCom.param2[0].ToString();
+                    // As in the field loop, the caption is set only when a label named "lbl_" +
+                    // field id exists in the markup.
+                    if (hblab != null)
+                    {
+                        hblab.Text = tsCom.param2[0].ToString();
+                    }
                 }
                 if (dt.F_DynTooltip > 0)
                 {
