@@ -2634,14 +2634,17 @@ namespace Bramero.Vision
                 if (myObject.myConfigure.TLineFields.ItemBGColorStop != null && myObject.myConfigure.TLineFields.ItemBGColorStop.F_FieldName != null)
                     myTLine.ARxFieldItemBGColorStop = myObject.myConfigure.TLineFields.ItemBGColorStop.F_FieldName;
 
-                sTLineItem columnFieldDescription = new sTLineItem(myObject.myConfigure.TLineFields.Description.F_FieldID);
-                columnFieldDescription.Caption = myObject.myConfigure.TLineFields.Description.F_Caption;
-                columnFieldDescription.Type = myObject.myConfigure.TLineFields.Description.F_ControlType;
-                sTLineItem[] columnFields = new sTLineItem[] {new sTLineItem(myObject.myConfigure.TLineFields.ItemDateFrom.F_FieldID), 
-                                                                new sTLineItem(myObject.myConfigure.TLineFields.ItemDateTo.F_FieldID),
-                                                                columnFieldDescription};
+                if (myObject.myConfigure.TLineFields.Description != null && myObject.myConfigure.TLineFields.ItemDateFrom != null && myObject.myConfigure.TLineFields.ItemDateTo != null)
+                {
+                    sTLineItem columnFieldDescription = new sTLineItem(myObject.myConfigure.TLineFields.Description.F_FieldID);
+                    columnFieldDescription.Caption = myObject.myConfigure.TLineFields.Description.F_Caption;
+                    columnFieldDescription.Type = myObject.myConfigure.TLineFields.Description.F_ControlType;
+                    sTLineItem[] columnFields = new sTLineItem[] {new sTLineItem(myObject.myConfigure.TLineFields.ItemDateFrom.F_FieldID), 
+                                                                    new sTLineItem(myObject.myConfigure.TLineFields.ItemDateTo.F_FieldID),
+                                                                    columnFieldDescription};
                     
-                myTLine.FieldsStd = columnFields;
+                    myTLine.FieldsStd = columnFields;
+                }
                 myTLine.KeyField = myObject.PKLists;
 
                 if (myObject.myConfigure.TLineColumns.Length > 0)

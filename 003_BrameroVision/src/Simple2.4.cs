@@ -816,19 +816,24 @@ namespace Bramero.Vision
 				if (myObject.myConfigure.TLineFields.ItemBGColorStop != null
 					&& myObject.myConfigure.TLineFields.ItemBGColorStop.F_FieldName != null)
 					myTLine.ARxFieldItemBGColorStop = myObject.myConfigure.TLineFields.ItemBGColorStop.F_FieldName;
-				// Description, ItemDateFrom and ItemDateTo are dereferenced here with no null
-				// check, unlike the field name assignments above.
-				sTLineItem tli = new sTLineItem(myObject.myConfigure.TLineFields.Description.F_FieldID);
-				tli.Caption = myObject.myConfigure.TLineFields.Description.F_Caption;
-				tli.Type = myObject.myConfigure.TLineFields.Description.F_ControlType;
-				tli.ReadOnly = myObject.myConfigure.TLineFields.Description.F_ReadOnly;
+				// The standard item fields are set only when Description, ItemDateFrom and
+				// ItemDateTo are all configured.
+				if (myObject.myConfigure.TLineFields.Description != null
+					&& myObject.myConfigure.TLineFields.ItemDateFrom != null
+					&& myObject.myConfigure.TLineFields.ItemDateTo != null)
+				{
+					sTLineItem tli = new sTLineItem(myObject.myConfigure.TLineFields.Description.F_FieldID);
+					tli.Caption = myObject.myConfigure.TLineFields.Description.F_Caption;
+					tli.Type = myObject.myConfigure.TLineFields.Description.F_ControlType;
+					tli.ReadOnly = myObject.myConfigure.TLineFields.Description.F_ReadOnly;
 
-				myTLine.FieldsStd =
-					new sTLineItem[]
-						{
-							new sTLineItem(myObject.myConfigure.TLineFields.ItemDateFrom.F_FieldID),
-							new sTLineItem(myObject.myConfigure.TLineFields.ItemDateTo.F_FieldID), tli
-						};
+					myTLine.FieldsStd =
+						new sTLineItem[]
+							{
+								new sTLineItem(myObject.myConfigure.TLineFields.ItemDateFrom.F_FieldID),
+								new sTLineItem(myObject.myConfigure.TLineFields.ItemDateTo.F_FieldID), tli
+							};
+				}
 
 				myTLine.KeyField = myObject.PKLists;
 				// The group width is summed from the group columns' widths, then replaced by

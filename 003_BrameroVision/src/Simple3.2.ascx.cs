@@ -479,19 +479,23 @@ namespace Bramero.Vision
                                 }
                             }
 
-                            // The Description, ItemDateFrom and ItemDateTo fields are dereferenced
-                            // without the null checks used above, so the form must configure all
-                            // three.
-                            sTLineItem i1 = new sTLineItem(myObject.myConfigure.TLineFields.Description.F_FieldID);
-                            i1.Caption = myObject.myConfigure.TLineFields.Description.F_Caption;
-                            i1.Type = myObject.myConfigure.TLineFields.Description.F_ControlType;
+                            // The standard item fields are set only when Description, ItemDateFrom
+                            // and ItemDateTo are all configured.
+                            if (myObject.myConfigure.TLineFields.Description != null
+                                && myObject.myConfigure.TLineFields.ItemDateFrom != null
+                                && myObject.myConfigure.TLineFields.ItemDateTo != null)
+                            {
+                                sTLineItem i1 = new sTLineItem(myObject.myConfigure.TLineFields.Description.F_FieldID);
+                                i1.Caption = myObject.myConfigure.TLineFields.Description.F_Caption;
+                                i1.Type = myObject.myConfigure.TLineFields.Description.F_ControlType;
 
-                            sTLineItem[] items = { new sTLineItem(myObject.myConfigure.TLineFields.ItemDateFrom.F_FieldID),
-                                                   new sTLineItem(myObject.myConfigure.TLineFields.ItemDateTo.F_FieldID),
-                                                   i1
-                                                 };
+                                sTLineItem[] items = { new sTLineItem(myObject.myConfigure.TLineFields.ItemDateFrom.F_FieldID),
+                                                       new sTLineItem(myObject.myConfigure.TLineFields.ItemDateTo.F_FieldID),
+                                                       i1
+                                                     };
 
-                            myTLine.FieldsStd = items;
+                                myTLine.FieldsStd = items;
+                            }
                             myTLine.KeyField = myObject.PKLists;
                             // Group width is reset, then summed from the widths of the
                             // group-description and description columns. A configured TLGroupWidth
