@@ -1134,7 +1134,7 @@ namespace Bramero.Vision
                                     html9.Visible = fields2.F_Visible;
                                     if (fields2.F_ValidateErrMessage != "")
                                     {
-                                        html9.ARxOnClick = "javascript:if(confirm('" + fields2.F_ValidateErrMessage + "')){popUp('SimpleImport.aspx?FID=" + fields2.Options_GetFormID() + "&IMP=" + fields2.F_ControlSource + "' + getParam()," + 610 + "," + 250 + ");}";
+                                        html9.ARxOnClick = "javascript:if(confirm('" + fields2.F_ValidateErrMessage + "')){popUp('SimpleImport.aspx?FID=" + this.FormID + "&IMP=" + fields2.F_ControlSource + "' + getParam()," + 610 + "," + 250 + ");}";
                                     }
                                     else
                                     {
