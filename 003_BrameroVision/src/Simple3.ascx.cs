@@ -190,7 +190,7 @@ namespace Bramero.Vision
 
                 // A grid form loads through the grid click path, which clears and loads when no
                 // row key is selected and AutoSelectFirstRow is set.
-                if (myObject.myConfigure.Form.F_ShowGrid) 
+                if (myObject.myConfigure.Form != null && myObject.myConfigure.Form.F_ShowGrid) 
                     myGrid2_Click(myGrid2, EventArgs.Empty);
                 else
                     doLoad();
