@@ -231,7 +231,7 @@ namespace Bramero.Vision
                 try
                 {
                     int i;
-                    i = myFile.PostedFile.FileName.LastIndexOf("\\");
+                    i = Math.Max(myFile.PostedFile.FileName.LastIndexOf("\\"), myFile.PostedFile.FileName.LastIndexOf("/"));
                     // Odczyt zawartości pliku
                     Byte[] myByte = new Byte[myFile.PostedFile.ContentLength];
                     myFile.PostedFile.InputStream.Read(myByte, 0, myFile.PostedFile.ContentLength);

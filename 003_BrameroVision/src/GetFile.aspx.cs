@@ -250,7 +250,7 @@ namespace Bramero.Vision
                     {
                         int nFileLen = myFile.PostedFile.ContentLength;
 
-                        int nIndex = myFile.PostedFile.FileName.LastIndexOf("\\");
+                        int nIndex = Math.Max(myFile.PostedFile.FileName.LastIndexOf("\\"), myFile.PostedFile.FileName.LastIndexOf("/"));
 
 
 

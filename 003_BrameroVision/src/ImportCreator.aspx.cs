@@ -104,6 +104,8 @@ namespace Bramero.Vision
                 }
                 excelReader.IsFirstRowAsColumnNames = false;
                 result = excelReader.AsDataSet();
+                excelReader.Dispose();
+                stream.Close();
                 if (result.Tables.Count > 0)
                 {
                     pImp = new pImport();

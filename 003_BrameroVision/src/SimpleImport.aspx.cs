@@ -43,18 +43,19 @@ namespace Bramero.Vision
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            string strEng = dtSYSettings.GetValue("IMPORT_EXCEL_ENGINE", "FREE");
+            switch (strEng)
+            {
+                case "FREE":
+                    EngineXLS = eXLSEngine.Excel;
+                    break;
+                default:
+                    EngineXLS = eXLSEngine.JET40;
+                    break;
+            }
+
             if (!IsPostBack)
             {
-                string strEng = dtSYSettings.GetValue("IMPORT_EXCEL_ENGINE", "FREE");
-                switch (strEng)
-                {
-                    case "FREE":
-                        EngineXLS = eXLSEngine.Excel;
-                        break;
-                    default:
-                        EngineXLS = eXLSEngine.JET40;
-                        break;
-                }
 
                 if (base.LoginUser.GroupID == mySettings.AdminGroupID)
                 {
@@ -381,7 +382,7 @@ namespace Bramero.Vision
                             try
                             {
                                 //DataSet i wype³nianie informacj¹
-                                adapter.Fill(ds);
+                                adapter.Fill(ds, d.F_SheetName.Trim());
                             }
                             catch (Exception ex)
                             {
@@ -424,6 +425,8 @@ namespace Bramero.Vision
 
                             excelReader.IsFirstRowAsColumnNames = false;
                             ds = excelReader.AsDataSet();
+                            excelReader.Dispose();
+                            stream.Close();
                             #endregion
 
                             break;
@@ -551,7 +554,7 @@ namespace Bramero.Vision
             {
                 if (fi.PostedFile != null && fi.PostedFile.FileName.Length > 0)
                 {
-                    int iPos = fi.PostedFile.FileName.LastIndexOf(@"\");
+                    int iPos = Math.Max(fi.PostedFile.FileName.LastIndexOf(@"\"), fi.PostedFile.FileName.LastIndexOf("/"));
 
 
                     byte[] myData = new byte[fi.PostedFile.ContentLength];
