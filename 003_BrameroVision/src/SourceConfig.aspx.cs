@@ -1021,8 +1021,9 @@ ORDER BY 3,name
 								else
 								{
 									dr["Value"] = c[i].param2[j].ToString();
-									if (c[i].Command.ToString() == "SAVEREPORT" || c[i].Command.ToString() == "SAVEREPORTDB")
-										dr["Value"] = c[i].param2[j].ToString().Substring(1, c[i].param2[j].ToString().Length - 2);
+									string pv = c[i].param2[j].ToString();
+									if ((c[i].Command.ToString() == "SAVEREPORT" || c[i].Command.ToString() == "SAVEREPORTDB") && pv.Length >= 2 && pv.StartsWith("'") && pv.EndsWith("'"))
+										dr["Value"] = pv.Substring(1, pv.Length - 2);
 								}
 							}
 						}
@@ -1246,7 +1247,7 @@ ORDER BY 3,name
 			{
 				for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
 				{
-					sb.Append(i == 0 ? "" : " AND ").Append(ds.Tables[0].DefaultView[i][0].ToString()).Append(" = ").Append(ds.Tables[0].DefaultView[i][0].ToString());
+					sb.Append(i == 0 ? "" : ", ").Append(ds.Tables[0].DefaultView[i][0].ToString()).Append(" = ").Append(ds.Tables[0].DefaultView[i][0].ToString());
 				}
 			}
 			hfdBtn.ARxValue = sb.ToString();
