@@ -36,7 +36,7 @@ namespace Bramero.Vision
                 liScript.Text = "<script type=\"text/javascript\">\r\n";
                 liScript.Text += "function save(object)\r\n";
                 liScript.Text += "{\r\n";
-                liScript.Text += "opener.document.forms[0]." + co + ".value=object;\r\n";
+                liScript.Text += "opener.document.forms[0]." + System.Text.RegularExpressions.Regex.Replace(co ?? "", @"[^\w$]", "") + ".value=object;\r\n";
                 liScript.Text += "window.close();\r\n";
                 liScript.Text += "}\r\n";
                 liScript.Text += "</script>\r\n";
@@ -91,7 +91,7 @@ namespace Bramero.Vision
         private void doLoadTable()
         {
             this.ddlTables.Items.Clear();
-            SqlDataReader myReader = SqlHelper.ExecuteReader(Bramero.Base.Configuration.Configure.ConnectionStringMSSQL, CommandType.Text, "SELECT name FROM sysobjects WHERE xtype='U' OR xtype='v' ORDER BY name");
+            using (SqlDataReader myReader = SqlHelper.ExecuteReader(Bramero.Base.Configuration.Configure.ConnectionStringMSSQL, CommandType.Text, "SELECT name FROM sysobjects WHERE xtype='U' OR xtype='v' ORDER BY name"))
             if (myReader != null)
             {
                 while (myReader.Read())
