@@ -291,7 +291,14 @@ namespace Bramero.Vision
                         txtID.Text = id.ToString();
 
                         txtColName.Text = r["ColName"].ToString();
-                        ddlType.SelectedValue = r["Type"].ToString();
+                        string type = r["Type"].ToString();
+                        if (ddlType.Items.FindByValue(type) != null)
+                            ddlType.SelectedValue = type;
+                        else
+                        {
+                            ddlType.SelectedValue = "custom";
+                            txtCustomField.Text = type;
+                        }
                         txtTypeLength.Text = r["Length"].ToString();
                         chbNullable.Checked = (bool)r["Nullable"];
                         chbPrimaryKey.Checked = (bool)r["PrimaryKey"];

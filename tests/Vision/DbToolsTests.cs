@@ -76,6 +76,16 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
+        public void TableCreatorEditsAColumnOfACustomType()
+        {
+            Browser b = new Browser();
+            string page = "TableCreator.aspx?u=ADMIN";
+            string html = b.Post(page, b.Get(page), F("txtColName", "Code", "ddlType", "custom", "txtCustomField", "bigint", "btnSave", "x"));
+            html = b.Post(page, html, F(Regex.Match(html, "name=\"(rpList\\$ctl\\d+\\$btnEdit)\"").Groups[1].Value, "Edytuj"));
+            Assert.Contains("<option selected=\"selected\" value=\"custom\">", html);
+        }
+
+        [Fact]
         public void TableManagerAddsChangesAndDropsAColumn()
         {
             WithTable("T17Manage", () =>
