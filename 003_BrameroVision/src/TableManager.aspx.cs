@@ -512,7 +512,7 @@ namespace Bramero.Vision
             #region PRIMARYKEY
             if (chkPrimaryKey.Checked)
             {
-                sbSQL.AppendLine(@"IF NOT EXISTS (SELECT * FROM INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE WHERE TABLE_NAME='" + sqlText(this.ddlTables.SelectedValue) + @"') ");
+                sbSQL.AppendLine(@"IF NOT EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLE_CONSTRAINTS WHERE TABLE_NAME='" + sqlText(this.ddlTables.SelectedValue) + @"' AND CONSTRAINT_TYPE='PRIMARY KEY') ");
                 sbSQL.AppendLine(@"ALTER TABLE [" + sqlName(this.ddlTables.SelectedValue) + @"] ADD CONSTRAINT [PK_" + sqlName(this.ddlTables.SelectedValue) + @"] PRIMARY KEY NONCLUSTERED (" + isPK +
                     (isPK.Length > 0 ? ", [" + sqlName(this.txtColumnName.Text.Trim()) + "]" : "[" + sqlName(this.txtColumnName.Text.Trim()) + "]") + ") ");
             }
@@ -578,12 +578,12 @@ namespace Bramero.Vision
             switch (ddlType.SelectedValue)
             {
                 case "nvarchar":
-                    result = "AND CHARACTER_MAXIMUM_LENGTH = " + sqlLength(txtTypeLength.Text) + Environment.NewLine; ;
+                    result = "AND CHARACTER_MAXIMUM_LENGTH = " + (string.Equals(sqlLength(txtTypeLength.Text), "max", StringComparison.OrdinalIgnoreCase) ? "-1" : sqlLength(txtTypeLength.Text)) + Environment.NewLine; ;
                     result += "AND NUMERIC_PRECISION IS NULL " + Environment.NewLine;
                     result += "AND NUMERIC_SCALE IS NULL) ";
                     break;
                 case "varchar":
-                    result = "AND CHARACTER_MAXIMUM_LENGTH = " + sqlLength(txtTypeLength.Text) + Environment.NewLine; ;
+                    result = "AND CHARACTER_MAXIMUM_LENGTH = " + (string.Equals(sqlLength(txtTypeLength.Text), "max", StringComparison.OrdinalIgnoreCase) ? "-1" : sqlLength(txtTypeLength.Text)) + Environment.NewLine; ;
                     result += "AND NUMERIC_PRECISION IS NULL " + Environment.NewLine;
                     result += "AND NUMERIC_SCALE IS NULL) ";
                     break;
@@ -595,16 +595,16 @@ namespace Bramero.Vision
                 case "numeric":
                     result = "AND CHARACTER_MAXIMUM_LENGTH IS NULL " + Environment.NewLine;
                     result += "AND NUMERIC_PRECISION = " +
-                              sqlLength(txtTypeLength.Text).Substring(0, sqlLength(txtTypeLength.Text).IndexOf(",")) + Environment.NewLine;
+                              sqlLength(txtTypeLength.Text).Split(',')[0] + Environment.NewLine;
                     result += "AND NUMERIC_SCALE = " +
-                              sqlLength(txtTypeLength.Text).Substring(sqlLength(txtTypeLength.Text).IndexOf(",") + 1) + ") ";
+                              (sqlLength(txtTypeLength.Text).IndexOf(",") < 0 ? "0" : sqlLength(txtTypeLength.Text).Substring(sqlLength(txtTypeLength.Text).IndexOf(",") + 1)) + ") ";
                     break;
                 case "decimal":
                     result = "AND CHARACTER_MAXIMUM_LENGTH IS NULL " + Environment.NewLine;
                     result += "AND NUMERIC_PRECISION = " +
-                              sqlLength(txtTypeLength.Text).Substring(0, sqlLength(txtTypeLength.Text).IndexOf(",")) + Environment.NewLine;
+                              sqlLength(txtTypeLength.Text).Split(',')[0] + Environment.NewLine;
                     result += "AND NUMERIC_SCALE = " +
-                              sqlLength(txtTypeLength.Text).Substring(sqlLength(txtTypeLength.Text).IndexOf(",") + 1) + ") ";
+                              (sqlLength(txtTypeLength.Text).IndexOf(",") < 0 ? "0" : sqlLength(txtTypeLength.Text).Substring(sqlLength(txtTypeLength.Text).IndexOf(",") + 1)) + ") ";
                     break;
                 case "int":
                     result = "AND CHARACTER_MAXIMUM_LENGTH IS NULL " + Environment.NewLine;
@@ -665,7 +665,7 @@ namespace Bramero.Vision
         {
             StringBuilder sbSQL = new StringBuilder();
             sbSQL.AppendLine("DECLARE @ConstName nvarchar(50) ");
-            sbSQL.AppendLine("SELECT @ConstName = CONSTRAINT_NAME FROM INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE WHERE TABLE_NAME = '" + sqlText(ddlTables.SelectedValue) + "' GROUP BY CONSTRAINT_NAME ");
+            sbSQL.AppendLine("SELECT @ConstName = CONSTRAINT_NAME FROM INFORMATION_SCHEMA.TABLE_CONSTRAINTS WHERE TABLE_NAME = '" + sqlText(ddlTables.SelectedValue) + "' AND CONSTRAINT_TYPE = 'PRIMARY KEY' ");
             sbSQL.AppendLine("SELECT @ConstName ");
             
             DataSet ds = new DataSet();

@@ -113,6 +113,23 @@ namespace Enterprise.Tests.Vision
             });
         }
 
+        [Theory]
+        [InlineData("Qty", "numeric", "10", "NUMERIC_PRECISION", 10)]
+        [InlineData("Name", "nvarchar", "max", "CHARACTER_MAXIMUM_LENGTH", -1)]
+        public void TableManagerSavesAColumnOfAPrecisionWithoutScaleOrOfLengthMax(string column, string type, string length, string size, int expected)
+        {
+            WithTable("T17Length", () =>
+            {
+                Browser b = new Browser();
+                string page = "TableManager.aspx?u=ADMIN&TAB=Customers";
+                string html = b.Post(page, b.Get(page), F("__EVENTTARGET", "ddlTables", "ddlTables", "T17Length"));
+                html = b.Post(page, html, F("__EVENTTARGET", "ddlType", "ddlTables", "T17Length", "ddlType", type));
+                html = b.Post(page, html, F("ddlTables", "T17Length", "txtColumnName", column, "ddlType", type, "txtTypeLength", length, "chkAllowNull", "on", "btnSaveColumn", "x"));
+                Assert.Contains("Column added", html);
+                Assert.Equal(expected, Convert.ToInt32(Sql("SELECT " + size + " FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = 'T17Length' AND COLUMN_NAME = @p0", column)));
+            });
+        }
+
         [Fact]
         public void TableAndFieldsHandsThePickedTableAndFieldToTheOpener()
         {
