@@ -27,6 +27,10 @@ namespace Bramero.Vision
             }
             else
             {
+                if (Session["tmpSQL"] == null)
+                {
+                    return;
+                }
                 string sql = Session["tmpSQL"].ToString();
                 Session.Remove("tmpSQL");
                 DataSet ds = new DataSet();

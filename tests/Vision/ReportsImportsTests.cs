@@ -110,6 +110,7 @@ namespace Enterprise.Tests.Vision
             string result = b.Get("UserReportResult.aspx?u=ADMIN");
             Assert.Contains("<h3>Cities18</h3>", result);
             Assert.Contains("<td>Warszawa</td>", result);
+            Assert.DoesNotContain("<td>Warszawa</td>", b.Get("UserReportResult.aspx?u=ADMIN"));
         }
 
         [Fact]
