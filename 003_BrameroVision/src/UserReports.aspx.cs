@@ -260,6 +260,11 @@ namespace Bramero.Vision
         {
             try
             {
+                dtVS_Reports ReportToRemove = dtVS_Reports.DB_GetByID(txtReportID.Text);
+                if (ReportToRemove != null && ReportToRemove.F_UserID != base.LoginUser.UserID && base.LoginUser.GroupID != "SA")
+                {
+                    throw new Exception("Brak uprawnień.");
+                }
                 dtVS_Reports.DB_Remove(txtReportID.Text);
                 lblInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLOROK);
                 lblInfo.Text = "Usunięto dane.";
@@ -419,7 +424,7 @@ namespace Bramero.Vision
                 sb.AppendLine("<th>LP</th>");
                 for (int i = 0; i < dsReport.Tables[0].Columns.Count; i++)
                 {
-                    sb.AppendLine("<th>" + dsReport.Tables[0].Columns[i].ColumnName.ToString() + "</th>");
+                    sb.AppendLine("<th>" + HttpUtility.HtmlEncode(dsReport.Tables[0].Columns[i].ColumnName.ToString()) + "</th>");
                 }
                 sb.AppendLine("</tr>");
 
@@ -429,7 +434,7 @@ namespace Bramero.Vision
                     sb.Append("<td>").Append(i + 1).Append("</td>");
                     for (int j = 0; j < dsReport.Tables[0].Columns.Count; j++)
                     {
-                        sb.AppendLine("<td>" + dsReport.Tables[0].DefaultView[i][j].ToString() + "</td>");
+                        sb.AppendLine("<td>" + HttpUtility.HtmlEncode(dsReport.Tables[0].DefaultView[i][j].ToString()) + "</td>");
                     }
                     sb.AppendLine("</tr>");
                 }
@@ -688,7 +693,7 @@ namespace Bramero.Vision
                                 DataSet dsValue = new DataSet();
 
                                 string vSQL1 = where.Substring(where.IndexOf(";") + 1);
-                                string vSQL2 = vSQL1.Substring(0, (vSQL1.Contains(";") ? vSQL1.IndexOf(";") : vSQL1.IndexOf("}")) - 1);
+                                string vSQL2 = vSQL1.Substring(0, (vSQL1.Contains(";") ? vSQL1.IndexOf(";") : vSQL1.IndexOf("}")));
 
                                 try
                                 {

@@ -114,6 +114,18 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
+        public void UserReportListParameterOffersTheRowsOfItsQuery()
+        {
+            Sql("DELETE FROM VS_Reports WHERE ReportID = 'T33P'");
+            Browser b = new Browser();
+            string c = "ctl00$ContentPlaceHolder1$";
+            string page = "UserReports.aspx?u=ADMIN";
+            string html = b.Post(page, b.Get(page), new Dictionary<string, string> { { c + "txtSQLSelect", "Customers.Name" }, { c + "txtSQLFrom", "Customers" },
+                { c + "txtSQLWhere", "Customers.City = '{DDL;city;'Warszawa';SELECT City, Name FROM Customers}'" }, { c + "txtReportID", "T33P" }, { c + "txtReportName", "List33" }, { c + "btnSaveReport", "x" } });
+            Assert.Contains("value=\"Warszawa\">Kowalski Sp. z o.o.</option>", html);
+        }
+
+        [Fact]
         public void ImportCreatedFromXlsxAndAdjustedPutsTheFileRowsInTheTable()
         {
             Sql("DELETE FROM VS_ImportItems WHERE ImportID = 'T18IMP'; DELETE FROM VS_Imports WHERE ImportID = 'T18IMP'; DELETE FROM SYFiles WHERE FileID2 = 't18-xlsx'");
