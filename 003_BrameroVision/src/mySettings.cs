@@ -198,6 +198,7 @@ namespace Bramero.Vision
         static private string pSUPPORT_EMAIL = "";
 
         static private Hashtable pMsg = new System.Collections.Hashtable();   // Hashtable dla asocjacji jêzyk + objid na podstawie obiektu short
+        static private readonly object pMsgLock = new object();
         #endregion
 
         #region Formularze
@@ -863,7 +864,9 @@ namespace Bramero.Vision
             // language met for the first time gets a new inner table, which is stored in pMsg only
             // after the first database lookup.
             Hashtable tmpMsg;
-
+            string tmp = null;
+            lock (pMsgLock)
+            {
             if (pMsg[_LangID] != null)
             {
                 tmpMsg = (Hashtable)pMsg[_LangID];
@@ -872,18 +875,18 @@ namespace Bramero.Vision
             {
                 tmpMsg = new Hashtable();
             }
-            string tmp = null;
             if (tmpMsg[_ObjectID] == null)
             {
                 // Only a cache miss reaches the database. The result is kept until Read replaces
                 // pMsg.
                 tmp = dtVS_LangMsgs.DB_GetCustomMsg(_LangID, _ObjectID);
-                tmpMsg.Add(_ObjectID, tmp);
+                tmpMsg[_ObjectID] = tmp;
                 pMsg[_LangID] = tmpMsg;
             }
             else
             {
                 tmp = tmpMsg[_ObjectID].ToString();
+            }
             }
             return tmp;
         }
