@@ -446,7 +446,7 @@ namespace Bramero.Vision
                 tr.Attributes.Add("name", tr.ID);
                 RepeaterItem container = (RepeaterItem)tr.NamingContainer;
                 if (myO.myConfigure.Form.F_PopupReturn != null && myO.myConfigure.Form.F_PopupReturn != "")
-                    tr.Attributes.Add("onclick", "javascript:SetSelected(this);selectedCode='" + DataBinder.Eval(container.DataItem, myO.myConfigure.Form.F_PopupReturn) + "';");
+                    tr.Attributes.Add("onclick", "javascript:SetSelected(this);selectedCode='" + HttpUtility.JavaScriptStringEncode(Convert.ToString(DataBinder.Eval(container.DataItem, myO.myConfigure.Form.F_PopupReturn))) + "';");
                 foreach (dtVS_FormFields Col in myO.myConfigure.GridColumns)
                 {
                     TableCell td = new TableCell();
@@ -457,7 +457,7 @@ namespace Bramero.Vision
                     w.Append("<div style=\"width:");
                     w.Append(td.Width.Value.ToString());
                     w.Append("px; height:15px; overflow:hidden;\" >");
-                    w.Append(Convert.ToString(DataBinder.Eval(container.DataItem, Col.F_FieldName)));
+                    w.Append(HttpUtility.HtmlEncode(Convert.ToString(DataBinder.Eval(container.DataItem, Col.F_FieldName))));
                     w.Append("</div>");
 
 
