@@ -346,7 +346,7 @@ namespace Bramero.Vision
 
         protected void btnResetAdditionFiltr_Click(object sender, EventArgs e)
         {
-            Session["Custom" + FID + "Custom"] = null;
+            Session["Custom" + wName2 + Request.QueryString["FID"] + "Custom"] = null;
             txtAdditionFiltr.Text = "";
             chkCheckAll.Checked = false;
             doLoadFields();
