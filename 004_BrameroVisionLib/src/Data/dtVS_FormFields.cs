@@ -145,7 +145,7 @@ namespace Bramero.Vision.Lib.Data
         {
 			get
 			{
-				if (F_DataType.ToLower() == "null")
+				if (F_DataType == null || F_DataType.ToLower() == "null")
 					return null;
 				else
 					return Type.GetType(pF_DataType);
@@ -474,8 +474,8 @@ namespace Bramero.Vision.Lib.Data
 
         public string Options_GetCascadeForms()
         {
-            // Returns F_ControlSource from the fourth character on.
-            string cascadeForms = F_ControlSource.Substring(3);
+            // Returns F_ControlSource from the fifth character on.
+            string cascadeForms = F_ControlSource.Substring(4);
             return cascadeForms;
         }
 
