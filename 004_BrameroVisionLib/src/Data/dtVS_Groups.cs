@@ -113,11 +113,11 @@ namespace Bramero.Vision.Lib.Data {
         }
 
         public static dtVS_Groups[] DB_Search(string _GroupID, string _GroupName) {
-            // Unlike DB_Update, nulls are passed as they are here, so a null criterion goes out as
-            // a parameter with no value. How that filters is up to the search script.
+            // As in DB_Update, a null criterion goes out as a parameter with a DBNull value. How
+            // that filters is up to the search script.
             SqlParameter[] SQLParams = new SqlParameter[2] {
-                new SqlParameter("@GroupID", _GroupID),
-                new SqlParameter("@GroupName", _GroupName)
+                new SqlParameter("@GroupID", (_GroupID!=null) ? _GroupID : (object)DBNull.Value),
+                new SqlParameter("@GroupName", (_GroupName!=null) ? _GroupName : (object)DBNull.Value)
                         };
 
             return (dtVS_Groups[])DataReader.MSSQL_DB_Get(typeof(dtVS_Groups), "Lib2\\VS_Groups_Search.sql", SQLParams);
