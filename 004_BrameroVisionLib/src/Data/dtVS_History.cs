@@ -141,8 +141,8 @@ namespace Bramero.Vision.Lib.Data
 		public static dtVS_History[] DB_Search(int _ID, string _UserID, string _Url, DateTime _CreDate) {
 			SqlParameter[] SQLParams = new SqlParameter[4] {
 				new SqlParameter("@ID", _ID), 
-				new SqlParameter("@UserID", _UserID), 
-				new SqlParameter("@Url", _Url), 
+				new SqlParameter("@UserID", (_UserID!=null) ? _UserID : (object)DBNull.Value), 
+				new SqlParameter("@Url", (_Url!=null) ? _Url : (object)DBNull.Value), 
 				new SqlParameter("@CreDate", (_CreDate==DateTime.MinValue)? (object)DBNull.Value : _CreDate)			};
 			
 			return (dtVS_History[])DataReader.MSSQL_DB_Get(typeof(dtVS_History), "Lib2\\VS_History_Search.sql", SQLParams);
@@ -150,16 +150,15 @@ namespace Bramero.Vision.Lib.Data
 
 		/// <summary>
 		/// This writes a richer row than the object maps: DepID, Method and EventSource have no
-		/// fields here. It reads back no key. Method and EventSource are not turned into DBNull, so
-		/// a null one is not sent.
+		/// fields here. It reads back no key. A null Method or EventSource is sent as DBNull.
 		/// </summary>
 		public static void DB_Add(string _UserID, string _DepID, string _Url, string _Method, string _EventSource) {
 			SqlParameter[] SQLParams = new SqlParameter[5] {
 				new SqlParameter("@UserID", (_UserID!=null) ? _UserID : (object)DBNull.Value), 
 				new SqlParameter("@DepID", (_DepID!=null) ? _DepID : (object)DBNull.Value), 
 				new SqlParameter("@Url", (_Url!=null) ? _Url : (object)DBNull.Value),
-				new SqlParameter("@Method", _Method),
-				new SqlParameter("@EventSource", _EventSource)
+				new SqlParameter("@Method", (_Method!=null) ? _Method : (object)DBNull.Value),
+				new SqlParameter("@EventSource", (_EventSource!=null) ? _EventSource : (object)DBNull.Value)
 			};
 			
 			DataReader.MSSQL_DB_Update("Lib2\\VS_History_Add.sql", SQLParams);
