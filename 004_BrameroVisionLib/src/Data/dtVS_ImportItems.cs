@@ -289,18 +289,18 @@ namespace Bramero.Vision.Lib.Data
 			// empty, so a search is never free of StartRow, Order, ErrEvent and NoUsed. What
 			// counts as a match is up to the search script.
 			SqlParameter[] SQLParams = new SqlParameter[14] {
-				new SqlParameter("@ImportItemID", _ImportItemID), 
-				new SqlParameter("@ImportID", _ImportID), 
-				new SqlParameter("@Name", _Name), 
-				new SqlParameter("@Description", _Description), 
-				new SqlParameter("@Query", _Query), 
-				new SqlParameter("@FileType", _FileType), 
-				new SqlParameter("@CommitQuery", _CommitQuery), 
-				new SqlParameter("@Separator", _Separator), 
+				new SqlParameter("@ImportItemID", (_ImportItemID!=null) ? _ImportItemID : (object)DBNull.Value), 
+				new SqlParameter("@ImportID", (_ImportID!=null) ? _ImportID : (object)DBNull.Value), 
+				new SqlParameter("@Name", (_Name!=null) ? _Name : (object)DBNull.Value), 
+				new SqlParameter("@Description", (_Description!=null) ? _Description : (object)DBNull.Value), 
+				new SqlParameter("@Query", (_Query!=null) ? _Query : (object)DBNull.Value), 
+				new SqlParameter("@FileType", (_FileType!=null) ? _FileType : (object)DBNull.Value), 
+				new SqlParameter("@CommitQuery", (_CommitQuery!=null) ? _CommitQuery : (object)DBNull.Value), 
+				new SqlParameter("@Separator", (_Separator!=null) ? _Separator : (object)DBNull.Value), 
 				new SqlParameter("@StartRow", _StartRow), 
 				new SqlParameter("@Order", _Order), 
-				new SqlParameter("@SheetName", _SheetName), 
-				new SqlParameter("@PreQuery", _PreQuery), 
+				new SqlParameter("@SheetName", (_SheetName!=null) ? _SheetName : (object)DBNull.Value), 
+				new SqlParameter("@PreQuery", (_PreQuery!=null) ? _PreQuery : (object)DBNull.Value), 
 				new SqlParameter("@ErrEvent", _ErrEvent), 
 				new SqlParameter("@NoUsed", _NoUsed)			};
 			
