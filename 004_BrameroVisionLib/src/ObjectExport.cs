@@ -253,7 +253,7 @@ namespace Bramero.Vision.Lib
                         // The mode set by the caller is saved and restored around this forced
                         // mode.
                         this.pExportType = eExportType.INSERTUPDATE;
-                        sExportGeneral("SQL:INFORMATION");
+                        sExportGeneral("[INFORMATION].[NOM_FORM] = s.NOM_FORM");
 
                         this.pExportType = _SaveType;
                     }
@@ -401,10 +401,10 @@ namespace Bramero.Vision.Lib
         private void sExportGeneral(string strIdentity)
         {
             #region P0
-            // Every call produces the same four-part block: create the #tmp table, write the
-            // upsert from #tmp, insert the rows into #tmp, then drop #tmp. The upsert appears
-            // before the data rows in the text, so the script only works if it is run in the order
-            // in which it is printed.
+            // Every call produces the same four-part block: create the #tmp table, insert the
+            // rows into #tmp, write the upsert from #tmp, then drop #tmp. The upsert is built
+            // before the data rows but printed after them, so the script only works if it is run
+            // in the order in which it is printed.
             this.sPrintAndNormalize(@"-- *********************************");
             this.sPrintAndNormalize(@"-- VISION EXPORT TABLE '" + this.sTableName + @"'");
             // The DROP comes first so the script can run again in the same session; on the first
@@ -448,6 +448,7 @@ namespace Bramero.Vision.Lib
             this.sPrintAndNormalize(sColumnList, 1);
 
             this.sPrintAndNormalize(@")");
+            int iUpsertStart = this.sbScript.Length;
             #endregion
 
             #region P1 - PRIMARY KEY
@@ -468,11 +469,12 @@ namespace Bramero.Vision.Lib
                     }
                 }
 
-                // If there is no key, the IF is left out, and the INSERT then runs without any
-                // condition.
+                // If there is no key, the NOT EXISTS filter is left out, and the INSERT then runs
+                // without any condition.
+                string sNotExists = string.Empty;
                 if (sPrimaryKey != string.Empty)
                 {
-                    this.sPrintAndNormalize(@"IF NOT EXISTS (SELECT 1 FROM [" + this.sTableName + "] WHERE " + sPrimaryKey + ")");
+                    sNotExists = @" WHERE NOT EXISTS (SELECT 1 FROM [" + this.sTableName + "] WHERE " + sPrimaryKey + ")";
                 }
 
                 #region P - INSERT
@@ -491,14 +493,14 @@ namespace Bramero.Vision.Lib
                 }
 
                 this.sPrintAndNormalize("INSERT INTO [" + this.sTableName + "] (" + sColumnTarget + ")", 1);
-                this.sPrintAndNormalize("VALUES (" + sColumnSource + ")", 1);
+                this.sPrintAndNormalize("SELECT " + sColumnSource + " FROM #tmp" + this.sTableName + " s" + sNotExists, 1);
                 #endregion
             }
 
-            // The INSERT is indented under the IF, so this ELSE attaches the UPDATE to it. In
-            // INSERTUPDATE mode the UPDATE is indented under the ELSE.
+            // The INSERT only adds the missing rows. In INSERTUPDATE mode the UPDATE that follows
+            // it refreshes the existing rows and is indented one level.
             if (this.pExportType == eExportType.INSERTUPDATE)
-                this.sPrintAndNormalize(@"ELSE");
+                this.sPrintAndNormalize(@"-- Update of the existing rows");
             #endregion
 
             #region P2 - MATCH
@@ -512,7 +514,7 @@ namespace Bramero.Vision.Lib
                 {
                     foreach (DataColumn _Column in _Datasource.Tables[0].PrimaryKey)
                     {
-                        sPrimaryKey += (sPrimaryKey == string.Empty ? "[" : " AND [") + _Column.ColumnName + "] = s." + _Column.ColumnName;
+                        sPrimaryKey += (sPrimaryKey == string.Empty ? "[" + this.sTableName + "].[" : " AND [" + this.sTableName + "].[") + _Column.ColumnName + "] = s." + _Column.ColumnName;
                     }
                 }
                 #endregion
@@ -527,10 +529,12 @@ namespace Bramero.Vision.Lib
                 #endregion
 
                 #region P2.3 Update
-                if (this.pExportType == eExportType.INSERTUPDATE)
-                    this.sPrintAndNormalize(@"UPDATE [" + this.sTableName + @"] SET " + sColumnMatch + @" WHERE " + sPrimaryKey, 1);
+                if (sPrimaryKey == string.Empty)
+                    this.sPrintAndNormalize(@"-- No key, the existing rows of " + this.sTableName + @" are not updated");
+                else if (this.pExportType == eExportType.INSERTUPDATE)
+                    this.sPrintAndNormalize(@"UPDATE [" + this.sTableName + @"] SET " + sColumnMatch + @" FROM #tmp" + this.sTableName + @" s WHERE " + sPrimaryKey, 1);
                 else
-                    this.sPrintAndNormalize(@"UPDATE [" + this.sTableName + @"] SET " + sColumnMatch + @" WHERE " + sPrimaryKey);
+                    this.sPrintAndNormalize(@"UPDATE [" + this.sTableName + @"] SET " + sColumnMatch + @" FROM #tmp" + this.sTableName + @" s WHERE " + sPrimaryKey);
                 #endregion
             }
 
@@ -539,6 +543,8 @@ namespace Bramero.Vision.Lib
             #endregion
 
             #region P3 - DONNEES
+            string sUpsert = this.sbScript.ToString(iUpsertStart, this.sbScript.Length - iUpsertStart);
+            this.sbScript.Length = iUpsertStart;
             string sInsertRow = string.Empty;
             string sValues = string.Empty;
 
@@ -563,6 +569,8 @@ namespace Bramero.Vision.Lib
                 this.sPrintAndNormalize(sInsertRow + sValues);
             }
             #endregion
+
+            this.sbScript.Append(sUpsert);
 
             // outro
             this.sPrintAndNormalize(@"");
@@ -691,8 +699,8 @@ namespace Bramero.Vision.Lib
 
         /// <summary>
         /// This overload writes a DROP and a recreate from sys.sql_modules. tableName carries the
-        /// object type code: anything other than "P" is dropped as a function with type FN, and
-        /// that includes "V".
+        /// object type code: "P" is dropped as a procedure, "V" as a view and anything else as a
+        /// function.
         /// </summary>
         private void sExportGeneral(string strIdentity, string tableName)
         {
@@ -716,8 +724,8 @@ namespace Bramero.Vision.Lib
                     this.sPrintAndNormalize(@"-- Export the " + (tableName == "P" ? "procedure" : "function") + " " + strIdentity + "");
                     this.sPrintAndNormalize(@"--");
 
-                    this.sPrintAndNormalize(@"IF OBJECT_ID (N'" + strIdentity + @"', N'" + (tableName == "P" ? "P" : "FN") + @"' ) IS NOT NULL");
-                    this.sPrintAndNormalize(@"    DROP " + (tableName == "P" ? "PROCEDURE" : "FUNCTION") + " " + strIdentity + @";");
+                    this.sPrintAndNormalize(@"IF OBJECT_ID (N'" + strIdentity + @"') IS NOT NULL");
+                    this.sPrintAndNormalize(@"    DROP " + (tableName == "P" ? "PROCEDURE" : (tableName == "V" ? "VIEW" : "FUNCTION")) + " " + strIdentity + @";");
                     this.sPrintAndNormalize(@"");
 
                     SqlDataAdapter _Adapter2 = new SqlDataAdapter("SELECT definition FROM sys.sql_modules WHERE object_id = OBJECT_ID(@ObjectName)", connection);
@@ -833,7 +841,7 @@ namespace Bramero.Vision.Lib
                         // UD rows are matched on NOM_UD and always upserted, whatever mode was
                         // chosen.
                         this.pExportType = eExportType.INSERTUPDATE;
-                        sExportGeneral("[NOM_UD] = s.NOM_UD");
+                        sExportGeneral("[UD].[NOM_UD] = s.NOM_UD");
                         this.pExportType = _SaveType;
                         break;
 
@@ -935,6 +943,8 @@ namespace Bramero.Vision.Lib
             _Adapter.FillSchema(_Structure, SchemaType.Source, strTableName);
 
             this.sPrintAndNormalize(@"-- Export of the table " + strTableName + @" " + DateTime.Now.ToString("yyyyMMdd HH:mm:ss.fff") + @" --");
+            this.sPrintAndNormalize(@"GO");
+            this.sPrintAndNormalize(@"DECLARE @DF SYSNAME -- " + strTableName);
 
             #region CREATION DE LA TABLE
             this.sPrintAndNormalize(@"");
@@ -1079,12 +1089,12 @@ namespace Bramero.Vision.Lib
                 sKeys = sKeys + (sKeys == string.Empty ? "[" : ", [") + _KeyDataSet.Tables[0].Rows[i].ToString() + "]";
             }
 
-            if (sKeys != string.Empty)
+            if (sKeys != string.Empty && sPrimaryKey != string.Empty)
             {
                 this.sPrintAndNormalize(@"IF NOT EXISTS (SELECT 1 FROM INFORMATION_SCHEMA.TABLE_CONSTRAINTS WHERE CONSTRAINT_TYPE = 'PRIMARY KEY' AND TABLE_NAME = '" + strTableName + @"')", 1);
                 // The primary key is rebuilt from sPrimaryKey, which was taken from the schema's
-                // PrimaryKey, and not from sKeys; sKeys only decides whether this statement is
-                // written at all.
+                // PrimaryKey, and not from sKeys; sKeys and sPrimaryKey only decide whether this
+                // statement is written at all.
                 this.sPrintAndNormalize(@"ALTER TABLE [" + strTableName + @"] ADD CONSTRAINT [PK_" + strTableName + @"] PRIMARY KEY (" + sPrimaryKey + @")", 2);
             }
             #endregion
@@ -1132,6 +1142,7 @@ namespace Bramero.Vision.Lib
             _Adapter.Fill(_KeyInfo);
 
             string sDataType = _Info["DATA_TYPE"].ToString().Trim();
+            string sColumnType = this.sGetDataType(_Column).Replace(" IDENTITY(1, 1) NOT NULL", string.Empty);
 
             /// Type, longueur, précision et échelle
             this.sPrintAndNormalize(@"IF NOT EXISTS (SELECT 1 FROM INFORMATION_SCHEMA.COLUMNS WHERE DATA_TYPE = '" + (sDataType == "sysname" ? "nvarchar" : sDataType) + @"'", 3);
@@ -1187,7 +1198,7 @@ namespace Bramero.Vision.Lib
             {
                 // Key columns are always declared NOT NULL. The default that follows only appears
                 // inside a SQL comment and is not applied.
-                this.sPrintAndNormalize(@"ALTER TABLE [" + strTableName + @"] ALTER COLUMN [" + _Column.ColumnName + @"] " + this.sGetDataType(_Column)
+                this.sPrintAndNormalize(@"ALTER TABLE [" + strTableName + @"] ALTER COLUMN [" + _Column.ColumnName + @"] " + sColumnType
                     + @" NOT NULL -- DF_" + strTableName + @"_" + _Column.ColumnName + @"] DEFAULT (" + this.sDataValue(sDataType) + @")", 4);
             }
             else
@@ -1200,15 +1211,15 @@ namespace Bramero.Vision.Lib
                 }
                 else
                 {
-                    sSuffix = string.Empty;
+                    sSuffix = (_Info["IS_NULLABLE"].ToString().ToLower().Trim() == "no" ? @" NOT NULL" : string.Empty);
                 }
 
-                this.sPrintAndNormalize(@"ALTER TABLE [" + strTableName + @"] ALTER COLUMN [" + _Column.ColumnName + @"] " + this.sGetDataType(_Column) + sSuffix, 4);
+                this.sPrintAndNormalize(@"ALTER TABLE [" + strTableName + @"] ALTER COLUMN [" + _Column.ColumnName + @"] " + sColumnType + sSuffix, 4);
             }
 
             // Every value is rewritten through CONVERT to the new type, and then all constraints
             // are revalidated against the converted data.
-            this.sPrintAndNormalize(@"UPDATE [" + strTableName + @"] SET [" + _Column.ColumnName + @"] = CONVERT(" + this.sGetDataType(_Column) + @", [" + _Column.ColumnName + @"])", 4);
+            this.sPrintAndNormalize(@"UPDATE [" + strTableName + @"] SET [" + _Column.ColumnName + @"] = CONVERT(" + sColumnType + @", [" + _Column.ColumnName + @"])", 4);
             this.sPrintAndNormalize(@"ALTER TABLE [" + strTableName + @"] WITH CHECK CHECK CONSTRAINT ALL -- [" + _Column.ColumnName + @"]", 4);
             this.sPrintAndNormalize(@"PRINT 'Column " + strTableName + @".[" + _Column.ColumnName + @"] updated (" + _Column.ColumnName + @")'", 4);
             this.sPrintAndNormalize(@"END", 3);

@@ -240,6 +240,8 @@ namespace Enterprise.Tests.Vision
                 string script = browser.Post(path, browser.Get(path), new Dictionary<string, string> { { "btnExportObj", "x" } });
                 Assert.Contains("INSERT INTO #tmpFORM SELECT [NOM_FORM] = N'" + formID + "'", script);
                 Assert.Contains("INSERT INTO #tmpFIELD SELECT [NOM_FORM] = N'" + formID + "', [F_FieldID] = N'PartName'", script);
+                Assert.True(script.IndexOf("INSERT INTO #tmpFIELD SELECT") < script.IndexOf("INSERT INTO [FIELD]"));
+                Assert.Contains("FROM #tmpINFORMATION s WHERE NOT EXISTS (SELECT 1 FROM [INFORMATION] WHERE [INFORMATION].[NOM_FORM] = s.NOM_FORM)", script);
             }
             finally { RemoveForm(formID); }
         }
