@@ -73,9 +73,9 @@ namespace Bramero.Vision.Lib
                     command = CommandsStr.Split(';');
                 }
 
-                // With a single piece the last character is dropped, so "runquery x;" becomes
+                // With a single piece a trailing ';' is dropped, so "runquery x;" becomes
                 // "runquery x".
-                if (command.Length == 1 && command[0].Length > 0)
+                if (command.Length == 1 && command[0].EndsWith(";"))
                 {
                     command[0] = command[0].Substring(0, command[0].Length - 1);
                 }
