@@ -114,18 +114,18 @@ namespace Bramero.Vision.Lib
                 if (Form.F_TablePrefix!=null && Form.F_TablePrefix!=string.Empty)
                 {
                     // The prefix is upper-cased and joined with '_', so a table prefix "abc"
-                    // yields names such as "ABC_RecordStatus". With no prefix the bare suffixes
-                    // are used.
+                    // yields names such as "ABC_RECORDSTATUS". With no prefix the bare suffixes
+                    // are used, upper-cased.
                     prefix = Form.F_TablePrefix.ToUpper()+"_";
                 }
 
                 LangID = Form.F_LangID;
-                RecordStatusFieldName = prefix + "RecordStatus";
-                CreationDateFieldName = prefix + "CreationDate";
-                CreationUserFieldName = prefix + "CreationUser";
-                UpdateDateFieldName = prefix + "UpDateDate";
-                UpdateUserFieldName = prefix + "UpDateUser";
-                TimeStampFieldName =  prefix + "TimeStamp";
+                RecordStatusFieldName = (prefix + "RecordStatus").ToUpper();
+                CreationDateFieldName = (prefix + "CreationDate").ToUpper();
+                CreationUserFieldName = (prefix + "CreationUser").ToUpper();
+                UpdateDateFieldName = (prefix + "UpDateDate").ToUpper();
+                UpdateUserFieldName = (prefix + "UpDateUser").ToUpper();
+                TimeStampFieldName =  (prefix + "TimeStamp").ToUpper();
 
                 // Every built-in panel key is present from the start with an empty value.
                 // F_SectionName can then only overwrite these keys or add new ones, never remove
@@ -170,9 +170,8 @@ namespace Bramero.Vision.Lib
                     if (f.F_NoColumn == 0) f.F_NoColumn = 1;
                     if (f.F_NoRow == 0) f.F_NoRow = 1;
                     this.CollocatePanelGroup(f);
-                    // Matching upper-cases only the field name, so it succeeds only when the built
-                    // name, fixed suffix included, equals that upper-cased text. If several fields
-                    // match, the last one wins.
+                    // The built names and the field name are both upper-cased, so matching ignores
+                    // case. If several fields match, the last one wins.
                     if (RecordStatusFieldName == f.F_FieldName.ToUpper()) this.SYS_RStatus = f;
                     if (CreationDateFieldName == f.F_FieldName.ToUpper()) this.SYS_CreDate = f;
                     if (CreationUserFieldName == f.F_FieldName.ToUpper()) this.SYS_CreUser = f;
@@ -1124,7 +1123,7 @@ namespace Bramero.Vision.Lib
                 OFieldName = string.Empty;
                 pValue = string.Empty;
                 Type = sQueryStringFieldType.RunTime;
-                Datatype = typeof(System.Object);
+                Datatype = vType;
             }
 
             public object Value
