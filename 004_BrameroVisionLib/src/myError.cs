@@ -81,8 +81,8 @@ namespace Bramero.Vision.Lib
 			}
 			pMessage.Append("<br><br>");
 			pMessage.Append(System.Environment.NewLine);
-			// The message text and title are appended without HTML encoding.
-			pMessage.Append(_MessageText);							
+			// The title is appended without HTML encoding; the message text is encoded.
+			pMessage.Append(HtmlEncode(_MessageText));							
 			pMessage.Append("<br><br>");							
 			if (!Parent.myConfigure.InDebug)
 				pMessage.Append("<div align='center'><a href='javascript:window.close();'>[CLOSE]</a></div>");
@@ -110,7 +110,7 @@ namespace Bramero.Vision.Lib
 			}
 			pMessage.Append("<br><br>");
 			pMessage.Append(System.Environment.NewLine);
-			pMessage.Append(ex.Message);							
+			pMessage.Append(HtmlEncode(ex.Message));							
 			pMessage.Append("<br><br>");							
 			if (!Parent.myConfigure.InDebug)
 				pMessage.Append("<div align='center'><a href='javascript:window.close();'>[CLOSE]</a></div>");
@@ -136,6 +136,13 @@ namespace Bramero.Vision.Lib
 		public object Clone()
 		{
 			return this.MemberwiseClone();
+		}
+
+		private static string HtmlEncode(string text)
+		{
+			if (text == null)
+				return null;
+			return text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;").Replace("'", "&#39;");
 		}
 
 		#endregion
