@@ -185,7 +185,7 @@ namespace Bramero.Vision.Lib
 
                     if (myConfigure.SYS_TStamp != null)
                     {
-                        SQLTStamp = "SELECT CASE WHEN 1=1" + sPK2 + " THEN CAST(1 AS BIT) ELSE CAST(0 AS BIT) END FROM " + myConfigure.Form.GetTableToUpdate + " WHERE 1=1" + sPK2;
+                        SQLTStamp = "SELECT CASE WHEN " + myConfigure.SYS_TStamp.F_FieldName + "=@" + myConfigure.SYS_TStamp.F_FieldName + " THEN CAST(1 AS BIT) ELSE CAST(0 AS BIT) END FROM " + myConfigure.Form.GetTableToUpdate + " WHERE 1=1" + sPK2;
                     }
 
                     if (myConfigure.Form.F_SQLSelect == String.Empty)
@@ -1367,8 +1367,8 @@ namespace Bramero.Vision.Lib
                         int StartNum = 0;
                         int EndNum = 0;
 
-                        StartNum = CurrentPage * (myConfigure.Form.F_PageSize == 0 ? 50 : myConfigure.Form.F_PageSize);
-                        EndNum = (CurrentPage + 1) * (myConfigure.Form.F_PageSize == 0 ? 50 : myConfigure.Form.F_PageSize);
+                        StartNum = SpecyficRowIndex > -1 ? SpecyficRowIndex : CurrentPage * (myConfigure.Form.F_PageSize == 0 ? 50 : myConfigure.Form.F_PageSize) + 1;
+                        EndNum = SpecyficRowIndex > -1 ? SpecyficRowIndex : (CurrentPage + 1) * (myConfigure.Form.F_PageSize == 0 ? 50 : myConfigure.Form.F_PageSize);
 
                         string sOrderBy = GetOrderBy();
                         S_OrderString = sOrderBy == String.Empty ? myConfigure.Form.F_CustOrder.Length > 0 ? myConfigure.Form.F_CustOrder : PKLists.Length > 0 ? PKLists.Substring(0, PKLists.Length - 1).Replace(AppConstans.PKLISTSEPERATORCHR, ',') : myConfigure.Fields[0].F_FieldName : sOrderBy + (OrderByDirection == SortDirection.Ascending ? " ASC" : " DESC");
@@ -1397,7 +1397,7 @@ namespace Bramero.Vision.Lib
 
                         if (SpecyficRowIndex > -1)
                         {
-                            sSQLSelectGrid = "SELECT " + sSQLSelectGrid + " --" + SpecyficRowIndex.ToString();
+                            sSQLSelectGrid = sSQLSelectGrid + " --" + SpecyficRowIndex.ToString();
                         }
                     }
                     else
@@ -1883,7 +1883,7 @@ namespace Bramero.Vision.Lib
                                         {
                                             if (col.F_FieldID == QS.OFieldName)
                                             {
-                                                myConfigure.QueryStringFields[i].Value = col.Value.ToString();
+                                                myConfigure.QueryStringFields[i].Value = col.Value == null ? null : col.Value.ToString();
                                                 break;
                                             }
                                         }
@@ -1901,7 +1901,7 @@ namespace Bramero.Vision.Lib
                         }
                         catch (Exception e)
                         {
-                            if (myConfigure.Form.F_EnableSystemTran) T.Rollback(UserID);
+                            if (myConfigure.Form.F_EnableSystemTran && T.Connection != null) T.Rollback(UserID);
                             myError.Add(e, "Save");
                             ret = false;
                         }

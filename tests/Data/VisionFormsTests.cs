@@ -57,6 +57,22 @@ namespace Enterprise.Tests.Data
         }
 
         [Fact]
+        public void SaveKeepsAChangeMadeSinceTheRecordWasLoaded()
+        {
+            string table = "TTS" + U(), form = "F" + table;
+            Exec("CREATE TABLE [" + table + "] (ID int IDENTITY(1,1) PRIMARY KEY, Name nvarchar(50) NULL, TimeStamp int NULL)");
+            dtVS_Forms.DB_Generate(table, form, "LST", 2, "", "SAMPLES", "");
+            Exec("INSERT INTO [" + table + "] (Name, TimeStamp) VALUES ('A', 1)");
+            Bramero.Vision.Lib.myObject o = new Bramero.Vision.Lib.myObject(new Bramero.Vision.Lib.Configure(form, "ADMIN")) { GroupID = "SA", UserID = "ADMIN" };
+            o.SetSelectedKey("1;", 0, false);
+            o.Load();
+            Exec("UPDATE [" + table + "] SET Name = 'B', TimeStamp = 2");
+            o.setValue("Name", "C");
+            Assert.False(o.Save(null));
+            Assert.Equal("B", Exec("SELECT Name FROM [" + table + "]"));
+        }
+
+        [Fact]
         public void NewTableColumnsBecomeFields()
         {
             string table = "TSTR" + U(), form = "F" + table;
@@ -80,6 +96,22 @@ namespace Enterprise.Tests.Data
             Bramero.Vision.Lib.myObject o = new Bramero.Vision.Lib.myObject(c) { GroupID = "SA", UserID = "ADMIN" };
             o.LoadGridTable();
             Assert.Equal(3, o.Dataset.Tables[Bramero.Vision.Lib.AppConstans.STRGRIDTABLE].Rows.Count);
+        }
+
+        [Fact]
+        public void PagedGridHoldsEachRowOnceAndMovesToTheNextRow()
+        {
+            Bramero.Vision.Lib.myObject o = new Bramero.Vision.Lib.myObject(new Bramero.Vision.Lib.Configure("FCUSTMASTER", "ADMIN")) { GroupID = "SA", UserID = "ADMIN" };
+            o.CurrentPage = 1;
+            o.LoadGridTable();
+            Assert.Equal(new object[] { 3 }, o.Dataset.Tables[Bramero.Vision.Lib.AppConstans.STRGRIDTABLE].Rows.Cast<DataRow>().Select(r => r["CustomerID"]));
+
+            o.CurrentPage = 0;
+            o.LoadGridTable();
+            o.RowNum = 1;
+            o.MoveNext();
+            Assert.Equal("", o.myError.Message);
+            Assert.Equal("2;", o.CurrentSelectedKey);
         }
 
         [Fact]
