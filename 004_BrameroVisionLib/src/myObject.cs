@@ -1518,6 +1518,7 @@ namespace Bramero.Vision.Lib
                     if (Bramero.Base.Configuration.Configure.AllowSQLPaging && myConfigure.Form.F_AllowPagging)
                     {
                         _SQLSelect = String.Format(_SQLSelect, (GetOrderBy() == String.Empty ? PKLists.Substring(0, PKLists.Length - 1).Replace(AppConstans.PKLISTSEPERATORCHR, ',') : GetOrderBy()), CurrentPage * myConfigure.Form.F_PageSize, (CurrentPage + 1) * myConfigure.Form.F_PageSize);
+                        _SQLSelect = _SQLSelect.Replace(AppConstans.PKLISTSORT, GetOrderBy() == String.Empty ? PKLists.Substring(0, PKLists.Length - 1).Replace(AppConstans.PKLISTSEPERATORCHR, ',') : GetOrderBy()).Replace("@__xx1", (CurrentPage * myConfigure.Form.F_PageSize + 1).ToString()).Replace("@__xx2", ((CurrentPage + 1) * myConfigure.Form.F_PageSize).ToString());
                     }
 
                     if (myConfigure.InDebug)
@@ -1787,6 +1788,7 @@ namespace Bramero.Vision.Lib
                     if (Bramero.Base.Configuration.Configure.AllowSQLPaging && myConfigure.Form.F_AllowPagging)
                     {
                         _SQLSelect = String.Format(_SQLSelect, (GetOrderBy() == String.Empty ? PKLists.Substring(0, PKLists.Length - 1).Replace(AppConstans.PKLISTSEPERATORCHR, ',') : GetOrderBy()), CurrentPage * myConfigure.Form.F_PageSize, (CurrentPage + 1) * myConfigure.Form.F_PageSize);
+                        _SQLSelect = _SQLSelect.Replace(AppConstans.PKLISTSORT, GetOrderBy() == String.Empty ? PKLists.Substring(0, PKLists.Length - 1).Replace(AppConstans.PKLISTSEPERATORCHR, ',') : GetOrderBy()).Replace("@__xx1", (CurrentPage * myConfigure.Form.F_PageSize + 1).ToString()).Replace("@__xx2", ((CurrentPage + 1) * myConfigure.Form.F_PageSize).ToString());
                     }
 
                     if (myConfigure.InDebug)

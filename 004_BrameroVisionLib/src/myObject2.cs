@@ -183,14 +183,15 @@ namespace Bramero.Vision.Lib
                             if ((Bramero.Base.Configuration.Configure.AllowSQLPaging && myConfigure.Form.F_AllowPagging) && !myConfigure.Form.F_AutoPageOff)
                             {
                                 SQLSelectGrid = SQLSelectGrid.Substring(6);
-                                SQLSelectGrid = " WITH PaggingTemp AS (SELECT ROW_NUMBER() OVER(ORDER BY " + (myConfigure.Form.F_CustOrder != string.Empty ? "," : string.Empty) + myConfigure.Form.F_CustOrder + ") AS RowNumber, " + SQLSelectGrid + ") SELECT * FROM PaggingTemp WHERE RowNumber > @iRowBegining AND RowNumber <= @iRowEnd ORDER BY RowNumber";
+                                SQLSelectGrid = " WITH PaggingTemp AS (SELECT ROW_NUMBER() OVER(ORDER BY {0}) AS RowNumber, " + SQLSelectGrid + ") SELECT * FROM PaggingTemp WHERE RowNumber > @iRowBegining AND RowNumber <= @iRowEnd ORDER BY RowNumber";
                             }
                         }
                     }
 
                     if (!myConfigure.Form.F_AutoPageOff)
                     {
-                        SQLSelectGrid += (myConfigure.Form.F_CustOrder != string.Empty ? " ORDER BY " : string.Empty) + myConfigure.Form.F_CustOrder;
+                        if (!(Bramero.Base.Configuration.Configure.AllowSQLPaging && myConfigure.Form.F_AllowPagging))
+                            SQLSelectGrid += (myConfigure.Form.F_CustOrder != string.Empty ? " ORDER BY " : string.Empty) + myConfigure.Form.F_CustOrder;
                         if (myConfigure.Form.F_AddWhere != null && myConfigure.Form.F_AddWhere != string.Empty)
                         {
                             Regex stripHTML = ConditionPlace;
@@ -723,7 +724,7 @@ namespace Bramero.Vision.Lib
                                 if (getField(CurrentFilter.FieldName).F_ControlType_ == dtVS_FormFields.eControlType.DTX)
                                 {
                                     f = "DateDiff(day, " + CurrentFilter.FieldName + ", @platz)>=0";
-                                    v = CurrentFilter.FieldValue + "%";
+                                    v = CurrentFilter.FieldValue;
                                 }
                                 else
                                 {
@@ -735,7 +736,7 @@ namespace Bramero.Vision.Lib
                                 if (getField(CurrentFilter.FieldName).F_ControlType_ == dtVS_FormFields.eControlType.DTX)
                                 {
                                     f = "DateDiff(day, " + CurrentFilter.FieldName + ", @platz)>=0";
-                                    v = "%" + CurrentFilter.FieldValue + "%";
+                                    v = CurrentFilter.FieldValue;
                                 }
                                 else
                                 {
@@ -747,19 +748,19 @@ namespace Bramero.Vision.Lib
                                 if (getField(CurrentFilter.FieldName).F_ControlType_ == dtVS_FormFields.eControlType.DTX)
                                 {
                                     f = "DateDiff(day, " + CurrentFilter.FieldName + ", @platz)>0";
-                                    v = "%" + CurrentFilter.FieldValue + "%";
+                                    v = CurrentFilter.FieldValue;
                                 }
                                 else
                                 {
                                     f = CurrentFilter.FieldName + " > @platz";
-                                    v = "%" + CurrentFilter.FieldValue + "%";
+                                    v = CurrentFilter.FieldValue;
                                 }
                                 break;
                             case 4:
                                 if (getField(CurrentFilter.FieldName).F_ControlType_ == dtVS_FormFields.eControlType.DTX)
                                 {
                                     f = "DateDiff(day, " + CurrentFilter.FieldName + ", @platz)>=0";
-                                    v = "%" + CurrentFilter.FieldValue;
+                                    v = CurrentFilter.FieldValue;
                                 }
                                 else
                                 {
@@ -819,6 +820,7 @@ namespace Bramero.Vision.Lib
                             if (myConfigure.Filters[i].F_FieldName.Length > 0 && myConfigure.Filters[i].Value!=null)
                                 ff += " " + string.Format(myConfigure.Filters[i].F_FieldName, "@" + myConfigure.Filters[i].F_FieldID);
                         }
+                        if (ff == string.Empty) ff = " 1=1";
                         Regex reg = new Regex(@"[:][^ \,\;]*[ \,\;]*");
                         selectgrid = reg.Replace(selectgrid, " AND ("+ff+")");
                         selectgridC = reg.Replace(selectgridC, " AND ("+ff+")");
@@ -939,7 +941,7 @@ namespace Bramero.Vision.Lib
                                 if (getField(CurrentFilter.FieldName).F_ControlType_ == dtVS_FormFields.eControlType.DTX)
                                 {
                                     f = "DateDiff(day, " + CurrentFilter.FieldName + ", @platz)>=0";
-                                    v = CurrentFilter.FieldValue + "%";
+                                    v = CurrentFilter.FieldValue;
                                 }
                                 else
                                 {
@@ -951,7 +953,7 @@ namespace Bramero.Vision.Lib
                                 if (getField(CurrentFilter.FieldName).F_ControlType_ == dtVS_FormFields.eControlType.DTX)
                                 {
                                     f = "DateDiff(day, " + CurrentFilter.FieldName + ", @platz)>=0";
-                                    v = "%" + CurrentFilter.FieldValue + "%";
+                                    v = CurrentFilter.FieldValue;
                                 }
                                 else
                                 {
@@ -963,19 +965,19 @@ namespace Bramero.Vision.Lib
                                 if (getField(CurrentFilter.FieldName).F_ControlType_ == dtVS_FormFields.eControlType.DTX)
                                 {
                                     f = "DateDiff(day, " + CurrentFilter.FieldName + ", @platz)>0";
-                                    v = "%" + CurrentFilter.FieldValue + "%";
+                                    v = CurrentFilter.FieldValue;
                                 }
                                 else
                                 {
                                     f = CurrentFilter.FieldName + " > @platz";
-                                    v = "%" + CurrentFilter.FieldValue + "%";
+                                    v = CurrentFilter.FieldValue;
                                 }
                                 break;
                             case 4:
                                 if (getField(CurrentFilter.FieldName).F_ControlType_ == dtVS_FormFields.eControlType.DTX)
                                 {
                                     f = "DateDiff(day, " + CurrentFilter.FieldName + ", @platz)>=0";
-                                    v = "%" + CurrentFilter.FieldValue;
+                                    v = CurrentFilter.FieldValue;
                                 }
                                 else
                                 {
@@ -1029,6 +1031,8 @@ namespace Bramero.Vision.Lib
                     {
                         string sortBy = CheckedOrderBy(OrderBy);
                         selectgrid = string.Format(selectgrid, sortBy == string.Empty ? PKLists.Substring(0, PKLists.Length - 1).Replace(';', ',') : sortBy, CurrentPage * myConfigure.Form.F_PageSize, (CurrentPage + 1) * myConfigure.Form.F_PageSize);
+                        AddToParameter(ref ppGrid, new SqlParameter("@iRowBegining", CurrentPage * myConfigure.Form.F_PageSize));
+                        AddToParameter(ref ppGrid, new SqlParameter("@iRowEnd", (CurrentPage + 1) * myConfigure.Form.F_PageSize));
                     }
 
 
@@ -1117,7 +1121,7 @@ namespace Bramero.Vision.Lib
                                 if (getField(CurrentFilter.FieldName).F_ControlType_ == dtVS_FormFields.eControlType.DTX)
                                 {
                                     f = "DateDiff(day, " + CurrentFilter.FieldName + ", @platz)>=0";
-                                    v = CurrentFilter.FieldValue + "%";
+                                    v = CurrentFilter.FieldValue;
                                 }
                                 else
                                 {
@@ -1129,7 +1133,7 @@ namespace Bramero.Vision.Lib
                                 if (getField(CurrentFilter.FieldName).F_ControlType_ == dtVS_FormFields.eControlType.DTX)
                                 {
                                     f = "DateDiff(day, " + CurrentFilter.FieldName + ", @platz)>=0";
-                                    v = "%" + CurrentFilter.FieldValue + "%";
+                                    v = CurrentFilter.FieldValue;
                                 }
                                 else
                                 {
@@ -1141,19 +1145,19 @@ namespace Bramero.Vision.Lib
                                 if (getField(CurrentFilter.FieldName).F_ControlType_ == dtVS_FormFields.eControlType.DTX)
                                 {
                                     f = "DateDiff(day, " + CurrentFilter.FieldName + ", @platz)>0";
-                                    v = "%" + CurrentFilter.FieldValue + "%";
+                                    v = CurrentFilter.FieldValue;
                                 }
                                 else
                                 {
                                     f = CurrentFilter.FieldName + " > @platz";
-                                    v = "%" + CurrentFilter.FieldValue + "%";
+                                    v = CurrentFilter.FieldValue;
                                 }
                                 break;
                             case 4:
                                 if (getField(CurrentFilter.FieldName).F_ControlType_ == dtVS_FormFields.eControlType.DTX)
                                 {
                                     f = "DateDiff(day, " + CurrentFilter.FieldName + ", @platz)>=0";
-                                    v = "%" + CurrentFilter.FieldValue;
+                                    v = CurrentFilter.FieldValue;
                                 }
                                 else
                                 {
@@ -1207,6 +1211,8 @@ namespace Bramero.Vision.Lib
                     {
                         string sortBy = CheckedOrderBy(OrderBy);
                         selectgrid = string.Format(selectgrid, sortBy == string.Empty ? PKLists.Substring(0, PKLists.Length - 1).Replace(';', ',') : sortBy, CurrentPage * myConfigure.Form.F_PageSize, (CurrentPage + 1) * myConfigure.Form.F_PageSize);
+                        AddToParameter(ref ppGrid, new SqlParameter("@iRowBegining", CurrentPage * myConfigure.Form.F_PageSize));
+                        AddToParameter(ref ppGrid, new SqlParameter("@iRowEnd", (CurrentPage + 1) * myConfigure.Form.F_PageSize));
                     }
 
 
@@ -1256,7 +1262,7 @@ namespace Bramero.Vision.Lib
                                     {
                                         if (fField.F_FieldID == f.OFieldName)
                                         {
-                                            myConfigure.QueryStringFields[i].Value = fField.Value.ToString();
+                                            myConfigure.QueryStringFields[i].Value = fField.Value != null ? fField.Value.ToString() : null;
                                             break;
                                         }
                                     }

@@ -114,6 +114,22 @@ namespace Enterprise.Tests.Data
             Assert.Equal("2;", o.CurrentSelectedKey);
         }
 
+        [Theory]
+        [InlineData("")]
+        [InlineData("Name")]
+        public void OlderEnginePagesAFormsOwnGridSelect(string order)
+        {
+            string form = "FG" + U();
+            dtVS_Forms.DB_CopyForm("FCUSTOMERS", form, "SAMPLES");
+            Exec("UPDATE VS_Forms SET SQLGridSelect = 'SELECT CustomerID, Name FROM Customers WHERE 1=1', CustOrder = @o, PageSize = 2 WHERE FormID = @f",
+                new SqlParameter("@o", order), new SqlParameter("@f", form));
+            Bramero.Vision.Lib.myObject2 o = new Bramero.Vision.Lib.myObject2(new Bramero.Vision.Lib.Configure(form, "ADMIN")) { GroupID = "SA", UserID = "ADMIN" };
+            o.CurrentPage = 1;
+            o.LoadGridTable();
+            Assert.Equal("", o.Error.Message);
+            Assert.Equal(1, o.Dataset.Tables["List"].Rows.Count);
+        }
+
         [Fact]
         public void FormIsSavedCopiedAndRenamed()
         {
