@@ -120,7 +120,7 @@ namespace Bramero.VisionMan
                         }
                     }
                 }
-                return ((myXmlConfig.SelectSingleNode("connectionStrings") != null) && (myXmlConfig.SelectSingleNode("connectionStrings")).SelectSingleNode("add").SelectSingleNode("connectionString") != null);
+                return ((myXmlConfig.SelectSingleNode("configuration/connectionStrings") != null) && (myXmlConfig.SelectSingleNode("configuration/connectionStrings")).SelectSingleNode("add/@connectionString") != null);
             }
             catch
             {
