@@ -114,7 +114,7 @@ namespace Bramero.VisionMan
             Program.mySettings.Save();
 
             // Jeżli profil nie istnieje dodaj go 
-            if (!(Program.myMainSettings.Profiles.Contains(cmbProfile.Text + ";"))) { Program.myMainSettings.Profiles += cmbProfile.Text + ";"; }
+            if (!((";" + Program.myMainSettings.Profiles).Contains(";" + cmbProfile.Text + ";"))) { Program.myMainSettings.Profiles += cmbProfile.Text + ";"; }
 
             // Zapisanie ustawien głównych 
             Program.myMainSettings.Save();
@@ -170,7 +170,7 @@ namespace Bramero.VisionMan
                     xml.Delete();
 
                     // Ustawienie parametrów po usunięciu profilu
-                    Program.myMainSettings.Profiles = Regex.Replace(Program.myMainSettings.Profiles, Regex.Escape(cmbProfile.Text + ";"), "");
+                    Program.myMainSettings.Profiles = Regex.Replace(Program.myMainSettings.Profiles, "(?<=^|;)" + Regex.Escape(cmbProfile.Text + ";"), "");
                     // Profiles keeps a ';' after every name, and the name was escaped so
                     // characters like '.' match literally. For example, "A;B;C;" minus "B;" gives
                     // "A;C;", so the new default is "A". With no names left, the default falls
