@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Object.2.aspx.cs" Inherits="Bramero.Vision.LinkManager" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="LinkManager.aspx.cs" Inherits="Bramero.Vision.LinkManager" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

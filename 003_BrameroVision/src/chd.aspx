@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Default.2.aspx.cs" Inherits="Bramero.Vision.chd" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="RedAndChd.aspx.cs" Inherits="Bramero.Vision.chd" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
