@@ -1,4 +1,4 @@
--- Vision's start (issue 12): the settings the login page, the home page, the header and the banner read for the
+-- Vision's start: the settings the login page, the home page, the header and the banner read for the
 -- application code VISION, and the header's messages. The login form is for any browser (OnlyIE off).
 INSERT INTO [SYSettings] (SettingKey, ModuleName, SettingValue, Description) VALUES ('VISION_OIE', 'VISION', '0', N'Tylko przeglądarka Internet Explorer')
 INSERT INTO [SYSettings] (SettingKey, ModuleName, SettingValue, Description) VALUES ('VISION_DEFAULTINFO', 'VISION', N'Witaj w systemie Vision.', N'Informacja na stronie głównej')

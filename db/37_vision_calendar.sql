@@ -1,4 +1,4 @@
--- A form with dates (issue 19): the events of a calendar, each with a start, an end, a subject, a colour and the resource
+-- A form with dates: the events of a calendar, each with a start, an end, a subject, a colour and the resource
 -- it is booked on. FCALENDAR shows them in the DayPilot calendar by day or week (SimpleFormCalendar.aspx) and as a
 -- timeline (SimpleForm.aspx, TLinePreview.aspx); FSCHEDULER shows the same events in rows of resources
 -- (SimpleScheduler in TabH.aspx; resource columns in SimpleFormScheduler.aspx). Both open to SA.

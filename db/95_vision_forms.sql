@@ -1,5 +1,5 @@
 -- Loaded after the seed (90–92): it copies the sample form's fields and builds on its tab group and the Orders table.
--- The form engine at run time (issue 13): the Polish texts of the messages the engine shows.
+-- The form engine at run time: the Polish texts of the messages the engine shows.
 INSERT INTO [VS_LangMsgs] ([LangID], [ObjectID], [ControlID], [ObjectType], [Caption]) VALUES ('PL', 'FieldRequired', '', 'MSG', N'Pole wymagane')
 INSERT INTO [VS_LangMsgs] ([LangID], [ObjectID], [ControlID], [ObjectType], [Caption]) VALUES ('PL', 'SaveOK', '', 'MSG', N'Dane zapisane')
 INSERT INTO [VS_LangMsgs] ([LangID], [ObjectID], [ControlID], [ObjectType], [Caption]) VALUES ('PL', 'SimpleFilterTypeStartsWith', '', 'MSG', N'zaczyna się od')
@@ -87,7 +87,7 @@ VALUES ('MAIN', 'ORDERS', N'Zamówienia', 'FCUSTMASTER', N'Klienci i ich zamówi
 INSERT INTO [VS_FormRights] ([UserID], [FormID]) VALUES ('SA', 'FCUSTMASTER')
 INSERT INTO [VS_FormRights] ([UserID], [FormID]) VALUES ('SA', 'FORDERS')
 GO
--- The older engine (Simple3, issue 27): its required-field prompt and the filter operators' captions.
+-- The older engine (Simple3): its required-field prompt and the filter operators' captions.
 INSERT INTO [VS_LangMsgs] ([LangID], [ObjectID], [ControlID], [ObjectType], [Caption]) VALUES ('PL', 'constRequirePrompt', '', 'MSG', N'Pole wymagane')
 INSERT INTO [VS_LangMsgs] ([LangID], [ObjectID], [ControlID], [ObjectType], [Caption]) VALUES ('PL', 'constFilterContain', '', 'MSG', N'zawiera')
 INSERT INTO [VS_LangMsgs] ([LangID], [ObjectID], [ControlID], [ObjectType], [Caption]) VALUES ('PL', 'constFilterNoContain', '', 'MSG', N'nie zawiera')

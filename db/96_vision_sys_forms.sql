@@ -1,4 +1,4 @@
--- The system forms the pages open by id (issue 23): the form groups (Admin, CopyForm), a form's help (the forms' help
+-- The system forms the pages open by id: the form groups (Admin, CopyForm), a form's help (the forms' help
 -- link, OBJ=<form id>) and its configuration (Admin), and the user's own password (mySettings.PASSREDIRECTURL).
 -- SYS_FORMGROUPS lists VS_FormGroups through the engine's own SQL. SYS_HELP and SYS_HELPCFG show and edit the form OBJ
 -- of VS_Forms: its description and whether its help link shows (ShowHelp). SYS_CHANGEPASS loads the logged-in user

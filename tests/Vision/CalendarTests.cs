@@ -8,7 +8,7 @@ using static Enterprise.Tests.TestDb;
 
 namespace Enterprise.Tests.Vision
 {
-    // Issue 19: the calendar, scheduler and timeline of a form with dates (FCALENDAR, FSCHEDULER over CalEvents), through the pages.
+    // The calendar, scheduler and timeline of a form with dates (FCALENDAR, FSCHEDULER over CalEvents), through the pages.
     // Own rows: events whose subject starts with "T19" or that lie in March 2030.
     [Collection("Vision")]
     public class CalendarTests : IDisposable

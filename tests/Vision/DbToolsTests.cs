@@ -8,7 +8,7 @@ using static Enterprise.Tests.TestDb;
 
 namespace Enterprise.Tests.Vision
 {
-    // Issue 17: the database tools (TableCreator, TableManager, TableAndFields, the SQL editor DBEditor, SQLResult)
+    // The database tools (TableCreator, TableManager, TableAndFields, the SQL editor DBEditor, SQLResult)
     // and the audit (AuditConfig, Audit), each on a table of its own (T17*), dropped at the end.
     [Collection("Vision")]
     public class DbToolsTests

@@ -6,7 +6,7 @@ using static Enterprise.Tests.TestDb;
 
 namespace Enterprise.Tests.Vision
 {
-    // Issue 16: languages (LangsConfigure), translations (LangMsgsConfig, Trans) and the run-time form of a user of that
+    // Languages (LangsConfigure), translations (LangMsgsConfig, Trans) and the run-time form of a user of that
     // language (USERDE of db/34_vision_langs.sql), for the language DE that the tests add and remove.
     [Collection("Vision")]
     public class LanguagesTests

@@ -13,7 +13,7 @@ using static Enterprise.Tests.TestDb;
 
 namespace Enterprise.Tests.Vision
 {
-    // Issue 18: reports (ReportConfigure, SimpleReport), user reports, imports and the Excel/XML maps, through the pages.
+    // Reports (ReportConfigure, SimpleReport), user reports, imports and the Excel/XML maps, through the pages.
     [Collection("Vision")]
     public class ReportsImportsTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Enterprise.Tests.Vision
 {
-    // The form designer (issue 14): forms generated from a table, edited in Admin and its helper pages, and seen at run time.
+    // The form designer: forms generated from a table, edited in Admin and its helper pages, and seen at run time.
     [Collection("Vision")]
     public class VisionDesignerTests
     {
