@@ -55,8 +55,8 @@ partial class Session
         conn = new SqliteConnection("Data Source=" + DbPath + ";Pooling=False");
         conn.Open();
         db = conn.Handle;
-        raw.sqlite3_db_config(db, 1013, 0, out _); // no "double-quoted" string literals
-        raw.sqlite3_db_config(db, 1014, 0, out _);
+        raw.sqlite3_db_config(db, raw.SQLITE_DBCONFIG_DQS_DML, 0, out _); // no "double-quoted" string literals
+        raw.sqlite3_db_config(db, raw.SQLITE_DBCONFIG_DQS_DDL, 0, out _);
         Exec("PRAGMA busy_timeout = 10000");
         Exec("PRAGMA legacy_alter_table = ON");
         Exec("PRAGMA case_sensitive_like = OFF");

@@ -10,7 +10,7 @@ class TdsConnection
     readonly NetworkStream net;
     readonly Session session;
     int packetSize = 4096;
-    static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 }; // SQL_Latin1_General_CP1_CI_AS
+    internal static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 }; // SQL_Latin1_General_CP1_CI_AS
 
     public TdsConnection(TcpClient client, Session s) { net = client.GetStream(); session = s; }
 
@@ -476,7 +476,7 @@ class TokenWriter
             case 0xA5: U16(t.Length < 0 || t.Length > 8000 || t.Name == "image" ? 0xFFFF : Math.Max(t.Length, 1)); break;
             default:
                 U16(t.Length < 0 || t.Length > 4000 || t.Name is "ntext" or "text" or "xml" or "sql_variant" ? 0xFFFF : Math.Max(t.Length, 1) * 2);
-                ms.Write(new byte[] { 0x09, 0x04, 0xD0, 0x00, 0x34 });
+                ms.Write(TdsConnection.Collation);
                 break;
         }
     }
