@@ -521,8 +521,7 @@ partial class Session
         if (v.Value == null || val == null) return null;
         if (kind == AssignmentKind.AddEquals && (v.Type?.IsString == true)) return Values.ToStr(v.Value) + Values.ToStr(val);
         double a = Values.ToDouble(v.Value), b = Values.ToDouble(val);
-        double r = kind switch { AssignmentKind.AddEquals => a + b, AssignmentKind.SubtractEquals => a - b, AssignmentKind.MultiplyEquals => a * b, AssignmentKind.DivideEquals => v.Type?.IsInteger == true ? Math.Truncate(a / b) : a / b, AssignmentKind.ModEquals => a % b, _ => b };
-        return r;
+        return kind switch { AssignmentKind.AddEquals => a + b, AssignmentKind.SubtractEquals => a - b, AssignmentKind.MultiplyEquals => a * b, AssignmentKind.DivideEquals => v.Type?.IsInteger == true ? Math.Truncate(a / b) : a / b, AssignmentKind.ModEquals => a % b, _ => b };
     }
 
     void RaiseError(RaiseErrorStatement re, Frame f)
