@@ -113,15 +113,14 @@ static class Functions
             if (a[0] == null) return null;
             var o = Catalog.Objects().FirstOrDefault(x => x.id == Values.ToLong(a[0]));
             if (o.name == null) return null;
-            bool B(bool b) => b;
             var p = Values.ToStr(a[1]).ToLowerInvariant();
             return p switch
             {
-                "isprocedure" => B(o.type == "P"), "isview" => B(o.type == "V"), "isusertable" or "istable" => B(o.type == "U"), "istrigger" => B(o.type == "TR"),
-                "isscalarfunction" => B(o.type == "FN"), "istablefunction" => B(o.type is "IF" or "TF"), "isinlinefunction" => B(o.type == "IF"),
-                "isprimarykey" => B(o.type == "PK"), "isdefaultcnst" => B(o.type == "D"), "isconstraint" => B(o.type is "PK" or "D"), "ismsshipped" => false,
-                "tablehasidentity" => B(o.type == "U" && Catalog.Tables.TryGetValue(o.name, out var t) && t.IdentityCol != null),
-                "tablehasprimarykey" => B(o.type == "U" && Catalog.Tables.TryGetValue(o.name, out var t2) && t2.PkName != null),
+                "isprocedure" => o.type == "P", "isview" => o.type == "V", "isusertable" or "istable" => o.type == "U", "istrigger" => o.type == "TR",
+                "isscalarfunction" => o.type == "FN", "istablefunction" => o.type is "IF" or "TF", "isinlinefunction" => o.type == "IF",
+                "isprimarykey" => o.type == "PK", "isdefaultcnst" => o.type == "D", "isconstraint" => o.type is "PK" or "D", "ismsshipped" => false,
+                "tablehasidentity" => o.type == "U" && Catalog.Tables.TryGetValue(o.name, out var t) && t.IdentityCol != null,
+                "tablehasprimarykey" => o.type == "U" && Catalog.Tables.TryGetValue(o.name, out var t2) && t2.PkName != null,
                 "ownerid" or "schemaid" => (object)1L,
                 _ => null,
             } switch { bool b => b ? 1L : 0L, var x => x };

@@ -209,7 +209,7 @@ class Translator
                 {
                     var (phys, cols, _) = Resolve(n.SchemaObject);
                     var exposed = n.Alias?.Value ?? n.SchemaObject.BaseIdentifier.Value;
-                    scope.Add(new Source { Exposed = exposed, Phys = phys, Cols = cols.Select(c => c).ToList() });
+                    scope.Add(new Source { Exposed = exposed, Phys = phys, Cols = cols.ToList() });
                     return Q(phys) + " AS " + Q(exposed);
                 }
             case VariableTableReference v:
