@@ -130,7 +130,7 @@ partial class Session
         var with = new StringBuilder();
         tr.PushWith(up.WithCtesAndXmlNamespaces, with);
         string exposedInFrom = spec.FromClause != null ? Translator.TargetExposed(spec.Target, spec.FromClause) : null;
-        var target = spec.Target is NamedTableReference nt && exposedInFrom != null ? new NamedTableReference { SchemaObject = Translator.TargetName(spec.Target, spec.FromClause) } : spec.Target;
+        var target = spec.Target is NamedTableReference && exposedInFrom != null ? new NamedTableReference { SchemaObject = Translator.TargetName(spec.Target, spec.FromClause) } : spec.Target;
         var (phys, cols, table, exposed) = Target(target, tr, f);
         var trig = table == null ? new List<Module>() : Triggers(table.Name, "UPDATE");
         string rowsSql; string sql;
@@ -835,8 +835,8 @@ partial class Session
             }
         }
         var tt = Table(new SchemaObjectName { Identifiers = { new Identifier { Value = name } } });
-        var n2 = Copy(tt); n2.Name = newName;
+        var renamed = Copy(tt); renamed.Name = newName;
         lock (Catalog.Lock) foreach (var p in Catalog.Props.Where(p => tt.Name.Equals(p.Table, StringComparison.OrdinalIgnoreCase))) p.Table = newName;
-        Rebuild(tt, n2, n2.Columns.ToDictionary(x => x.Name, x => Q(x.Name)));
+        Rebuild(tt, renamed, renamed.Columns.ToDictionary(x => x.Name, x => Q(x.Name)));
     }
 }
