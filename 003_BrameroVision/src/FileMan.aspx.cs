@@ -239,6 +239,10 @@ namespace Bramero.Vision
                     {
                         // Zapis do pliku fizycznego
                         DirectoryInfo dirInfo = new DirectoryInfo(Server.MapPath(_path));
+                        if (!(dirInfo.FullName + Path.DirectorySeparatorChar).StartsWith(Request.PhysicalApplicationPath))
+                        {
+                            throw new System.Web.HttpException("Ścieżka poza folderem aplikacji");
+                        }
                         if (dirInfo.Exists == false)
                         {
                             dirInfo.Create();

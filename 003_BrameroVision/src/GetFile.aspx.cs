@@ -263,6 +263,10 @@ namespace Bramero.Vision
                         if (_path != "")
                         {
                             DirectoryInfo dir = new DirectoryInfo(Server.MapPath(_path));
+                            if (!(dir.FullName + Path.DirectorySeparatorChar).StartsWith(Request.PhysicalApplicationPath))
+                            {
+                                throw new HttpException("Ścieżka poza folderem aplikacji");
+                            }
                             if (dir.Exists == false)
                             {
                                 dir.Create();

@@ -298,8 +298,19 @@ namespace Enterprise.Tests.Vision
                 string id = Regex.Match(html, "getElementById\\('file'\\).value = '([^']+)'").Groups[1].Value;
                 Assert.NotEqual("0", id);
                 Assert.Equal("t27.xls", Sql("SELECT FileName FROM SYFiles WHERE FileID2 = @p0", id));
+
+                // Both twin pages keep a file's folder (P) inside the application's.
+                string man = "FileMan.aspx?O=E&H=O'Brien_h&L=O'Brien_l&ID=&u=ADMIN";
+                foreach (string page2 in new[] { popup + "&P=t27files", popup + "&P=~/../t27files", man + "&P=~/../t27files" })
+                    html = PostFile(page2, b.Get(page2), "btnSave", "myFile", "t27.xls", Encoding.UTF8.GetBytes("T27"));
+                Assert.True(File.Exists(Path.Combine(VisionSite.WebRoot, "t27files", "t27.xls")));
+                Assert.False(Directory.Exists(Path.Combine(VisionSite.WebRoot, "..", "t27files")));
             }
-            finally { Sql("DELETE FROM SYFiles WHERE FileName = 't27.xls'"); }
+            finally
+            {
+                Sql("DELETE FROM SYFiles WHERE FileName = 't27.xls'");
+                if (Directory.Exists(Path.Combine(VisionSite.WebRoot, "..", "t27files"))) Directory.Delete(Path.Combine(VisionSite.WebRoot, "..", "t27files"), true);
+            }
         }
     }
 }
