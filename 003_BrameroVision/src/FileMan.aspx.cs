@@ -166,11 +166,11 @@ namespace Bramero.Vision
                 files = "<table cellpadding=\"0\" cellspacing=\"0\" border=\"0\"><tr><td><div style=\"white-space: nowrap;overflow:hidden;height:16px;width:"
                 + (QSWidth - 155).ToString()
                 + "px;\"><a href=\"/GetFile.aspx?ID="
-                + _fileID.ToString()
+                + System.Web.HttpUtility.UrlEncode(_fileID)
                 + "&O=G\" title=\""
-                + myItem.F_FileName
+                + System.Web.HttpUtility.HtmlEncode(myItem.F_FileName)
                 + "\">"
-                + myItem.F_FileName
+                + System.Web.HttpUtility.HtmlEncode(myItem.F_FileName)
                 + "</a></div></td><td>";
                 decimal tmpSize = decimal.Parse(myItem.F_FileSize.ToString());
                 if (tmpSize < 1024)
@@ -295,10 +295,10 @@ namespace Bramero.Vision
         private void InitJS(string fileID, string fileName)
         {
             litJavaScript.Text = "<script language=\"javascript\" type=\"text/javascript\">";
-            litJavaScript.Text += "parent.document.getElementById('" + _parentHiddenField + "').value = '" + fileID + "';";
-            litJavaScript.Text += "parent.document.getElementById('" + _parentLink + "').innerHTML = '" + fileName + "';";
-            litJavaScript.Text += "parent.document.getElementById('" + _parentHiddenField.Replace("_h", "_d") + "').style.display='none';";
-            litJavaScript.Text += "parent.document.getElementById('" + _parentHiddenField.Replace("_h", "_i") + "').src='';";
+            litJavaScript.Text += "parent.document.getElementById('" + System.Web.HttpUtility.JavaScriptStringEncode(_parentHiddenField) + "').value = '" + System.Web.HttpUtility.JavaScriptStringEncode(fileID) + "';";
+            litJavaScript.Text += "parent.document.getElementById('" + System.Web.HttpUtility.JavaScriptStringEncode(_parentLink) + "').innerHTML = '" + System.Web.HttpUtility.JavaScriptStringEncode(System.Web.HttpUtility.HtmlEncode(fileName)) + "';";
+            litJavaScript.Text += "parent.document.getElementById('" + System.Web.HttpUtility.JavaScriptStringEncode(_parentHiddenField.Replace("_h", "_d")) + "').style.display='none';";
+            litJavaScript.Text += "parent.document.getElementById('" + System.Web.HttpUtility.JavaScriptStringEncode(_parentHiddenField.Replace("_h", "_i")) + "').src='';";
             litJavaScript.Text += "</script>";
         }
     }

@@ -180,7 +180,7 @@ namespace Bramero.Vision
                 mvFile.SetActiveView(vFileExist);
                 string sTXT = "";
 
-                sTXT = "<li><a href=\"/GetFile.aspx?ID=" + _fileID.ToString() + "&O=G\">" + HttpUtility.HtmlEncode(dtFile.F_FileName) + "</a>";
+                sTXT = "<li><a href=\"/GetFile.aspx?ID=" + HttpUtility.UrlEncode(_fileID) + "&O=G\">" + HttpUtility.HtmlEncode(dtFile.F_FileName) + "</a>";
                 decimal cont = decimal.Parse(dtFile.F_FileSize.ToString());
                 if (cont < 1024)
                 {
@@ -283,7 +283,7 @@ namespace Bramero.Vision
                         dtSYFiles _dtSYFiles = dtSYFiles.DB_Update2(_fileID, myFile.PostedFile.FileName.Substring(nIndex + 1, myFile.PostedFile.FileName.Length - nIndex - 1), int.Parse(nFileLen.ToString()), myFile.PostedFile.ContentType.ToString(), myData, "", "", "", "", (_path != "" ? _path : null), 0);
 
                         litJavaScript.Text = "<script language=\"javascript\" type=\"text/javascript\">";
-                        litJavaScript.Text += "opener.document.getElementById('" + HttpUtility.JavaScriptStringEncode(_parentHiddenField) + "').value = '" + _dtSYFiles.F_FileID2 + "';";
+                        litJavaScript.Text += "opener.document.getElementById('" + HttpUtility.JavaScriptStringEncode(_parentHiddenField) + "').value = '" + HttpUtility.JavaScriptStringEncode(_dtSYFiles.F_FileID2) + "';";
                         litJavaScript.Text += "opener.document.getElementById('" + HttpUtility.JavaScriptStringEncode(_parentLink) + "').innerHTML = '" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(_dtSYFiles.F_FileName)) + "';";
 
                         litJavaScript.Text += "window.close();";
@@ -312,7 +312,7 @@ namespace Bramero.Vision
                         {
                             dtFile.DB_Update();
                             litJavaScript.Text = "<script language=\"javascript\" type=\"text/javascript\">";
-                            litJavaScript.Text += "opener.document.getElementById('" + HttpUtility.JavaScriptStringEncode(_parentHiddenField) + "').value = '" + dtFile.F_FileID2 + "';";
+                            litJavaScript.Text += "opener.document.getElementById('" + HttpUtility.JavaScriptStringEncode(_parentHiddenField) + "').value = '" + HttpUtility.JavaScriptStringEncode(dtFile.F_FileID2) + "';";
                             litJavaScript.Text += "opener.document.getElementById('" + HttpUtility.JavaScriptStringEncode(_parentLink) + "').innerHTML = '" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(dtFile.F_FileName)) + "';";
 
                             litJavaScript.Text += "window.close();";
