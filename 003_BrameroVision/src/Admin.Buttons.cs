@@ -237,9 +237,8 @@ namespace Bramero.Vision
             }
             if (IsNewControl)
             {
-                // The new-control flag is cleared before the duplicate check. After a rejected
-                // duplicate, saving again skips the check and goes through the update path.
-                IsNewControl = false;
+                // The new-control flag is cleared only once the ID passes the duplicate check, so
+                // saving again after a rejected duplicate checks again.
                 dtVS_FormFields fld = dtVS_FormFields.DB_GetByID(txtFieldID.Text, txtFormID.Text);
                 if (fld != null)
                 {
@@ -247,6 +246,7 @@ namespace Bramero.Vision
                     lblControlInfo.Text = string.Format(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.MSG_CONTROLWITHIDEXISTS, "Kontrolka {0} już istnieje."),txtFieldID.Text);
                     return;
                 }
+                IsNewControl = false;
             }
             // CurrentControl is set only after saving, so reloading the tree and the control uses
             // the saved ID, which may have been renamed.

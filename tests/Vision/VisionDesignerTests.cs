@@ -135,6 +135,10 @@ namespace Enterprise.Tests.Vision
                 save["txtFieldName"] = "PartName";
                 Submit(path, html, save);
                 Assert.Equal("Uwagi", Scalar("SELECT F_Caption FROM VS_FormFields WHERE F_FormID = @f AND F_FieldID = 'Note'", new SqlParameter("@f", formID)));
+                // A new field under the taken ID is refused on the second save too, not written over the field.
+                html = Submit(path, Submit(path, browser.Get(path), Click("btnFNewControl")), new Dictionary<string, string> { { "txtFieldID", "Note" }, { "txtCaption", "Inne" }, { "ddlControlType", "TXT" }, { "__EVENTTARGET", "btnCTabBase" } });
+                Submit(path, Submit(path, html, save), save);
+                Assert.Equal("Uwagi", Scalar("SELECT F_Caption FROM VS_FormFields WHERE F_FormID = @f AND F_FieldID = 'Note'", new SqlParameter("@f", formID)));
 
                 path += "&FD=Note";
                 html = Submit(path, browser.Get(path), new Dictionary<string, string>(save) { { "txtCaption", "Uwagi VD" } });
