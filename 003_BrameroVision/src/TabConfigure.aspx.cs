@@ -255,9 +255,8 @@ namespace Bramero.Vision
       {
         if (IsNewTabGroup)
         {
-          // The flag is cleared before the check, so only the first save after Add runs the
-          // duplicate test. A later save after a rejected ID goes straight to DB_Update.
-          IsNewTabGroup = false;
+          // The flag is cleared only once the ID passes the duplicate test, so a later save after
+          // a rejected ID runs the test again.
           dtVS_Tabs objFormCheck = dtVS_Tabs.DB_GetByID(txtTabGroupID.Text, "");
           if (objFormCheck != null)
           {
@@ -265,6 +264,7 @@ namespace Bramero.Vision
             lblSaveTabGroupInfo.Text = string.Format(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg.msgFormIsIs, "Istnieje już grupa o nazwie {0}."), txtTabGroupID.Text);
             return;
           }
+          IsNewTabGroup = false;
         }
         // A group is stored as a tab row with an empty tab name. That is why the group is read
         // back with "" and why the tree skips rows with an empty F_TabName.

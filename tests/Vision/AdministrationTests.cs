@@ -205,6 +205,11 @@ namespace Enterprise.Tests.Vision
             string tabs = new Browser().Get("Tabs4.aspx?TGR=T15TG&TAB=T15TAB&FID=FCUSTOMERS&u=T15USER");
             Assert.Contains("href='Tabs4.aspx?TGR=T15TG&TAB=T15TAB&FID=FCUSTOMERS' title='' onclick='javascript:showWB();'>Klienci T15<", tabs);
             Assert.Contains("Simple1$ddlFilterField", tabs);
+
+            // A new group under the taken ID is refused on the second save too, not written over the group.
+            html = b.Post(page, b.Post(page, b.Get(page), F("btnAddTabGroup", "x")), F("txtTabGroupID", "T15TG", "txtTabGroupName", "Inny", "btnSaveTabGroup", "x"));
+            b.Post(page, html, F("txtTabGroupID", "T15TG", "txtTabGroupName", "Inny", "btnSaveTabGroup", "x"));
+            Assert.Equal("Zestaw T15", Exec("SELECT TabCaption FROM vsTabs WHERE MenuID = 'T15TG' AND TabName = ''"));
         }
 
         [Fact]
