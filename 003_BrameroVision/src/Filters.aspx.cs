@@ -170,7 +170,7 @@ namespace Bramero.Vision
                     trvFilters.Nodes.Add(tnFormRoot);
 
                     //Default
-                    if (tnFormRoot.Value == Request.QueryString["FID"].ToString())
+                    if (tnFormRoot.Value == Request.QueryString["FID"])
                     {
                         // The form passed in the query string is preselected, and the WHERE popup
                         // is pointed at that form.

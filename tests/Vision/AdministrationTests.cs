@@ -243,6 +243,7 @@ namespace Enterprise.Tests.Vision
         {
             Browser b = new Browser();
             const string page = "Filters.aspx?u=ADMIN&FID=FCUSTOMERS";
+            Assert.Contains(">FCUSTOMERS - ", b.Get("Filters.aspx?u=ADMIN")); // opened without a form, it lists every form
             string html = b.Post(page, b.Get(page), F("btnAddNewFilter", "x"));
             html = b.Post(page, html, F("__EVENTTARGET", "ddlUserGroups", "ddlUserGroups", "T15"));
             html = b.Post(page, html, F("txtSqlWhere", "City = 'Kraków'", "btnSaveFilter", "x"));
