@@ -2702,7 +2702,7 @@ namespace Bramero.Vision
 
         private SqlParameter[] CreateParameters(string Query, bool fields, bool orgfields, bool unbound, bool registervariable, bool qsvariable, bool systemvariable)
         {
-            SqlParameter[] p = myObject.CreateParameters(Query, Bramero.Vision.Lib.myObject.eArrSource.NONE, orgfields, false, registervariable, qsvariable, systemvariable);
+            SqlParameter[] p = myObject.CreateParameters(Query, fields ? Bramero.Vision.Lib.myObject.eArrSource.Fields : Bramero.Vision.Lib.myObject.eArrSource.NONE, orgfields, false, registervariable, qsvariable, systemvariable);
 
             for (int i = 0; i < myObject.myConfigure.Fields.Length; i++)
             {
