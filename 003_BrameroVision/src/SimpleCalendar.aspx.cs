@@ -998,20 +998,19 @@ namespace Bramero.Vision
                 }
                 else
                 {
-                    // The key is inserted into the DataTable.Select filter between single quotes;
-                    // a key containing a quote breaks the filter expression and Select throws.
-                    z = myObject.Dataset.Tables["Tree"].Select(myObject.myConfigure.Form.F_FieldTreeParentID + " = '" + c.Key.ToString() + "'");
+                    // The key is inserted into the DataTable.Select filter between single quotes,
+                    // with its quotes doubled, so a key holding an apostrophe still works.
+                    z = myObject.Dataset.Tables["Tree"].Select(myObject.myConfigure.Form.F_FieldTreeParentID + " = '" + c.Key.ToString().Replace("'", "''") + "'");
                 }
                 c.Children.Clear();
                 foreach (DataRow row in z)
                 {
                     xColumn column1 = new xColumn();
-                    // Children get the tree row's own parent id as Key, but the recursion filters
-                    // by Key, so a child's children are those whose parent id equals this node's
-                    // parent id, not its tree id.
+                    // Children get the tree row's own id as Key, and the recursion filters by Key,
+                    // so a child's children are those whose parent id equals this node's tree id.
                     column1.Value = row[myObject.myConfigure.Form.F_FieldTreeID].ToString();
                     column1.Name = row[myObject.myConfigure.Form.F_FieldTreeDescription].ToString();
-                    column1.Key = row[myObject.myConfigure.Form.F_FieldTreeParentID].ToString();
+                    column1.Key = row[myObject.myConfigure.Form.F_FieldTreeID].ToString();
                     column1.Date = c.Date;
                     if ((myObject.myConfigure.Form.F_FieldTreeTooltipID != null) && (myObject.myConfigure.Form.F_FieldTreeTooltipID != ""))
                     {

@@ -9,7 +9,7 @@ using static Enterprise.Tests.TestDb;
 namespace Enterprise.Tests.Vision
 {
     // The calendar, scheduler and timeline of a form with dates (FCALENDAR, FSCHEDULER over CalEvents), through the pages.
-    // Own rows: events whose subject starts with "T19" or that lie in March 2030.
+    // Own rows: events whose subject starts with "T19" or that lie in March 2030, resources whose ID starts with "T19".
     [Collection("Vision")]
     public class CalendarTests : IDisposable
     {
@@ -23,7 +23,7 @@ namespace Enterprise.Tests.Vision
 
         public void Dispose()
         {
-            Sql("DELETE FROM CalEvents WHERE Subject LIKE 'T19%' OR StartDate >= '2030-03-01T00:00:00' AND StartDate < '2030-04-01T00:00:00'; DELETE FROM VS_TLines WHERE TLineID = 'T19TL'");
+            Sql("DELETE FROM CalEvents WHERE Subject LIKE 'T19%' OR StartDate >= '2030-03-01T00:00:00' AND StartDate < '2030-04-01T00:00:00'; DELETE FROM VS_TLines WHERE TLineID = 'T19TL'; DELETE FROM CalResources WHERE ResourceID LIKE 'T19%'");
         }
 
         static int AddEvent(string subject, DateTime start, DateTime end, string resource)
@@ -206,6 +206,12 @@ namespace Enterprise.Tests.Vision
             Match row = Regex.Match(html, "<td style=\"vertical-align:top\">10:00</td>(.*?)</tr>", RegexOptions.Singleline);
             string[] cells = Regex.Split(row.Groups[1].Value, "</td>");
             Assert.Contains("data-value=\"" + id + "\"", cells[1]);
+
+            // A resource under another one is a column under its parent's.
+            Sql("INSERT INTO CalResources (ResourceID, ResourceName, ParentID) VALUES ('T19 O''Brien', N'Sala B1', 'R2')");
+            b = new Browser();
+            html = b.Post(page, b.Get(page), new Dictionary<string, string> { { "__EVENTTARGET", "SimpleCalendar1$ddlSelectMode" }, { "SimpleCalendar1$ddlSelectMode", "Day" } });
+            Assert.EndsWith("Sala B Sala B1", Columns(html)[1]);
         }
 
         [Fact]
