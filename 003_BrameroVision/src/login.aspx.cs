@@ -491,7 +491,7 @@ namespace Bramero.Vision
         private string AutoLogin()
         {
             if (Request.QueryString["al"] != null)
-                return Request.QueryString["au"].ToString();
+                return Request.QueryString["au"] ?? "";
 
             return "";
         }

@@ -48,6 +48,7 @@ namespace Enterprise.Tests.Vision
         {
             string html = new Browser(MasterSite.Url).Get("login.aspx");
             Assert.Contains("href=\"Images/Schema/DEFAULT/style.css\"", html);
+            Assert.Contains("id=\"txtLogin\"", new Browser(MasterSite.Url).Get("login.aspx?al=1"));
             using (HttpClient c = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }))
                 foreach (Match m in Regex.Matches(html, "(?:src=\"|href=\"|url\\()/?(Images/[^\")]+)"))
                     Assert.Equal(HttpStatusCode.OK, c.GetAsync(MasterSite.Url + m.Groups[1].Value).Result.StatusCode);
