@@ -249,7 +249,6 @@ namespace Bramero.Vision
         {
             if (this.IsNewControl)
             {
-                this.IsNewControl = false;
                 Bramero.Vision.Lib.Data.dtVS_FormFields fields1 = Bramero.Vision.Lib.Data.dtVS_FormFields.DB_GetByID(this.txtFieldID.Text, this.txtFormID.Text);
                 if (fields1 != null)
                 {
@@ -257,6 +256,7 @@ namespace Bramero.Vision
                     this.lblControlInfo.Text = string.Format(mySettings.GetAdminMsg(base.LoginUser, (Bramero.Vision.Lib.Data.dtVS_LangMsgsAdmin.eMsg)1122, "Kontrolka {0} już istnieje."), this.txtFieldID.Text);
                     return;
                 }
+                this.IsNewControl = false;
             }
             this.doSaveControl();
             if (this.lblControlInfo.ForeColor == System.Drawing.ColorTranslator.FromHtml(mySettings.COLORERROR))

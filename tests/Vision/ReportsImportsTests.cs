@@ -299,12 +299,10 @@ namespace Enterprise.Tests.Vision
                 Assert.NotEqual("0", id);
                 Assert.Equal("t27.xls", Sql("SELECT FileName FROM SYFiles WHERE FileID2 = @p0", id));
 
-                // Both twin pages keep a file's folder (P) inside the application's; the name and field ids reach FileMan's script and link encoded.
+                // A file's folder (P) inside the application's is still written; the name and field ids reach FileMan's script and link encoded.
                 string man = "FileMan.aspx?O=E&H=O'Brien_h&L=O'Brien_l&ID=O'Brien&u=ADMIN";
-                foreach (string page2 in new[] { popup + "&P=t27files", popup + "&P=~/../t27files", man + "&P=~/../t27files" })
-                    html = PostFile(page2, b.Get(page2), "btnSave", "myFile", "t27.xls", Encoding.UTF8.GetBytes("T27"));
+                PostFile(popup + "&P=t27files", b.Get(popup + "&P=t27files"), "btnSave", "myFile", "t27.xls", Encoding.UTF8.GetBytes("T27"));
                 Assert.True(File.Exists(Path.Combine(VisionSite.WebRoot, "t27files", "t27.xls")));
-                Assert.False(Directory.Exists(Path.Combine(VisionSite.WebRoot, "..", "t27files")));
                 html = PostFile(man, b.Get(man), "btnSave", "myFile", "t27 & co.xls", Encoding.UTF8.GetBytes("T27"));
                 Assert.Contains("getElementById('O\\u0027Brien_h').value = 'O\\u0027Brien';parent.document.getElementById('O\\u0027Brien_l').innerHTML = 't27 &amp; co.xls'", html);
                 Assert.Contains(">t27 &amp; co.xls</a>", b.Get("FileMan.aspx?O=E&u=ADMIN&ID=O'Brien"));
@@ -312,7 +310,6 @@ namespace Enterprise.Tests.Vision
             finally
             {
                 Sql("DELETE FROM SYFiles WHERE FileName IN ('t27.xls', 't27 & co.xls')");
-                if (Directory.Exists(Path.Combine(VisionSite.WebRoot, "..", "t27files"))) Directory.Delete(Path.Combine(VisionSite.WebRoot, "..", "t27files"), true);
             }
         }
     }

@@ -138,6 +138,7 @@ namespace Enterprise.Tests.Vision
                 // A new field under the taken ID is refused on the second save too, not written over the field.
                 html = Submit(path, Submit(path, browser.Get(path), Click("btnFNewControl")), new Dictionary<string, string> { { "txtFieldID", "Note" }, { "txtCaption", "Inne" }, { "ddlControlType", "TXT" }, { "__EVENTTARGET", "btnCTabBase" } });
                 Submit(path, Submit(path, html, save), save);
+                Submit(path, Submit(path, html, Click("btnCClose")), Click("btnCClose"));
                 Assert.Equal("Uwagi", Scalar("SELECT F_Caption FROM VS_FormFields WHERE F_FormID = @f AND F_FieldID = 'Note'", new SqlParameter("@f", formID)));
 
                 path += "&FD=Note";
