@@ -30,6 +30,7 @@ namespace Bramero.Vision
             if (QS_B != "")
             {
                 string link = Decode(QS_B);
+                if (!IsLocalUrl(link.Contains("&W=") ? link.Substring(0, link.IndexOf("&W=")) : link)) return;
                 if (link.Contains("&W="))
                 {
                     Session["ADDWHERE"] = link.Substring(link.IndexOf("&W=") + 3);
@@ -46,6 +47,7 @@ namespace Bramero.Vision
             if (QS_L != "")
             {
                 string link = QS_L;
+                if (!IsLocalUrl(link.Contains("&W=") ? link.Substring(0, link.IndexOf("&W=")) : link)) return;
                 if (link.Contains("&W="))
                 {
                     Session["ADDWHERE"] = link.Substring(link.IndexOf("&W=") + 3);
@@ -133,6 +135,15 @@ namespace Bramero.Vision
                 string Link = QS_Link.Replace(LinkAbs, "");
                 return Link.Replace("&R=1", "");
             }
+        }
+
+        /// <summary>
+        /// Czy link prowadzi w obrębie tej aplikacji
+        /// </summary>
+        private bool IsLocalUrl(string url)
+        {
+            Uri target;
+            return Uri.TryCreate(Request.Url, url.Replace('\\', '/'), out target) && target.GetLeftPart(UriPartial.Authority) == Request.Url.GetLeftPart(UriPartial.Authority);
         }
 
         public string Encode(string str)

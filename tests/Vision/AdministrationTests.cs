@@ -224,6 +224,9 @@ namespace Enterprise.Tests.Vision
             html = b.Post(page, html, F("txtToDecode", encoded, "btnDecodeFromBase643", "x"));
             Assert.Equal("Tabs3.aspx?TGR=MAIN&u=ADMIN", Value(html, "txtResultFromBase64"));
             Assert.Contains("TAB=CUSTOMERS", b.Get(link.Substring(VisionSite.Url.Length)));
+            Assert.Contains("TAB=CUSTOMERS", b.Get("LinkManager.aspx?u=ADMIN&B=" + Uri.EscapeDataString(encoded)));
+            Assert.Contains("txtToEncode", b.Get("LinkManager.aspx?u=ADMIN&L=http://example.com/"));
+            Assert.Contains("txtToEncode", b.Get("LinkManager.aspx?u=ADMIN&B=" + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("http://example.com/"))));
         }
 
         [Fact]
