@@ -33,6 +33,8 @@ namespace Enterprise.Tests.Vision
                 Assert.NotNull(dtVS_LangMsgs.DB_GetCustomMsg("", m));
             Assert.Equal("Excluir Relatório", dtVS_LangMsgs.DB_GetCustomMsg("", dtVS_LangMsgs.eMsg.UserReports_Caption18));
             Assert.Equal("Salvar", dtVS_LangMsgs.DB_GetCustomMsg("", dtVS_LangMsgs.eMsg.Button_Save));
+            Assert.Equal("Texto", dtVS_LangMsgs.DB_GetCustomMsg("", dtVS_LangMsgs.eMsg.UserReportsDdlParamsTXT));
+            Assert.Equal("Necessário informar um valor", dtVS_LangMsgs.DB_GetCustomMsg("", dtVS_LangMsgs.eMsg.SimpleControlRequireMsg));
         }
 
         [Fact]
