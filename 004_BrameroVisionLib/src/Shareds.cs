@@ -148,7 +148,8 @@ namespace Bramero.Vision.Lib
                     }
                     else if (comtestline.Length > 2 && (comtestline).Substring(0, 3) == "if(")
                     {
-                        com = comtestline;
+                        // An "if(" opener is the IF command; the rest of the line is its condition.
+                        com = "IF " + comtestline.Substring(3);
                         state = true;
                         isc = true;
                     }

@@ -422,6 +422,8 @@ namespace Enterprise.Tests.Vision
             html = Submit(path, html, new Dictionary<string, string> { { "__EVENTTARGET", "ddlVisionScriptCmds" }, { "ddlVisionScriptCmds", "FORM" } });
             html = Submit(path, html, new Dictionary<string, string> { { "ddlBTCForms", "FCUSTOMERS" }, { "btnAddVisionScriptCmd", "x" } });
             Assert.Equal("MSG Zapisano;\r\nFORM FCUSTOMERS;\r\n", Fields(html)["txtControlSource"]);
+            string script = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("$\r\nif(1=1\r\nREFRESH;\r\n)"));
+            Assert.Contains(">MAIN<", browser.Get(path + script));
         }
 
         [Fact]
