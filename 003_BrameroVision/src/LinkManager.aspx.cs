@@ -66,7 +66,7 @@ namespace Bramero.Vision
                 txtToEncode.Text = QS_Link;
                 try
                 {
-                    txtResultToBase64.Text = Request.Url.ToString().Replace("LinkManager.aspx", "Link.aspx").Substring(0, Request.Url.ToString().IndexOf("?")) + "?B=" + Encode(txtToEncode.Text);
+                    txtResultToBase64.Text = Request.Url.ToString().Substring(0, Request.Url.ToString().IndexOf("?")).Replace("LinkManager.aspx", "Link.aspx") + "?B=" + Encode(txtToEncode.Text);
                 }
                 catch (Exception)
                 { }

@@ -225,6 +225,7 @@ namespace Enterprise.Tests.Vision
             Assert.Equal("Tabs3.aspx?TGR=MAIN&u=ADMIN", Value(html, "txtResultFromBase64"));
             Assert.Contains("TAB=CUSTOMERS", b.Get(link.Substring(VisionSite.Url.Length)));
             Assert.Contains("TAB=CUSTOMERS", b.Get("LinkManager.aspx?u=ADMIN&B=" + Uri.EscapeDataString(encoded)));
+            Assert.Equal(link, Value(b.Get("LinkManager.aspx?u=ADMIN&FID=FCUSTOMERS&Link=" + Uri.EscapeDataString("Tabs3.aspx?TGR=MAIN&u=ADMIN")), "txtResultToBase64"));
             Assert.Contains("txtToEncode", b.Get("LinkManager.aspx?u=ADMIN&L=http://example.com/"));
             Assert.Contains("txtToEncode", b.Get("LinkManager.aspx?u=ADMIN&B=" + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("http://example.com/"))));
         }
