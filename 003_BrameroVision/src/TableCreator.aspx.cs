@@ -340,7 +340,7 @@ namespace Bramero.Vision
             string sqlQuery = "";
             System.Collections.ArrayList spCommand = new System.Collections.ArrayList();
             
-            sqlQuery += "CREATE TABLE [" + txtTableName.Text + "] (";
+            sqlQuery += "CREATE TABLE [" + txtTableName.Text.Replace("]", "]]") + "] (";
 
 
             foreach (DataRow r in DT.Rows)
@@ -354,7 +354,7 @@ namespace Bramero.Vision
 
                 string colName = (txtTablePrefix.Text != "" ? txtTablePrefix.Text + "_" : "") + r["ColName"].ToString();
                 
-                sqlQuery += "[" + colName + "] ";
+                sqlQuery += "[" + colName.Replace("]", "]]") + "] ";
 
                 sqlQuery += (r["Type"].ToString() + length + " ");
 
@@ -374,37 +374,37 @@ namespace Bramero.Vision
 
             if (chbRSTATUS.Checked)
             {
-                sqlQuery += (txtTablePrefix.Text != "" ? txtTablePrefix.Text + "_" : "") + "RSTATUS Int NULL, ";
+                sqlQuery += "[" + (txtTablePrefix.Text != "" ? txtTablePrefix.Text.Replace("]", "]]") + "_" : "") + "RSTATUS] Int NULL, ";
             }
 
             if (chbCREDATE.Checked)
             {
-                sqlQuery += (txtTablePrefix.Text != "" ? txtTablePrefix.Text + "_" : "") + "CREDATE DateTime NULL, ";
+                sqlQuery += "[" + (txtTablePrefix.Text != "" ? txtTablePrefix.Text.Replace("]", "]]") + "_" : "") + "CREDATE] DateTime NULL, ";
             }
 
             if (chbCREUSER.Checked)
             {
-                sqlQuery += (txtTablePrefix.Text != "" ? txtTablePrefix.Text + "_" : "") + "CREUSER NVarChar(50) NULL, ";
+                sqlQuery += "[" + (txtTablePrefix.Text != "" ? txtTablePrefix.Text.Replace("]", "]]") + "_" : "") + "CREUSER] NVarChar(50) NULL, ";
             }
 
             if (chbUPDDATE.Checked)
             {
-                sqlQuery += (txtTablePrefix.Text != "" ? txtTablePrefix.Text + "_" : "") + "UPDDATE DateTime NULL, ";
+                sqlQuery += "[" + (txtTablePrefix.Text != "" ? txtTablePrefix.Text.Replace("]", "]]") + "_" : "") + "UPDDATE] DateTime NULL, ";
             }
 
             if (chbUPDUSER.Checked)
             {
-                sqlQuery += (txtTablePrefix.Text != "" ? txtTablePrefix.Text + "_" : "") + "UPDUSER NVarChar(50) NULL, ";
+                sqlQuery += "[" + (txtTablePrefix.Text != "" ? txtTablePrefix.Text.Replace("]", "]]") + "_" : "") + "UPDUSER] NVarChar(50) NULL, ";
             }
 
             if (chkDEPID.Checked)
             {
-                sqlQuery += (txtTablePrefix.Text != "" ? txtTablePrefix.Text + "_" : "") + "DepartmentID NVarChar(50) NULL, ";
+                sqlQuery += "[" + (txtTablePrefix.Text != "" ? txtTablePrefix.Text.Replace("]", "]]") + "_" : "") + "DepartmentID] NVarChar(50) NULL, ";
             }
             
             if (chkTSTAMP.Checked)
             {
-                sqlQuery += (txtTablePrefix.Text != "" ? txtTablePrefix.Text + "_" : "") + "TStamp timestamp NULL, ";
+                sqlQuery += "[" + (txtTablePrefix.Text != "" ? txtTablePrefix.Text.Replace("]", "]]") + "_" : "") + "TStamp] timestamp NULL, ";
             }
             
             DataRow[] rows;
@@ -412,11 +412,11 @@ namespace Bramero.Vision
             rows = DT.Select("PrimaryKey = 1");
             if (rows.Length > 0)
             {
-                sqlQuery += "CONSTRAINT [PK_" + txtTableName.Text.Replace (" ", "_") + "] PRIMARY KEY NONCLUSTERED ( ";
+                sqlQuery += "CONSTRAINT [PK_" + txtTableName.Text.Replace (" ", "_").Replace("]", "]]") + "] PRIMARY KEY NONCLUSTERED ( ";
 
                 for (int i = 0; i < rows.Length; i++)
                 {
-                    sqlQuery += (txtTablePrefix.Text != "" ? txtTablePrefix.Text + "_" : "") + rows[i]["ColName"].ToString() + ", ";
+                    sqlQuery += "[" + ((txtTablePrefix.Text != "" ? txtTablePrefix.Text + "_" : "") + rows[i]["ColName"].ToString()).Replace("]", "]]") + "], ";
                 }
             
                 sqlQuery = sqlQuery.Substring(0, sqlQuery.Length - 2);

@@ -52,7 +52,7 @@ namespace Enterprise.Tests.Vision
                 Browser b = new Browser();
                 string page = "TableCreator.aspx?u=ADMIN";
                 string html = b.Get(page);
-                html = b.Post(page, html, F("txtColName", "Code", "ddlType", "nvarchar", "txtTypeLength", "20", "chbPrimaryKey", "on", "txtColDesc", "Kod", "btnSave", "x"));
+                html = b.Post(page, html, F("txtColName", "Kod klienta", "ddlType", "nvarchar", "txtTypeLength", "20", "chbPrimaryKey", "on", "txtColDesc", "Kod", "btnSave", "x"));
                 html = b.Post(page, html, F("txtColName", "Qty", "ddlType", "int", "chbNullable", "on", "txtDefault", "0", "btnSave", "x"));
                 html = b.Post(page, html, F("btnSaveTable", "x"));
                 Assert.Contains("txtTableName", html);
@@ -60,7 +60,7 @@ namespace Enterprise.Tests.Vision
                 Assert.Contains("Table [T17Create] has been created.", html);
                 Assert.DoesNotContain("CREATE TABLE", html);
                 Assert.Equal(3, Convert.ToInt32(Sql("SELECT COUNT(*) FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = 'T17Create'")));
-                Assert.Equal("Code", Sql("SELECT COLUMN_NAME FROM INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE WHERE TABLE_NAME = 'T17Create'"));
+                Assert.Equal("Kod klienta", Sql("SELECT COLUMN_NAME FROM INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE WHERE TABLE_NAME = 'T17Create'"));
             }
             finally { Drop("T17Create"); }
         }
