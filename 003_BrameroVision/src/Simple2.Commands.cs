@@ -191,7 +191,7 @@ namespace Bramero.Vision
                 case dtVS_FormFields.eCommandType.SQLSELECTED:
                     single = Page.Request.Form[myGrid2.ClientID + "_m"];
                     single = myGrid2.DecodeKey(single);
-                    return doExecuteSQL(string.Format(command.param2[0], single), "SQLSELECTED");
+                    return doExecuteSQL(string.Format(command.param2[0], single.Replace("'", "''")), "SQLSELECTED");
                 case dtVS_FormFields.eCommandType.TAB_CHANGER:
                     Response.Redirect(getTabLink(Int32.Parse(command.param2[0])));
                     return true;

@@ -428,6 +428,22 @@ namespace Enterprise.Tests.Vision
         }
 
         [Fact]
+        public void SqlSelectedButtonRunsItsSqlForTheTickedRowsKey()
+        {
+            WithOwnForm("T27SEL", "nvarchar(50)", "TXT", "System.String", 50, "", () =>
+            {
+                Scalar("UPDATE VS_FormFields SET F_IsPK = 1 - F_IsPK WHERE F_FormID = 'T27SEL'; UPDATE VS_Forms SET MultiSelect = 1 WHERE FormID = 'T27SEL'; INSERT INTO T27Items (Name) VALUES (N'O''Brien'); " +
+                    "INSERT INTO VS_FormFields (F_FieldID, F_FormID, F_Caption, F_FieldName, F_TableName, F_ControlType, F_OnChange, F_Visible, F_DataType, F_PanelGroup) " +
+                    "VALUES ('TB_SEL', 'T27SEL', N'Oznacz', '', 'T27Items', 'BTN', 'SQLSELECTED UPDATE T27Items SET Name = Name + N''!'' WHERE Name = N''{0}''' + CHAR(10) + 'GO' + CHAR(10), 1, 'null', 'SYS_ToolbarPanel')");
+                const string Own = "SimpleForm.aspx?FID=T27SEL&u=ADMIN";
+                Browser b = new Browser();
+                string html = b.Get(Own);
+                b.Post(Own, html, new Dictionary<string, string> { { "Simple1$btnTB_SEL", "Oznacz" }, { "Simple1_myGrid2_m", Regex.Match(html, "<input type=\"checkbox\" value=\"([^\"]+)\"").Groups[1].Value } });
+                Assert.Equal("O'Brien!", Scalar("SELECT Name FROM T27Items"));
+            });
+        }
+
+        [Fact]
         public void FileShownInTheBrowserEndsWithItsBytes()
         {
             byte[] png = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A };
