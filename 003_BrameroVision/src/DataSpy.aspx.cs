@@ -569,7 +569,7 @@ namespace Bramero.Vision
 
 
                 System.Text.RegularExpressions.Regex rx = new System.Text.RegularExpressions.Regex(@"[wW][hH][eE][rR][eE]\s{1,}[1]\s{0,}[=]\s{0,}[1]");
-                string _Select = rx.Replace(myObject.SQLSelectGrid, "WHERE 1 = 1 AND " + txtOutput.Text);
+                string _Select = rx.Replace(myObject.SQLSelectGrid, "WHERE 1 = 1 AND " + txtOutput.Text.Replace("{", "{{").Replace("}", "}}"));
                 rx = new System.Text.RegularExpressions.Regex(@"[@]{1}[A-Za-z0-9_]{1,}");
                 _Select = rx.Replace(_Select, "NULL");
 
@@ -631,7 +631,7 @@ namespace Bramero.Vision
             if (_ERR == "")
             {
                 System.Text.RegularExpressions.Regex rx = new System.Text.RegularExpressions.Regex(@"[wW][hH][eE][rR][eE]\s{1,}[1]\s{0,}[=]\s{0,}[1]");
-                string _Select = rx.Replace(myObject.SQLSelectGrid, "WHERE 1 = 1 AND " + _Builder.ToString());
+                string _Select = rx.Replace(myObject.SQLSelectGrid, "WHERE 1 = 1 AND " + _Builder.ToString().Replace("{", "{{").Replace("}", "}}"));
                 rx = new System.Text.RegularExpressions.Regex(@"[@]{1}[A-Za-z0-9_]{1,}");
                 _Select = rx.Replace(_Select, "NULL");
 

@@ -198,6 +198,8 @@ namespace Enterprise.Tests.Vision
                 string grid = Grid(new Browser().Get("SimpleForm.aspx?FID=FCUSTMASTER&u=ADMIN"));
                 Assert.Contains("Nowak i Syn", grid);
                 Assert.DoesNotContain("Kowalski", grid);
+                b.Post(spy, b.Get(spy), new Dictionary<string, string> { { "txtSpyName", "T13 spy" }, { "txtOutput", "Name LIKE '%owak%' AND Name NOT LIKE '%{%'" }, { "btnSave", "x" } });
+                Assert.Equal("Name LIKE '%owak%' AND Name NOT LIKE '%{%'", Scalar("SELECT OutputWhere FROM VS_DataSpy WHERE DataSpyID = @id", new SqlParameter("@id", id)));
             }
             finally
             {
