@@ -43,7 +43,9 @@ namespace Bramero.Vision
 				{
 					try
 					{
-						sb.Append(dr[item.F_FieldName].ToString());
+						// A value holding the separator, a quote or a line break is quoted, its quotes doubled.
+						string value = dr[item.F_FieldName].ToString();
+						sb.Append(value.IndexOfAny((separator + "\"\r\n").ToCharArray()) >= 0 ? "\"" + value.Replace("\"", "\"\"") + "\"" : value);
 					}
 					catch { }
 					sb.Append(separator);

@@ -122,6 +122,9 @@ namespace Enterprise.Tests.Vision
             Assert.StartsWith("Nr;Nazwa;Miasto;E-mail;Aktywny;", csv);
             Assert.Contains("3;Wiśniewski Transport;", csv);
             Assert.EndsWith("\r\n", csv);
+            Scalar("UPDATE Customers SET City = N'Warszawa; \"Centrum\"' WHERE CustomerID = 1");
+            try { b.Get(Form); Assert.Contains(";\"Warszawa; \"\"Centrum\"\"\";", b.Get("ExportEx.aspx?FID=FCUSTOMERS")); }
+            finally { Scalar("UPDATE Customers SET City = N'Warszawa' WHERE CustomerID = 1"); }
         }
 
         const string Tabs = "Tabs3.aspx?TGR=MAIN&TAB=ORDERS&FID=FCUSTMASTER&u=ADMIN";
