@@ -301,6 +301,13 @@ namespace Enterprise.Tests.Vision
             Assert.Contains("Wiśniewski Transport", html);
             html = b.Post(Tabs4, html, new Dictionary<string, string> { { "__EVENTTARGET", Master + "myGrid2" }, { "__EVENTARGUMENT", "sel$1" } });
             Assert.Matches("value=\"Nowak i Syn\"[^>]*name=\"ctl00\\$ContentPlaceHolder1\\$Simple1\\$txtName\"", html);
+            // A reset ("r") drops the forms held in session, but not one marked NoReset.
+            Scalar("UPDATE VS_Forms SET NoReset = 1 WHERE FormID = 'FCUSTMASTER'");
+            try { b.Get(Tabs); b.Get(Tabs4 + "&r=1"); }
+            finally { Scalar("UPDATE VS_Forms SET NoReset = NULL WHERE FormID = 'FCUSTMASTER'"); }
+            string objects = b.Get("ObjectMon.aspx?u=ADMIN");
+            Assert.Contains("FCUSTMASTER - ", objects);
+            Assert.DoesNotContain("FORDERS - ", objects);
         }
         [Fact]
         public void GridPagesByTheFormsPageSize()
