@@ -794,6 +794,7 @@ namespace Bramero.Vision
                     ddlSrcTableName.Items.Add(new ListItem(dr[0].ToString(), dr[0].ToString()));
                     ddlSrcTableAll.Items.Add(new ListItem(dr[0].ToString(), dr[0].ToString()));
                 }
+                dr.Close();
             }
         }
         /// <summary>
