@@ -481,6 +481,7 @@ namespace Bramero.Vision
                         txtLogin.Text = srd[0].ToString();
                         txtPassword.Text = srd[1].ToString();
                     }
+                    srd.Close();
                 }
 
                 btnLogin_Click(null, null);
