@@ -185,11 +185,12 @@ namespace Bramero.Crystal.Forms
             }
             catch (Exception ex)
             {
-                // An exception here is swallowed, and the dialog is still shown with whatever rows
-                // were added before the failure.
+                // An exception here is passed on, as any other failure of the viewer's set-up, so
+                // neither the dialog nor the report runs with parameters left out.
                 ProjectData.SetProjectError(ex);
                 Exception ex1 = ex;
                 ProjectData.ClearProjectError();
+                throw;
             }
 
             // Pasamos los parámetros que al report
