@@ -160,11 +160,11 @@ namespace Bramero.Vision {
             ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._754_Formatka_bez_zakladek, "Formatka bez zakładek"), "Tabs.aspx?MID=&TAB="));
             ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._755_Wylogowanie, "Wylogowanie"), "LogOff.aspx"));
             ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._757_Raporty_uzytkownika, "Raporty użytkownika"), "UserReports.aspx"));
-            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._757_Raporty_uzytkownika, "Popup"), "SimpleForm.aspx"));
-            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._757_Raporty_uzytkownika, "Kalendarz"), "TabC.aspx"));
-            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._757_Raporty_uzytkownika, "Scheduler"), "TabH.aspx"));
-            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._757_Raporty_uzytkownika, "Popup Calendar"), "SimpleFormCalendar.aspx"));
-            ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._757_Raporty_uzytkownika, "Popup Scheduler"), "SimpleFormScheduler.aspx"));
+            ddlFormType.Items.Add(new ListItem("Popup", "SimpleForm.aspx"));
+            ddlFormType.Items.Add(new ListItem("Kalendarz", "TabC.aspx"));
+            ddlFormType.Items.Add(new ListItem("Scheduler", "TabH.aspx"));
+            ddlFormType.Items.Add(new ListItem("Popup Calendar", "SimpleFormCalendar.aspx"));
+            ddlFormType.Items.Add(new ListItem("Popup Scheduler", "SimpleFormScheduler.aspx"));
             ddlFormType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._760_Wybierz_liste, "Lista"), "MainList.aspx"));
             // The blank last entry gives a selectable empty type, which matches no case in
             // creLink.
@@ -182,9 +182,9 @@ namespace Bramero.Vision {
             ddlRedType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._764_Formatka_bez_zakladek, "Formatka bez zakładek"), "Tabs.aspx?MID=%26TAB="));
             ddlRedType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._762_Formatka_z_zakladkami, "Formatka z zakładkami 2"), "Tabs2.aspx"));
             ddlRedType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._765_Grupa_raportow, "Grupa raportów"), "Report.aspx"));
-            ddlRedType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._757_Raporty_uzytkownika, "Popup"), "SimpleForm.aspx"));
-            ddlRedType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._757_Raporty_uzytkownika, "Kalendarz"), "TabC.aspx"));
-            ddlRedType.Items.Add(new ListItem(mySettings.GetAdminMsg(LoginUser, dtVS_LangMsgsAdmin.eMsg._757_Raporty_uzytkownika, "Scheduler"), "TabH.aspx"));
+            ddlRedType.Items.Add(new ListItem("Popup", "SimpleForm.aspx"));
+            ddlRedType.Items.Add(new ListItem("Kalendarz", "TabC.aspx"));
+            ddlRedType.Items.Add(new ListItem("Scheduler", "TabH.aspx"));
         }
 
         /// <summary>

@@ -114,6 +114,7 @@ namespace Enterprise.Tests.Vision
             string page = "MenuLinkCreator.aspx?u=ADMIN&MID=MAIN_X&DATA=" + Uri.EscapeDataString("/Tabs.aspx?MID=MAIN&TAB=CUSTOMERS&FID=FCUSTOMERS&");
             string html = b.Get(page);
             Assert.Matches("<option selected=\"selected\" value=\"MAIN;CUSTOMERS\">", html);
+            Assert.Contains("value=\"SimpleForm.aspx\">Popup</option>", html);
             html = b.Post(page, html, F("__EVENTTARGET", "ddlFormType", "ddlFormType", "Tabs2.aspx", "chkAddMenuID", "on"));
             Assert.Equal("/Tabs2.aspx?MID=MAIN_X&TGR=MAIN&TAB=CUSTOMERS&", Value(html, "txtFormTypeCust"));
             html = b.Post(page, html, F("__EVENTTARGET", "chkAddMenuID"));
