@@ -225,6 +225,8 @@ namespace Bramero.Vision
                     }
                 }
             }
+            // Without the form in session there is no object to link to.
+            if (MO == null) return;
 
 
             txtURLParam.Text =

@@ -224,6 +224,7 @@ namespace Enterprise.Tests.Vision
             Assert.Equal(VisionSite.Url + "Link.aspx?B=" + encoded, link);
             html = b.Post(page, html, F("txtToDecode", encoded, "btnDecodeFromBase643", "x"));
             Assert.Equal("Tabs3.aspx?TGR=MAIN&u=ADMIN", Value(html, "txtResultFromBase64"));
+            Assert.Contains("txtURLParam", b.Post(page, b.Get(page), F("btnGenerateHyperlink", "x"))); // no FCUSTOMERS in this session
             Assert.Contains("TAB=CUSTOMERS", b.Get(link.Substring(VisionSite.Url.Length)));
             Assert.Contains("TAB=CUSTOMERS", b.Get("LinkManager.aspx?u=ADMIN&B=" + Uri.EscapeDataString(encoded)));
             Assert.Equal(link, Value(b.Get("LinkManager.aspx?u=ADMIN&FID=FCUSTOMERS&Link=" + Uri.EscapeDataString("Tabs3.aspx?TGR=MAIN&u=ADMIN")), "txtResultToBase64"));
