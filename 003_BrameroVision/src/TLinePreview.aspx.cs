@@ -572,11 +572,11 @@ namespace Bramero.Vision
             else
             {
                 // Without configured colour fields, the scheme's gradient colours are used. A
-                // configured value is a field name here, and it is passed to
-                // ColorTranslator.FromHtml as it stands.
+                // configured value is a field name (the records' colours are in that field), so
+                // the brushes below take the scheme's colours, not these names.
                 StartColor = ar.StyleShema.GradientUnselectedStart;
             }
-            SolidBrush BGColorStart = new SolidBrush(System.Drawing.ColorTranslator.FromHtml(StartColor));
+            SolidBrush BGColorStart = new SolidBrush(System.Drawing.ColorTranslator.FromHtml(ar.StyleShema.GradientUnselectedStart));
             string StopColor = "";
             if (_myObject.myConfigure.TLineFields.ItemBGColorStop != null && _myObject.myConfigure.TLineFields.ItemBGColorStop.F_FieldName != null)
             {
@@ -586,7 +586,7 @@ namespace Bramero.Vision
             {
                 StopColor = ar.StyleShema.GradientUnselectedEnd;
             }
-            SolidBrush BGColorStop = new SolidBrush(System.Drawing.ColorTranslator.FromHtml(StopColor));
+            SolidBrush BGColorStop = new SolidBrush(System.Drawing.ColorTranslator.FromHtml(ar.StyleShema.GradientUnselectedEnd));
             string ItemsText = "";
             objectStart = 3 * hs;
             headerFont = new Font(new FontFamily("Verdana"), 8, FontStyle.Regular);

@@ -23,7 +23,7 @@ namespace Enterprise.Tests.Vision
 
         public void Dispose()
         {
-            Sql("DELETE FROM CalEvents WHERE Subject LIKE 'T19%' OR StartDate >= '2030-03-01T00:00:00' AND StartDate < '2030-04-01T00:00:00'; DELETE FROM VS_TLines WHERE TLineID = 'T19TL'; DELETE FROM CalResources WHERE ResourceID LIKE 'T19%'");
+            Sql("DELETE FROM CalEvents WHERE Subject LIKE 'T19%' OR StartDate >= '2030-03-01T00:00:00' AND StartDate < '2030-04-01T00:00:00'; DELETE FROM VS_TLines WHERE TLineID = 'T19TL'; DELETE FROM CalResources WHERE ResourceID LIKE 'T19%'; UPDATE VS_FormFields SET F_TLType = 6 WHERE F_FormID = 'FCALENDAR' AND F_FieldID = 'Color'");
         }
 
         static int AddEvent(string subject, DateTime start, DateTime end, string resource)
@@ -234,6 +234,12 @@ namespace Enterprise.Tests.Vision
             // FCALENDAR's year view of December with the multiplier 20 it registers: 31 days of 20 px and a divider each, and a border
             int width = png[16] << 24 | png[17] << 16 | png[18] << 8 | png[19];
             Assert.Equal(31 * 21 + 1, width);
+
+            // Color as the start colour field (7 ItemBGColorStart): the preview is still drawn
+            Sql("UPDATE VS_FormFields SET F_TLType = 7 WHERE F_FormID = 'FCALENDAR' AND F_FieldID = 'Color'");
+            b = new Browser();
+            b.Get("SimpleForm.aspx?u=ADMIN&FID=FCALENDAR");
+            Assert.Equal(0x89, b.GetBytes("TLinePreview.aspx?u=ADMIN&Img=1&FID=FCALENDAR")[0]);
         }
     }
 }
