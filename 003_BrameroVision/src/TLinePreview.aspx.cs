@@ -274,8 +274,9 @@ namespace Bramero.Vision
                 objGraphics.FillRectangle((((k1 - 3) % 2 == 0)) ? objRowColor : objAltRowColor, columnStart + 1, k1 * hs + 1, TLine_Width - columnStart - 2, hs);
                 int j = 0;
                 objectStart = 0;
-                // j walks nColumns in step with the table's columns and moves on only for text
-                // columns. This relies on the distinct table having its columns in nColumns order.
+                // j walks nColumns in step with the table's columns, one step per column, and only
+                // text columns are drawn. This relies on the distinct table having its columns in
+                // nColumns order.
                 foreach (DataColumn red in localDataTable.Columns)
                 {
                     if (nColumns[j].FieldType == ARxTLColumn.eTLineFieldType.Description || nColumns[j].FieldType == ARxTLColumn.eTLineFieldType.ItemText)
@@ -292,8 +293,8 @@ namespace Bramero.Vision
                         }
                         objGraphics.DrawString(SubString ? DataFieldText + "..." : DataFieldText, headerFont, blackFont, objectStart + 2, k1 * hs + 1);
                         objectStart += (int)nColumns[j].Width.Value;
-                        j++;
                     }
+                    j++;
                 }
                 k1++;
             }
