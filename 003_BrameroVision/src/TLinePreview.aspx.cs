@@ -594,12 +594,12 @@ namespace Bramero.Vision
             foreach (DataRow row in localDataTable.Rows)
             {
                 ItemsText = "";
-                foreach (ARxTLColumn col in nColumns)
+                foreach (DataColumn col in localDataTable.Columns)
                 {
-                    // The filter matches every configured column against this row's value. Single
-                    // quotes are doubled, because DataTable filter expressions escape a quote that
-                    // way.
-                    ItemsText = ItemsText + (ItemsText == "" ? "" : " AND ") + col.DataField + "='" + row[col.DataField].ToString().Replace("'", "''") + "'";
+                    // The filter matches every column of the distinct table against this row's
+                    // value. Single quotes are doubled, because DataTable filter expressions escape a
+                    // quote that way.
+                    ItemsText = ItemsText + (ItemsText == "" ? "" : " AND ") + col.ColumnName + "='" + row[col].ToString().Replace("'", "''") + "'";
                 }
                 // Records are drawn sorted by their start field. Overlapping records in one row
                 // are painted over one another in that order.
