@@ -909,6 +909,7 @@ namespace Bramero.Vision
                                         if (myField.F_Require & (!myField.F_ReadOnly))
                                         {
                                             myRFV = new RequiredFieldValidator();
+                                            myRFV.ID = myARxDateEditStd.ID + "rv";
                                             myRFV.Display = ValidatorDisplay.Dynamic;
                                             myRFV.ControlToValidate = myARxDateEditStd.ClientID;
                                             myRFV.ErrorMessage = "Pole wymagane";
@@ -934,8 +935,7 @@ namespace Bramero.Vision
                                                     myCell.Controls.Add(myRFV);
                                                     //JQ.....
                                                     AjaxControlToolkit.ValidatorCalloutExtender myRFVE = new AjaxControlToolkit.ValidatorCalloutExtender();
-                                                    // The callout targets myRFV.ID, which is not set in
-                                                    // this case.
+                                                    // The callout targets the validator by its ID.
                                                     myRFVE.TargetControlID = myRFV.ID;
                                                     myRFVE.ID = myARxDateEditStd.ID + "_crv";
                                                     myCell.Controls.Add(myRFVE);

@@ -363,6 +363,32 @@ namespace Enterprise.Tests.Vision
             });
         }
 
+        // Settings are read again after Admin's reset.
+        static void ReadSettings()
+        {
+            Browser a = new Browser();
+            const string Admin = "Admin.aspx?u=ADMIN&FID=FCUSTOMERS";
+            a.Post(Admin, a.Get(Admin), new Dictionary<string, string> { { "btnReset.x", "1" }, { "btnReset.y", "1" } });
+        }
+
+        [Fact]
+        public void RequiredDateFieldLeftEmptyShowsItsCallout()
+        {
+            WithOwnForm("T32DTS", "datetime", "DTS", "System.DateTime", 0, "", () =>
+            {
+                Scalar("UPDATE VS_FormFields SET F_Require = 1 WHERE F_FormID = 'T32DTS' AND F_FieldID = 'Name'; INSERT INTO T27Items (Name) VALUES ('2024-01-02'); " +
+                    "INSERT INTO SYSettings (SettingKey, ModuleName, SettingValue) VALUES ('VISION_VALID_TYPE', 'VISION', 'JQT')");
+                try
+                {
+                    ReadSettings();
+                    const string Own = "SimpleForm.aspx?FID=T32DTS&u=ADMIN";
+                    Browser b = new Browser();
+                    Assert.Contains("padding:2px 4px;\">Pole wymagane</span>", b.Post(Own, b.Get(Own), new Dictionary<string, string> { { "Simple1$btnSave", "" }, { "Simple1$dtsName", "" } }));
+                }
+                finally { Scalar("DELETE FROM SYSettings WHERE SettingKey = 'VISION_VALID_TYPE'"); ReadSettings(); }
+            });
+        }
+
         [Fact]
         public void ChartDataListsKeepAnEmptyFirstValue()
         {
