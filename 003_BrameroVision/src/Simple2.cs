@@ -2955,6 +2955,7 @@ namespace Bramero.Vision
                                 // the rendered control. This must come after the loop, because the
                                 // ClientIDs are assigned only while the controls are created.
                                 if (haveEvent) XEditorJS.Replace("#" + myField.F_FieldID + "#", "document.getElementById('" + this.ClientID + "_" + myField.ClientID + "')");
+                                if (haveEvent) jsVarReg.Replace("#" + myField.F_FieldID + "#", "document.getElementById('" + this.ClientID + "_" + myField.ClientID + "')");
                                 // Each field registered with F_JSRegControl becomes a global JS
                                 // variable named after its ClientID.
                                 if (myField.F_JSRegControl) jsVarReg.Append(" var ").Append(myField.ClientID).Append("=document.getElementById('").Append(this.ClientID).Append("_").Append(myField.ClientID).Append("');");

@@ -358,8 +358,11 @@ namespace Enterprise.Tests.Vision
         {
             WithOwnForm("T27MAX", "nvarchar(max)", "TXT", "System.String", -1, "", () =>
             {
-                Scalar("INSERT INTO T27Items (Name) VALUES (N'Długa notatka')");
-                Assert.Matches("value=\"Długa notatka\"[^>]*name=\"Simple1\\$txtName\"", new Browser().Get("SimpleForm.aspx?FID=T27MAX&u=ADMIN"));
+                Scalar("INSERT INTO T27Items (Name) VALUES (N'Długa notatka'); UPDATE VS_Forms SET p2 = 'f(#Name#);' WHERE FormID = 'T27MAX'");
+                string html = new Browser().Get("SimpleForm.aspx?FID=T27MAX&u=ADMIN");
+                Assert.Matches("value=\"Długa notatka\"[^>]*name=\"Simple1\\$txtName\"", html);
+                Assert.Contains("f(document.getElementById('Simple1_txtName'));", html);
+                Assert.DoesNotContain("#Name#", html);
             });
         }
 
