@@ -471,7 +471,7 @@ namespace Bramero.Vision
       StringBuilder sql = new StringBuilder();
       // The branch is picked by the SQL type name of the column. Types listed above the default go
       // through createFieldInsert, which converts the value into nvarchar(200) variables.
-      // timestamp, image, text, binary and varbinary produce no audit SQL at all, so such a column
+      // timestamp, image, text, ntext, binary and varbinary produce no audit SQL at all, so such a column
       // stays unaudited even when it is ticked.
       switch (dsD.Tables[0].DefaultView[0]["name"].ToString())
       {
@@ -517,6 +517,8 @@ namespace Bramero.Vision
         case "image":
           break;
         case "text":
+          break;
+        case "ntext":
           break;
         case "binary":
           break;

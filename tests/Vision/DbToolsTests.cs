@@ -189,12 +189,15 @@ namespace Enterprise.Tests.Vision
         {
             WithTable("T17Audit", () =>
             {
+                Sql("ALTER TABLE T17Audit ADD [Note] ntext NULL");
                 Browser b = new Browser();
                 string page = "AuditConfig.aspx?u=ADMIN&TAB=T17Audit";
                 string html = b.Get(page);
                 Assert.Contains("Code [KLUCZ]", html);
-                html = b.Post(page, html, F("ddlTables", "T17Audit", "chkBoxFields$1", "Name", "btnAddFields", "x"));
+                html = b.Post(page, html, F("ddlTables", "T17Audit", "chkBoxFields$1", "Name", "chkBoxFields$2", "Note", "btnAddFields", "x"));
                 Assert.Contains("checked=\"checked\" value=\"Name\"", html);
+                // An ntext column can't be read from inserted/deleted: the triggers leave it out.
+                Assert.DoesNotContain("[Note]", (string)Sql("SELECT definition FROM sys.sql_modules WHERE object_id = OBJECT_ID('TGR_T17Audit_UPDATE')"));
 
                 // A form saves through LocalHelper, which first records its user for the connection (AdvancedUserControl).
                 Bramero.Base.Configuration.Configure.AdvancedUserControl = true;
@@ -208,7 +211,7 @@ namespace Enterprise.Tests.Vision
 
                 page = "Audit.aspx?u=ADMIN&TAB=T17Audit";
                 html = b.Get(page);
-                Assert.Equal(new[] { "Name", "K1" }, TreeNodes(html, "trvFields"));
+                Assert.Equal(new[] { "Name", "K1", "Note" }, TreeNodes(html, "trvFields"));
                 html = b.Post(page, html, F("__EVENTTARGET", "trvFields", "__EVENTARGUMENT", "sel|0_0", "ddlTables", "T17Audit"));
                 string loaded = b.Post(page, html, F("ddlTables", "T17Audit", "btnLoadAudit", "x"));
                 Assert.Matches("<td>ADMIN</td><td>Name</td><td>first</td><td>second</td>", loaded);
