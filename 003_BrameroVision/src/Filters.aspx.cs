@@ -234,13 +234,22 @@ namespace Bramero.Vision
                     ddlForms.SelectedValue = dr.F_FormID;
                     ddlUserGroups.SelectedValue = dr.F_GroupID;
                     // Users must be reloaded for the stored group before the stored user can be
-                    // selected. If any stored value is missing from its list, the setter throws
-                    // and the later selections are skipped, but the private flag and WHERE text
-                    // are still loaded.
+                    // selected. A stored group or user missing from its list (the setter throws or,
+                    // where it does not, the selection differs) sends group and user back to the
+                    // empty placeholder, so a save or delete does not take another filter's key,
+                    // and the error is shown. The private flag and WHERE text are still loaded.
                     doLoadUsers();
                     ddlUsers.SelectedValue = dr.F_UserID; 
+                    if (ddlUserGroups.SelectedValue != dr.F_GroupID || ddlUsers.SelectedValue != dr.F_UserID)
+                        throw new ArgumentOutOfRangeException("value", "[" + dr.F_GroupID + "] [" + dr.F_UserID + "]");
                 }
-                catch (Exception) {}
+                catch (Exception ex)
+                {
+                    ddlUserGroups.SelectedIndex = 0;
+                    doLoadUsers();
+                    lblInfo.ForeColor = System.Drawing.ColorTranslator.FromHtml(mySettings.COLORERROR);
+                    lblInfo.Text = ex.Message;
+                }
 
                 chkIsPrivate.Checked = dr.F_IsPrivate;
                 txtSqlWhere.Text = dr.F_SqlWhere;

@@ -260,6 +260,13 @@ namespace Enterprise.Tests.Vision
             Assert.Contains("Nowak i Syn", grid);
             Assert.DoesNotContain("Kowalski", grid);
             Assert.Contains("Kowalski", new Browser().Get("SimpleForm.aspx?FID=FCUSTOMERS&u=ADMIN"));
+
+            // A stored filter whose user is gone: the error shows and no group stays picked for a save or delete.
+            Exec("INSERT INTO VS_Filters (FormID, GroupID, UserID) VALUES ('FCUSTOMERS', 'T15', 'T15GONE')");
+            html = b.Get(page);
+            html = b.Post(page, html, F("__EVENTTARGET", "trvFilters", "__EVENTARGUMENT", "sel|" + Regex.Match(html, "trvFilters_([\\d_]+)_txt\"[^>]*>FCUSTOMERS - \\[T15\\] \\[T15GONE\\]<").Groups[1].Value));
+            Assert.Contains("lblInfo\" style=\"color:Red", html);
+            Assert.DoesNotContain("selected=\"selected\" value=\"T15\"", html);
         }
     }
 }
