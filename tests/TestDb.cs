@@ -33,6 +33,13 @@ namespace Enterprise.Tests
             catch (SocketException) { return false; }
         }
 
+        /// <summary>The open TCP connections to the SQL Server stand-in, from this machine's processes.</summary>
+        public static int OpenConnections()
+        {
+            return System.Linq.Enumerable.Count(System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections(),
+                c => c.RemoteEndPoint.Port == Port && c.State == System.Net.NetworkInformation.TcpState.Established);
+        }
+
         /// <summary>Runs SQL on the test database, the values as its parameters @p0, @p1…; gives the first cell.</summary>
         public static object Sql(string sql, params object[] values)
         {

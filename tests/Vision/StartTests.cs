@@ -49,6 +49,9 @@ namespace Enterprise.Tests.Vision
             string html = new Browser(MasterSite.Url).Get("login.aspx");
             Assert.Contains("href=\"Images/Schema/DEFAULT/style.css\"", html);
             Assert.Contains("id=\"txtLogin\"", new Browser(MasterSite.Url).Get("login.aspx?al=1"));
+            int open = TestDb.OpenConnections();
+            for (int i = 0; i < 3; i++) new Browser(MasterSite.Url).Get("login.aspx?al=1&au=x");
+            Assert.True(TestDb.OpenConnections() < open + 3, "the autologin check leaves its connection open");
             using (HttpClient c = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }))
                 foreach (Match m in Regex.Matches(html, "(?:src=\"|href=\"|url\\()/?(Images/[^\")]+)"))
                     Assert.Equal(HttpStatusCode.OK, c.GetAsync(MasterSite.Url + m.Groups[1].Value).Result.StatusCode);

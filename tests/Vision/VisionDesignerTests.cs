@@ -465,6 +465,9 @@ namespace Enterprise.Tests.Vision
             try
             {
                 string path = "Documentation.aspx?u=ADMIN&FID=" + formID;
+                int open = TestDb.OpenConnections();
+                for (int i = 0; i < 3; i++) browser.Get(path);
+                Assert.True(TestDb.OpenConnections() < open + 3, "the table list leaves its connection open");
                 string html = browser.Post(path, browser.Get(path), new Dictionary<string, string> { { "__EVENTTARGET", "tvObjects" }, { "__EVENTARGUMENT", "sel|0_0" } });
                 html = Submit(path, html, new Dictionary<string, string> { { "__EVENTTARGET", "ddlSrcTableName" }, { "ddlSrcTableName", "VD_Parts" } });
                 foreach (string desc in new[] { "Ilość sztuk", "Ilość w magazynie" })
