@@ -22,7 +22,7 @@ namespace Bramero.Vision
                 for (int i = Session.Keys.Count - 1; i >= 0; i--)
                 {
                     String s = Session.Keys[i];
-                    // Only this page's form objects (keys starting with wName) are dropped on a
+                    // Only this window's form objects (keys starting with wName) are dropped on a
                     // reset, and not those of forms marked NoReset; all other session state survives.
                     if (s.StartsWith(wName) && Session[i] is Lib.myObject && ((Lib.myObject)Session[i]).myConfigure.Form != null && !((Lib.myObject)Session[i]).myConfigure.Form.F_NoReset)
                     {
